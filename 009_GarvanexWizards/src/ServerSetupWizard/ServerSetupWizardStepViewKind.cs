@@ -1,0 +1,18 @@
+using Garvanex.Wizards.ServerSetupWizard.Bindings;
+using Garvanex.Infrastructure.Bindings;
+
+namespace Garvanex.Wizards.ServerSetupWizard {
+    
+    /// <summary>
+    /// These steps carry no View attribute, unlike the activation steps.
+    /// </summary>
+    public enum ServerSetupWizardStepViewKind {
+        ServerSetup,
+
+        ServerSetupCompleting,
+
+        SererSetupCompleted,
+
+        ServerSetupFailed
+    }
+}

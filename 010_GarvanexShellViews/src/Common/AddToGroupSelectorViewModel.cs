@@ -1,0 +1,51 @@
+using CentralServer;
+using Garvanex.Controls;
+using Garvanex.Infrastructure.Bindings;
+using Garvanex.Infrastructure.Bindings.Commands;
+using Garvanex.Shell.Charts;
+using Garvanex.Shell.Data;
+using Garvanex.Shell.Properties;
+using Garvanex.Shell.Views.RelationViews.Common.Grid;
+using Garvanex.Shell.Views.RelationViews.Common.TimeRangeSelector;
+using Garvanex.Shell.Views.RelationViews.Common.TimeRangeSelectorViews;
+using System.Collections.Generic;
+
+namespace Garvanex.Shell.Views.Common
+{
+    public class AddToGroupSelectorViewModel : MultipleGridSelectorViewModel<IResource>
+    {
+        private readonly IList<IResource> _targets;
+
+        /// <summary>
+        /// One Insert relation is added per pair of selected group and target. For example, 2
+        /// groups × 3 targets give 6 inserts, all sent in a single request.
+        /// </summary>
+        public override void ExecuteOkCommand()
+        {
+            var request = new UpdateRequest();
+            foreach (var replayParent in GetSelectedItems())
+            {
+                foreach (var replayChild in _targets)
+                {
+                    //Assume adding is always Insert
+                    var newRelation = new Relation()
+                    {
+                        ChildId = replayChild.Id,
+                        ParentId = replayParent.Id,
+                    };
+
+                    var updateRequestObject = new UpdateRequestObject(RequestOperationType.Insert, newRelation);
+                    request.UpdateRequestObjects.Add(updateRequestObject);
+                }
+            }
+            var result = Utils.UpdateObjects(request);
+            // On a null result or any non-success code the selector stays open. Close(true) is
+            // reached only on success.
+            if (result == null || result.ErrorCode != ExceptionCode.SCSuccess)
+            {
+                return;
+            }
+            Close(true);
+        }
+    }
+}

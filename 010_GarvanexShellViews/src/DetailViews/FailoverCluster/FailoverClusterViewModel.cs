@@ -1,0 +1,17 @@
+using CentralServer;
+
+using Garvanex.Globals;
+
+namespace Garvanex.Shell.Views.DetailViews.FailoverCluster
+{
+    /// <summary>
+    /// Resource view model for failover clusters with a single details page.
+    /// </summary>
+    public class FailoverClusterViewModel : ResourceViewModel<CentralServer.FailoverCluster>
+    {
+        public FailoverClusterViewModel()
+        {
+            PageViewModelInfos.Add(PageViewType.Details);
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using Garvanex.Shell.Data;
+using CentralServer;
+using System;
+
+namespace Garvanex.Shell.Views.DetailViews.Shared.Groups
+{
+  public class MembersViewModel : CsObjectPageSelectorViewModel
+  {
+    /// <summary>
+    /// ParentId holds the group and ChildId holds the member. The filter comes from the resource
+    /// type.
+    /// </summary>
+    public MembersViewModel(CSObjectTypes resourceType)
+      : base(ServerModelHelpers.GetMemberFunction(resourceType), (Func<Relation, int>) (x => x.ParentId), (Func<Relation, int>) (x => x.ChildId), (Action<Relation, int, int>) ((relation, resource, assignedResoruce) =>
+      {
+        relation.ParentId = resource;
+        relation.ChildId = assignedResoruce;
+      }))
+    {
+    }
+  }
+}

@@ -1,0 +1,27 @@
+using CentralServer;
+using Garvanex.Infrastructure.Bindings;
+using Garvanex.Shell.Helpers;
+using Garvanex.Shell.Settings;
+using Garvanex.Shell.Views.DetailViews.Users;
+using Garvanex.Shell.Views.MessageBoxViews;
+using Garvanex.Views;
+using System.Drawing;
+
+namespace Garvanex.Shell.Views.DetailViews.Storage
+{
+    /// <summary>
+    /// Storage settings dialog model. It supplies the localized caption and the storage icon.
+    /// </summary>
+    public class StorageDialogViewModel : MultiPageDialogViewModel
+    {
+        public StorageDialogViewModel()
+        {
+            Caption = Garvanex.Shell.Properties.Resources.StorageDialogViewModel_Caption;
+        }
+
+        public override Bitmap IconBitmap
+        {
+            get { return Images.icon_16_storage; }
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using System.Collections.Generic;
+using Garvanex.Data;
+using Garvanex.Infrastructure.Utililities;
+using CentralServer;
+using Garvanex.Shell.Data;
+using Garvanex.Shell.Helpers;
+
+namespace Garvanex.Shell.Views.TableViews.EventsActions.EventConditions
+{
+    public class EventConditionsTableItem : ResourceTableItem
+    {
+        public EventConditionsTableItem(EventCondition condition, IDictionary<int, Resource> resources)
+            : base(condition)
+        {
+            // The indexer throws KeyNotFoundException if the condition's server id is missing from
+            // the resource map, so construction needs the resource list to be loaded.
+            Server = resources[condition.ServerId];
+        }
+
+        public IResource Server { get; private set; }
+
+        public ImageType ServerImageType { get { return Server.GetImageType(); } }
+
+        public string ServerTitle
+        {
+            // Guards against a null server, although the image type getter above has no such
+            // guard.
+            get { return Server == null ? "" : Server.GetDisplayTitle(); }
+        }
+    }
+}
