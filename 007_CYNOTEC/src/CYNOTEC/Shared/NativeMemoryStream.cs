@@ -49,6 +49,22 @@ namespace CYNOTEC.Shared{public unsafe class NativeMemoryStream:System.IO.Stream
     throw new NotSupportedException();
    }
 
+  /// <summary>
+  /// Copies up to count bytes from the current position of the native memory and moves the
+  /// position past them; returns 0 at the end.
+  /// </summary>
+  public override int Read(byte[] buffer,int offset,int count)
+   {
+    if(_data==null){throw new ObjectDisposedException(GetType().Name);}
+    if(buffer==null){throw new ArgumentNullException("buffer");}
+    if(offset<0||count<0||buffer.Length-offset<count){throw new ArgumentOutOfRangeException("count");}
+    uint available=_size-_position;
+    int read=(uint)count<available?count:(int)available;
+    if(read>0)
+     { System.Runtime.InteropServices.Marshal.Copy((IntPtr)(_data+_position),buffer,offset,read);_position+=(uint)read;}
+    return(read);
+   }
+
   public override void Write(byte[] buffer,int offset,int count)
    {
     throw new NotSupportedException();
