@@ -19,10 +19,13 @@ internal static unsafe class Module1
 
     /// <summary>
     /// Assigns an interface pointer to a handle slot: the new pointer is AddRef'd and the old one
-    /// Released; kp(slot, 0) empties the slot.
+    /// Released; kp(slot, 0) empties the slot. A null slot (an object already disposed) is left
+    /// alone, as ATL's AtlComPtrAssign does.
     /// </summary>
     internal static void kp(ATL.NativeWatchdogHandle* slot, int value)
     {
+        if (slot == null)
+            return;
         int old = *(int*)slot;
         if (old == value)
             return;
@@ -50,6 +53,7 @@ internal static unsafe class Module1
     /// </summary>
     internal static void kx(int hr)
     {
-        Marshal.ThrowExceptionForHR(hr);
+        if (hr < 0)
+            Marshal.ThrowExceptionForHR(hr);
     }
 }
