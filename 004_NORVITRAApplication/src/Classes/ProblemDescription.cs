@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Media;
 using System.Windows;
 using NORVITRA.Controls.Common;
-using NORVITRA.Application.PropertiesResizing;
 using NORVITRA.Application.Helpers;
 using Microsoft.TeamFoundation.MVVM;
 using System.Xml.Serialization;

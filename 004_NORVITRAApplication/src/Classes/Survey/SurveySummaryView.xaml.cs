@@ -4,8 +4,6 @@ using NORVITRA.Application.Classes;
 using NORVITRA.Application.Helpers;
 using Microsoft.TeamFoundation.MVVM;
 using System.Windows.Controls;
-using NORVITRA.Application.Helpers.Controls;
-using NORVITRA.Application.PropertiesResizing;
 using System.Windows.Controls.Primitives;
 using NORVITRA.Controls.Common;
 using NORVITRA.Application.Classes.Survey;

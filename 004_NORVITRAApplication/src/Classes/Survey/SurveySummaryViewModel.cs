@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using Microsoft.TeamFoundation.MVVM;
 using NORVITRA.Application.Helpers;
 using NORVITRA.Application.Properties;
-using NORVITRA.Application.PropertiesResizing;
 using NORVITRA.Controls.Common;
 
 namespace NORVITRA.Application.Classes.Survey
