@@ -95,7 +95,8 @@ namespace NORVITRA.Application.Classes.Steps
                             this.StatusMessageBrush = GetStatusMessageBrush(false);
                             break;
 
-                        // Error is the only stage shown with the alert brush.
+                        // Error and FailToSubmit are the only stages shown with the alert brush.
+                        case FinalizingWizardStatus.FailToSubmit:
                         case FinalizingWizardStatus.Error:
                             this.StatusMessage = Resources.FinalizingWizardStatus_UnableToConnect;
                             this.StatusMessageBrush = GetStatusMessageBrush(true);

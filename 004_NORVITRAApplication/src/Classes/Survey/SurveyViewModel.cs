@@ -106,6 +106,7 @@ public void CreateSurveyPages()
             if ( currentType == typeof( SurveyInfoViewModel ) ) {
                 // показываем выбор описания проблемы
                 CurrentStep = ProblemDescriptionList.First();
+                ((SurveyPageViewModel)CurrentStep).PathStack.Pop();
             }
             else if ( currentType == typeof( SurveySummaryViewModel ) ) {
                 // показываем описание ошибки
