@@ -1,0 +1,82 @@
+using System;
+using System.Threading.Tasks;
+using CentralServer;
+
+namespace Garvanex.Data
+{
+    /// <summary>
+    /// The calls of one logged-in connection: reads and writes of configuration objects, and any other
+    /// AdminSession call through Do.
+    /// </summary>
+    public class DataManager
+    {
+        private readonly GarvanexConnection _connection;
+        private readonly AdminSession _adminSession;
+
+        public DataManager(GarvanexConnection connection)
+        {
+            _connection = connection;
+            _adminSession = connection.AdminSession;
+            ConfigurationManager = _adminSession != null ? new ConfigurationManager(_adminSession) : null;
+        }
+
+        public ConfigurationManager ConfigurationManager { get; private set; }
+
+        /// <summary>The central-server client; null on a server that is not a central server.</summary>
+        public CentralServerClient CentralServerClient
+        {
+            get { return _connection.Modules.Client; }
+        }
+
+        public AdminSession AdminSession
+        {
+            get { return _adminSession; }
+        }
+
+        /// <summary>Raised after every UpdateObjects, whatever its result.</summary>
+        public event EventHandler<ObjectsUpdatedEventArgs> ObjectsUpdated;
+
+        public T Do<T>(Func<AdminSession, T> func)
+        {
+            return func(GetSession());
+        }
+
+        public void Do(Action<AdminSession> action)
+        {
+            action(GetSession());
+        }
+
+        public Task<T> DoAsync<T>(Func<AdminSession, T> func)
+        {
+            var session = GetSession();
+            return Task.Run(() => func(session));
+        }
+
+        public ObjectResult GetObjects(ObjectRequestEx request)
+        {
+            return GetSession().GetObjects(request);
+        }
+
+        public Task<ObjectResult> GetObjectsAsync(ObjectRequestEx request)
+        {
+            var session = GetSession();
+            return Task.Run(() => session.GetObjects(request));
+        }
+
+        public UpdateResult UpdateObjects(UpdateRequest request)
+        {
+            var result = GetSession().UpdateObjects(request);
+            var handler = ObjectsUpdated;
+            if (handler != null)
+                handler(this, new ObjectsUpdatedEventArgs(request, result));
+            return result;
+        }
+
+        private AdminSession GetSession()
+        {
+            if (_adminSession == null || !_connection.IsConnected)
+                throw new CSException(CSException.NotConnected);
+            return _adminSession;
+        }
+    }
+}

@@ -1,0 +1,56 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using CentralServer;
+
+namespace Garvanex.Data
+{
+    /// <summary>Objects of type T by id.</summary>
+    public class EntityMap<T> : Dictionary<int, T>, IEntityMap where T : ICSObject
+    {
+        public EntityMap()
+        {
+        }
+
+        public EntityMap(IEnumerable<T> values)
+        {
+            foreach (var value in values)
+                this[value.Id] = value;
+        }
+
+        public Type EntityType
+        {
+            get { return typeof(T); }
+        }
+
+        public IEnumerable<ICSObject> Objects
+        {
+            get { return Values.Cast<ICSObject>(); }
+        }
+
+        public void Set(ICSObject value)
+        {
+            this[value.Id] = (T)value;
+        }
+
+        public IEntityMap Copy()
+        {
+            return new EntityMap<T>(Values.Select(x => (T)x.Clone()));
+        }
+
+        public void Update(CSObjectTypes objectType, UpdateResult result)
+        {
+            if (result == null)
+                return;
+            foreach (var pair in result.Map)
+            {
+                T value;
+                if (pair.Key == pair.Value || !TryGetValue(pair.Key, out value) || value.ObjectType != objectType)
+                    continue;
+                Remove(pair.Key);
+                value.Id = pair.Value;
+                this[pair.Value] = value;
+            }
+        }
+    }
+}
