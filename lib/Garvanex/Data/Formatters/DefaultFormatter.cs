@@ -1,0 +1,11 @@
+namespace Garvanex.Data.Formatters
+{
+    /// <summary>The value's own text in the current culture.</summary>
+    public class DefaultFormatter : FormatterBase
+    {
+        public override string Format(string format, object arg)
+        {
+            return ToText(arg);
+        }
+    }
+}

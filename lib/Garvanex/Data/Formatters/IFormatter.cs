@@ -1,0 +1,9 @@
+using System;
+
+namespace Garvanex.Data.Formatters
+{
+    /// <summary>Turns a value into its display text; also a format provider, so grids and string.Format can use it.</summary>
+    public interface IFormatter : IFormatProvider, ICustomFormatter
+    {
+    }
+}
