@@ -62,7 +62,8 @@ namespace CentralServer.Hosting
 
         public static string DefaultSeedFile
         {
-            get { return Path.Combine(Path.GetDirectoryName(typeof(CentralServerHost).Assembly.Location), "SeedData.xml"); }
+            // CodeBase, not Location: a test runner that shadow-copies assemblies leaves the seed file behind.
+            get { return Path.Combine(Path.GetDirectoryName(new Uri(typeof(CentralServerHost).Assembly.CodeBase).LocalPath), "SeedData.xml"); }
         }
 
         /// <summary>Raised when the server drops every client connection (a restart, or a test).</summary>

@@ -4,8 +4,7 @@ using Garvanex.Data;
 using CentralServer;
 using System.ComponentModel;
 using System.Linq;
-using Garvanex.Data.Finders;
-using Garvanex.Shell.Views.TableViews.ModelViews;
+using License = CentralServer.License;
 
 namespace Garvanex.Shell.Data
 {

@@ -1,0 +1,46 @@
+using CentralServer;
+using Xunit;
+
+namespace CYNOTECConsole.Tests
+{
+    /// <summary>The connection calls ConsoleApplication.Login rests on: Connect, Result, DataManager.ConfigurationManager.</summary>
+    [Collection("central server")]
+    public class LoginConnectionTests
+    {
+        [Fact]
+        public void SeedUserLogsIn()
+        {
+            using (new StandInServer())
+            using (var connection = StandInServer.Connect("localhost", "admin", "admin"))
+            {
+                Assert.True(connection.IsConnected);
+                Assert.Equal(0, connection.Result);
+                Assert.NotNull(connection.DataManager.ConfigurationManager);
+            }
+        }
+
+        [Fact]
+        public void WrongPasswordIsRefusedWithTheServerMessage()
+        {
+            using (new StandInServer())
+            using (var connection = StandInServer.Connect("localhost", "admin", "wrong"))
+            {
+                Assert.False(connection.IsConnected);
+                Assert.Equal(CSException.AccessDenied, connection.Result);
+                Assert.Null(connection.DataManager);
+                Assert.Contains("password", CSException.GetErrorMessage(connection.Result));
+            }
+        }
+
+        [Fact]
+        public void HostOtherThanThisMachineFailsToConnect()
+        {
+            using (new StandInServer())
+            using (var connection = StandInServer.Connect("server.invalid", "admin", "admin"))
+            {
+                Assert.False(connection.IsConnected);
+                Assert.Equal(CSException.HostNotFound, connection.Result);
+            }
+        }
+    }
+}
