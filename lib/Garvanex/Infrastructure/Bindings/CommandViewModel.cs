@@ -1,0 +1,136 @@
+using System;
+using System.Collections.Generic;
+using System.Linq.Expressions;
+using System.Threading;
+using Garvanex.Infrastructure.Bindings.Commands;
+using Garvanex.Infrastructure.Utililities;
+
+namespace Garvanex.Infrastructure.Bindings
+{
+    /// <summary>
+    /// A view model with commands and computed properties. UpdateState re-reads every registered
+    /// command and property: commands raise CanExecuteChanged, properties whose value moved raise
+    /// PropertyChanged, then StateChanged is raised.
+    /// </summary>
+    public abstract class CommandViewModel : NotifyPropertyChangedBase
+    {
+        private readonly List<ICommand> _commands = new List<ICommand>();
+        private readonly List<RegisteredProperty> _properties = new List<RegisteredProperty>();
+        private readonly SynchronizationContext _synchronizationContext;
+
+        protected CommandViewModel()
+        {
+            _synchronizationContext = SynchronizationContext.Current;
+        }
+
+        /// <summary>
+        /// The context the view model was made on (the UI thread's), used to bring results of
+        /// background work back.
+        /// </summary>
+        public SynchronizationContext SynchronizationContext
+        {
+            get { return _synchronizationContext; }
+        }
+
+        public event EventHandler StateChanged;
+
+        protected void RegisterCommand(ICommand command)
+        {
+            if (command != null && !_commands.Contains(command)) _commands.Add(command);
+        }
+
+        protected IEnumerable<ICommand> Commands
+        {
+            get { return _commands; }
+        }
+
+        /// <summary>
+        /// Registers a property UpdateState watches. With <paramref name="isNotifyChanged"/> true
+        /// PropertyChanged is raised only when the value moved; with false on every UpdateState.
+        /// </summary>
+        protected void RegisterProperty<TViewModel, TValue>(Expression<Func<TViewModel, TValue>> property, bool isNotifyChanged = true)
+        {
+            var name = ReflectionHelpers.GetPropertyName(property);
+            var getter = property.Compile();
+            var self = (TViewModel)(object)this;
+            var registered = new RegisteredProperty
+            {
+                Name = name,
+                Getter = () => getter(self),
+                IsNotifyChanged = isNotifyChanged,
+            };
+            registered.Value = SafeGet(registered.Getter);
+            _properties.RemoveAll(x => x.Name == name);
+            _properties.Add(registered);
+        }
+
+        /// <summary>
+        /// Raises CanExecuteChanged of every registered command.
+        /// </summary>
+        public void NotifyCommands()
+        {
+            foreach (var command in _commands.ToArray())
+                command.RaiseCanExecuteChanged();
+        }
+
+        /// <summary>
+        /// Re-reads registered properties and commands and tells the views.
+        /// </summary>
+        public virtual void UpdateState()
+        {
+            foreach (var property in _properties.ToArray())
+            {
+                var value = SafeGet(property.Getter);
+                if (!property.IsNotifyChanged || !Equals(value, property.Value))
+                {
+                    property.Value = value;
+                    OnPropertyChanged(property.Name);
+                }
+            }
+            NotifyCommands();
+            OnStateChanged();
+        }
+
+        protected virtual void OnStateChanged()
+        {
+            var handler = StateChanged;
+            if (handler != null) handler(this, EventArgs.Empty);
+        }
+
+        protected override void OnUpdatesResumed()
+        {
+            UpdateState();
+        }
+
+        /// <summary>
+        /// Like SetProperty, and refreshes the state (commands, registered properties) when the
+        /// value changed.
+        /// </summary>
+        protected bool SetProperty2<T>(ref T field, T value, string propertyName)
+        {
+            if (!SetProperty(ref field, value, propertyName)) return false;
+            UpdateState();
+            return true;
+        }
+
+        private static object SafeGet(Func<object> getter)
+        {
+            try
+            {
+                return getter();
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+
+        private class RegisteredProperty
+        {
+            public string Name;
+            public Func<object> Getter;
+            public bool IsNotifyChanged;
+            public object Value;
+        }
+    }
+}

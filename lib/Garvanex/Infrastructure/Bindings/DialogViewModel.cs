@@ -1,0 +1,83 @@
+using System;
+using System.Drawing;
+
+namespace Garvanex.Infrastructure.Bindings
+{
+    /// <summary>
+    /// A view model shown in a dialog: its caption is the window title, Close ends the dialog
+    /// (after the Closing handlers agreed) and Result keeps how it ended.
+    /// </summary>
+    public abstract class DialogViewModel : ChangeableViewModel, IDialogViewModel
+    {
+        private string _caption;
+        private bool _canClose = true;
+
+        public string Caption
+        {
+            get { return _caption; }
+            set { SetProperty(ref _caption, value, "Caption"); }
+        }
+
+        /// <summary>
+        /// Whether the user may close the dialog with its close box.
+        /// </summary>
+        public bool CanClose
+        {
+            get { return _canClose; }
+            set { SetProperty(ref _canClose, value, "CanClose"); }
+        }
+
+        /// <summary>
+        /// The window icon; null for the default one.
+        /// </summary>
+        public virtual Image IconBitmap
+        {
+            get { return null; }
+        }
+
+        public ViewDialogResult Result { get; protected set; }
+
+        public bool IsClosed { get; private set; }
+
+        public event EventHandler<ClosingEventArgs> Closing;
+
+        public event EventHandler<ClosedEventArgs> Closed;
+
+        public bool Close(bool isAccepted)
+        {
+            var closing = new ClosingEventArgs(isAccepted);
+            OnClosing(closing);
+            if (closing.Cancel) return false;
+
+            Result = CreateResult(isAccepted);
+            IsClosed = true;
+            OnClosed(new ClosedEventArgs(Result));
+            return true;
+        }
+
+        public bool Close()
+        {
+            return Close(false);
+        }
+
+        /// <summary>
+        /// The result Close keeps; dialogs with a richer result override it.
+        /// </summary>
+        protected virtual ViewDialogResult CreateResult(bool isAccepted)
+        {
+            return new ViewDialogResult(isAccepted);
+        }
+
+        protected virtual void OnClosing(ClosingEventArgs e)
+        {
+            var handler = Closing;
+            if (handler != null) handler(this, e);
+        }
+
+        protected virtual void OnClosed(ClosedEventArgs e)
+        {
+            var handler = Closed;
+            if (handler != null) handler(this, e);
+        }
+    }
+}

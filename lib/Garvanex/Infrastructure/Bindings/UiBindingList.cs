@@ -1,0 +1,41 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+
+namespace Garvanex.Infrastructure.Bindings
+{
+    /// <summary>
+    /// A BindingList that can be refilled in one go: Reset replaces the items and raises a single
+    /// Reset notice instead of one per item.
+    /// </summary>
+    public class UiBindingList<T> : BindingList<T>
+    {
+        public UiBindingList()
+        {
+        }
+
+        public UiBindingList(IList<T> items)
+            : base(items)
+        {
+        }
+
+        /// <summary>
+        /// Replaces the items with <paramref name="items"/> (or empties the list).
+        /// </summary>
+        public void Reset(IEnumerable<T> items = null)
+        {
+            var raise = RaiseListChangedEvents;
+            RaiseListChangedEvents = false;
+            try
+            {
+                ClearItems();
+                if (items != null)
+                    foreach (var item in items) Add(item);
+            }
+            finally
+            {
+                RaiseListChangedEvents = raise;
+            }
+            ResetBindings();
+        }
+    }
+}

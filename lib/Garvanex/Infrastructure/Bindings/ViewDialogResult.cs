@@ -1,0 +1,25 @@
+namespace Garvanex.Infrastructure.Bindings
+{
+    /// <summary>
+    /// The outcome of a dialog: success (OK) or not. Converts to bool.
+    /// </summary>
+    public class ViewDialogResult
+    {
+        public ViewDialogResult(bool isSuccess)
+        {
+            IsSuccess = isSuccess;
+        }
+
+        public bool IsSuccess { get; private set; }
+
+        public static implicit operator bool(ViewDialogResult result)
+        {
+            return result != null && result.IsSuccess;
+        }
+
+        public override string ToString()
+        {
+            return IsSuccess ? "OK" : "Cancel";
+        }
+    }
+}

@@ -1,0 +1,59 @@
+using System;
+using System.Net;
+using System.Text.RegularExpressions;
+
+namespace Garvanex.Infrastructure.Validation
+{
+    /// <summary>
+    /// Checks of values users type: GUIDs, e-mail addresses, ports and host names.
+    /// </summary>
+    public static class ValidationHelpers
+    {
+        private static readonly Regex EmailRegex = new Regex(
+            @"^[A-Za-z0-9!#$%&'*+/=?^_`{|}~-]+(\.[A-Za-z0-9!#$%&'*+/=?^_`{|}~-]+)*@([A-Za-z0-9]([A-Za-z0-9-]*[A-Za-z0-9])?\.)+[A-Za-z]{2,}$",
+            RegexOptions.Compiled);
+
+        private static readonly Regex HostLabelRegex = new Regex(@"^[A-Za-z0-9]([A-Za-z0-9-]{0,61}[A-Za-z0-9])?$", RegexOptions.Compiled);
+
+        public static bool IsGuid(string value)
+        {
+            Guid guid;
+            return value != null && Guid.TryParse(value.Trim(), out guid);
+        }
+
+        public static bool IsValidEmail(string value)
+        {
+            return !string.IsNullOrWhiteSpace(value) && EmailRegex.IsMatch(value.Trim());
+        }
+
+        /// <summary>
+        /// A TCP/UDP port number: 0 to 65535.
+        /// </summary>
+        public static bool IsValidPort(this int port)
+        {
+            return port >= IPEndPoint.MinPort && port <= IPEndPoint.MaxPort;
+        }
+
+        public static bool IsValidPort(this int? port)
+        {
+            return port.HasValue && port.Value.IsValidPort();
+        }
+
+        /// <summary>
+        /// An IP address, or a DNS host name of dot-separated labels of letters, digits and
+        /// hyphens (at most 255 characters).
+        /// </summary>
+        public static bool IsValidHostName(this string value)
+        {
+            if (string.IsNullOrWhiteSpace(value)) return false;
+            value = value.Trim();
+            IPAddress address;
+            if (IPAddress.TryParse(value, out address)) return true;
+            if (value.Length > 255) return false;
+            if (value.EndsWith(".", StringComparison.Ordinal)) value = value.Substring(0, value.Length - 1);
+            foreach (var label in value.Split('.'))
+                if (!HostLabelRegex.IsMatch(label)) return false;
+            return true;
+        }
+    }
+}
