@@ -1,24 +1,50 @@
+using System;
+using System.Globalization;
+using System.Threading;
+
 namespace Ralsavel.Diagnostics
 {
     /// <summary>
-    /// The product's trace log: writes formatted lines to the .NET trace listeners, and checks assertions.
+    /// Application trace: each message is written, with time and thread, to the listeners of
+    /// System.Diagnostics.Trace (a debugger, or a listener added in the application config).
     /// </summary>
     public static class Trace
     {
+        public static void Write(string message)
+        {
+            System.Diagnostics.Trace.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-dd HH:mm:ss.fff} [{1}] {2}",
+                DateTime.Now, Thread.CurrentThread.ManagedThreadId, message));
+        }
+
         public static void Write(string format, params object[] args)
         {
-            string text = args == null || args.Length == 0 ? format : string.Format(format, args);
-            System.Diagnostics.Trace.WriteLine(text);
+            Write(args == null || args.Length == 0 ? format : string.Format(CultureInfo.InvariantCulture, format, args));
         }
 
         public static void Write(object value)
         {
-            System.Diagnostics.Trace.WriteLine(value);
+            Write(value == null ? "(null)" : value.ToString());
+        }
+
+        public static void Write(Exception exception)
+        {
+            Write(exception == null ? "(null exception)" : exception.GetType().FullName + ": " + exception);
         }
 
         public static void Assert(bool condition)
         {
-            System.Diagnostics.Trace.Assert(condition);
+            if (!condition)
+            {
+                Write("Assertion failed: " + Environment.StackTrace);
+            }
+        }
+
+        public static void Assert(bool condition, string message)
+        {
+            if (!condition)
+            {
+                Write("Assertion failed: " + message);
+            }
         }
     }
 }
