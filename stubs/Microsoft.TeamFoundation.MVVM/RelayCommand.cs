@@ -15,6 +15,11 @@ namespace Microsoft.TeamFoundation.MVVM
         {
         }
 
+        public RelayCommand(Action execute)
+            : this(execute == null ? null : new Action<object>(_ => execute()), null)
+        {
+        }
+
         public RelayCommand(Action<object> execute, Predicate<object> canExecute)
         {
             _execute = execute ?? throw new ArgumentNullException(nameof(execute));
