@@ -7,8 +7,8 @@ namespace CSM.Common
     /// <summary>
     /// A worker thread running its own WPF Dispatcher. Work queued with BeginInvoke runs on that
     /// thread one item at a time, in queue order, so long jobs stay off the UI thread. Dispose
-    /// shuts the dispatcher down and waits for the item that is running to finish; items still
-    /// queued are dropped.
+    /// lets the items already queued run, then ends the thread and waits for it, so an owner that
+    /// wants them to stop early signals them before disposing.
     /// </summary>
     public sealed class DispatcherThread : IDisposable
     {
@@ -58,7 +58,9 @@ namespace CSM.Common
                 return;
             _disposed = true;
 
-            _dispatcher.BeginInvokeShutdown(DispatcherPriority.Send);
+            // Queued behind the items already waiting at normal priority; the thread shuts its own
+            // dispatcher down, which ends Dispatcher.Run.
+            _dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(() => Dispatcher.CurrentDispatcher.InvokeShutdown()));
             if (Thread.CurrentThread != _thread)
                 _thread.Join();
         }
