@@ -16,21 +16,16 @@ namespace Garvanex.Infrastructure.Bindings
     {
         private readonly List<ICommand> _commands = new List<ICommand>();
         private readonly List<RegisteredProperty> _properties = new List<RegisteredProperty>();
-        private readonly SynchronizationContext _synchronizationContext;
-
         protected CommandViewModel()
         {
-            _synchronizationContext = SynchronizationContext.Current;
+            SynchronizationContext = SynchronizationContext.Current;
         }
 
         /// <summary>
         /// The context the view model was made on (the UI thread's), used to bring results of
         /// background work back.
         /// </summary>
-        public SynchronizationContext SynchronizationContext
-        {
-            get { return _synchronizationContext; }
-        }
+        public SynchronizationContext SynchronizationContext { get; protected set; }
 
         public event EventHandler StateChanged;
 

@@ -1,0 +1,180 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace Garvanex.Infrastructure.Bindings
+{
+    /// <summary>
+    /// Shows the program's dialogs: messages and questions (MessageDialog) and hosted views
+    /// (ViewDialog). Every dialog goes through ShowDialog, which raises DialogShowing first (a
+    /// handler may answer in the dialog's place by setting its DialogResult and Cancel) and
+    /// DialogProcessed after.
+    /// </summary>
+    public static class DialogUtils
+    {
+        public class DialogShowingEventArgs : CancelEventArgs
+        {
+            public DialogShowingEventArgs(Form form)
+            {
+                Form = form;
+            }
+
+            public Form Form { get; private set; }
+        }
+
+        public class DialogProcessedEventArgs : EventArgs
+        {
+            public DialogProcessedEventArgs(Form form)
+            {
+                Form = form;
+            }
+
+            public Form Form { get; private set; }
+        }
+
+        public static event EventHandler<DialogShowingEventArgs> DialogShowing;
+
+        public static event EventHandler<DialogProcessedEventArgs> DialogProcessed;
+
+        /// <summary>
+        /// The caption of messages shown without one.
+        /// </summary>
+        public static string DefaultCaption
+        {
+            get { return Application.ProductName; }
+        }
+
+        public static DialogResult ShowError(string text, string information = null, string caption = null)
+        {
+            return ShowMessage(text, information, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        public static DialogResult ShowWarning(string text, string information = null, string caption = null)
+        {
+            return ShowMessage(text, information, caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+
+        public static DialogResult ShowInformation(string text, string information = null, string caption = null)
+        {
+            return ShowMessage(text, information, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        /// <summary>
+        /// A Yes/No question; returns Yes or No.
+        /// </summary>
+        public static DialogResult ShowQuestion(string question, string information = null, string caption = null)
+        {
+            return ShowMessage(question, information, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+        }
+
+        /// <summary>
+        /// A Yes/No confirmation of an action; closing the window counts as No.
+        /// </summary>
+        public static DialogResult ShowConfirmation(string question, string information, string caption,
+            MessageBoxIcon icon = MessageBoxIcon.Question, IWin32Window owner = null)
+        {
+            var result = ShowMessage(question, information, caption, MessageBoxButtons.YesNo, icon, owner);
+            return result == DialogResult.Yes ? DialogResult.Yes : DialogResult.No;
+        }
+
+        /// <summary>
+        /// Asks whether changes are saved before going on: Yes, No or Cancel.
+        /// </summary>
+        public static DialogResult ShowApplyChanges()
+        {
+            return ShowMessage("Do you want to apply the changes?", null, null, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+        }
+
+        public static DialogResult ShowMessageBox(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            return ShowMessage(text, null, caption, buttons, icon);
+        }
+
+        /// <summary>
+        /// Reports an unexpected error with its details; Abort asks to end the program, Ignore to
+        /// go on.
+        /// </summary>
+        public static DialogResult ShowExceptionDialog(this Exception exception, string caption)
+        {
+            var text = exception == null ? string.Empty : exception.Message;
+            var details = exception == null ? null : exception.ToString();
+            return ShowMessage(text, details, caption, MessageBoxButtons.AbortRetryIgnore, MessageBoxIcon.Error);
+        }
+
+        public static DialogResult ShowMessage(string text, string information, string caption,
+            MessageBoxButtons buttons, MessageBoxIcon icon, IWin32Window owner = null)
+        {
+            using (var dialog = new MessageDialog(text, information, caption ?? DefaultCaption, buttons, icon))
+            {
+                return ShowDialog(dialog, owner);
+            }
+        }
+
+        /// <summary>
+        /// A dialog window hosting <paramref name="view"/> (not shown yet).
+        /// </summary>
+        public static ViewDialog CreateDialog(Control view, bool showInTaskbar = false,
+            FormStartPosition startPosition = FormStartPosition.CenterParent)
+        {
+            return new ViewDialog
+            {
+                Control = view,
+                ShowInTaskbar = showInTaskbar,
+                StartPosition = startPosition,
+            };
+        }
+
+        /// <summary>
+        /// Shows <paramref name="view"/> in a dialog window and returns how it ended.
+        /// </summary>
+        public static ViewDialogResult ShowDialogView(Control view, bool showInTaskbar = false,
+            FormStartPosition startPosition = FormStartPosition.CenterParent, Screen screen = null,
+            FormWindowState windowState = FormWindowState.Normal)
+        {
+            using (var dialog = CreateDialog(view, showInTaskbar, startPosition))
+            {
+                dialog.TargetScreen = screen;
+                dialog.WindowState = windowState;
+                ShowDialog(dialog);
+                return dialog.Result ?? new ViewDialogResult(dialog.DialogResult == DialogResult.OK);
+            }
+        }
+
+        public static DialogResult ShowDialog(Form form)
+        {
+            return ShowDialog(form, null);
+        }
+
+        public static DialogResult ShowDialog(Form form, IWin32Window owner)
+        {
+            var showing = new DialogShowingEventArgs(form);
+            var handler = DialogShowing;
+            if (handler != null) handler(null, showing);
+
+            DialogResult result;
+            if (showing.Cancel)
+            {
+                result = form.DialogResult;
+            }
+            else
+            {
+                if (owner == null && form.StartPosition == FormStartPosition.CenterParent && Form.ActiveForm == null)
+                    form.StartPosition = FormStartPosition.CenterScreen;
+                result = owner == null ? form.ShowDialog() : form.ShowDialog(owner);
+            }
+
+            var processed = DialogProcessed;
+            if (processed != null) processed(null, new DialogProcessedEventArgs(form));
+            return result;
+        }
+
+        /// <summary>
+        /// The handle of the program's active window (zero when none).
+        /// </summary>
+        public static IntPtr GetActiveFormHandle()
+        {
+            var form = Form.ActiveForm;
+            return form == null ? IntPtr.Zero : form.Handle;
+        }
+    }
+}

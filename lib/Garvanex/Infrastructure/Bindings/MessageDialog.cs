@@ -1,0 +1,113 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Garvanex.Infrastructure.Bindings
+{
+    /// <summary>
+    /// The message window DialogUtils shows: a main text, an optional explanation below it, an
+    /// icon and a row of buttons. Its DialogResult is the pressed button's.
+    /// </summary>
+    public class MessageDialog : Form
+    {
+        private readonly FlowLayoutPanel _buttons;
+
+        public MessageDialog(string message, string information, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            Message = message ?? string.Empty;
+            Information = information ?? string.Empty;
+            Buttons = buttons;
+            MessageIcon = icon;
+
+            Text = caption ?? string.Empty;
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            StartPosition = FormStartPosition.CenterParent;
+            MinimizeBox = false;
+            MaximizeBox = false;
+            ShowInTaskbar = false;
+            AutoSize = true;
+            AutoSizeMode = AutoSizeMode.GrowAndShrink;
+            Padding = new Padding(12);
+
+            var layout = new TableLayoutPanel { AutoSize = true, ColumnCount = 2, RowCount = 3, Dock = DockStyle.Fill };
+            var image = GetIcon(icon);
+            if (image != null)
+            {
+                var picture = new PictureBox { Image = image.ToBitmap(), SizeMode = PictureBoxSizeMode.AutoSize, Margin = new Padding(0, 0, 12, 0) };
+                layout.Controls.Add(picture, 0, 0);
+                layout.SetRowSpan(picture, 2);
+            }
+            var text = new Label { Text = Message, AutoSize = true, MaximumSize = new Size(480, 0), Font = new Font(Font, FontStyle.Bold) };
+            layout.Controls.Add(text, 1, 0);
+            if (Information.Length > 0)
+                layout.Controls.Add(new Label { Text = Information, AutoSize = true, MaximumSize = new Size(480, 0), Margin = new Padding(3, 8, 3, 3) }, 1, 1);
+
+            _buttons = new FlowLayoutPanel { AutoSize = true, FlowDirection = FlowDirection.RightToLeft, Dock = DockStyle.Fill, Margin = new Padding(0, 12, 0, 0) };
+            layout.Controls.Add(_buttons, 0, 2);
+            layout.SetColumnSpan(_buttons, 2);
+            Controls.Add(layout);
+
+            switch (buttons)
+            {
+                case MessageBoxButtons.OK:
+                    AddButton("OK", DialogResult.OK, true, true);
+                    break;
+                case MessageBoxButtons.OKCancel:
+                    AddButton("Cancel", DialogResult.Cancel, false, true);
+                    AddButton("OK", DialogResult.OK, true, false);
+                    break;
+                case MessageBoxButtons.YesNo:
+                    AddButton("No", DialogResult.No, false, true);
+                    AddButton("Yes", DialogResult.Yes, true, false);
+                    break;
+                case MessageBoxButtons.YesNoCancel:
+                    AddButton("Cancel", DialogResult.Cancel, false, true);
+                    AddButton("No", DialogResult.No, false, false);
+                    AddButton("Yes", DialogResult.Yes, true, false);
+                    break;
+                case MessageBoxButtons.RetryCancel:
+                    AddButton("Cancel", DialogResult.Cancel, false, true);
+                    AddButton("Retry", DialogResult.Retry, true, false);
+                    break;
+                case MessageBoxButtons.AbortRetryIgnore:
+                    AddButton("Ignore", DialogResult.Ignore, false, true);
+                    AddButton("Retry", DialogResult.Retry, false, false);
+                    AddButton("Abort", DialogResult.Abort, true, false);
+                    break;
+            }
+        }
+
+        public string Message { get; private set; }
+
+        public string Information { get; private set; }
+
+        public MessageBoxButtons Buttons { get; private set; }
+
+        public MessageBoxIcon MessageIcon { get; private set; }
+
+        private void AddButton(string text, DialogResult result, bool isAccept, bool isCancel)
+        {
+            var button = new Button { Text = text, DialogResult = result, AutoSize = true, MinimumSize = new Size(80, 0) };
+            _buttons.Controls.Add(button);
+            if (isAccept) AcceptButton = button;
+            if (isCancel) CancelButton = button;
+        }
+
+        private static Icon GetIcon(MessageBoxIcon icon)
+        {
+            switch (icon)
+            {
+                case MessageBoxIcon.Error:
+                    return SystemIcons.Error;
+                case MessageBoxIcon.Warning:
+                    return SystemIcons.Warning;
+                case MessageBoxIcon.Question:
+                    return SystemIcons.Question;
+                case MessageBoxIcon.Information:
+                    return SystemIcons.Information;
+                default:
+                    return null;
+            }
+        }
+    }
+}
