@@ -23,7 +23,7 @@ namespace Garvanex.Wizards.ActivationWizard
 
         public LicenseActivationService()
         {
-            Uri baseAddress = new Uri("http://activation.example:80");
+            Uri baseAddress = new Uri(Properties.Settings.Default.ActivationServerAddress);
             _activateUri = new Uri(baseAddress, "/Activation/Activate");
             _productypeFirstChar = InformationHelper.GetServerProductType().ToString()[0];
             _assemblyVersion = FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location).ProductVersion;
