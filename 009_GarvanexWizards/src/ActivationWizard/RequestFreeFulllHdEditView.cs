@@ -33,12 +33,12 @@ namespace Garvanex.Wizards.ActivationWizard
             _fieldOfApplication.Properties.FormatForLookupEntry();
             // The lookup list is filled once per view instance, with each entry copied into a
             // LookupEntry.
-            _fieldOfApplication.Properties.DataSource = new BindingList<LookupEntry<int>>(Infrastructure.Applications.GetApplications().Select(x => new LookupEntry<int>(x.Key, x.Value)).ToList());
+            _fieldOfApplication.Properties.DataSource = new BindingList<LookupEntry<int>>(Garvanex.Infrastructure.Applications.GetApplications().Select(x => new LookupEntry<int>(x.Key, x.Value)).ToList());
             _fieldOfApplication.Properties.UpdateRowCount(10);
 
             _countryManager = new RepositoryItemLookUpEditManager(_fieldOfApplication.Properties);
             // The country with Id 1 is never offered as a choice.
-            _country.Properties.DataSource = new BindingList<LookupEntry<int>>(Infrastructure.Countries.GetCountries().Where(x => x.Id != 1).Select(x => new LookupEntry<int>(x.Id, x.Name)).ToList());
+            _country.Properties.DataSource = new BindingList<LookupEntry<int>>(Garvanex.Infrastructure.Countries.GetCountries().Where(x => x.Id != 1).Select(x => new LookupEntry<int>(x.Id, x.Name)).ToList());
             _country.Properties.FormatForLookupEntry();
         }
 
