@@ -1,0 +1,78 @@
+// Stand-in for the DevExpress type DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider (DevExpress WinForms is not served by any registry).
+// Shows an error icon with its text beside an editor (on the WinForms ErrorProvider); errors set here are also
+// written to the editor's ErrorText.
+
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraEditors.DXErrorProvider {
+	public class DXErrorProvider : Component {
+		private readonly ErrorProvider _errorProvider = new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink };
+		private readonly Dictionary<Control, ErrorInfo> _errors = new Dictionary<Control, ErrorInfo>();
+
+		public DXErrorProvider() {
+		}
+
+		public DXErrorProvider(ContainerControl parentControl) {
+			ContainerControl = parentControl;
+		}
+
+		public DXErrorProvider(IContainer container) {
+			container?.Add(this);
+		}
+
+		public ContainerControl ContainerControl {
+			get { return _errorProvider.ContainerControl; }
+			set { _errorProvider.ContainerControl = value; }
+		}
+
+		public object DataSource { get; set; }
+		public string DataMember { get; set; }
+
+		public bool HasErrors {
+			get {
+				foreach (var error in _errors.Values) {
+					if (error.ErrorType != ErrorType.None && !string.IsNullOrEmpty(error.ErrorText)) return true;
+				}
+				return false;
+			}
+		}
+
+		public void SetError(Control control, string errorText) {
+			SetError(control, errorText, string.IsNullOrEmpty(errorText) ? ErrorType.None : ErrorType.Default);
+		}
+
+		public void SetError(Control control, string errorText, ErrorType errorType) {
+			if (control == null) return;
+			if (string.IsNullOrEmpty(errorText) || errorType == ErrorType.None) {
+				_errors.Remove(control);
+				errorText = string.Empty;
+			} else {
+				_errors[control] = new ErrorInfo(errorText, errorType);
+			}
+			_errorProvider.SetError(control, errorText);
+			var edit = control as BaseEdit;
+			if (edit != null) edit.ErrorText = errorText;
+		}
+
+		public string GetError(Control control) {
+			ErrorInfo info;
+			return control != null && _errors.TryGetValue(control, out info) ? info.ErrorText : string.Empty;
+		}
+
+		public ErrorType GetErrorType(Control control) {
+			ErrorInfo info;
+			return control != null && _errors.TryGetValue(control, out info) ? info.ErrorType : ErrorType.None;
+		}
+
+		public void ClearErrors() {
+			foreach (var control in new List<Control>(_errors.Keys)) SetError(control, null);
+		}
+
+		protected override void Dispose(bool disposing) {
+			if (disposing) _errorProvider.Dispose();
+			base.Dispose(disposing);
+		}
+	}
+}

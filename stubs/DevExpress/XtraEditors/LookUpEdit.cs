@@ -1,0 +1,28 @@
+// Stand-in for the DevExpress type DevExpress.XtraEditors.LookUpEdit (DevExpress WinForms is not served by any registry).
+// The lookup editor: picks one row of a data source (see LookUpEditBase).
+
+using System.ComponentModel;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors {
+	public class LookUpEdit : LookUpEditBase {
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		public new RepositoryItemLookUpEdit Properties {
+			get { return (RepositoryItemLookUpEdit)base.Properties; }
+		}
+
+		/// <summary>The data source row of the current value, or null.</summary>
+		public object GetSelectedDataRow() {
+			return GetEntry(ItemIndex)?.Row ?? Properties.GetDataSourceRowByKeyValue(EditValue);
+		}
+
+		/// <summary>A field of the selected row.</summary>
+		public object GetColumnValue(string fieldName) {
+			return RepositoryItemLookUpEditBase.GetMemberValue(GetSelectedDataRow(), fieldName);
+		}
+
+		protected override RepositoryItem CreateRepositoryItem() {
+			return new RepositoryItemLookUpEdit();
+		}
+	}
+}

@@ -1,0 +1,10 @@
+// Stand-in for the DevExpress type DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit (DevExpress WinForms is not served by any registry).
+// Settings of a check editor (also used by grid columns that show a check box).
+
+namespace DevExpress.XtraEditors.Repository {
+	public class RepositoryItemCheckEdit : BaseRepositoryItemCheckEdit {
+		public object ValueChecked { get; set; } = true;
+		public object ValueUnchecked { get; set; } = false;
+		public object ValueGrayed { get; set; }
+	}
+}
