@@ -4,7 +4,7 @@ using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Bindings;
 using CentralServer;
 using Garvanex.Data;
-using Garvanex.Resources;
+using Garvanex.Shell.Properties;
 using Garvanex.Views;
 
 // ReSharper disable once CheckNamespace

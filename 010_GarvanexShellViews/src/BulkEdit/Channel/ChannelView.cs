@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using Garvanex.Shell.Views;
-using Garvanex.Resources;
+using Garvanex.Shell.Properties;
 using Garvanex.Views;
 
 namespace Garvanex.Shell.Views.BulkEdit.Channel

@@ -9,7 +9,7 @@ using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Resources;
+using Garvanex.Shell.Properties;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Views.Helper;
 using BindingOptions = Garvanex.Infrastructure.Bindings.Commands.BindingOptions;

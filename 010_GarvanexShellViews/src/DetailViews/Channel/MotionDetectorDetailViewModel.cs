@@ -11,7 +11,7 @@ using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Events;
 using Garvanex.Infrastructure.Extensions;
 using Garvanex.Infrastructure.Utililities;
-using Garvanex.Resources;
+using Garvanex.Shell.Properties;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Helpers.Rendering;
 using Garvanex.Shell.Properties;

@@ -14,7 +14,7 @@ using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Picking.Runtime.Common;
 using Garvanex.Properties;
-using Garvanex.Resources;
+using Garvanex.Shell.Properties;
 using Garvanex.Views;
 using Garvanex.Shell.Views.Common;
 

@@ -6,7 +6,7 @@ using Garvanex.Data;
 using Garvanex.D2D;
 using Garvanex.D2D.Maps;
 using Garvanex.D2D.Maps.ImageMap;
-using Garvanex.Resources;
+using Garvanex.Shell.Properties;
 using Garvanex.Shell.Helpers;
 
 namespace Garvanex.Shell.Views.DetailViews.Map

@@ -1,6 +1,6 @@
 namespace Garvanex.Shell.Views.DetailViews.RecordingProfile
 {
-  using Garvanex.Resources;
+  using Garvanex.Shell.Properties;
   using Garvanex.Shell.Helpers;
   using Garvanex.Shell.Properties;
   using CentralServer;

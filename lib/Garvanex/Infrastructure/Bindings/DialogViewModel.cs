@@ -30,7 +30,7 @@ namespace Garvanex.Infrastructure.Bindings
         /// <summary>
         /// The window icon; null for the default one.
         /// </summary>
-        public virtual Image IconBitmap
+        public virtual Bitmap IconBitmap
         {
             get { return null; }
         }
@@ -49,7 +49,9 @@ namespace Garvanex.Infrastructure.Bindings
             OnClosing(closing);
             if (closing.Cancel) return false;
 
-            Result = CreateResult(isAccepted);
+            // A result the view model set up front (with fields of its own) is kept and only marked.
+            if (Result == null) Result = CreateResult(isAccepted);
+            else Result.IsSuccess = isAccepted;
             IsClosed = true;
             OnClosed(new ClosedEventArgs(Result));
             return true;

@@ -10,7 +10,7 @@ namespace Garvanex.Infrastructure.Bindings
             IsSuccess = isSuccess;
         }
 
-        public bool IsSuccess { get; private set; }
+        public bool IsSuccess { get; internal set; }
 
         public static implicit operator bool(ViewDialogResult result)
         {

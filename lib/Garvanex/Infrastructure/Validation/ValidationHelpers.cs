@@ -55,5 +55,27 @@ namespace Garvanex.Infrastructure.Validation
                 if (!HostLabelRegex.IsMatch(label)) return false;
             return true;
         }
+
+        /// <summary>
+        /// A host name or IPv4 address followed by a colon and a port ("server:60554"), or an IPv6 address
+        /// in brackets followed by one ("[::1]:60554").
+        /// </summary>
+        public static bool IsValidHostPort(this string value)
+        {
+            if (string.IsNullOrWhiteSpace(value)) return false;
+            value = value.Trim();
+            var colon = value.LastIndexOf(':');
+            if (colon <= 0 || colon == value.Length - 1) return false;
+            int port;
+            if (!int.TryParse(value.Substring(colon + 1), System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out port) || !port.IsValidPort())
+                return false;
+            var host = value.Substring(0, colon);
+            if (host.StartsWith("[", StringComparison.Ordinal) && host.EndsWith("]", StringComparison.Ordinal))
+            {
+                IPAddress address;
+                return IPAddress.TryParse(host.Substring(1, host.Length - 2), out address);
+            }
+            return host.IndexOf(':') < 0 && host.IsValidHostName();
+        }
     }
 }

@@ -14,7 +14,7 @@ using Garvanex.D2D.Maps.ImageMap;
 using Garvanex.Data;
 using Garvanex.Infrastructure;
 using Garvanex.Infrastructure.Utililities;
-using Garvanex.Resources;
+using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.DetailViews.Map.Data
 {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Garvanex.Resources;
+using Garvanex.Shell.Properties;
 using Garvanex.Shell.Properties;
 using CentralServer;
 using System;

@@ -5,7 +5,7 @@ using CentralServer;
 using CentralServerClient;
 using Garvanex.Data;
 using Garvanex.Infrastructure.Annotations;
-using Garvanex.Resources;
+using Garvanex.Shell.Properties;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.BulkEdit.Channel;
 using Garvanex.Shell.Views.Common;

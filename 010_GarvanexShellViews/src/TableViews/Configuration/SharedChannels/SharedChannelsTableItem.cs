@@ -2,7 +2,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.SharedChannels
 {
   using CentralServer;
 
-  using Garvanex.Resources;
+  using Garvanex.Shell.Properties;
 
   /// <summary>
   /// Viewmodel for shared channel table.

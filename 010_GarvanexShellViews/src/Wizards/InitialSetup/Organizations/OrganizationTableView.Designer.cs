@@ -11,7 +11,7 @@ using Garvanex.Controls.Grids.Heplers;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure.Bindings;
-using Garvanex.Resources;
+using Garvanex.Shell.Properties;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.Wizards.InitialSetup.Organizations

@@ -6,7 +6,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using Garvanex.Controls.Layouts;
 using Garvanex.Infrastructure.Bindings;
-using Garvanex.Resources;
+using Garvanex.Shell.Properties;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.Wizards.InitialSetup.Organizations

@@ -4,7 +4,7 @@ using CentralServer.Catalog;
 using Garvanex.Data;
 using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Validation.Generic;
-using Garvanex.Resources;
+using Garvanex.Shell.Properties;
 using Garvanex.Views.Grids;
 
 namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Grids

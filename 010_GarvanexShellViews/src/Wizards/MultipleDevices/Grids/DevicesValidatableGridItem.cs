@@ -6,7 +6,7 @@ using CentralServer.Catalog;
 using Garvanex.Data;
 using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Validation.Generic;
-using Garvanex.Resources;
+using Garvanex.Shell.Properties;
 using Garvanex.Shell.Helpers;
 using Garvanex.Views.Grids;
 
