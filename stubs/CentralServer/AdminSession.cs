@@ -1,0 +1,89 @@
+// Stand-in for the central server client library's AdminSession: the administration calls of one
+// logged-in connection (object reads and updates, relation types, verbs, device models, monitoring,
+// local-server questions), answered by the in-process server.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using CentralServer.Hosting;
+
+namespace CentralServer
+{
+    public partial class AdminSession
+    {
+        readonly ServerConnection.Connection _connection;
+
+        internal AdminSession(ServerConnection.Connection connection)
+        {
+            _connection = connection;
+        }
+
+        ServerStore Store
+        {
+            get
+            {
+                _connection.EnsureSession(false);
+                return LocalServer.Store;
+            }
+        }
+
+        public ObjectResult GetObjects(ObjectRequestEx request)
+        {
+            return new ObjectResult(Store.GetObjects(request));
+        }
+
+        public ObjectResult GetObjects(ObjectRequest request)
+        {
+            return new ObjectResult(Store.GetObjects(request.Select(x => x.CSObjectType)));
+        }
+
+        public ObjectResult GetObjects(IEnumerable<CSObjectTypes> types)
+        {
+            return new ObjectResult(Store.GetObjects(types));
+        }
+
+        public UpdateResult UpdateObjects(UpdateRequest request)
+        {
+            return Store.Update(request, _connection.UserId);
+        }
+
+        public IList<RelationType> GetRelationTypes(ResourceType parent, ResourceType child)
+        {
+            var store = Store;
+            return RelationTypes.Table
+                .Where(x => Matches(parent, x.Parent) && Matches(child, x.Child))
+                .Select(x => new RelationType(x.Parent, x.Child))
+                .ToList();
+        }
+
+        static bool Matches(ResourceType wanted, ResourceType actual)
+        {
+            return wanted == ResourceType.All || wanted == ResourceType.Any || wanted == actual;
+        }
+
+        public IList<DeviceModel> GetDeviceModels()
+        {
+            return Store.DeviceModels;
+        }
+
+        /// <summary>Enabled channels on all servers (what the licence's channel count limits).</summary>
+        public int GetActiveChannelCount()
+        {
+            return Store.All<DeviceChannel>().Count(x => x.Enabled);
+        }
+
+        public bool IsConnectedToLocalServer()
+        {
+            return _connection.IsConnected && _connection.ServerId == Store.LocalConfig.ServerId;
+        }
+
+        public static string GetServerServiceName()
+        {
+            return "CentralServer";
+        }
+
+        public static string GetWatchdogServiceName()
+        {
+            return "CentralServerWatchdog";
+        }
+    }
+}

@@ -1,0 +1,593 @@
+// Stand-in for the central server's configuration database and its request handling: reads, all-or-
+// nothing updates with error codes, users and passwords, licence; kept as JSON in the data folder and
+// seeded from CentralServerSeed.json shipped beside the assembly.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace CentralServer.Hosting
+{
+    internal class ServerStore
+    {
+        public const string StateFileName = "state.json";
+        public const string SeedFileName = "CentralServerSeed.json";
+
+        readonly object _sync = new object();
+        readonly string _folder;
+        StoreState _state;
+
+        ServerStore(string folder, StoreState state)
+        {
+            _folder = folder;
+            _state = state;
+        }
+
+        public string Folder
+        {
+            get { return _folder; }
+        }
+
+        public static ServerStore Open(string folder)
+        {
+            Directory.CreateDirectory(folder);
+            var path = Path.Combine(folder, StateFileName);
+            StoreState state = File.Exists(path)
+                ? JsonConvert.DeserializeObject<StoreState>(File.ReadAllText(path), CsObjectSerializer.Settings)
+                : Seed(ReadSeedText());
+            var store = new ServerStore(folder, state);
+            if (!File.Exists(path))
+                store.Save();
+            return store;
+        }
+
+        public static void Delete(string folder)
+        {
+            var path = Path.Combine(folder, StateFileName);
+            if (File.Exists(path))
+                File.Delete(path);
+        }
+
+        /// <summary>The seed file beside this assembly, or the copy built into it.</summary>
+        static string ReadSeedText()
+        {
+            var beside = Path.Combine(Path.GetDirectoryName(typeof(ServerStore).Assembly.Location) ?? ".", SeedFileName);
+            if (File.Exists(beside))
+                return File.ReadAllText(beside);
+            var assembly = typeof(ServerStore).Assembly;
+            var name = assembly.GetManifestResourceNames().First(x => x.EndsWith(SeedFileName, StringComparison.Ordinal));
+            using (var reader = new StreamReader(assembly.GetManifestResourceStream(name)))
+                return reader.ReadToEnd();
+        }
+
+        /// <summary>
+        /// Seed format: { "LocalConfig": {...}, "License": {...}, "DeviceModels": [...],
+        /// "Objects": { "Server": [...], "User": [{ ..., "Password": "..." }], ... } }.
+        /// Each key under Objects names a class of the CentralServer namespace.
+        /// </summary>
+        internal static StoreState Seed(string seedText)
+        {
+            var seed = JObject.Parse(seedText);
+            var state = new StoreState();
+            if (seed["LocalConfig"] != null)
+                state.LocalConfig = seed["LocalConfig"].ToObject<LocalServerConfig>();
+            state.License = seed["License"] != null ? seed["License"].ToObject<License>() : NoPaidFeatures();
+            if (seed["DeviceModels"] != null)
+                state.DeviceModels = seed["DeviceModels"].ToObject<List<DeviceModel>>();
+            var objects = (JObject)seed["Objects"] ?? new JObject();
+            foreach (var property in objects.Properties())
+            {
+                var type = typeof(CsObject).Assembly.GetType("CentralServer." + property.Name, true);
+                foreach (var item in (JArray)property.Value)
+                {
+                    var csObject = (CsObject)item.ToObject(type);
+                    var user = csObject as User;
+                    if (user != null)
+                    {
+                        state.Passwords[user.Id] = PasswordRecord.Create(user.Password);
+                        user.Password = null;
+                    }
+                    state.Objects.Add(csObject);
+                }
+            }
+            state.NextId = Math.Max(state.NextId, state.Objects.Select(x => x.Id).DefaultIfEmpty(0).Max() + 1);
+            return state;
+        }
+
+        static License NoPaidFeatures()
+        {
+            return new License { Type = LicenseTypes.Free, FeatureFlags = LicenseFeatures.None, ChannelCount = 4 };
+        }
+
+        void Save()
+        {
+            var path = Path.Combine(_folder, StateFileName);
+            var temp = path + ".tmp";
+            File.WriteAllText(temp, JsonConvert.SerializeObject(_state, CsObjectSerializer.Settings));
+            if (File.Exists(path))
+                File.Delete(path);
+            File.Move(temp, path);
+        }
+
+        /// <summary>Writes the state file now (for backups of the data folder).</summary>
+        public void Flush()
+        {
+            lock (_sync)
+                Save();
+        }
+
+        /// <summary>Reads the state file again (after a restore of the data folder).</summary>
+        public void Reload()
+        {
+            lock (_sync)
+            {
+                var path = Path.Combine(_folder, StateFileName);
+                _state = File.Exists(path)
+                    ? JsonConvert.DeserializeObject<StoreState>(File.ReadAllText(path), CsObjectSerializer.Settings)
+                    : Seed(ReadSeedText());
+            }
+        }
+
+        #region Local server and licence
+
+        public LocalServerConfig LocalConfig
+        {
+            get { lock (_sync) return CsObjectSerializer.Copy(_state.LocalConfig); }
+        }
+
+        public void UpdateLocalConfig(Action<LocalServerConfig> change)
+        {
+            lock (_sync)
+            {
+                change(_state.LocalConfig);
+                Save();
+            }
+        }
+
+        public License License
+        {
+            get { lock (_sync) return CsObjectSerializer.Copy(_state.License ?? NoPaidFeatures()); }
+        }
+
+        public void SetLicense(License license)
+        {
+            lock (_sync)
+            {
+                _state.License = CsObjectSerializer.Copy(license);
+                Save();
+            }
+        }
+
+        public IList<DeviceModel> DeviceModels
+        {
+            get { lock (_sync) return CsObjectSerializer.Copy(_state.DeviceModels); }
+        }
+
+        public string GetSetting(string key)
+        {
+            lock (_sync)
+            {
+                string value;
+                return _state.Settings.TryGetValue(key, out value) ? value : null;
+            }
+        }
+
+        public void SetSetting(string key, string value)
+        {
+            lock (_sync)
+            {
+                _state.Settings[key] = value;
+                Save();
+            }
+        }
+
+        #endregion
+
+        #region Users and passwords
+
+        /// <summary>Checks a login; answers 0, or the error code, with the user's id.</summary>
+        public int Authenticate(string userName, string password, out int userId)
+        {
+            lock (_sync)
+            {
+                userId = 0;
+                var user = _state.Objects.OfType<User>()
+                    .FirstOrDefault(x => string.Equals(x.Title, userName, StringComparison.OrdinalIgnoreCase));
+                PasswordRecord record;
+                if (user == null || !_state.Passwords.TryGetValue(user.Id, out record) || !record.Matches(password))
+                    return ServerErrors.InvalidCredentials;
+                if (!user.Enabled)
+                    return ServerErrors.AccountDisabled;
+                userId = user.Id;
+                if (user.Flags.HasFlag(UserFlags.MustChangePassword))
+                    return ServerErrors.PasswordChangeRequired;
+                var expiration = GetPolicies().PasswordExpirationPeriod;
+                if (expiration > 0 && !user.Flags.HasFlag(UserFlags.PasswordNeverExpires)
+                    && record.ChangedUtc.AddDays(expiration) < DateTime.UtcNow)
+                    return ServerErrors.PasswordChangeRequired;
+                return ServerErrors.Success;
+            }
+        }
+
+        public User GetUser(int userId)
+        {
+            lock (_sync)
+                return CsObjectSerializer.Copy(_state.Objects.OfType<User>().FirstOrDefault(x => x.Id == userId));
+        }
+
+        public UserPolicies GetPolicies()
+        {
+            lock (_sync)
+            {
+                var policies = _state.Objects.OfType<Policies>().FirstOrDefault();
+                return policies != null ? policies.GetUserPolicies() : new UserPolicies();
+            }
+        }
+
+        /// <summary>The policy a user's new password must meet, with UserCannotChangePassword set from the user.</summary>
+        public Quanelin.UserPasswordPolicies GetUserPasswordPolicies(int userId)
+        {
+            var user = GetUser(userId);
+            return new Quanelin.UserPasswordPolicies(GetPolicies(), user != null && user.Flags.HasFlag(UserFlags.CannotChangePassword));
+        }
+
+        public void ChangePassword(int userId, string oldPassword, string newPassword)
+        {
+            lock (_sync)
+            {
+                var user = _state.Objects.OfType<User>().FirstOrDefault(x => x.Id == userId);
+                PasswordRecord record;
+                if (user == null || !_state.Passwords.TryGetValue(userId, out record) || !record.Matches(oldPassword))
+                    throw new CSException(ServerErrors.InvalidCredentials);
+                var policy = GetUserPasswordPolicies(userId);
+                if (policy.UserCannotChangePassword)
+                    throw new CSException(ServerErrors.PasswordChangeNotAllowed);
+                string message;
+                if (!policy.ValidatePassword(newPassword, out message))
+                    throw new CSException(ServerErrors.PasswordPolicyViolation, message);
+                var remember = GetPolicies().NumberPreviousPasswordsToRemember;
+                var history = record.History.Concat(new[] { record.Hash }).ToList();
+                if (remember > 0)
+                {
+                    var probe = new PasswordRecord { Salt = record.Salt };
+                    if (history.Skip(Math.Max(0, history.Count - remember)).Contains(probe.HashOf(newPassword)))
+                        throw new CSException(ServerErrors.PasswordPolicyViolation, "The new password was used before.");
+                }
+                var newRecord = PasswordRecord.Create(newPassword);
+                newRecord.Salt = record.Salt;
+                newRecord.Hash = newRecord.HashOf(newPassword);
+                newRecord.History = history.Skip(Math.Max(0, history.Count - 10)).ToList();
+                _state.Passwords[userId] = newRecord;
+                user.Flags &= ~UserFlags.MustChangePassword;
+                Save();
+            }
+        }
+
+        #endregion
+
+        #region Reads
+
+        public IList<ICSObject> GetObjects(ObjectRequestEx request)
+        {
+            lock (_sync)
+            {
+                var result = new List<ICSObject>();
+                if (request.ObjectTypes.Count == 0)
+                {
+                    foreach (var resource in request.Resources)
+                    {
+                        var stored = _state.Objects.FirstOrDefault(x => x.Id == resource.Id && x is IResource);
+                        if (stored != null)
+                            result.Add(stored);
+                    }
+                }
+                else
+                {
+                    foreach (var type in request.ObjectTypes.Distinct())
+                    {
+                        var ofType = OfType(type).ToList();
+                        if (request.Resources.Count == 0)
+                            result.AddRange(ofType);
+                        else
+                            foreach (var resource in request.Resources)
+                                result.AddRange(ofType.Where(x => BelongsTo(x, resource.Id, type)));
+                    }
+                }
+                return result.Distinct().Select(CsObjectSerializer.Copy).Select(Strip).ToList();
+            }
+        }
+
+        public IList<ICSObject> GetObjects(IEnumerable<CSObjectTypes> types)
+        {
+            var request = new ObjectRequestEx();
+            request.ObjectTypes.AddRange(types);
+            return GetObjects(request);
+        }
+
+        public T Find<T>(int id) where T : class, ICSObject
+        {
+            lock (_sync)
+                return CsObjectSerializer.Copy(_state.Objects.OfType<T>().FirstOrDefault(x => x.Id == id));
+        }
+
+        public IList<T> All<T>()
+        {
+            lock (_sync)
+                return CsObjectSerializer.Copy(_state.Objects.OfType<T>().ToList());
+        }
+
+        static ICSObject Strip(ICSObject csObject)
+        {
+            var user = csObject as User;
+            if (user != null)
+                user.Password = null;
+            return csObject;
+        }
+
+        IEnumerable<ICSObject> OfType(CSObjectTypes type)
+        {
+            switch (type)
+            {
+                case CSObjectTypes.Resource:
+                case CSObjectTypes._Resource:
+                case CSObjectTypes.ResourceList:
+                    return _state.Objects.OfType<IResource>().Select(x => (ICSObject)new Resource(x));
+                case CSObjectTypes.ResourceMembership:
+                    return _state.Objects.OfType<Relation>();
+                case CSObjectTypes.ResourceUser:
+                    return _state.Objects.OfType<Permission>();
+                default:
+                    var aliased = ObjectTypeMap.Canonical(type);
+                    return _state.Objects.Where(x => x.ObjectType == aliased);
+            }
+        }
+
+        /// <summary>Whether an object belongs to a resource: is it, names it as parent/owner/target, or links it.</summary>
+        static bool BelongsTo(ICSObject csObject, int resourceId, CSObjectTypes requested)
+        {
+            if (csObject.Id == resourceId && csObject is IResource)
+                return true;
+            var relation = csObject as Relation;
+            if (relation != null)
+                return requested == CSObjectTypes.ResourceMembership
+                    ? relation.ChildId == resourceId || relation.ParentId == resourceId
+                    : relation.ParentId == resourceId || relation.ChildId == resourceId;
+            foreach (var property in csObject.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
+            {
+                if (property.PropertyType != typeof(int) || !property.CanRead || !OwnerProperties.Contains(property.Name))
+                    continue;
+                if ((int)property.GetValue(csObject, null) == resourceId)
+                    return true;
+            }
+            return false;
+        }
+
+        static readonly HashSet<string> OwnerProperties = new HashSet<string>
+        {
+            "ParentId", "ResourceId", "ServerId", "SourceId", "TargetId", "RecipientId", "OrganizationId", "ChannelId"
+        };
+
+        #endregion
+
+        #region Updates
+
+        /// <summary>Applies a batch all or nothing; on failure nothing is stored and the result names the object.</summary>
+        public UpdateResult Update(UpdateRequest request, int userId)
+        {
+            var result = new UpdateResult();
+            lock (_sync)
+            {
+                var working = CsObjectSerializer.Copy(_state.Objects);
+                var passwords = new Dictionary<int, PasswordRecord>(_state.Passwords);
+                var nextId = _state.NextId;
+
+                var items = request.UpdateRequestObjects
+                    .Select(x => new { Request = x, Object = (CsObject)CsObjectSerializer.Copy(x.CSObject) })
+                    .ToList();
+
+                // New objects get their ids first, so references between objects of one batch resolve.
+                foreach (var item in items.Where(x => IsCreate(x.Request.OperationType)))
+                {
+                    var oldId = item.Object.Id;
+                    item.Object.Id = nextId++;
+                    if (oldId != 0 && !result.Map.ContainsKey(oldId))
+                        result.Map[oldId] = item.Object.Id;
+                }
+                foreach (var item in items)
+                    RemapIds(item.Object, result.Map);
+
+                foreach (var item in items)
+                {
+                    int error;
+                    string message;
+                    if (!Apply(working, passwords, item.Request.OperationType, item.Object, out error, out message))
+                    {
+                        result.ErrorCode = error;
+                        result.ErrorMessage = message ?? CSException.GetErrorMessage(error);
+                        result.Cookie = item.Request.Cookie;
+                        result.Map.Clear();
+                        return result;
+                    }
+                }
+
+                _state.Objects = working;
+                _state.Passwords = passwords;
+                _state.NextId = nextId;
+                AddAudit(userId, items.Select(x => x.Request.OperationType + " " + x.Object.GetType().Name + " " + x.Object.Id));
+                Save();
+            }
+            System.Threading.ThreadPool.QueueUserWorkItem(_ => LocalServer.OnDataChanged());
+            return result;
+        }
+
+        void AddAudit(int userId, IEnumerable<string> lines)
+        {
+            var id = _state.Audit.Count == 0 ? 1 : _state.Audit.Max(x => x.Id) + 1;
+            foreach (var line in lines)
+            {
+                _state.Audit.Add(new AuditRecordData
+                {
+                    Id = id++,
+                    Time = DateTime.Now,
+                    ServerId = _state.LocalConfig.ServerId,
+                    UserId = userId,
+                    Class = "ConfigurationActions",
+                    Event = "ConfigurationChanged",
+                    Text = line
+                });
+            }
+            if (_state.Audit.Count > 5000)
+                _state.Audit.RemoveRange(0, _state.Audit.Count - 5000);
+        }
+
+        public IList<AuditRecordData> GetAudit()
+        {
+            lock (_sync)
+                return CsObjectSerializer.Copy(_state.Audit);
+        }
+
+        internal static bool IsCreate(RequestOperationType type)
+        {
+            return type == RequestOperationType.New || type == RequestOperationType.Create || type == RequestOperationType.Insert
+                || type == RequestOperationType.Add || type == RequestOperationType.AddCSObject;
+        }
+
+        internal static bool IsDelete(RequestOperationType type)
+        {
+            return type == RequestOperationType.Delete || type == RequestOperationType.RemoveCSObject;
+        }
+
+        static void RemapIds(CsObject csObject, Dictionary<int, int> map)
+        {
+            if (map.Count == 0)
+                return;
+            foreach (var property in csObject.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
+            {
+                if (property.PropertyType != typeof(int) || !property.CanRead || !property.CanWrite || property.Name == "Id")
+                    continue;
+                var value = (int)property.GetValue(csObject, null);
+                int newId;
+                if (value < 0 && map.TryGetValue(value, out newId))
+                    property.SetValue(csObject, newId, null);
+            }
+        }
+
+        bool Apply(List<CsObject> working, Dictionary<int, PasswordRecord> passwords, RequestOperationType operation,
+            CsObject csObject, out int error, out string message)
+        {
+            error = 0;
+            message = null;
+            var existing = working.FirstOrDefault(x => x.Id == csObject.Id && x.GetType() == csObject.GetType());
+
+            if (IsDelete(operation))
+            {
+                if (existing == null)
+                {
+                    error = ServerErrors.ObjectNotFound;
+                    return false;
+                }
+                var resource = existing as IResource;
+                if (resource != null && resource.IsSystemObject)
+                {
+                    error = ServerErrors.SystemObject;
+                    return false;
+                }
+                working.Remove(existing);
+                if (resource != null)
+                {
+                    working.RemoveAll(x => x is Relation && (((Relation)x).ParentId == existing.Id || ((Relation)x).ChildId == existing.Id));
+                    working.RemoveAll(x => x is Permission && (((Permission)x).ResourceId == existing.Id || ((Permission)x).RecipientId == existing.Id));
+                    passwords.Remove(existing.Id);
+                }
+                return true;
+            }
+
+            if (!IsCreate(operation) && existing == null)
+            {
+                error = ServerErrors.ObjectNotFound;
+                return false;
+            }
+
+            var newResource = csObject as IResource;
+            if (newResource != null)
+            {
+                if (string.IsNullOrWhiteSpace(newResource.Title) && !(csObject is Resource))
+                {
+                    error = ServerErrors.InvalidArgument;
+                    message = "The name must not be empty.";
+                    return false;
+                }
+                if ((csObject is User || csObject is UserGroup || csObject is Server)
+                    && working.Any(x => x.GetType() == csObject.GetType() && x.Id != csObject.Id
+                        && string.Equals(((IResource)x).Title, newResource.Title, StringComparison.OrdinalIgnoreCase)))
+                {
+                    error = ServerErrors.DuplicateTitle;
+                    return false;
+                }
+            }
+
+            var relation = csObject as Relation;
+            if (relation != null && !IsValidRelation(working, relation))
+            {
+                error = ServerErrors.InvalidArgument;
+                message = "The relation joins objects that do not exist or cannot be joined.";
+                return false;
+            }
+
+            var user = csObject as User;
+            if (user != null)
+            {
+                if (!string.IsNullOrEmpty(user.Password))
+                {
+                    var policy = new Quanelin.UserPasswordPolicies(GetPoliciesFrom(working), false);
+                    string policyMessage;
+                    if (!policy.ValidatePassword(user.Password, out policyMessage))
+                    {
+                        error = ServerErrors.PasswordPolicyViolation;
+                        message = policyMessage;
+                        return false;
+                    }
+                    passwords[user.Id] = PasswordRecord.Create(user.Password);
+                }
+                else if (!passwords.ContainsKey(user.Id))
+                {
+                    passwords[user.Id] = PasswordRecord.Create(string.Empty);
+                }
+                user.Password = null;
+            }
+
+            if (existing != null)
+            {
+                var existingResource = existing as IResource;
+                if (existingResource != null && existingResource.IsSystemObject && newResource != null)
+                    ((CsResource)csObject).IsSystemObject = true;
+                working[working.IndexOf(existing)] = csObject;
+            }
+            else
+            {
+                working.Add(csObject);
+            }
+            return true;
+        }
+
+        static UserPolicies GetPoliciesFrom(List<CsObject> working)
+        {
+            var policies = working.OfType<Policies>().FirstOrDefault();
+            return policies != null ? policies.GetUserPolicies() : new UserPolicies();
+        }
+
+        static bool IsValidRelation(List<CsObject> working, Relation relation)
+        {
+            var parent = working.OfType<IResource>().FirstOrDefault(x => x.Id == relation.ParentId);
+            var child = working.OfType<IResource>().FirstOrDefault(x => x.Id == relation.ChildId);
+            if (parent == null || child == null || parent.Id == child.Id)
+                return false;
+            return RelationTypes.Table.Any(x => x.Parent == parent.Type && x.Child == child.Type);
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in for the central server client library's ICSObject: any object the central server stores.
+namespace CentralServer
+{
+    public interface ICSObject
+    {
+        int Id { get; set; }
+
+        bool IsNew { get; }
+
+        CSObjectTypes ObjectType { get; }
+
+        object Clone();
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in for the central server client library's Network: a network segment servers sit in.
+namespace CentralServer
+{
+    public class Network : CsResource
+    {
+        public override ResourceType Type { get { return ResourceType.Network; } }
+
+        public override CSObjectTypes ObjectType { get { return CSObjectTypes.Network; } }
+
+        public string PublicIp { get; set; }
+
+        public string LocalMask { get; set; }
+    }
+}
