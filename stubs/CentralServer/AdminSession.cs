@@ -22,8 +22,25 @@ namespace CentralServer
             get
             {
                 _connection.EnsureSession(false);
-                return LocalServer.Store;
+                return _connection.ServerHost.Store;
             }
+        }
+
+        /// <summary>The logged-in user (IsAdministrator set from the built-in Administrators group).</summary>
+        public User User
+        {
+            get { return Store.GetUser(_connection.UserId); }
+        }
+
+        /// <summary>The server with the given id, its Host taken from its connection object.</summary>
+        public Server GetServerWithConnection(int serverId)
+        {
+            var server = Store.Find<Server>(serverId);
+            if (server == null)
+                throw new CSException(ServerErrors.ObjectNotFound);
+            var connection = Store.All<Connection>().FirstOrDefault(x => x.ResourceId == serverId);
+            server.Host = connection != null ? connection.Address : null;
+            return server;
         }
 
         public ObjectResult GetObjects(ObjectRequestEx request)

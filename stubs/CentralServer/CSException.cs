@@ -19,6 +19,15 @@ namespace CentralServer
             HResult = errorCode;
         }
 
+        public const int AccessDenied = ServerErrors.InvalidCredentials;
+        public const int HostNotFound = ServerErrors.HostNotFound;
+        public const int NotConnected = ServerErrors.NotConnected;
+        public const int Aborted = ServerErrors.ConnectionAborted;
+        public const int PasswordChangeRequired = ServerErrors.PasswordChangeRequired;
+        public const int PasswordChangeNotAllowed = ServerErrors.PasswordChangeNotAllowed;
+        public const int PasswordPolicyViolated = ServerErrors.PasswordPolicyViolation;
+        public const int ObjectNotFound = ServerErrors.ObjectNotFound;
+
         public int ErrorCode
         {
             get { return HResult; }

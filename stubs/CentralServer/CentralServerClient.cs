@@ -16,20 +16,20 @@ namespace CentralServer
         public License GetLicense()
         {
             _connection.EnsureSession(false);
-            return LocalServer.Store.License;
+            return _connection.ServerHost.Store.License;
         }
 
         public Quanelin.UserPasswordPolicies GetUserPasswordPolicies()
         {
             _connection.EnsureSession(true);
-            return LocalServer.Store.GetUserPasswordPolicies(_connection.UserId);
+            return _connection.ServerHost.Store.GetUserPasswordPolicies(_connection.UserId);
         }
 
         /// <summary>Changes the logged-in user's password; throws CSException with the server's code on failure.</summary>
         public void ChangeUserPassword(string oldPassword, string newPassword)
         {
             _connection.EnsureSession(true);
-            LocalServer.Store.ChangePassword(_connection.UserId, oldPassword, newPassword);
+            _connection.ServerHost.Store.ChangePassword(_connection.UserId, oldPassword, newPassword);
             _connection.Password = newPassword;
         }
     }

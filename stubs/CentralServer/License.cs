@@ -1,5 +1,5 @@
 // Stand-in for the central server client library's License: the licence the server runs under.
-// The stand-in's server grants no paid feature (see Hosting/LocalServer).
+// The stand-in's server grants no paid feature (see Hosting/CentralServerHost).
 using System;
 
 namespace CentralServer

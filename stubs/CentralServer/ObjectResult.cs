@@ -18,6 +18,11 @@ namespace CentralServer
             _objects = objects.ToList();
         }
 
+        public IList<ICSObject> Objects
+        {
+            get { return _objects; }
+        }
+
         public IList<ICSObject> CsObjects
         {
             get { return _objects; }

@@ -13,6 +13,10 @@ namespace CentralServer
 
         public ServerRoles Roles { get; set; }
 
+        /// <summary>Address the server is reached on (filled by AdminSession.GetServerWithConnection).</summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public string Host { get; set; }
+
         public Guid ServerGuid { get; set; }
 
         public Guid Key { get; set; }

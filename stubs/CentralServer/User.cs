@@ -22,6 +22,10 @@ namespace CentralServer
 
         public string Password { get; set; }
 
+        /// <summary>Set by the server on the logged-in user it hands out: member of the built-in Administrators group.</summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public bool IsAdministrator { get; set; }
+
         public UserPolicies Policies { get; set; } = new UserPolicies();
 
         public UserPolicies GetPolicies()

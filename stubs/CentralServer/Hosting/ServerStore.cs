@@ -31,14 +31,17 @@ namespace CentralServer.Hosting
             get { return _folder; }
         }
 
-        public static ServerStore Open(string folder)
+        /// <summary>Raised (on a pool thread) after a committed update.</summary>
+        public event EventHandler Changed;
+
+        public static ServerStore Open(string folder, string seedFile)
         {
             Directory.CreateDirectory(folder);
             var path = Path.Combine(folder, StateFileName);
             StoreState state = File.Exists(path)
                 ? JsonConvert.DeserializeObject<StoreState>(File.ReadAllText(path), CsObjectSerializer.Settings)
-                : Seed(ReadSeedText());
-            var store = new ServerStore(folder, state);
+                : Seed(ReadSeedText(seedFile));
+            var store = new ServerStore(folder, state) { _seedFile = seedFile };
             if (!File.Exists(path))
                 store.Save();
             return store;
@@ -51,12 +54,13 @@ namespace CentralServer.Hosting
                 File.Delete(path);
         }
 
-        /// <summary>The seed file beside this assembly, or the copy built into it.</summary>
-        static string ReadSeedText()
+        string _seedFile;
+
+        /// <summary>The seed file, or the copy built into this assembly when the file is missing.</summary>
+        static string ReadSeedText(string seedFile)
         {
-            var beside = Path.Combine(Path.GetDirectoryName(typeof(ServerStore).Assembly.Location) ?? ".", SeedFileName);
-            if (File.Exists(beside))
-                return File.ReadAllText(beside);
+            if (!string.IsNullOrEmpty(seedFile) && File.Exists(seedFile))
+                return File.ReadAllText(seedFile);
             var assembly = typeof(ServerStore).Assembly;
             var name = assembly.GetManifestResourceNames().First(x => x.EndsWith(SeedFileName, StringComparison.Ordinal));
             using (var reader = new StreamReader(assembly.GetManifestResourceStream(name)))
@@ -127,7 +131,7 @@ namespace CentralServer.Hosting
                 var path = Path.Combine(_folder, StateFileName);
                 _state = File.Exists(path)
                     ? JsonConvert.DeserializeObject<StoreState>(File.ReadAllText(path), CsObjectSerializer.Settings)
-                    : Seed(ReadSeedText());
+                    : Seed(ReadSeedText(_seedFile));
             }
         }
 
@@ -212,10 +216,21 @@ namespace CentralServer.Hosting
             }
         }
 
+        /// <summary>A copy of the user, with IsAdministrator set when a built-in group holding the user is named Administrators.</summary>
         public User GetUser(int userId)
         {
             lock (_sync)
-                return CsObjectSerializer.Copy(_state.Objects.OfType<User>().FirstOrDefault(x => x.Id == userId));
+            {
+                var user = CsObjectSerializer.Copy(_state.Objects.OfType<User>().FirstOrDefault(x => x.Id == userId));
+                if (user != null)
+                {
+                    user.Password = null;
+                    var groups = _state.Objects.OfType<Relation>().Where(x => x.ChildId == userId).Select(x => x.ParentId).ToList();
+                    user.IsAdministrator = _state.Objects.OfType<UserGroup>()
+                        .Any(x => groups.Contains(x.Id) && x.IsSystemObject && x.Title == "Administrators");
+                }
+                return user;
+            }
         }
 
         public UserPolicies GetPolicies()
@@ -419,7 +434,12 @@ namespace CentralServer.Hosting
                 AddAudit(userId, items.Select(x => x.Request.OperationType + " " + x.Object.GetType().Name + " " + x.Object.Id));
                 Save();
             }
-            System.Threading.ThreadPool.QueueUserWorkItem(_ => LocalServer.OnDataChanged());
+            System.Threading.ThreadPool.QueueUserWorkItem(_ =>
+            {
+                var handler = Changed;
+                if (handler != null)
+                    handler(this, EventArgs.Empty);
+            });
             return result;
         }
 

@@ -3,9 +3,6 @@
 // StateChanged once per Connect/Abort/Disconnect; a dropped connection reconnects when AutoReconnect is
 // set. The server is in-process: a host that does not resolve to this machine fails with HostNotFound.
 using System;
-using System.Linq;
-using System.Net;
-using System.Net.NetworkInformation;
 using System.Threading;
 using CentralServer.Hosting;
 
@@ -19,6 +16,7 @@ namespace CentralServer.ServerConnection
         volatile bool _isConnecting;
         volatile bool _disposed;
         Timer _reconnectTimer;
+        CentralServerHost _server;
 
         public Connection()
         {
@@ -40,6 +38,9 @@ namespace CentralServer.ServerConnection
         public string Password { get; set; }
 
         public bool AutoReconnect { get; set; }
+
+        /// <summary>How often a dropped connection tries again while AutoReconnect is set.</summary>
+        public TimeSpan ReconnectInterval { get; set; } = TimeSpan.FromSeconds(1);
 
         public bool IsConnected
         {
@@ -130,10 +131,22 @@ namespace CentralServer.ServerConnection
                 OnStateChanged();
         }
 
+        /// <summary>The server this connection is logged in to (throws CSException when not logged in).</summary>
+        internal CentralServerHost ServerHost
+        {
+            get
+            {
+                var server = _server;
+                if (server == null || !_isConnected)
+                    throw new CSException(ServerErrors.NotConnected);
+                return server;
+            }
+        }
+
         public ServerVersionInfo GetServerVersionInfo()
         {
             EnsureSession(false);
-            var config = LocalServer.Store.LocalConfig;
+            var config = ServerHost.Store.LocalConfig;
             return new ServerVersionInfo
             {
                 ProductVersion = config.ProductVersion,
@@ -146,8 +159,8 @@ namespace CentralServer.ServerConnection
         public ClientUpgradeData GetClientUpgradeData()
         {
             EnsureSession(true);
-            var version = LocalServer.Store.GetSetting("ClientPackageVersion");
-            var url = LocalServer.Store.GetSetting("ClientPackageUrl");
+            var version = ServerHost.Store.GetSetting("ClientPackageVersion");
+            var url = ServerHost.Store.GetSetting("ClientPackageUrl");
             Version offered;
             if (version == null || url == null || !Version.TryParse(version, out offered))
                 return null;
@@ -197,13 +210,14 @@ namespace CentralServer.ServerConnection
         {
             int userId = 0;
             int result = ServerErrors.Success;
+            var server = CentralServerHost.Default;
             try
             {
-                result = CheckHost(Host);
-                if (result == 0 && !LocalServer.IsRunning)
+                result = CheckHost(server, Host);
+                if (result == 0 && !server.IsRunning)
                     result = ServerErrors.ConnectionRefused;
                 if (result == 0)
-                    result = LocalServer.Store.Authenticate(User, Password, out userId);
+                    result = server.Store.Authenticate(User, Password, out userId);
             }
             catch (CSException ex)
             {
@@ -223,7 +237,8 @@ namespace CentralServer.ServerConnection
                 if (result == 0 || result == ServerErrors.PasswordChangeRequired)
                 {
                     UserId = userId;
-                    ServerId = LocalServer.Store.LocalConfig.ServerId;
+                    _server = server;
+                    ServerId = server.Store.LocalConfig.ServerId;
                     Modules.Client = new CentralServerClient(this);
                     if (result == 0)
                     {
@@ -231,8 +246,8 @@ namespace CentralServer.ServerConnection
                         Modules.Configuration = new ConfigurationClient(this);
                     }
                     _isConnected = true;
-                    LocalServer.ConnectionsDropped -= OnConnectionsDropped;
-                    LocalServer.ConnectionsDropped += OnConnectionsDropped;
+                    server.ConnectionsDropped -= OnConnectionsDropped;
+                    server.ConnectionsDropped += OnConnectionsDropped;
                 }
                 else
                 {
@@ -244,7 +259,9 @@ namespace CentralServer.ServerConnection
 
         void SetDisconnected()
         {
-            LocalServer.ConnectionsDropped -= OnConnectionsDropped;
+            if (_server != null)
+                _server.ConnectionsDropped -= OnConnectionsDropped;
+            _server = null;
             _isConnected = false;
             UserId = 0;
             Modules.Client = null;
@@ -262,9 +279,9 @@ namespace CentralServer.ServerConnection
                 SetDisconnected();
                 Result = ServerErrors.NotConnected;
                 if (AutoReconnect && !_disposed)
-                    _reconnectTimer = new Timer(OnReconnectTimer, null, 1000, 1000);
+                    _reconnectTimer = new Timer(OnReconnectTimer, null, ReconnectInterval, ReconnectInterval);
             }
-            ThreadPool.QueueUserWorkItem(_ => OnStateChanged());
+            OnStateChanged();
         }
 
         void OnReconnectTimer(object state)
@@ -297,68 +314,15 @@ namespace CentralServer.ServerConnection
         }
 
         /// <summary>0 when host[:port] names this machine and the server's port, else the server's error code.</summary>
-        static int CheckHost(string hostAndPort)
+        static int CheckHost(CentralServerHost server, string hostAndPort)
         {
-            if (string.IsNullOrWhiteSpace(hostAndPort))
+            string host;
+            int port;
+            if (!CentralServerHost.SplitHost(hostAndPort, out host, out port) || !CentralServerHost.IsThisMachine(host))
                 return ServerErrors.HostNotFound;
-            var host = hostAndPort.Trim();
-            int port = 0;
-            var colon = host.LastIndexOf(':');
-            if (colon > 0 && host.IndexOf(':') == colon)
-            {
-                if (!int.TryParse(host.Substring(colon + 1), out port))
-                    return ServerErrors.HostNotFound;
-                host = host.Substring(0, colon);
-            }
-            if (!IsThisMachine(host))
-                return ServerErrors.HostNotFound;
-            if (port != 0 && port != LocalServer.Store.LocalConfig.Port)
+            if (port != 0 && port != server.Store.LocalConfig.Port)
                 return ServerErrors.ConnectionRefused;
             return ServerErrors.Success;
-        }
-
-        static bool IsThisMachine(string host)
-        {
-            host = host.Trim('[', ']');
-            if (string.Equals(host, "localhost", StringComparison.OrdinalIgnoreCase)
-                || string.Equals(host, Environment.MachineName, StringComparison.OrdinalIgnoreCase)
-                || string.Equals(host, Dns.GetHostName(), StringComparison.OrdinalIgnoreCase))
-                return true;
-            // Names under .invalid never resolve (RFC 6761); no lookup is made for them.
-            if (host.EndsWith(".invalid", StringComparison.OrdinalIgnoreCase) || host == "." )
-                return false;
-            IPAddress[] addresses;
-            IPAddress address;
-            if (IPAddress.TryParse(host, out address))
-                addresses = new[] { address };
-            else
-            {
-                try
-                {
-                    addresses = Dns.GetHostAddresses(host);
-                }
-                catch (Exception)
-                {
-                    return false;
-                }
-            }
-            var local = LocalAddresses();
-            return addresses.Any(x => IPAddress.IsLoopback(x) || local.Any(l => l.Equals(x)));
-        }
-
-        static IPAddress[] LocalAddresses()
-        {
-            try
-            {
-                return NetworkInterface.GetAllNetworkInterfaces()
-                    .SelectMany(x => x.GetIPProperties().UnicastAddresses)
-                    .Select(x => x.Address)
-                    .ToArray();
-            }
-            catch (Exception)
-            {
-                return new IPAddress[0];
-            }
         }
     }
 }
