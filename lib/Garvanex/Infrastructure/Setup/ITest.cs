@@ -1,0 +1,16 @@
+namespace Garvanex.Infrastructure.Setup
+{
+	/// <summary>
+	/// One prerequisite check run by the setup before installing. Run fills Passed and Message.
+	/// </summary>
+	public interface ITest
+	{
+		string Title { get; }
+
+		string Message { get; }
+
+		bool Passed { get; }
+
+		void Run();
+	}
+}
