@@ -21,7 +21,7 @@ namespace Install.Bootstrapper
         public Feature Feature { get; private set; }
     }
 
-    public static class Helpers
+    public static partial class Helpers
     {
         /// <summary>
         /// Shows the wizard modally and blocks until it closes. Does nothing when the view model
