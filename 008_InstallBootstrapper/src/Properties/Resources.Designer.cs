@@ -172,5 +172,100 @@ namespace Install.Bootstrapper.Properties
         {
             get { return ResourceManager.GetString("SetupWizardPageView_GetIndexedCaption_Format", resourceCulture); }
         }
+
+        internal static string WelcomePageView_Install_Caption
+        {
+            get { return ResourceManager.GetString("WelcomePageView_Install_Caption", resourceCulture); }
+        }
+
+        internal static string WelcomePageView_Install_Description
+        {
+            get { return ResourceManager.GetString("WelcomePageView_Install_Description", resourceCulture); }
+        }
+
+        internal static string WelcomePageView_Upgrade_Caption
+        {
+            get { return ResourceManager.GetString("WelcomePageView_Upgrade_Caption", resourceCulture); }
+        }
+
+        internal static string WelcomePageView_Upgrade_Description
+        {
+            get { return ResourceManager.GetString("WelcomePageView_Upgrade_Description", resourceCulture); }
+        }
+
+        internal static string WelcomePageView_Modify_Caption
+        {
+            get { return ResourceManager.GetString("WelcomePageView_Modify_Caption", resourceCulture); }
+        }
+
+        internal static string WelcomePageView_Modify_Description
+        {
+            get { return ResourceManager.GetString("WelcomePageView_Modify_Description", resourceCulture); }
+        }
+
+        internal static string WelcomePageView_Language
+        {
+            get { return ResourceManager.GetString("WelcomePageView_Language", resourceCulture); }
+        }
+
+        internal static string LicenseAgreementPageView_HeaderCaption
+        {
+            get { return ResourceManager.GetString("LicenseAgreementPageView_HeaderCaption", resourceCulture); }
+        }
+
+        internal static string LicenseAgreementPageView_Caption
+        {
+            get { return ResourceManager.GetString("LicenseAgreementPageView_Caption", resourceCulture); }
+        }
+
+        internal static string LicenseAgreementPageView_Accept
+        {
+            get { return ResourceManager.GetString("LicenseAgreementPageView_Accept", resourceCulture); }
+        }
+
+        internal static string ComponentSelectionPageView_HeaderCaption
+        {
+            get { return ResourceManager.GetString("ComponentSelectionPageView_HeaderCaption", resourceCulture); }
+        }
+
+        internal static string ComponentSelectionPageView_Caption
+        {
+            get { return ResourceManager.GetString("ComponentSelectionPageView_Caption", resourceCulture); }
+        }
+
+        internal static string ComponentSelectionPageView_Space_Format
+        {
+            get { return ResourceManager.GetString("ComponentSelectionPageView_Space_Format", resourceCulture); }
+        }
+
+        internal static string CompletedPageView_HeaderCaption
+        {
+            get { return ResourceManager.GetString("CompletedPageView_HeaderCaption", resourceCulture); }
+        }
+
+        internal static string CompletedPageView_Install
+        {
+            get { return ResourceManager.GetString("CompletedPageView_Install", resourceCulture); }
+        }
+
+        internal static string CompletedPageView_Upgrade
+        {
+            get { return ResourceManager.GetString("CompletedPageView_Upgrade", resourceCulture); }
+        }
+
+        internal static string CompletedPageView_Modify
+        {
+            get { return ResourceManager.GetString("CompletedPageView_Modify", resourceCulture); }
+        }
+
+        internal static string CompletedPageView_Uninstall
+        {
+            get { return ResourceManager.GetString("CompletedPageView_Uninstall", resourceCulture); }
+        }
+
+        internal static string CompletedPageView_Description
+        {
+            get { return ResourceManager.GetString("CompletedPageView_Description", resourceCulture); }
+        }
     }
 }
