@@ -6,7 +6,6 @@ using Garvanex.Infrastructure.Security;
 using Garvanex.Infrastructure.Services;
 using Garvanex.Infrastructure.Setup;
 using Garvanex.Infrastructure.Utililities;
-using Garvanex.Resources;
 using Install.Bootstrapper.Properties;
 using Install.Bootstrapper.SetupWizard;
 using Install.Bootstrapper.Wix;

@@ -24,7 +24,7 @@ using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
 using Install.Bootstrapper.Properties;
 using Install.Bootstrapper.SetupWizard;
 using Install.Tests;
-using Garvanex.Resources;
+using Garvanex;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.API.Native;
 

@@ -44,6 +44,12 @@ namespace Garvanex.Views.Wizards
         /// </summary>
         public int IndexGroup { get; set; }
 
+        /// <summary>
+        /// The step does work the wizard waits for, or shows something the user must see, so
+        /// moving on automatically (auto-forward) stops on it; the work itself moves on when done.
+        /// </summary>
+        public bool IsRequired { get; set; }
+
         public override string ToString()
         {
             return ViewKind == null ? base.ToString() : ViewKind.ToString();

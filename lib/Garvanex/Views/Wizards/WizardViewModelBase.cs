@@ -19,6 +19,8 @@ namespace Garvanex.Views.Wizards
 
         private WizardStep _currentStep;
 
+        private bool _isAutoForwarding;
+
         protected WizardViewModelBase()
         {
             NextCommand = new HardCommand(ExecuteNextCommand, CanExecuteNextCommand);
@@ -168,6 +170,58 @@ namespace Garvanex.Views.Wizards
         protected virtual void ExecuteExitCommand()
         {
             Close(true);
+        }
+
+        /// <summary>
+        /// When set, the wizard moves on by itself whenever the current step allows Next, stops
+        /// on required steps, and closes (accepted) once it reaches the last step.
+        /// </summary>
+        public bool IsAutoForward { get; set; }
+
+        /// <summary>
+        /// Moves forward as far as the steps allow. Does nothing unless IsAutoForward is set.
+        /// </summary>
+        public void AutoForward()
+        {
+            if (!IsAutoForward || _isAutoForwarding) return;
+            _isAutoForwarding = true;
+            try
+            {
+                while (!IsClosed && CanAutoForward())
+                {
+                    if (IsLastStep)
+                    {
+                        ExecuteExitCommand();
+                        return;
+                    }
+                    var step = _currentStep;
+                    ExecuteNextCommand();
+                    if (_currentStep == step) return;
+                }
+            }
+            finally
+            {
+                _isAutoForwarding = false;
+            }
+        }
+
+        /// <summary>
+        /// A step that is not required may be left automatically when Next is allowed on it, or
+        /// when it is the last one.
+        /// </summary>
+        protected virtual bool CanAutoForward()
+        {
+            var step = _currentStep;
+            return step != null && !step.IsRequired && (IsLastStep || CanExecuteNextCommand());
+        }
+
+        /// <summary>
+        /// Every state change gives auto-forward another chance to move on.
+        /// </summary>
+        public override void UpdateState()
+        {
+            base.UpdateState();
+            AutoForward();
         }
     }
 }
