@@ -145,7 +145,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action {
 		void UpdateActions() {
 			using(Garvanex.Infrastructure.Bindings.Helpers.SuspendListChangedEvents(_actions, andReset: true)) {
 				_actions.Clear();
-				var item = Globals.CurrentSession.DataReader.GetCachedEntity<ExternalService>((int)ExternalServiceProperty.Value);
+				var item = Globals.CurrentSession.DataReader.GetCachedEntity<global::CentralServer.ExternalService>((int)ExternalServiceProperty.Value);
 				// An unknown or unset service leaves the list empty.
 				if(item == null) return;
 

@@ -133,7 +133,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
                 Screens.Clear();
                 if (_videoWall != null)
                 {
-                    var videoWall = Globals.CurrentSession.DataManager.LoadObject<VideoWall>(_videoWall);
+                    var videoWall = Globals.CurrentSession.DataManager.LoadObject<global::CentralServer.VideoWall>(_videoWall);
                     var screens = videoWall.GetScreens();
                     foreach (var screen in screens)
                     {

@@ -370,7 +370,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             // placeholder resource with Id 0, so Save writes 0 back unchanged.
             if (!Globals.CurrentSession.IsOrganizationMode)
             {
-                _resourceContext.Server = new Server { Id = channel.ServerId };
+                _resourceContext.Server = new global::CentralServer.Server { Id = channel.ServerId };
 
                 _mainstreamRecordingConfig = (channel.RecordingGroupId == 0)
                                                  ? new DefaultResource(CSObjectTypes.Undefined, ResourceType.Undefined, Garvanex.Shell.Properties.Resources.ChannelDetailViewModel_ChannelTitle_Empty, 0)

@@ -54,13 +54,13 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 
             // Registering Device lets bindings be notified when Load replaces it, since its setter
             // is private and raises no event itself.
-            RegisterProperty<ChannelViewModel, Device>(x => x.Device);
+            RegisterProperty<ChannelViewModel, global::CentralServer.Device>(x => x.Device);
         }
 
         /// <summary>
         /// Gets Parent device of the Channel
         /// </summary>
-        public Device Device { get; private set; }
+        public global::CentralServer.Device Device { get; private set; }
 
         /// <summary>
         /// Configure default requests
@@ -107,8 +107,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             // A channel without parent (ParentId 0) or any channel in organization mode gets an
             // empty Device, so Device is never null after Load.
             Device = (resource.ParentId == 0 || Globals.CurrentSession.IsOrganizationMode) ? 
-                           new Device() : 
-                           Globals.CurrentSession.DataReader.GetCachedEntity<Device>(resource.ParentId);
+                           new global::CentralServer.Device() : 
+                           Globals.CurrentSession.DataReader.GetCachedEntity<global::CentralServer.Device>(resource.ParentId);
             
             // Runs after Device is set so the state reflects the new parent device.
             UpdateState();
@@ -124,7 +124,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             // Outside organization mode, server storage is refreshed before the read so cached
             // storage data is current when the channel loads.
             if (!Globals.CurrentSession.IsOrganizationMode)
-                Globals.CurrentSession.DataReader.Refresh<ServerStorage>();
+                Globals.CurrentSession.DataReader.Refresh<global::CentralServer.ServerStorage>();
             return base.ReadFromDataBase(resource);
         }
     }

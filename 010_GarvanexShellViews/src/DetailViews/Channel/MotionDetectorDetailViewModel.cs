@@ -278,19 +278,19 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             // Pass MD to NVR if alert is on
             var alert = false;
 
-            var newConfig = Globals.CurrentSession.DataReader.GetCachedItem<RecordingConfig>(e.Resource.Id);
+            var newConfig = Globals.CurrentSession.DataReader.GetCachedItem<global::CentralServer.RecordingConfig>(e.Resource.Id);
 
             // A recording profile takes priority over a schedule. With neither set, alert stays
             // false.
             if (newConfig.RecordingProfileId != 0)
             {
-                var profile = Globals.CurrentSession.DataReader.GetCachedItem<RecordingProfile>(newConfig.RecordingProfileId);
+                var profile = Globals.CurrentSession.DataReader.GetCachedItem<global::CentralServer.RecordingProfile>(newConfig.RecordingProfileId);
                 alert = profile.AlertOnMotion;
             }
             else
             if (newConfig.ScheduleId != 0)
             {
-                var schedule = Globals.CurrentSession.DataReader.GetCachedItem<RecordingSchedule>(newConfig.ScheduleId);
+                var schedule = Globals.CurrentSession.DataReader.GetCachedItem<global::CentralServer.RecordingSchedule>(newConfig.ScheduleId);
                 var request = new ObjectRequestEx { Resources = { schedule }, ObjectTypes = { CSObjectTypes.RecordingScheduleItem } };
                 var response = Globals.CurrentSession.DataManager.GetObjects(request);
 
@@ -302,7 +302,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
                 foreach (var item in items)
                 {
                     // One profile with AlertOnMotion anywhere in the schedule is enough to ask.
-                    var profile = Globals.CurrentSession.DataReader.GetCachedItem<RecordingProfile>(item.RecordingProfileResourceId);
+                    var profile = Globals.CurrentSession.DataReader.GetCachedItem<global::CentralServer.RecordingProfile>(item.RecordingProfileResourceId);
                     alert = profile.AlertOnMotion;
                     if (alert) break;
                 }

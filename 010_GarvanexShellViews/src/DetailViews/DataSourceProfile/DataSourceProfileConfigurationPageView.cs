@@ -823,7 +823,7 @@ namespace Garvanex.Shell.Views.DetailViews.DataSourceProfile
                 // Paint reads _marks, so the marks are rebuilt before the repaint is requested.
                 // BeginInvoke posts the invalidate to the UI queue, so it runs after the caller's
                 // EndUpdate calls.
-                _richEdit.BeginInvoke(new Action(() => { _richEdit.Invalidate(); }));
+                _richEdit.BeginInvoke(new System.Action(() => { _richEdit.Invalidate(); }));
             }
 
             private void _model_PropertyChanged(object sender, PropertyChangedEventArgs e)

@@ -356,7 +356,7 @@ namespace Garvanex.Shell.Views.DetailViews.DataSourceProfile
             if (!Common.Utils.SelectDataSource(ref value, false))
                 return;
 
-            var dataSource = Globals.CurrentSession.DataReader.GetCachedItem<DataSource>(value.Id);
+            var dataSource = Globals.CurrentSession.DataReader.GetCachedItem<global::CentralServer.DataSource>(value.Id);
             // The connection is taken for the server that owns the chosen source and is released
             // in ExecuteStopCommand.
             ActiveConnection = Globals.OpenConnection(dataSource.ServerId);

@@ -45,12 +45,12 @@ namespace Garvanex.Shell.Views.DetailViews.DataSourceProfile
         public void Load(ICSObject resource, ObjectResult response)
         {
             // Only keeps the resource. The page fields are filled later by the parameterless Load.
-            _resource = (DataSourceProfile)resource;
+            _resource = (global::CentralServer.DataSourceProfile)resource;
         }
 
         public void Save(ICSObject resource, UpdateRequest request)
         {
-            var dataSourceProfile = (DataSourceProfile)resource;
+            var dataSourceProfile = (global::CentralServer.DataSourceProfile)resource;
             dataSourceProfile.Title = Title;
         }
 
@@ -68,6 +68,6 @@ namespace Garvanex.Shell.Views.DetailViews.DataSourceProfile
 
         private string _title;
 
-        private DataSourceProfile _resource;
+        private global::CentralServer.DataSourceProfile _resource;
     }
 }

@@ -25,12 +25,12 @@ namespace Garvanex.Shell.Views.DetailViews.Event
         /// The comparer decides equality, so a group shared by several linked services is offered
         /// only once.
         /// </summary>
-        private readonly ISet<ExternalServiceGroup> _channelServiceGroups = new HashSet<ExternalServiceGroup>(new CSObjectComparer<ExternalServiceGroup>());
-        private readonly List<ExternalService> _channelServices = new List<ExternalService>();
+        private readonly ISet<global::CentralServer.ExternalServiceGroup> _channelServiceGroups = new HashSet<global::CentralServer.ExternalServiceGroup>(new CSObjectComparer<global::CentralServer.ExternalServiceGroup>());
+        private readonly List<global::CentralServer.ExternalService> _channelServices = new List<global::CentralServer.ExternalService>();
         private readonly BindingList<LookupEntry<string>> _events = new BindingList<LookupEntry<string>>();
         private string _eventId;
         private string _eventTitle;
-        private ExternalServiceGroup _group;
+        private global::CentralServer.ExternalServiceGroup _group;
 
         #endregion
 
@@ -128,8 +128,8 @@ namespace Garvanex.Shell.Views.DetailViews.Event
                     CSObjectTypes.ExternalServiceGroup
                 });
 
-            EntityMap<ExternalService> serviceCache = Globals.CurrentSession.DataReader.GetCachedData<ExternalService>();
-            EntityMap<ExternalServiceGroup> groupCache = Globals.CurrentSession.DataReader.GetCachedData<ExternalServiceGroup>();
+            EntityMap<global::CentralServer.ExternalService> serviceCache = Globals.CurrentSession.DataReader.GetCachedData<global::CentralServer.ExternalService>();
+            EntityMap<global::CentralServer.ExternalServiceGroup> groupCache = Globals.CurrentSession.DataReader.GetCachedData<global::CentralServer.ExternalServiceGroup>();
 
             // Both lists are already cleared, so a missing source leaves the group picker with no
             // choices.
@@ -179,7 +179,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 
                 // Events come only from services in the chosen group. Ids are de-duplicated across
                 // services, and the first title seen for an id is kept.
-                foreach (ExternalService channelService in _channelServices.Where(x => x.ParentId == _group.Id))
+                foreach (global::CentralServer.ExternalService channelService in _channelServices.Where(x => x.ParentId == _group.Id))
                 {
                     List<TitleIdPair> sourceEventList = channelService.GetTargetEventList();
                     foreach (TitleIdPair titleIdPair in sourceEventList)
@@ -204,7 +204,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             // UpdateState runs either way.
             if (Common.Utils.SelectExternalServiceGroup(ref resource, _channelServiceGroups.Cast<IResource>().ToList()))
             {
-                _group = (ExternalServiceGroup)resource;
+                _group = (global::CentralServer.ExternalServiceGroup)resource;
                 UpdateEvents();
                 // The previous id may not exist in the new group's events.
                 EventId = "";
@@ -229,7 +229,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 
             // ResourceParameterId 0 is read as no group, matching what Save writes when none is
             // selected.
-            _group = serviceEvent.ResourceParameterId != 0 ? Globals.CurrentSession.DataReader.GetCachedEntity<ExternalServiceGroup>(serviceEvent.ResourceParameterId) : null;
+            _group = serviceEvent.ResourceParameterId != 0 ? Globals.CurrentSession.DataReader.GetCachedEntity<global::CentralServer.ExternalServiceGroup>(serviceEvent.ResourceParameterId) : null;
             UpdateEvents();
 
             ExternalServiceEventData data = ParameterHelper.DecodeAsExternalServiceEventData(serviceEvent);

@@ -162,7 +162,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 
         public override void Load(ICSObject resource, ObjectResult response)
         {
-            Event e = (Event)resource;
+            global::CentralServer.Event e = (global::CentralServer.Event)resource;
 
             // Existing events of another type are left alone. A new event gets empty rule data
             // below.
@@ -186,7 +186,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
         public override void Save(ICSObject resource, UpdateRequest request)
         {
             base.Save(resource, request);
-            Event e = (Event)resource;
+            global::CentralServer.Event e = (global::CentralServer.Event)resource;
             ParameterHelper.Encode(_data, e);
         }
 

@@ -1,4 +1,4 @@
-using Garvanex.CentralServer;
+using CentralServer;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell.Views.DetailViews.Shared.Groups;
 

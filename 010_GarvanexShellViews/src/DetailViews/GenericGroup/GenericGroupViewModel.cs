@@ -1,5 +1,5 @@
-using Garvanex.CentralServer;
-using Garvanex.Shell.Data.ServerModelHelpers;
+using CentralServer;
+using static Garvanex.Shell.Data.ServerModelHelpers;
 using Garvanex.Shell.Views.DetailViews.Shared.Groups;
 
 namespace Garvanex.Shell.Views.DetailViews.GenericGroup

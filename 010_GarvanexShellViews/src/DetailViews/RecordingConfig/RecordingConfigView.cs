@@ -67,7 +67,7 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingConfig
     /// <summary>
     /// ViewModel for <see cref="RecordingConfigView"/> class.
     /// </summary>
-    public class RecordingConfigViewModel : ResourceViewModel<Garvanex.CentralServer.RecordingConfig>
+    public class RecordingConfigViewModel : ResourceViewModel<CentralServer.RecordingConfig>
     {
         /// <summary>
         /// Initializes this instance.

@@ -150,7 +150,7 @@ using CentralServer;
     public void Load(ICSObject resource, ObjectResult response)
     {
       _resource = resource;
-      var asRecordingConfiguration = (RecordingConfig)_resource;
+      var asRecordingConfiguration = (global::CentralServer.RecordingConfig)_resource;
 
       _title = asRecordingConfiguration.Title;
       _maxAmount = asRecordingConfiguration.MaxAmount;
@@ -189,7 +189,7 @@ using CentralServer;
     /// </summary>
     public void Save(ICSObject resource, UpdateRequest request)
     {
-      var asRecordingConfiguration = (RecordingConfig)resource;
+      var asRecordingConfiguration = (global::CentralServer.RecordingConfig)resource;
 
       asRecordingConfiguration.Title = Title;
       asRecordingConfiguration.MaxAmount = MaxAmount;

@@ -21,7 +21,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
     {
         #region Fields
         private Connection _connection;
-        private Network _network;
+        private global::CentralServer.Network _network;
         private CentralServer.Server _resource;
         #endregion
 
@@ -180,7 +180,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
 
             // A NetworkId of 0 means no network, so no lookup is made; an id missing from the data
             // also leaves _network null, which HasNetwork and InternetIp treat as no network.
-            _network = _connection.NetworkId == 0 ? null : Globals.CurrentSession.DataReader.GetData<Network>().GetValueOrDefault(_connection.NetworkId);
+            _network = _connection.NetworkId == 0 ? null : Globals.CurrentSession.DataReader.GetData<global::CentralServer.Network>().GetValueOrDefault(_connection.NetworkId);
 
             // Reset after loading so the values just read are the baseline and the page does not
             // start out marked as changed.
@@ -222,7 +222,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
                 // The selected item is re-read from the cache by id, so _network holds the cached
                 // Network rather than the object the picker returned; if it is not cached the
                 // connection falls back to NetworkId 0.
-                _network = Globals.CurrentSession.DataReader.GetCachedItem<Network>(newItem.Id);
+                _network = Globals.CurrentSession.DataReader.GetCachedItem<global::CentralServer.Network>(newItem.Id);
                 _connection.NetworkId = _network == null ? 0 : _network.Id;
                 // The network-derived properties are marked as not raising change events
                 // themselves, so the state refresh is what updates them on screen.

@@ -34,7 +34,7 @@ namespace Garvanex.Shell.Views.DetailViews.Storage
 			{
 				// A row whose storage no longer exists in the cached server storages is reset to
 				// 0, so it never points at a removed storage.
-				if( Globals.CurrentSession.DataReader.GetCachedData<ServerStorage>().All( x => x.Key != item.ServerStorageId ) )
+				if( Globals.CurrentSession.DataReader.GetCachedData<global::CentralServer.ServerStorage>().All( x => x.Key != item.ServerStorageId ) )
 					item.ServerStorageId = 0;
 			}
 		}

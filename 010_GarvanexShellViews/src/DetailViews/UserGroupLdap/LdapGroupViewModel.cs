@@ -1,7 +1,7 @@
 using CentralServer;
 
 using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Shell.Data.ServerModelHelpers;
+using static Garvanex.Shell.Data.ServerModelHelpers;
 
 namespace Garvanex.Shell.Views.DetailViews.UserGroupLdap
 {

@@ -29,7 +29,7 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
     /// User button map object backed by a central server MapItem. It shares the MapItem instance
     /// when cloned.
     /// </summary>
-    public class GarvanexUserButton : UserButton, IGarvanexMapObject
+    public class GarvanexUserButton : D2D.Maps.UserButton, IGarvanexMapObject
     {
         #region  Constructors
 
@@ -86,7 +86,7 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
         public bool Initialize(GeoMapData data, GARVANEX.MapItem mapItem)
         {
             MapItem = mapItem;
-            int count = data.GetAllItems().OfType<UserButton>().Count() + 1;
+            int count = data.GetAllItems().OfType<D2D.Maps.UserButton>().Count() + 1;
             DefaultTitle = String.Format(Garvanex.Shell.Properties.Resources.GarvanexMapData_UserButton_DefaultTitle_Format, count);
             Title = mapItem.LinkedResourceId == 0 ? "" : Conversion.FormatWith(mapItem.LinkedResourceId, Globals.Formatters.ResourceDisplayNameFormatter);
 

@@ -93,7 +93,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
 			return ret;
 		}
 
-		public UserButton CreateUserButton(ImageMap.MapData mapData)
+		public D2D.Maps.UserButton CreateUserButton(ImageMap.MapData mapData)
 		{
 			if (!(mapData is GarvanexMapData))
 			{
@@ -109,7 +109,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
 
 			ret.DefaultTitle = String.Format(
 				Resources.GarvanexMapFactory_UserButton_DefaultTitle_Format,
-				mapData.GetAllItems().OfType<UserButton>().Count() + 1);
+				mapData.GetAllItems().OfType<D2D.Maps.UserButton>().Count() + 1);
 
 			return ret;
 		}

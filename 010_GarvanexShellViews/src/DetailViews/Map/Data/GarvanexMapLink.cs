@@ -1,6 +1,6 @@
 using System.Linq;
 
-using Garvanex.Shell.Data.ServerModelHelpers;
+using static Garvanex.Shell.Data.ServerModelHelpers;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.Shared;
 

@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Drawing;
 using Garvanex.Controls.CustomRepositoryItem.Generic;
 using Garvanex.Controls.Grids.CustomPropertyGrid;
-using Garvanex.Controls.UiGlobals;
+using static Garvanex.Controls.UiGlobals;
 using Garvanex.D2D;
 using Garvanex.D2D.Maps;
 using Garvanex.D2D.Maps.ImageMap;
@@ -23,7 +23,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
 	/// Type to represent <see cref="Garvanex.D2D.Maps.UserButton"/> objects on an image map. Wraps
 	/// <see cref="Garvanex.D2D.Maps.UserButton"/> and implements the IGarvanexMapObject interface so it can be saved to the server.
 	/// </summary>
-	public class GarvanexUserButton : UserButton, IGarvanexMapObject
+	public class GarvanexUserButton : D2D.Maps.UserButton, IGarvanexMapObject
 	{
 		/// <summary>
 		/// Initializes a new instance of the GarvanexUserButton class.
@@ -90,7 +90,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
 
 			// The count includes this button only if it is already in the map data; with three
 			// buttons present and this one not yet added, the number is 4.
-			int definedCount = data.GetAllItems().OfType<UserButton>().Count() + 1;
+			int definedCount = data.GetAllItems().OfType<D2D.Maps.UserButton>().Count() + 1;
 			DefaultTitle = string.Format(Resources.GarvanexMapData_UserButton_DefaultTitle_Format, definedCount);
 			// Same title rule as the LinkedResourceId setter, applied without going through it so
 			// MapItem is not written back.

@@ -1,6 +1,6 @@
 using System;
 using System.Linq.Expressions;
-using Garvanex.CentralServer;
+using CentralServer;
 using Garvanex.Infrastructure.Annotations;
 using Garvanex.Shell.Properties;
 

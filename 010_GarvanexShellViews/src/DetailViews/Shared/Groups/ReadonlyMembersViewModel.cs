@@ -16,7 +16,7 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Groups
     public ReadonlyMembersViewModel(CSObjectTypes resourceType)
       : base(resourceType)
     {
-      Infrastructure.Bindings.Commands.HardCommand hardCommand = new Infrastructure.Bindings.Commands.HardCommand(new Action(this.ExecuteRefreshCommand), new Func<bool>(this.CanExecuteRefreshCommand));
+      Infrastructure.Bindings.Commands.HardCommand hardCommand = new Infrastructure.Bindings.Commands.HardCommand(new System.Action(this.ExecuteRefreshCommand), new Func<bool>(this.CanExecuteRefreshCommand));
       ICommand command = (ICommand) hardCommand;
       this.RefreshCommand = (ICommand) hardCommand;
       this.RegisterCommand(command);
