@@ -6,7 +6,7 @@ namespace Garvanex.Infrastructure.Bindings
     /// A view that can be hosted in a ViewDialog: it gives the dialog its view model and the
     /// buttons Enter and Escape press.
     /// </summary>
-    public interface IDialogView
+    public interface IDialogView : IView
     {
         IDialogViewModel DialogViewModel { get; }
 

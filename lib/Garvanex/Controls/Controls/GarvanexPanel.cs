@@ -1,0 +1,20 @@
+using System;
+using System.ComponentModel;
+using DevExpress.XtraEditors;
+using Garvanex.Controls.Helpers;
+
+namespace Garvanex.Controls.Controls
+{
+    /// <summary>A panel with the product's style.</summary>
+    public class GarvanexPanel : PanelControl, IGarvanexControl
+    {
+        public GarvanexPanel()
+        {
+            GarvanexControlProperties = new GarvanexControlProperties();
+            GarvanexControlProperties.Changed += (s, e) => ControlStyles.Apply(this, GarvanexControlProperties);
+        }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public GarvanexControlProperties GarvanexControlProperties { get; private set; }
+    }
+}

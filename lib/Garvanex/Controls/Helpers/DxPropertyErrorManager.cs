@@ -1,0 +1,88 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.DXErrorProvider;
+using Garvanex.Infrastructure.Bindings;
+
+namespace Garvanex.Controls.Helpers
+{
+    /// <summary>
+    /// Shows the validation errors of a view model beside the controls of a view: each error goes to the control
+    /// named after its property (with or without a leading underscore, or ending in the property name), and errors
+    /// no control takes go to the view itself.
+    /// </summary>
+    public class DxPropertyErrorManager : IDisposable
+    {
+        private readonly Control _container;
+        private readonly DXErrorProvider _errorProvider;
+        private object _dataSource;
+
+        public DxPropertyErrorManager(Control container)
+        {
+            _container = container;
+            _errorProvider = new DXErrorProvider();
+        }
+
+        public object DataSource
+        {
+            get { return _dataSource; }
+            set
+            {
+                var old = _dataSource as ChangeableViewModel;
+                if (old != null) old.ErrorsChanged -= ViewModel_ErrorsChanged;
+                _dataSource = value;
+                var current = _dataSource as ChangeableViewModel;
+                if (current != null) current.ErrorsChanged += ViewModel_ErrorsChanged;
+                Update();
+            }
+        }
+
+        public void Dispose()
+        {
+            DataSource = null;
+            _errorProvider.Dispose();
+        }
+
+        private void ViewModel_ErrorsChanged(object sender, EventArgs e)
+        {
+            Update();
+        }
+
+        private void Update()
+        {
+            _errorProvider.ClearErrors();
+            var errorInfo = _dataSource as IDataErrorInfo;
+            var viewModel = _dataSource as ChangeableViewModel;
+            if (errorInfo == null || viewModel == null)
+                return;
+            var unplaced = viewModel.Errors
+                .Where(x => !string.IsNullOrEmpty(x.Value))
+                .Where(x =>
+                {
+                    var control = FindControl(_container, x.Key);
+                    if (control == null) return true;
+                    _errorProvider.SetError(control, x.Value);
+                    return false;
+                })
+                .Select(x => x.Value)
+                .ToList();
+            if (unplaced.Count > 0)
+                _errorProvider.SetError(_container, string.Join(Environment.NewLine, unplaced));
+        }
+
+        private static Control FindControl(Control parent, string propertyName)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                var name = child.Name ?? string.Empty;
+                if (string.Equals(name.TrimStart('_'), propertyName, StringComparison.OrdinalIgnoreCase)
+                    || (name.Length > propertyName.Length && name.EndsWith(propertyName, StringComparison.OrdinalIgnoreCase)))
+                    return child;
+                var found = FindControl(child, propertyName);
+                if (found != null) return found;
+            }
+            return null;
+        }
+    }
+}
