@@ -26,6 +26,9 @@ namespace Garvanex.Controls
             HeaderBackColor = Color.FromArgb(45, 62, 80);
             HeaderForeColor = Color.White;
             FooterBackColor = Color.FromArgb(236, 239, 241);
+            ImageStore16 = new ImageStore(16);
+            ImageStore32 = new ImageStore(32);
+            LoadingImage16 = new Bitmap(16, 16);
         }
 
         /// <summary>Texts by token ("[Name]"), compared ignoring case.</summary>
@@ -43,6 +46,15 @@ namespace Garvanex.Controls
 
         /// <summary>Images loaded once and kept by name (icons of objects, user buttons...).</summary>
         public static IDictionary<string, Bitmap> BitmapCache { get; private set; }
+
+        /// <summary>The 16-pixel icons, by ImageType.</summary>
+        public static ImageStore ImageStore16 { get; private set; }
+
+        /// <summary>The 32-pixel icons, by ImageType.</summary>
+        public static ImageStore ImageStore32 { get; private set; }
+
+        /// <summary>The image shown while something loads.</summary>
+        public static Image LoadingImage16 { get; set; }
 
         public static Color UpdatedFieldColor { get; set; }
 

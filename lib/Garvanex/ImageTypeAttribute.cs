@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 
-namespace Garvanex.Data
+namespace Garvanex
 {
     /// <summary>The icon of an enum value (a page, a view, an object kind).</summary>
     [AttributeUsage(AttributeTargets.Field | AttributeTargets.Class | AttributeTargets.Property, AllowMultiple = false)]

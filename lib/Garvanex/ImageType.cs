@@ -1,4 +1,4 @@
-namespace Garvanex.Data
+namespace Garvanex
 {
     /// <summary>The icons the programs show for objects, pages and states (the shared image stores hold one per value).</summary>
     public enum ImageType
