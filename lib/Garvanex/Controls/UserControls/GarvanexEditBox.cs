@@ -1,0 +1,95 @@
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+
+namespace Garvanex.Controls.UserControls
+{
+    /// <summary>
+    /// Base of the captioned fields: a caption above an editor and an optional description below it.
+    /// </summary>
+    public class GarvanexEditBox : UserControl
+    {
+        private readonly LabelControl _caption;
+        private readonly LabelControl _description;
+        private Control _editor;
+        private Size _editMaximumSize;
+
+        public GarvanexEditBox()
+        {
+            _caption = new LabelControl { Dock = DockStyle.Top, AutoSizeMode = LabelAutoSizeMode.Vertical };
+            _description = new LabelControl { Dock = DockStyle.Top, AutoSizeMode = LabelAutoSizeMode.Vertical, Visible = false };
+            Controls.Add(_description);
+            Controls.Add(_caption);
+        }
+
+        /// <summary>The caption shown above the editor.</summary>
+        [Localizable(true)]
+        public string Caption
+        {
+            get { return _caption.Text; }
+            set { _caption.Text = value; }
+        }
+
+        [Localizable(true)]
+        public override string Text
+        {
+            get { return Caption; }
+            set { Caption = value; }
+        }
+
+        /// <summary>A longer explanation shown below the editor while IsDescriptionVisible is set.</summary>
+        [Localizable(true)]
+        public string Description
+        {
+            get { return _description.Text; }
+            set { _description.Text = value; }
+        }
+
+        [DefaultValue(true)]
+        public bool IsCaptionVisible
+        {
+            get { return _caption.Visible; }
+            set { _caption.Visible = value; UpdateHeight(); }
+        }
+
+        [DefaultValue(false)]
+        public bool IsDescriptionVisible
+        {
+            get { return _description.Visible; }
+            set { _description.Visible = value; UpdateHeight(); }
+        }
+
+        /// <summary>The editor's largest size; an empty dimension does not limit it.</summary>
+        public Size EditMaximumSize
+        {
+            get { return _editMaximumSize; }
+            set
+            {
+                _editMaximumSize = value;
+                if (_editor != null) _editor.MaximumSize = value;
+            }
+        }
+
+        /// <summary>Puts the editor between the caption and the description.</summary>
+        protected void SetEditor(Control editor)
+        {
+            _editor = editor;
+            editor.Dock = DockStyle.Top;
+            Controls.Add(editor);
+            Controls.SetChildIndex(_description, 0);
+            Controls.SetChildIndex(editor, 1);
+            Controls.SetChildIndex(_caption, 2);
+            UpdateHeight();
+        }
+
+        private void UpdateHeight()
+        {
+            var height = Padding.Vertical;
+            foreach (Control control in Controls)
+                if (control.Visible || !IsHandleCreated && (control == _caption || control == _editor))
+                    height += control.Height;
+            Height = height;
+        }
+    }
+}
