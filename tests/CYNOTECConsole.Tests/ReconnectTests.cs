@@ -1,5 +1,7 @@
 using System;
 using System.Threading;
+using System.Windows.Forms;
+using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell.Views.Common;
 using Xunit;
 
@@ -34,6 +36,34 @@ namespace CYNOTECConsole.Tests
                 {
                     SynchronizationContext.SetSynchronizationContext(previous);
                 }
+            }
+        }
+
+        /// <summary>As ConsoleApplication shows it: ReconnectingView in a modal dialog that the restored connection closes.</summary>
+        [Fact]
+        public void ReconnectingDialogClosesWhenTheServerComesBack()
+        {
+            using (var server = new StandInServer())
+            using (var connection = StandInServer.Connect("localhost", "admin", "admin"))
+            {
+                connection.AutoReconnect = true;
+                connection.ReconnectInterval = TimeSpan.FromMilliseconds(300);
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                var vm = new ReconnectingViewModel(connection);
+                var view = new ReconnectingView { ViewModel = vm };
+                server.Host.IsRunning = false;
+                server.Host.DropConnections();
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) => { timer.Stop(); server.Host.IsRunning = true; };
+                var watchdog = new System.Threading.Timer(_ => vm.CancelCommand.Execute(null), null, 15000, Timeout.Infinite);
+                using (var dialog = DialogUtils.CreateDialog(view))
+                {
+                    dialog.Shown += (s, e) => timer.Start();
+                    DialogUtils.ShowDialog(dialog);
+                }
+                watchdog.Dispose();
+                Assert.True(vm.Result.IsSuccess);
+                Assert.True(connection.IsConnected);
             }
         }
 
