@@ -1,7 +1,6 @@
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure.Collections;
-using Garvanex.Logging;
 
 namespace Garvanex.Wizards.ActivationWizard
 {

@@ -1,5 +1,3 @@
-using Garvanex.ViewModels.ActivationViewModels;
-using ActivationType = Garvanex.Platform.ClientServerContract.ActivationData.ActivationType;
 
 namespace Garvanex.Wizards.ActivationWizard
 {

@@ -1,13 +1,3 @@
-using Garvanex.Wizards.ActivationWizard.Bindings;
-using Garvanex.Wizards.ActivationWizard.Bindings.Activation;
-using Garvanex.Wizards.ActivationWizard.Bindings.Activation.Offline;
-using Garvanex.Wizards.ActivationWizard.Bindings.Activation.Online;
-using Garvanex.Wizards.ActivationWizard.Bindings.Deactivation;
-using Garvanex.Wizards.ActivationWizard.Bindings.Deactivation.Offline;
-using Garvanex.Wizards.ActivationWizard.Bindings.Deactivation.Online;
-using Garvanex.Wizards.ActivationWizard.Bindings.FreeFullHd;
-using Garvanex.Wizards.ActivationWizard.Bindings.Misc;
-using Garvanex.Wizards.ActivationWizard.Bindings.Upgrade;
 using Garvanex.Infrastructure.Bindings;
 namespace Garvanex.Wizards.ActivationWizard {
 

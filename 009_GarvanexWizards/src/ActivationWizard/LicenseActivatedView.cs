@@ -3,8 +3,6 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.Layouts;
 using Garvanex.Data;
 using Garvanex.Infrastructure.Bindings;
-using Garvanex.Resources;
-using Garvanex.Resources.Images;
 using Garvanex.Wizards.Properties;
 
 namespace Garvanex.Wizards.ActivationWizard
@@ -151,7 +149,7 @@ namespace Garvanex.Wizards.ActivationWizard
             //
             resources.ApplyResources(_panel, "_panel");
             _panel.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-            _panel.ContentImage = Images.bg_275_registration;
+            _panel.ContentImage = global::Garvanex.Wizards.Properties.Images.bg_275_registration;
             _panel.ContentImageAlignment = System.Drawing.ContentAlignment.TopLeft;
             _panel.ContentImageOffset = new System.Drawing.Point(20, 20);
             _panel.Controls.Add(_table);

@@ -4,7 +4,6 @@ using CentralServer;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Helpers.LookupHelpers;
 using Garvanex.Controls.UserControls;
-using Garvanex.Functional;
 using Garvanex.Infrastructure;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Presenters;

@@ -1,6 +1,3 @@
-using Garvanex.Wizards.BackupRestore.Bindings.Backup;
-using Garvanex.Wizards.BackupRestore.Bindings.Misc;
-using Garvanex.Wizards.BackupRestore.Bindings.Restore;
 using Garvanex.Infrastructure.Bindings;
 namespace Garvanex.Wizards.BackupRestore {
     /// <summary>

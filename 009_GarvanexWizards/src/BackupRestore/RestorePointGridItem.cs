@@ -4,7 +4,7 @@ using System.Linq;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Validation;
-using Garvanex.Shell.Helpers;
+using Garvanex.Infrastructure.Utililities;
 using Garvanex.Views.Grids;
 
 namespace Garvanex.Wizards.BackupRestore

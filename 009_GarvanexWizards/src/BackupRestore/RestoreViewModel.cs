@@ -11,7 +11,6 @@ using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Extensions;
 using Garvanex.Wizards.Infrastructure.Tools;
 using Garvanex.Wizards.Properties;
-using Garvanex.Shell.Helpers;
 
 namespace Garvanex.Wizards.BackupRestore
 {

@@ -19,7 +19,6 @@ using Garvanex.Wizards.Infrastructure.Tools;
 using Garvanex.Wizards.MigrateArchivesWizard;
 using Garvanex.Wizards.ServerSetupWizard;
 using Ralsavel.Diagnostics;
-using Oem;
 using CentralServer;
 using System.ComponentModel;
 

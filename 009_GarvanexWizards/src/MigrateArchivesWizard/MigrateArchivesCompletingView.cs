@@ -8,7 +8,6 @@ using Garvanex.Infrastructure;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Wizards.Properties;
 
-using CSGlobals=CentralServer.Globals;
 
 
 namespace Garvanex.Wizards.MigrateArchivesWizard

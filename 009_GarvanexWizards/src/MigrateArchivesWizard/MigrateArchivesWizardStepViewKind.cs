@@ -1,4 +1,3 @@
-using Garvanex.Wizards.MigrateArchivesWizard.Bindings;
 using Garvanex.Infrastructure.Bindings;
 
 

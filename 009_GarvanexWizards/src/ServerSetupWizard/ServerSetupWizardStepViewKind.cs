@@ -1,4 +1,3 @@
-using Garvanex.Wizards.ServerSetupWizard.Bindings;
 using Garvanex.Infrastructure.Bindings;
 
 namespace Garvanex.Wizards.ServerSetupWizard {

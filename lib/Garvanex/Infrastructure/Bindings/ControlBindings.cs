@@ -64,26 +64,42 @@ namespace Garvanex.Infrastructure.Bindings
         }
 
         /// <summary>
-        /// One-way binding: the control shows the view-model value, converted when a converter
-        /// is given.
+        /// One-way binding computed from the view-model value: the control shows
+        /// <paramref name="converter"/>'s result.
+        /// </summary>
+        public ControlBindings AddBinding<TControl, TControlValue, TViewModel, TValue, TResult>(
+            TControl control, Expression<Func<TControl, TControlValue>> controlProperty,
+            TViewModel viewModel, Expression<Func<TViewModel, TValue>> viewModelProperty,
+            Func<TValue, TResult> converter)
+        {
+            return AddOneWayBinding(control, controlProperty, viewModel, viewModelProperty, converter);
+        }
+
+        /// <summary>
+        /// One-way binding: the control shows the view-model value. With
+        /// <paramref name="includeNullValues"/> false a null value leaves the control as it is.
         /// </summary>
         public ControlBindings AddOneWayBinding<TControl, TControlValue, TViewModel, TValue>(
             TControl control, Expression<Func<TControl, TControlValue>> controlProperty,
             TViewModel viewModel, Expression<Func<TViewModel, TValue>> viewModelProperty,
-            Func<TValue, TControlValue> converter = null, bool formatting = true)
+            bool includeNullValues = true)
         {
-            Func<object, object> toControl = null;
-            if (converter != null) toControl = x => converter((TValue)ChangeType(x, typeof(TValue)));
             return Add(new PropertyBinding(control, ReflectionHelpers.GetPropertyPath(controlProperty),
-                viewModel, ReflectionHelpers.GetPropertyPath(viewModelProperty), toControl, null, false));
+                viewModel, ReflectionHelpers.GetPropertyPath(viewModelProperty), null, null, false, includeNullValues));
         }
 
-        public ControlBindings AddOneWayBinding<TControl, TControlValue, TViewModel, TValue>(
+        /// <summary>
+        /// One-way binding: the control shows <paramref name="converter"/>'s result for the
+        /// view-model value.
+        /// </summary>
+        public ControlBindings AddOneWayBinding<TControl, TControlValue, TViewModel, TValue, TResult>(
             TControl control, Expression<Func<TControl, TControlValue>> controlProperty,
             TViewModel viewModel, Expression<Func<TViewModel, TValue>> viewModelProperty,
-            bool formatting)
+            Func<TValue, TResult> converter, bool includeNullValues = true)
         {
-            return AddOneWayBinding(control, controlProperty, viewModel, viewModelProperty, null, formatting);
+            Func<object, object> toControl = x => converter((TValue)ChangeType(x, typeof(TValue)));
+            return Add(new PropertyBinding(control, ReflectionHelpers.GetPropertyPath(controlProperty),
+                viewModel, ReflectionHelpers.GetPropertyPath(viewModelProperty), toControl, null, false, includeNullValues));
         }
 
         /// <summary>
@@ -354,11 +370,13 @@ namespace Garvanex.Infrastructure.Bindings
             private readonly Func<object, object> _toSource;
             private readonly ChangeListener _sourceListener;
             private readonly ChangeListener _controlListener;
+            private readonly bool _includeNullValues;
             private bool _updating;
 
             public PropertyBinding(object control, string controlPath, object source, string sourcePath,
-                Func<object, object> toControl, Func<object, object> toSource, bool twoWay)
+                Func<object, object> toControl, Func<object, object> toSource, bool twoWay, bool includeNullValues = true)
             {
+                _includeNullValues = includeNullValues;
                 _control = control;
                 _target = new PropertyPath(control, controlPath);
                 _source = new PropertyPath(source, sourcePath);
@@ -381,6 +399,7 @@ namespace Garvanex.Infrastructure.Bindings
                 {
                     var value = _source.GetValue();
                     if (_toControl != null) value = _toControl(value);
+                    if (value == null && !_includeNullValues) return;
                     _target.SetValue(value);
                 }
                 catch (Exception ex)
