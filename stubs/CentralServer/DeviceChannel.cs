@@ -58,6 +58,26 @@ namespace CentralServer
 
         public string PosOverlayConfig { get; set; }
 
+        public DewarpConfig GetDewarpConfig()
+        {
+            return ParameterHelper.Deserialize<DewarpConfig>(DewarpConfig);
+        }
+
+        public void SetDewarpConfig(DewarpConfig config)
+        {
+            DewarpConfig = ParameterHelper.Serialize(config);
+        }
+
+        public PosOverlayConfig GetPosOverlayConfig()
+        {
+            return ParameterHelper.Deserialize<PosOverlayConfig>(PosOverlayConfig);
+        }
+
+        public void SetPosOverlayConfig(PosOverlayConfig config)
+        {
+            PosOverlayConfig = ParameterHelper.Serialize(config);
+        }
+
         public string GetMotionGrid()
         {
             return MotionGrid;

@@ -1,0 +1,16 @@
+// Stand-in for the central server client library's CreateBookmarkData: what a bookmark action writes.
+namespace CentralServer
+{
+    public class CreateBookmarkData
+    {
+        public string Title { get; set; }
+
+        public string Description { get; set; }
+
+        public int RequestTimeoutSeconds { get; set; }
+
+        public UserDescriptionRequestModes UserDescriptionRequestMode { get; set; }
+
+        public string Encode() { return ParameterHelper.Serialize(this); }
+    }
+}

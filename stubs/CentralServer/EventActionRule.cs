@@ -1,0 +1,34 @@
+// Stand-in for the central server client library's EventActionRule: a rule: when an event of a source happens (under a condition and schedule), run an action on a target.
+namespace CentralServer
+{
+    public class EventActionRule : CsObject
+    {
+        public override CSObjectTypes ObjectType { get { return CSObjectTypes.EventActionRule; } }
+
+        public int ServerId { get; set; }
+
+        public int SourceId { get; set; }
+
+        public int EventId { get; set; }
+
+        public int ActionId { get; set; }
+
+        public int TargetId { get; set; }
+
+        public int ActionParameterId { get; set; }
+
+        public int ConditionId { get; set; }
+
+        public int ScheduleId { get; set; }
+
+        public int PauseTime { get; set; }
+
+        public EventActionRulePauseMode PauseMode { get; set; }
+
+        public bool Enabled { get; set; }
+
+        /// <summary>The parameter resource an action needs by default: the action's own ResourceParameterId, else none.</summary>
+
+        public int GetDefaultActionParameterId(object entitySet) { return 0; }
+    }
+}

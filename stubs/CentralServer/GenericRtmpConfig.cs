@@ -1,0 +1,14 @@
+// Stand-in for the central server client library's GenericRtmpConfig: the settings of a shared channel streamed to an RTMP server.
+namespace CentralServer
+{
+    public class GenericRtmpConfig
+    {
+        public string Url { get; set; }
+
+        public string UserName { get; set; }
+
+        public string Password { get; set; }
+
+        public bool EnableAudio { get; set; }
+    }
+}

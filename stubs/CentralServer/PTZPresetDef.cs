@@ -1,0 +1,10 @@
+// Stand-in for the central server client library's PTZPresetDef: a PTZ preset a channel offers.
+namespace CentralServer
+{
+    public class PTZPresetDef
+    {
+        public int Id { get; set; }
+
+        public string Title { get; set; }
+    }
+}

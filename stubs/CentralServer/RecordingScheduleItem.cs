@@ -1,0 +1,16 @@
+// Stand-in for the central server client library's RecordingScheduleItem: one span of a recording schedule with the profile used in it.
+namespace CentralServer
+{
+    public class RecordingScheduleItem : CsObject
+    {
+        public override CSObjectTypes ObjectType { get { return CSObjectTypes.RecordingScheduleItem; } }
+
+        public int ResourceId { get; set; }
+
+        public int RecordingProfileResourceId { get; set; }
+
+        public double Time { get; set; }
+
+        public const double FieldTimeMax = 7.0;
+    }
+}
