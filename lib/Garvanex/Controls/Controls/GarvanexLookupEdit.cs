@@ -4,13 +4,13 @@ using Garvanex.Controls.Helpers;
 
 namespace Garvanex.Controls.Controls
 {
-    /// <summary>A drop-down list with the product's style.</summary>
+    /// <summary>A look-up (drop-down list) editor with the product's style.</summary>
     public class GarvanexLookupEdit : LookUpEdit, IGarvanexControl
     {
         public GarvanexLookupEdit()
         {
             GarvanexControlProperties = new GarvanexControlProperties();
-            GarvanexControlProperties.Changed += (s, e) => Helpers.ControlStyles.Apply(this, GarvanexControlProperties);
+            GarvanexControlProperties.Changed += (s, e) => ControlStyles.Apply(this, GarvanexControlProperties);
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
