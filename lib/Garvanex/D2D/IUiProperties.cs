@@ -1,0 +1,11 @@
+using System;
+
+namespace Garvanex.D2D
+{
+    /// <summary>The editable properties of a scene object as a property grid shows them.</summary>
+    public interface IUiProperties
+    {
+        /// <summary>Raised after a property changed its owner.</summary>
+        event EventHandler Updated;
+    }
+}
