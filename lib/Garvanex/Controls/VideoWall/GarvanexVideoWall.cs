@@ -1,0 +1,17 @@
+using System.Windows.Forms;
+using Garvanex.D2D.BetterWfHost;
+
+namespace Garvanex.Controls.VideoWall
+{
+    /// <summary>The video wall editor's drawing area.</summary>
+    public class GarvanexVideoWall : UserControl
+    {
+        public GarvanexVideoWall()
+        {
+            WfHost = new WfHost { Dock = DockStyle.Fill };
+            Controls.Add(WfHost);
+        }
+
+        public WfHost WfHost { get; private set; }
+    }
+}

@@ -1,0 +1,104 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using SharpDX.Direct2D1;
+
+namespace Garvanex.D2D.BetterWfHost
+{
+    /// <summary>
+    /// A WinForms control hosting a Direct2D scene: it makes the scene's controller, renderer and resources with a
+    /// factory, passes its input and size to the controller and draws when the controller asks. Where no Direct2D
+    /// render target can be made (no Direct2D device), the scene is edited all the same and nothing is drawn.
+    /// </summary>
+    public class WfHost : Control
+    {
+        private RenderTarget _renderTarget;
+
+        public WfHost()
+        {
+            SetStyle(ControlStyles.Selectable | ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.ResizeRedraw, true);
+            TabStop = true;
+        }
+
+        public IController Controller { get; private set; }
+
+        public ISceneRenderer Renderer { get; private set; }
+
+        public ISceneResources Resources { get; private set; }
+
+        public RenderTarget RenderTarget
+        {
+            get { return _renderTarget; }
+        }
+
+        public event EventHandler<InitializingResourcesEventArgs> InitializingResources;
+
+        /// <summary>Makes the scene's parts with <paramref name="factory"/>.</summary>
+        public void Initiaize(ISceneFactory factory)
+        {
+            Controller = factory.CreateController(new WfUiEventSource(this));
+            Renderer = factory.CreateRenderer();
+            Resources = factory.CreateResources();
+            Controller.Updated += (s, e) => Invalidate();
+            UpdateClientRect();
+        }
+
+        /// <summary>(Re)makes the resources for the render target and lets the owner load its bitmaps.</summary>
+        public void InitializeResources()
+        {
+            if (Resources == null)
+            {
+                return;
+            }
+            Resources.Release();
+            if (_renderTarget != null)
+            {
+                Resources.Initialize(_renderTarget, null);
+            }
+            var handler = InitializingResources;
+            if (handler != null)
+            {
+                handler(this, new InitializingResourcesEventArgs(Resources, _renderTarget));
+            }
+            Invalidate();
+        }
+
+        protected override void OnResize(EventArgs e)
+        {
+            base.OnResize(e);
+            UpdateClientRect();
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (Controller == null || Renderer == null || _renderTarget == null)
+            {
+                return;
+            }
+            var buffer = Controller.GetBuffer();
+            if (buffer != null)
+            {
+                Renderer.RenderPart(_renderTarget, Resources, buffer.Compute(new TimeSpan(DateTime.Now.Ticks)), Controller.ClientRect);
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && Resources != null)
+            {
+                Resources.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void UpdateClientRect()
+        {
+            if (Controller != null)
+            {
+                var size = ClientSize;
+                Controller.ClientRect = new System.Windows.Rect(0, 0, Math.Max(0, size.Width), Math.Max(0, size.Height));
+            }
+        }
+    }
+}
