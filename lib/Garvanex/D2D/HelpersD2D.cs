@@ -70,6 +70,21 @@ namespace Garvanex.D2D
             return new WSize(Divide(value.Width, size.Width), Divide(value.Height, size.Height));
         }
 
+        public static SharpDX.Size2F ToSize2F(this WSize size)
+        {
+            return new SharpDX.Size2F((float)size.Width, (float)size.Height);
+        }
+
+        public static SharpDX.Size2F ToSize2F(this Garvanex.Infrastructure.Ui.UiSizeF size)
+        {
+            return new SharpDX.Size2F(size.Width, size.Height);
+        }
+
+        public static WSize ToSize(this SharpDX.Size2F size)
+        {
+            return new WSize(size.Width, size.Height);
+        }
+
         public static SharpDX.Vector2 ToVector2(this WPoint point)
         {
             return new SharpDX.Vector2((float)point.X, (float)point.Y);

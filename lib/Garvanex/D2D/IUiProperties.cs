@@ -7,5 +7,8 @@ namespace Garvanex.D2D
     {
         /// <summary>Raised after a property changed its owner.</summary>
         event EventHandler Updated;
+
+        /// <summary>Raises <see cref="Updated"/> (after the owner was changed from outside the grid).</summary>
+        void RaiseUpdated();
     }
 }

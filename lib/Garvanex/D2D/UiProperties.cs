@@ -16,6 +16,11 @@ namespace Garvanex.D2D
 
         public event EventHandler Updated;
 
+        public void RaiseUpdated()
+        {
+            OnUpdated();
+        }
+
         protected virtual void OnUpdated()
         {
             var handler = Updated;

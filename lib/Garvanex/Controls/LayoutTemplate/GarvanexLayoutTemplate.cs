@@ -4,7 +4,7 @@ using Garvanex.D2D.BetterWfHost;
 namespace Garvanex.Controls.LayoutTemplate
 {
     /// <summary>The layout template editor's drawing area.</summary>
-    public class GarvanexLayoutTemplate : UserControl
+    public class GarvanexLayoutTemplate : DevExpress.XtraEditors.PanelControl
     {
         public GarvanexLayoutTemplate()
         {

@@ -48,13 +48,20 @@ namespace Garvanex.Controls.Map
 
         public event EventHandler ResourcesUpdated;
 
-        public MapEditorController Controller
+        public MapController Controller
         {
-            get { return MapWfHost.Controller as MapEditorController; }
+            get { return MapWfHost.Controller as MapController; }
+        }
+
+        /// <summary>Whether this editor edits geographic maps.</summary>
+        protected virtual bool IsGeoMap
+        {
+            get { return false; }
         }
 
         public void Initialize(IMapDataFactory dataFactory, MapEditorFactory editorFactory)
         {
+            editorFactory.IsGeoMap = IsGeoMap;
             MapWfHost.Initiaize(editorFactory);
             var controller = Controller;
             if (controller != null)

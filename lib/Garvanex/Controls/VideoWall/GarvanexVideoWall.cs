@@ -4,7 +4,7 @@ using Garvanex.D2D.BetterWfHost;
 namespace Garvanex.Controls.VideoWall
 {
     /// <summary>The video wall editor's drawing area.</summary>
-    public class GarvanexVideoWall : UserControl
+    public class GarvanexVideoWall : DevExpress.XtraEditors.PanelControl
     {
         public GarvanexVideoWall()
         {

@@ -14,7 +14,7 @@ namespace Garvanex.D2D.Maps
     /// the map's factory, moves the item under the mouse and deletes the selected item with Delete. The first change
     /// raises <see cref="Touched"/>; adding or removing items raises <see cref="ItemsCollectionUpdated"/>.
     /// </summary>
-    public class MapEditorController : ControllerBase<MapData>
+    public class MapController : ControllerBase<MapData>
     {
         private const double ItemRadius = 12;
         private double _scale = 1;
@@ -24,7 +24,7 @@ namespace Garvanex.D2D.Maps
         private Point _dragStart;
         private bool _lockPosition;
 
-        public MapEditorController(IUiEventSource eventSource) : base(eventSource)
+        public MapController(IUiEventSource eventSource) : base(eventSource)
         {
             OsmData = new SlippyMapData();
             SelectedItems = new List<MapItem>();
