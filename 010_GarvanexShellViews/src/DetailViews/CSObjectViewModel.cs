@@ -88,6 +88,44 @@ namespace Garvanex.Shell.Views.DetailViews
             }
         }
 
+        /// <summary>
+        /// Validates the visible pages (an invalid dialog shows its first error and sends nothing), sends the object
+        /// and its pages' changes in one request, and on success keeps the server's id for a created object in
+        /// Result.Id. A refused request (its error already shown) leaves the dialog as it is.
+        /// </summary>
+        protected override bool ApplyChanges()
+        {
+            if (CsObject == null)
+            {
+                return false;
+            }
+
+            if (!OnValidate().IsValid)
+            {
+                RaiseValidationError();
+                return false;
+            }
+
+            var request = CreateUpdateRequest();
+            var result = Common.Utils.UpdateObjects(request);
+            if (result == null || result.ErrorCode != 0)
+            {
+                return false;
+            }
+
+            int id;
+            if (result.Map.TryGetValue(CsObject.Id, out id))
+            {
+                CsObject.Id = id;
+            }
+
+            OnDatabaseUpdated(request, result);
+            Result.Id = CsObject.Id;
+            // Reload now returns to the saved state.
+            CsObjectClone = (T)CsObject.Clone();
+            return true;
+        }
+
         protected virtual void OnDatabaseUpdated(UpdateRequest request, UpdateResult result)
         {
         }

@@ -94,6 +94,7 @@ namespace Garvanex.Shell.Views.DetailViews {
     /// </summary>
     public enum PageViewType {
         None = 0,
+        Unknown = None,
         Details,
         UserResources,
         UserResources2,
@@ -145,6 +146,7 @@ namespace Garvanex.Shell.Views.DetailViews {
         /// Pages for rule events start here.
         /// </summary>
         UnknownEvent,
+        GenericEvent,
         DigitalInputEvent,
         VcaEvent,
         ExternalServiceEvent,

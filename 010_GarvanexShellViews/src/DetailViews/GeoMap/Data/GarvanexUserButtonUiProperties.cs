@@ -99,14 +99,14 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
             {
                 // Location is kept in scene units; it is converted against the scene bounds to
                 // show a geographic coordinate.
-                var c = Helpers.Transform(Owner.Location, Owner.SceneData.Bounds);
+                var c = D2D.Helpers.Transform(Owner.Location, Owner.SceneData.Bounds);
                 return c;
             }
             set
             {
                 // Inverse of the getter: the entered coordinate goes back into scene units within
                 // the same bounds.
-                var p = Helpers.Transform(value, Owner.SceneData.Bounds);
+                var p = D2D.Helpers.Transform(value, Owner.SceneData.Bounds);
                 Owner.Location = p;
             }
         }
