@@ -85,6 +85,21 @@ namespace Garvanex.D2D
             return new WSize(size.Width, size.Height);
         }
 
+        public static SharpDX.Size2F ToSize2F(this SizeF size)
+        {
+            return new SharpDX.Size2F(size.Width, size.Height);
+        }
+
+        public static WPoint ToPoint(this SharpDX.Vector2 vector)
+        {
+            return new WPoint(vector.X, vector.Y);
+        }
+
+        public static WPoint Center(this System.Windows.Rect rect)
+        {
+            return new WPoint(rect.X + rect.Width / 2, rect.Y + rect.Height / 2);
+        }
+
         public static SharpDX.Vector2 ToVector2(this WPoint point)
         {
             return new SharpDX.Vector2((float)point.X, (float)point.Y);
