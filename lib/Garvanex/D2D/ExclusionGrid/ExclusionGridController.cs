@@ -9,7 +9,7 @@ namespace Garvanex.D2D.ExclusionGrid
     /// Edits a motion detection grid over the channel's video: pressing on a cell switches it between watched and
     /// excluded, and dragging paints the same state over the cells passed.
     /// </summary>
-    public class ExclusionGridController : GridControllerBase<ExclusionGridData, GridCell>
+    public class ExclusionGridController : GridControllerBase<ExclusionGridData, GridCell>, System.IDisposable
     {
         private bool? _paintExcluded;
 
@@ -37,7 +37,7 @@ namespace Garvanex.D2D.ExclusionGrid
         {
             var cell = CellAt(new Point(e.X, e.Y));
             var item = cell == null ? null : ItemAt(cell.Value);
-            if (item == null || e.Button != MouseButtons.Left)
+            if (item == null || e.Button != MouseButtons.Left || IsDisposed)
             {
                 return;
             }
@@ -68,6 +68,15 @@ namespace Garvanex.D2D.ExclusionGrid
         {
             item.IsExcluded = _paintExcluded.Value;
             OnDataUpdated();
+        }
+
+        public bool IsDisposed { get; private set; }
+
+        /// <summary>Ends the editing: input no longer changes the grid.</summary>
+        public void Dispose()
+        {
+            IsDisposed = true;
+            _paintExcluded = null;
         }
 
         /// <summary>Sets every cell to <paramref name="excluded"/>.</summary>

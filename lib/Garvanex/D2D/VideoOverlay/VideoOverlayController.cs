@@ -28,6 +28,18 @@ namespace Garvanex.D2D.VideoOverlay
 
         public bool IsDisposed { get; private set; }
 
+        /// <summary>Selects the first item when none is selected, so that its properties are shown.</summary>
+        public void EnsureSelection()
+        {
+            if (Data == null || Data.Items.Count == 0 || _selectedItems.Any(Data.Items.Contains))
+            {
+                return;
+            }
+            _selectedItems.Clear();
+            _selectedItems.Add(Data.Items[0]);
+            Update();
+        }
+
         protected override void OnDataSet()
         {
             _selectedItems.Clear();
