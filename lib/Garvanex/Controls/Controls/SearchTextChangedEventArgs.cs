@@ -2,14 +2,19 @@ using System;
 
 namespace Garvanex.Controls.Controls
 {
-    /// <summary>The text a search box now holds.</summary>
+    /// <summary>The text typed in a search box.</summary>
     public class SearchTextChangedEventArgs : EventArgs
     {
-        public SearchTextChangedEventArgs(string searchString)
+        public SearchTextChangedEventArgs(string text)
         {
-            SearchString = searchString;
+            Text = text ?? string.Empty;
         }
 
-        public string SearchString { get; private set; }
+        public string Text { get; private set; }
+
+        public string SearchString
+        {
+            get { return Text; }
+        }
     }
 }
