@@ -1,0 +1,16 @@
+// Stand-in for the DevExpress type DevExpress.XtraGrid.Views.Base.ColumnViewOptionsView (DevExpress WinForms is not served by any registry).
+// View settings shared by column views; the grid view's own are in GridOptionsView.
+
+using System;
+
+namespace DevExpress.XtraGrid.Views.Base {
+	public class ColumnViewOptionsView {
+		public event EventHandler Changed;
+
+		public bool ShowViewCaption { get; set; }
+
+		protected void OnChanged() {
+			Changed?.Invoke(this, EventArgs.Empty);
+		}
+	}
+}
