@@ -1,14 +1,18 @@
 // Stand-in for the central server client library's AdminSession: the administration calls of one
 // logged-in connection (object reads and updates, relation types, verbs, device models, monitoring,
-// local-server questions), answered by the in-process server.
+// storage, installation tasks, searches), answered by the in-process server.
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Ports;
 using System.Linq;
 using CentralServer.Hosting;
+using Newtonsoft.Json;
 
 namespace CentralServer
 {
-    public partial class AdminSession
+    public class AdminSession
     {
         readonly ServerConnection.Connection _connection;
 
@@ -26,21 +30,12 @@ namespace CentralServer
             }
         }
 
+        #region Objects
+
         /// <summary>The logged-in user (IsAdministrator set from the built-in Administrators group).</summary>
         public User User
         {
             get { return Store.GetUser(_connection.UserId); }
-        }
-
-        /// <summary>The server with the given id, its Host taken from its connection object.</summary>
-        public Server GetServerWithConnection(int serverId)
-        {
-            var server = Store.Find<Server>(serverId);
-            if (server == null)
-                throw new CSException(ServerErrors.ObjectNotFound);
-            var connection = Store.All<Connection>().FirstOrDefault(x => x.ResourceId == serverId);
-            server.Host = connection != null ? connection.Address : null;
-            return server;
         }
 
         public ObjectResult GetObjects(ObjectRequestEx request)
@@ -63,6 +58,35 @@ namespace CentralServer
             return Store.Update(request, _connection.UserId);
         }
 
+        /// <summary>Reads objects from a configuration file (a backup file of this server); throws CSException for other files.</summary>
+        public static ObjectResult GetObjectsFromFile(string path, ObjectRequest request)
+        {
+            var manifest = InformationHelper.ReadManifest(path);
+            if (manifest == null)
+                throw new CSException(ServerErrors.InvalidFile);
+            int version;
+            if (!int.TryParse(manifest.Version, out version) || version < InformationHelper.CurrentDatabaseVersion)
+                throw new CSException(ServerErrors.DatabaseUpgradeRequired);
+            string text;
+            using (var archive = System.IO.Compression.ZipFile.OpenRead(path))
+                text = InformationHelper.ReadEntry(archive, "configuration.json");
+            if (text == null)
+                throw new CSException(ServerErrors.InvalidFile);
+            var state = JsonConvert.DeserializeObject<StoreState>(text, CsObjectSerializer.Settings);
+            var types = new HashSet<CSObjectTypes>(request.Select(x => ObjectTypeMap.Canonical(x.CSObjectType)));
+            return new ObjectResult(state.Objects.Where(x => types.Contains(x.ObjectType)).Cast<ICSObject>());
+        }
+
+        public Server GetServerWithConnection(int serverId)
+        {
+            var server = Store.Find<Server>(serverId);
+            if (server == null)
+                throw new CSException(ServerErrors.ObjectNotFound);
+            var connection = Store.All<Connection>().FirstOrDefault(x => x.ResourceId == serverId);
+            server.Host = connection != null ? connection.Address : null;
+            return server;
+        }
+
         public IList<RelationType> GetRelationTypes(ResourceType parent, ResourceType child)
         {
             var store = Store;
@@ -74,7 +98,25 @@ namespace CentralServer
 
         static bool Matches(ResourceType wanted, ResourceType actual)
         {
-            return wanted == ResourceType.All || wanted == ResourceType.Any || wanted == actual;
+            return wanted == ResourceType.All || wanted == ResourceType.Any || (int)wanted == -1 || wanted == actual;
+        }
+
+        /// <summary>
+        /// The verbs a recipient type may hold on a resource type. Null (or Undefined) on one side
+        /// lists every type on that side with verbs.
+        /// </summary>
+        public List<Verb> GetVerbs(ResourceType from, ResourceType to)
+        {
+            var store = Store;
+            return Verb.Table
+                .Where(x => (IsAnySide(from) || x.From == from) && (IsAnySide(to) || x.To == to))
+                .Select(x => new Verb { From = x.From, To = x.To, AllowedVerb = x.AllowedVerb })
+                .ToList();
+        }
+
+        static bool IsAnySide(ResourceType type)
+        {
+            return type == ResourceType.Null || type == ResourceType.Undefined || type == ResourceType.All || (int)type == -1;
         }
 
         public IList<DeviceModel> GetDeviceModels()
@@ -92,6 +134,364 @@ namespace CentralServer
         {
             return _connection.IsConnected && _connection.ServerId == Store.LocalConfig.ServerId;
         }
+
+        public void AssignFailoverServer(Server server)
+        {
+            var request = new UpdateRequest();
+            var stored = Store.Find<Server>(server.Id);
+            if (stored == null)
+                throw new CSException(ServerErrors.ObjectNotFound);
+            stored.FailoverServerId = server.FailoverServerId;
+            stored.FailoverClusterId = server.FailoverClusterId;
+            request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Update, stored));
+            var result = Store.Update(request, _connection.UserId);
+            if (result.ErrorCode != 0)
+                throw new CSException(result.ErrorCode);
+        }
+
+        /// <summary>Runs a rule's action as if its event had happened (recorded in the audit journal).</summary>
+        public void TestEventByRelationId(int ruleId)
+        {
+            var rule = Store.Find<EventActionRule>(ruleId);
+            if (rule == null)
+                throw new CSException(ServerErrors.ObjectNotFound);
+            Store.AddAudit(_connection.UserId, "Test of rule " + ruleId, rule.ServerId);
+        }
+
+        #endregion
+
+        #region Monitoring
+
+        public IList<ServerStatus> GetServerStatuses(IList<IResource> servers)
+        {
+            var store = Store;
+            var config = store.LocalConfig;
+            var channels = store.All<DeviceChannel>();
+            var devices = store.All<Device>();
+            var storeServers = store.All<Server>();
+            var result = new List<ServerStatus>();
+            foreach (var resource in servers)
+            {
+                var server = storeServers.FirstOrDefault(x => x.Id == resource.Id);
+                if (server == null)
+                    continue;
+                var isLocal = server.Id == config.ServerId;
+                var status = new ServerStatus
+                {
+                    ResourceId = server.Id,
+                    StatusTime = DateTime.Now.ToOADate(),
+                    ConnectionResult = isLocal ? 0 : ServerErrors.HostUnreachable,
+                    ConnectionResultText = isLocal ? null : CSException.GetErrorMessage(ServerErrors.HostUnreachable),
+                    DatabaseVersion = isLocal ? config.DatabaseVersion : -1,
+                    ProductVersion = isLocal ? config.ProductVersion : null,
+                    FailoverServerId = server.FailoverServerId,
+                    FailoverClusterId = server.FailoverClusterId,
+                    FailoverStatus = server.FailoverClusterId == 0 ? FailoverServerStatus.Unknown : FailoverServerStatus.Active,
+                    PerformanceStatus = isLocal ? ProcessPerformance() : new PerformanceServerStatus(),
+                };
+                if (isLocal)
+                {
+                    foreach (var channel in channels.Where(x => x.ServerId == server.Id && x.Enabled))
+                    {
+                        // The stand-in server has no video engine: no channel delivers video.
+                        status.ChannelStatuses.Add(new ChannelStatus
+                        {
+                            ResourceId = channel.Id,
+                            IsVideoLost = true,
+                            VideoLostTime = status.StatusTime,
+                            ConfigurationUpdateResult = 0,
+                        });
+                    }
+                    foreach (var device in devices.Where(x => x.ParentId == server.Id))
+                        status.DeviceStatuses.Add(new DeviceStatus { ResourceId = device.Id, ConfigurationUpdateResult = CfgUpdResultCode.OK });
+                    status.RecordingDiskStatuses.AddRange(GetRecordingDiskInformation());
+                }
+                result.Add(status);
+            }
+            return result;
+        }
+
+        static PerformanceServerStatus ProcessPerformance()
+        {
+            var status = new PerformanceServerStatus();
+            using (var process = Process.GetCurrentProcess())
+            {
+                status.PerformanceValues[PerformanceItemTypes.ProcessMemoryWorkingSet] = process.WorkingSet64;
+                status.PerformanceValues[PerformanceItemTypes.ProcessMemoryPrivateWorkingSet] = process.PrivateMemorySize64;
+                status.PerformanceValues[PerformanceItemTypes.ProcessUptime] = (long)(DateTime.Now - process.StartTime).TotalSeconds;
+            }
+            return status;
+        }
+
+        /// <summary>The client sessions logged in to the server now.</summary>
+        public IList<UserSessionStatus> GetUserSessionStatus()
+        {
+            var store = Store;
+            var version = store.LocalConfig.ProductVersion;
+            return _connection.ServerHost.Sessions
+                .Select(x => new UserSessionStatus
+                {
+                    UserId = x.UserId,
+                    RemoteAddress = "127.0.0.1",
+                    ConnectionType = x.ConnectionType,
+                    ProductVersion = version,
+                    ProductVersionInfo = version,
+                    StartTime = x.StartTime.ToOADate(),
+                    PerformanceStatus = new PerformanceServerStatus()
+                })
+                .ToList();
+        }
+
+        /// <summary>Archive statistics per server; the stand-in server records nothing, so its storages hold no channels.</summary>
+        public IList<ArchiveStatistic.Server> GetArhiveStatistic(int serverId)
+        {
+            var store = Store;
+            return store.All<Server>()
+                .Where(x => serverId == 0 || x.Id == serverId)
+                .Select(x => new ArchiveStatistic.Server
+                {
+                    Id = x.Id,
+                    UpdateTime = DateTime.Now.ToOADate(),
+                    Storages = x.Id == store.LocalConfig.ServerId
+                        ? GetRecordingStorageConfig().Directories.Select(d => new ArchiveStatistic.Storage { Path = d.Path }).ToList()
+                        : new List<ArchiveStatistic.Storage>()
+                })
+                .ToList();
+        }
+
+        #endregion
+
+        #region Storage
+
+        public string GetDefaultRecordingPath()
+        {
+            return Path.Combine(_connection.ServerHost.DataFolder, "Recordings");
+        }
+
+        public RecordingStorageConfig GetRecordingStorageConfig()
+        {
+            var text = Store.GetSetting("RecordingStorageConfig");
+            var config = text != null ? JsonConvert.DeserializeObject<RecordingStorageConfig>(text) : null;
+            if (config == null)
+            {
+                config = new RecordingStorageConfig();
+                config.Directories.Add(new RecordingStorageDirectory { StorageId = 1, Path = GetDefaultRecordingPath() });
+            }
+            return config;
+        }
+
+        public void SetRecordingStorageConfig(RecordingStorageConfig config)
+        {
+            if (config == null || config.Directories.Any(x => string.IsNullOrWhiteSpace(x.Path)))
+                throw new CSException(ServerErrors.InvalidArgument);
+            Store.SetSetting("RecordingStorageConfig", JsonConvert.SerializeObject(config));
+        }
+
+        /// <summary>Free and total space of each recording directory (of the drive it is on).</summary>
+        public IList<RecordingDiskStatus> GetRecordingDiskInformation()
+        {
+            var result = new List<RecordingDiskStatus>();
+            foreach (var directory in GetRecordingStorageConfig().Directories)
+            {
+                var status = new RecordingDiskStatus { Path = directory.Path, StorageId = directory.StorageId };
+                try
+                {
+                    var root = Path.GetPathRoot(Path.GetFullPath(directory.Path));
+                    var drive = DriveInfo.GetDrives().Where(x => x.IsReady && Path.GetFullPath(directory.Path).StartsWith(x.RootDirectory.FullName, StringComparison.Ordinal))
+                        .OrderByDescending(x => x.RootDirectory.FullName.Length).FirstOrDefault() ?? new DriveInfo(root);
+                    status.FreeSpaceMB = drive.AvailableFreeSpace / (1024 * 1024);
+                    status.TotalSpaceMB = drive.TotalSize / (1024 * 1024);
+                }
+                catch (Exception ex) when (ex is IOException || ex is ArgumentException || ex is UnauthorizedAccessException)
+                {
+                    status.ErrorCode = ex.HResult;
+                }
+                result.Add(status);
+            }
+            return result;
+        }
+
+        public AutoBackupConfigurationData GetAutoBackupConfiguration()
+        {
+            var text = Store.GetSetting("AutoBackupConfiguration");
+            return text != null
+                ? JsonConvert.DeserializeObject<AutoBackupConfigurationData>(text)
+                : new AutoBackupConfigurationData { Directory = InformationHelper.GetBackupDirectory(), HistoryDepth = 5 };
+        }
+
+        public void SetAutoBackupConfiguration(AutoBackupConfigurationData config)
+        {
+            if (config == null || string.IsNullOrWhiteSpace(config.Directory) || config.Interval < 0 || config.HistoryDepth < 0)
+                throw new CSException(ServerErrors.InvalidArgument);
+            Store.SetSetting("AutoBackupConfiguration", JsonConvert.SerializeObject(config));
+        }
+
+        #endregion
+
+        #region Installation
+
+        public Dictionary<InstallationPackages, InstallationPackageData> GetInstallationPackages()
+        {
+            var text = Store.GetSetting("InstallationPackages");
+            return text != null
+                ? JsonConvert.DeserializeObject<Dictionary<InstallationPackages, InstallationPackageData>>(text)
+                : new Dictionary<InstallationPackages, InstallationPackageData>();
+        }
+
+        public void SetInstallationPackages(Dictionary<InstallationPackages, InstallationPackageData> packages)
+        {
+            Store.SetSetting("InstallationPackages", JsonConvert.SerializeObject(packages));
+        }
+
+        public InstallationStatus GetInstallationStatus()
+        {
+            var store = Store;
+            var text = store.GetSetting("InstallationStates");
+            var states = text != null ? JsonConvert.DeserializeObject<Dictionary<int, InstallationStates>>(text) : new Dictionary<int, InstallationStates>();
+            var status = new InstallationStatus();
+            foreach (var server in store.All<Server>())
+            {
+                InstallationStates state;
+                states.TryGetValue(server.Id, out state);
+                var local = server.Id == store.LocalConfig.ServerId;
+                status.ServerStatuses.Add(new InstallationServerStatus
+                {
+                    ObjectId = server.Id,
+                    ConnectionResult = local ? 0 : ServerErrors.HostUnreachable,
+                    InstalationStateResult = state,
+                });
+            }
+            return status;
+        }
+
+        /// <summary>Starts or stops the installation task of a server (recorded; a remote server that cannot be reached refuses).</summary>
+        public void ManageInstallationTask(InstallationTaskRequest request)
+        {
+            var store = Store;
+            if (store.Find<Server>(request.ObjectId) == null)
+                throw new CSException(ServerErrors.ObjectNotFound);
+            if (request.ObjectId != store.LocalConfig.ServerId)
+                throw new CSException(ServerErrors.HostUnreachable);
+            var text = store.GetSetting("InstallationStates");
+            var states = text != null ? JsonConvert.DeserializeObject<Dictionary<int, InstallationStates>>(text) : new Dictionary<int, InstallationStates>();
+            states[request.ObjectId] = request.Command == InstallationTaskCommands.Break || request.Command == InstallationTaskCommands.Cancel
+                ? InstallationStates.None
+                : InstallationStates.ProblemApplied;
+            store.SetSetting("InstallationStates", JsonConvert.SerializeObject(states));
+        }
+
+        public void ResetRemoteServer(int serverId)
+        {
+            var store = Store;
+            if (store.Find<Server>(serverId) == null)
+                throw new CSException(ServerErrors.ObjectNotFound);
+            if (serverId != store.LocalConfig.ServerId)
+                throw new CSException(ServerErrors.HostUnreachable);
+        }
+
+        #endregion
+
+        #region Devices and channels
+
+        public List<string> GetComPortList()
+        {
+            var store = Store;
+            try
+            {
+                return SerialPort.GetPortNames().OrderBy(x => x).ToList();
+            }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is PlatformNotSupportedException)
+            {
+                return new List<string>();
+            }
+        }
+
+        /// <summary>Lens profiles the server offers for a dewarping type (from its settings).</summary>
+        public List<string> GetLensList(DewarpTypes type)
+        {
+            var text = Store.GetSetting("Lenses." + type);
+            return text != null ? text.Split(';').ToList() : new List<string>();
+        }
+
+        DeviceModel ModelOf(DeviceChannel channel)
+        {
+            var store = Store;
+            var stored = store.Find<DeviceChannel>(channel.Id);
+            if (stored == null)
+                throw new CSException(ServerErrors.ObjectNotFound);
+            var device = store.Find<Device>(stored.ParentId);
+            return device == null ? null : store.DeviceModels.FirstOrDefault(x => x.Id == device.ModelId);
+        }
+
+        /// <summary>The digital inputs of a channel's device (the stand-in's models have none).</summary>
+        public List<DigitalInputDef> GetDigitalInputs(DeviceChannel channel)
+        {
+            var model = ModelOf(channel);
+            return model != null && model.Capabilities.HasFlag(DeviceModelCapabilities.ContactCloser)
+                ? new List<DigitalInputDef> { new DigitalInputDef { Id = "1", Title = "Input 1", Modes = { new TitleIdPair { Id = "on", Title = "Closed" }, new TitleIdPair { Id = "off", Title = "Open" } } } }
+                : new List<DigitalInputDef>();
+        }
+
+        public List<DigitalOutputDef> GetDigitalOutputs(DeviceChannel channel)
+        {
+            var model = ModelOf(channel);
+            return model != null && model.Capabilities.HasFlag(DeviceModelCapabilities.ContactCloser)
+                ? new List<DigitalOutputDef> { new DigitalOutputDef { Id = "1", Title = "Output 1", Modes = { new TitleIdPair { Id = "on", Title = "On" }, new TitleIdPair { Id = "off", Title = "Off" } } } }
+                : new List<DigitalOutputDef>();
+        }
+
+        public List<VcaRuleDef> GetVcaRules(DeviceChannel channel)
+        {
+            ModelOf(channel);
+            return new List<VcaRuleDef>();
+        }
+
+        public List<PTZPresetDef> GetPTZPresets(DeviceChannel channel)
+        {
+            ModelOf(channel);
+            return new List<PTZPresetDef>();
+        }
+
+        /// <summary>The server's own property dialog of a channel: a native dialog the stand-in does not have.</summary>
+        public void ShowChannelProperties(IntPtr owner, string title, int channelId)
+        {
+            throw new CSException(ServerErrors.NotSupported);
+        }
+
+        public void ShowServerVcaLicenseProperties(int owner, string title, int serverId)
+        {
+            throw new CSException(ServerErrors.NotSupported);
+        }
+
+        #endregion
+
+        #region Directory, maps and searches
+
+        /// <summary>Groups of the directory (LDAP/AD) the server is joined to; the stand-in server is joined to none.</summary>
+        public List<ExternalUserGroup> GetExternalUserGroups()
+        {
+            var store = Store;
+            return new List<ExternalUserGroup>();
+        }
+
+        public string GetGeoMapUrl()
+        {
+            return Store.GetSetting("GeoMapUrl") ?? string.Empty;
+        }
+
+        public NetworkDevicesSearch CreateNetworkDevicesSearch()
+        {
+            var store = Store;
+            return new NetworkDevicesSearch();
+        }
+
+        public NetworkServerSearch CreateNetworkServerSearch()
+        {
+            var store = Store;
+            return new NetworkServerSearch();
+        }
+
+        #endregion
 
         public static string GetServerServiceName()
         {

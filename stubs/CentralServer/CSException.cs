@@ -61,6 +61,8 @@ namespace CentralServer
             { ServerErrors.DatabaseUpgradeRequired, "The configuration database must be upgraded." },
             { ServerErrors.InvalidFile, "The file is not a valid configuration or backup file." },
             { ServerErrors.NotLicensed, "The licence does not allow this operation." },
+            { ServerErrors.HostUnreachable, "The host did not answer." },
+            { ServerErrors.NotSupported, "The server does not offer this function." },
         };
     }
 }

@@ -10,6 +10,6 @@ namespace CentralServer
 
         public int RecipientId { get; set; }
 
-        public int Verb { get; set; }
+        public Verbs Verb { get; set; }
     }
 }

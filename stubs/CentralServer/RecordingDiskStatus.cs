@@ -3,6 +3,8 @@ namespace CentralServer
 {
     public class RecordingDiskStatus
     {
+        public int StorageId { get; set; }
+
         public string Path { get; set; }
 
         public int ErrorCode { get; set; }

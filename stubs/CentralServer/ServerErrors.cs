@@ -20,6 +20,8 @@ namespace CentralServer
         public const int SystemObject = unchecked((int)0x81360004);
         public const int DatabaseUpgradeRequired = unchecked((int)0x8136001B);
         public const int InvalidFile = unchecked((int)0x8136001C);
+        public const int HostUnreachable = unchecked((int)0x800704D0);
+        public const int NotSupported = unchecked((int)0x80004001);
         public const int NotLicensed = unchecked((int)0x81360020);
     }
 }

@@ -114,6 +114,31 @@ namespace CentralServer.Hosting
                 handler(this, EventArgs.Empty);
         }
 
+        readonly System.Collections.Generic.List<ServerConnection.Connection> _sessions = new System.Collections.Generic.List<ServerConnection.Connection>();
+
+        internal void AddSession(ServerConnection.Connection connection)
+        {
+            lock (_sessions)
+                if (!_sessions.Contains(connection))
+                    _sessions.Add(connection);
+        }
+
+        internal void RemoveSession(ServerConnection.Connection connection)
+        {
+            lock (_sessions)
+                _sessions.Remove(connection);
+        }
+
+        /// <summary>The connections logged in to this server now.</summary>
+        internal System.Collections.Generic.List<ServerConnection.Connection> Sessions
+        {
+            get
+            {
+                lock (_sessions)
+                    return new System.Collections.Generic.List<ServerConnection.Connection>(_sessions);
+            }
+        }
+
         public License GetLicense()
         {
             return _store.License;

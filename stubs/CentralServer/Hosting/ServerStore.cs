@@ -463,6 +463,15 @@ namespace CentralServer.Hosting
                 _state.Audit.RemoveRange(0, _state.Audit.Count - 5000);
         }
 
+        public void AddAudit(int userId, string text, int serverId)
+        {
+            lock (_sync)
+            {
+                AddAudit(userId, new[] { text });
+                Save();
+            }
+        }
+
         public IList<AuditRecordData> GetAudit()
         {
             lock (_sync)
@@ -606,6 +615,164 @@ namespace CentralServer.Hosting
             if (parent == null || child == null || parent.Id == child.Id)
                 return false;
             return RelationTypes.Table.Any(x => x.Parent == parent.Type && x.Child == child.Type);
+        }
+
+        #endregion
+        #region Setup, backup and restore
+
+        /// <summary>Sets the database up for this server: new identity, port and name; resetData starts the objects from the seed again.</summary>
+        public void Initialize(Guid serverGuid, int port, string name, bool resetData)
+        {
+            lock (_sync)
+            {
+                if (resetData)
+                {
+                    var fresh = Seed(ReadSeedText(_seedFile));
+                    fresh.License = _state.License;
+                    fresh.Audit = _state.Audit;
+                    _state = fresh;
+                }
+                _state.LocalConfig.ServerGuid = serverGuid;
+                _state.LocalConfig.Port = port;
+                _state.LocalConfig.Name = name;
+                _state.LocalConfig.IsConfigured = true;
+                _state.LocalConfig.DatabaseVersion = InformationHelper.CurrentDatabaseVersion;
+                var server = _state.Objects.OfType<Server>().FirstOrDefault(x => x.Id == _state.LocalConfig.ServerId);
+                if (server != null)
+                {
+                    server.ServerGuid = serverGuid;
+                    server.Key = serverGuid;
+                    server.Title = name;
+                }
+                SetPorts(port, null, null, null);
+                Save();
+            }
+        }
+
+        public void SetServerName(string name)
+        {
+            lock (_sync)
+            {
+                _state.LocalConfig.Name = name;
+                var server = _state.Objects.OfType<Server>().FirstOrDefault(x => x.Id == _state.LocalConfig.ServerId);
+                if (server != null)
+                    server.Title = name;
+                Save();
+            }
+        }
+
+        public void UpdateConnectionPorts(int? cynotecPort, int? httpPort, int? cynotecPortPublic, int? httpPortPublic)
+        {
+            lock (_sync)
+            {
+                SetPorts(cynotecPort, httpPort, cynotecPortPublic, httpPortPublic);
+                Save();
+            }
+        }
+
+        void SetPorts(int? cynotecPort, int? httpPort, int? cynotecPortPublic, int? httpPortPublic)
+        {
+            foreach (var connection in _state.Objects.OfType<Connection>().Where(x => x.ResourceId == _state.LocalConfig.ServerId))
+            {
+                if (cynotecPort.HasValue) connection.CynotecPort = cynotecPort.Value;
+                if (httpPort.HasValue) connection.HttpPort = httpPort.Value;
+                if (cynotecPortPublic.HasValue) connection.CynotecPortPublic = cynotecPortPublic.Value;
+                if (httpPortPublic.HasValue) connection.HttpPortPublic = httpPortPublic.Value;
+            }
+        }
+
+        /// <summary>Stores the local server's network (when named) and its connection in it.</summary>
+        public void SaveConnection(string networkName, string address, string publicAddress, int cynotecPort, int httpPort, int cynotecPortPublic, int httpPortPublic)
+        {
+            lock (_sync)
+            {
+                var serverId = _state.LocalConfig.ServerId;
+                var connection = _state.Objects.OfType<Connection>().FirstOrDefault(x => x.ResourceId == serverId);
+                if (connection == null)
+                {
+                    connection = new Connection { Id = _state.NextId++, ResourceId = serverId };
+                    _state.Objects.Add(connection);
+                }
+                if (!string.IsNullOrEmpty(networkName))
+                {
+                    var network = _state.Objects.OfType<Network>().FirstOrDefault(x => x.Id == connection.NetworkId);
+                    if (network == null)
+                    {
+                        network = new Network { Id = _state.NextId++ };
+                        _state.Objects.Add(network);
+                        connection.NetworkId = network.Id;
+                    }
+                    network.Title = networkName;
+                    network.PublicIp = publicAddress;
+                }
+                connection.Address = string.IsNullOrEmpty(address) ? "localhost" : address;
+                connection.CynotecPort = cynotecPort;
+                connection.HttpPort = httpPort;
+                connection.CynotecPortPublic = cynotecPortPublic;
+                connection.HttpPortPublic = httpPortPublic;
+                _state.LocalConfig.Port = cynotecPort;
+                Save();
+            }
+        }
+
+        /// <summary>The configuration group of a backup: objects, password hashes and id counter.</summary>
+        public string ExportConfiguration()
+        {
+            lock (_sync)
+            {
+                var configuration = new StoreState
+                {
+                    NextId = _state.NextId,
+                    Objects = _state.Objects,
+                    Passwords = _state.Passwords,
+                    DeviceModels = _state.DeviceModels,
+                    Settings = _state.Settings,
+                    LocalConfig = null,
+                    License = null,
+                    Audit = null
+                };
+                return JsonConvert.SerializeObject(configuration, CsObjectSerializer.Settings);
+            }
+        }
+
+        public string ExportAudit()
+        {
+            lock (_sync)
+                return JsonConvert.SerializeObject(_state.Audit, CsObjectSerializer.Settings);
+        }
+
+        /// <summary>Replaces the configuration and/or the audit journal (null leaves a group as it is).</summary>
+        public void Import(string configuration, string audit)
+        {
+            StoreState imported = null;
+            List<AuditRecordData> importedAudit = null;
+            try
+            {
+                if (configuration != null)
+                    imported = JsonConvert.DeserializeObject<StoreState>(configuration, CsObjectSerializer.Settings);
+                if (audit != null)
+                    importedAudit = JsonConvert.DeserializeObject<List<AuditRecordData>>(audit, CsObjectSerializer.Settings);
+            }
+            catch (JsonException)
+            {
+                throw new CSException(ServerErrors.InvalidFile);
+            }
+            lock (_sync)
+            {
+                if (imported != null)
+                {
+                    _state.Objects = imported.Objects ?? new List<CsObject>();
+                    _state.Passwords = imported.Passwords ?? new Dictionary<int, PasswordRecord>();
+                    _state.NextId = imported.NextId;
+                    if (imported.DeviceModels != null)
+                        _state.DeviceModels = imported.DeviceModels;
+                    if (imported.Settings != null)
+                        _state.Settings = imported.Settings;
+                }
+                if (importedAudit != null)
+                    _state.Audit = importedAudit;
+                Save();
+            }
         }
 
         #endregion

@@ -15,5 +15,17 @@ namespace CentralServer.ServerConnection
         {
             get { return _connection; }
         }
+
+        public HostPing CreateHostPing()
+        {
+            _connection.EnsureSession(false);
+            return new HostPing();
+        }
+
+        public DataSourceDataReceiver CreateDataSourceDataReceiver(IDataSourceDataReceiverHandler handler)
+        {
+            _connection.EnsureSession(false);
+            return new DataSourceDataReceiver(handler);
+        }
     }
 }

@@ -63,6 +63,12 @@ namespace CentralServer.ServerConnection
 
         public ConnectionModules Modules { get; private set; }
 
+        /// <summary>When the current login was made.</summary>
+        public DateTime StartTime { get; private set; }
+
+        /// <summary>What kind of client this connection is (sessions list).</summary>
+        public UserConnectionTypes ConnectionType { get; set; } = UserConnectionTypes.Console;
+
         public AdminSession AdminSession
         {
             get { return Modules.Admin; }
@@ -248,6 +254,8 @@ namespace CentralServer.ServerConnection
                     _isConnected = true;
                     server.ConnectionsDropped -= OnConnectionsDropped;
                     server.ConnectionsDropped += OnConnectionsDropped;
+                    StartTime = DateTime.Now;
+                    server.AddSession(this);
                 }
                 else
                 {
@@ -260,7 +268,10 @@ namespace CentralServer.ServerConnection
         void SetDisconnected()
         {
             if (_server != null)
+            {
                 _server.ConnectionsDropped -= OnConnectionsDropped;
+                _server.RemoveSession(this);
+            }
             _server = null;
             _isConnected = false;
             UserId = 0;

@@ -1,0 +1,16 @@
+// Stand-in for the central server client library's Stream: archive statistics of one recorded stream.
+namespace CentralServer.ArchiveStatistic
+{
+    public class Stream
+    {
+        public RecordingStreamTypes Type { get; set; }
+
+        public long DataSize { get; set; }
+
+        public long SampleCount { get; set; }
+
+        public double BeginTime { get; set; }
+
+        public double EndTime { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in for the central server client library's InstallationTaskRequest: a command for the remote installation task of one server.
+namespace CentralServer
+{
+    public class InstallationTaskRequest
+    {
+        public int ObjectId { get; set; }
+
+        public InstallationTaskCommands Command { get; set; }
+
+        public int TargetArhitecture { get; set; }
+
+        public string TargetVersion { get; set; }
+    }
+}

@@ -1,0 +1,125 @@
+// Stand-in for the central server client library's NetworkDevicesSearch: the server scans address ranges
+// for devices answering on the given ports (a TCP connect per address and port). It cannot tell a
+// device's model, so found devices carry no models.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace CentralServer
+{
+    public class NetworkDevicesSearch : IDisposable
+    {
+        const int MaxAddresses = 1024;
+        INetworkDevicesSearchHandler _handler;
+        CancellationTokenSource _cancel;
+
+        public void SetHandler(INetworkDevicesSearchHandler handler)
+        {
+            _handler = handler;
+        }
+
+        public void StartSearch(NetworkDevicesSearchRequest request)
+        {
+            StopSearch();
+            var cancel = _cancel = new CancellationTokenSource();
+            Task.Run(() => Search(request, cancel.Token));
+        }
+
+        public void StopSearch()
+        {
+            if (_cancel != null)
+                _cancel.Cancel();
+            _cancel = null;
+        }
+
+        public void Dispose()
+        {
+            StopSearch();
+            _handler = null;
+        }
+
+        void Search(NetworkDevicesSearchRequest request, CancellationToken token)
+        {
+            var found = new List<NetworkDevicesSearchDevice>();
+            int error = 0;
+            try
+            {
+                var addresses = request.AllowNetworkDevicesSearch
+                    ? request.IpRanges.SelectMany(Expand).Distinct().Take(MaxAddresses).ToList()
+                    : new List<IPAddress>();
+                var ports = request.Ports.Count > 0 ? request.Ports : new List<int> { 80 };
+                for (int i = 0; i < addresses.Count && !token.IsCancellationRequested; i++)
+                {
+                    var open = ports.Where(port => Answers(addresses[i], port)).ToList();
+                    if (open.Count > 0)
+                        found.Add(new NetworkDevicesSearchDevice
+                        {
+                            Address = addresses[i].ToString(),
+                            HardwareId = addresses[i].ToString(),
+                            Description = string.Join(", ", open.Select(x => "port " + x))
+                        });
+                    var handler = _handler;
+                    if (handler != null && !token.IsCancellationRequested)
+                        handler.OnProgress((i + 1) * 100 / addresses.Count, found.ToList());
+                }
+            }
+            catch (FormatException)
+            {
+                error = ServerErrors.InvalidArgument;
+            }
+            var complete = _handler;
+            if (complete != null && !token.IsCancellationRequested)
+                complete.OnComplete(error, found);
+        }
+
+        static bool Answers(IPAddress address, int port)
+        {
+            using (var client = new TcpClient(address.AddressFamily))
+            {
+                try
+                {
+                    return client.ConnectAsync(address, port).Wait(300) && client.Connected;
+                }
+                catch (AggregateException)
+                {
+                    return false;
+                }
+                catch (SocketException)
+                {
+                    return false;
+                }
+            }
+        }
+
+        /// <summary>The IPv4 addresses of a range; a single address stands for its /24 network.</summary>
+        static IEnumerable<IPAddress> Expand(NetworkDevicesSearchIpRange range)
+        {
+            var from = ToNumber(IPAddress.Parse(range.From));
+            uint to;
+            if (string.IsNullOrEmpty(range.To))
+            {
+                from &= 0xFFFFFF00;
+                to = from | 0xFE;
+                from |= 1;
+            }
+            else
+            {
+                to = ToNumber(IPAddress.Parse(range.To));
+            }
+            for (var n = from; n <= to && n - from < MaxAddresses; n++)
+                yield return new IPAddress(new[] { (byte)(n >> 24), (byte)(n >> 16), (byte)(n >> 8), (byte)n });
+        }
+
+        static uint ToNumber(IPAddress address)
+        {
+            var bytes = address.GetAddressBytes();
+            if (bytes.Length != 4)
+                throw new FormatException("Only IPv4 ranges can be scanned.");
+            return ((uint)bytes[0] << 24) | ((uint)bytes[1] << 16) | ((uint)bytes[2] << 8) | bytes[3];
+        }
+    }
+}

@@ -1,0 +1,20 @@
+// Stand-in for the central server client library's UserSessionStatus: one client session logged in to the server.
+namespace CentralServer
+{
+    public class UserSessionStatus
+    {
+        public int UserId { get; set; }
+
+        public string RemoteAddress { get; set; }
+
+        public UserConnectionTypes ConnectionType { get; set; }
+
+        public string ProductVersion { get; set; }
+
+        public string ProductVersionInfo { get; set; }
+
+        public double StartTime { get; set; }
+
+        public PerformanceServerStatus PerformanceStatus { get; set; }
+    }
+}
