@@ -25,6 +25,12 @@ namespace Burn
 		/// </summary>
 		public IList<Tuple<string, string, string>> Variables { get; private set; }
 
+		/// <summary>
+		/// The registry values the packages write when installed (their Registry table): package
+		/// id, key below HKEY_LOCAL_MACHINE, value name and value, which may hold [VARIABLE]s.
+		/// </summary>
+		public IList<Tuple<string, string, string, string>> RegistryValues { get; private set; }
+
 		public static BundleManifest Load(string folder)
 		{
 			var data = XDocument.Load(Path.Combine(folder, "BootstrapperApplicationData.xml")).Root;
@@ -55,6 +61,9 @@ namespace Burn
 					}).ToList(),
 				Variables = burn.Elements(BurnNamespace + "Variable")
 					.Select(x => Tuple.Create((string)x.Attribute("Id"), (string)x.Attribute("Type") ?? "string", (string)x.Attribute("Value")))
+					.ToList(),
+				RegistryValues = burn.Elements(BurnNamespace + "RegistryValue")
+					.Select(x => Tuple.Create((string)x.Attribute("Package"), (string)x.Attribute("Key"), (string)x.Attribute("Name"), (string)x.Attribute("Value")))
 					.ToList()
 			};
 			return manifest;

@@ -50,6 +50,7 @@ namespace Burn
 			_stateFolder = stateFolder;
 			Variables = new VariableStore();
 			StepDelay = 20;
+			WriteRegistry = true;
 			LogPath = logPath;
 
 			SetBuiltInFolders();
@@ -90,6 +91,11 @@ namespace Burn
 		public int StepDelay { get; set; }
 
 		public string LogPath { get; private set; }
+
+		/// <summary>
+		/// Whether Apply writes and removes the packages' registry values (on by default).
+		/// </summary>
+		public bool WriteRegistry { get; set; }
 
 		public BundleRegistration Registration
 		{
@@ -490,6 +496,7 @@ namespace Burn
 			{
 				BundleRegistration.Delete(_stateFolder);
 				_registration = null;
+				UpdateRegistry(package, false);
 				return;
 			}
 
@@ -510,6 +517,41 @@ namespace Burn
 				registration.InstalledFeatures.Add(feature.Id);
 			registration.Save(_stateFolder);
 			_registration = registration;
+			UpdateRegistry(package, true);
+		}
+
+		/// <summary>
+		/// Writes the package's registry values after it is installed, or removes them after it is
+		/// uninstalled (all views of the registry are one store here).
+		/// </summary>
+		private void UpdateRegistry(BundlePackage package, bool install)
+		{
+			if (!WriteRegistry)
+				return;
+
+			foreach (var value in _manifest.RegistryValues.Where(x => x.Item1 == package.Id))
+			{
+				try
+				{
+					if (install)
+					{
+						using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(value.Item2))
+							key.SetValue(value.Item3, Variables.Format(value.Item4));
+					}
+					else
+					{
+						using (var key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(value.Item2, true))
+						{
+							if (key != null)
+								key.DeleteValue(value.Item3, false);
+						}
+					}
+				}
+				catch (Exception e)
+				{
+					Log(LogLevel.Error, string.Format("Registry value {0}\\{1}: {2}", value.Item2, value.Item3, e.Message));
+				}
+			}
 		}
 
 		#endregion

@@ -29,6 +29,14 @@ namespace Garvanex.Infrastructure.Utililities
             }
         }
 
+        /// <summary>
+        /// The value in the given registry view, or default(T) when the key or value is missing.
+        /// </summary>
+        public static T GetRegistryValue<T>(RegistryHive hive, string keyName, string valueName, RegistryView view)
+        {
+            return GetRegistryValue(hive, keyName, valueName, view, default(T));
+        }
+
         public static T GetRegistryValue<T>(RegistryHive hive, string keyName, string valueName, T defaultValue)
         {
             return GetRegistryValue(hive, keyName, valueName, RegistryView.Default, defaultValue);
