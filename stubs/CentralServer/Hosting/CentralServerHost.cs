@@ -1,0 +1,202 @@
+// Stand-in for the central server process on this machine: the in-process server the client API talks
+// to, with its data folder (seeded from CentralServerSeed.json beside this assembly on first use).
+// Public controls for tests and tools: stopping it (IsRunning), dropping every connection, and setting
+// another licence (only a test's own call does that; the seeded licence grants no paid feature).
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.NetworkInformation;
+
+namespace CentralServer.Hosting
+{
+    public class CentralServerHost
+    {
+        static readonly object DefaultLock = new object();
+        static CentralServerHost _default;
+
+        readonly ServerStore _store;
+        volatile bool _isRunning = true;
+
+        public CentralServerHost(string dataFolder, string seedFile)
+        {
+            DataFolder = dataFolder;
+            _store = ServerStore.Open(dataFolder, seedFile);
+            _store.Changed += (s, e) =>
+            {
+                var handler = DataChanged;
+                if (handler != null)
+                    handler(this, EventArgs.Empty);
+            };
+        }
+
+        /// <summary>
+        /// The server connections reach. Unless set, it keeps its state in the folder named by the
+        /// CENTRALSERVER_DATA environment variable, else in "CentralServer" under the user's local
+        /// application data folder.
+        /// </summary>
+        public static CentralServerHost Default
+        {
+            get
+            {
+                lock (DefaultLock)
+                {
+                    if (_default == null)
+                        _default = new CentralServerHost(DefaultDataFolder, DefaultSeedFile);
+                    return _default;
+                }
+            }
+            set
+            {
+                lock (DefaultLock)
+                    _default = value;
+            }
+        }
+
+        public static string DefaultDataFolder
+        {
+            get
+            {
+                var fromEnvironment = Environment.GetEnvironmentVariable("CENTRALSERVER_DATA");
+                return !string.IsNullOrEmpty(fromEnvironment)
+                    ? fromEnvironment
+                    : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "CentralServer");
+            }
+        }
+
+        /// <summary>The seed data file shipped beside this assembly.</summary>
+        public static string DefaultSeedFile
+        {
+            get
+            {
+                var folder = Path.GetDirectoryName(new Uri(typeof(CentralServerHost).Assembly.CodeBase).LocalPath);
+                return Path.Combine(folder ?? ".", ServerStore.SeedFileName);
+            }
+        }
+
+        public string DataFolder { get; private set; }
+
+        internal ServerStore Store
+        {
+            get { return _store; }
+        }
+
+        /// <summary>False while the server is stopped: connections are refused.</summary>
+        public bool IsRunning
+        {
+            get { return _isRunning; }
+            set { _isRunning = value; }
+        }
+
+        /// <summary>Raised when the server drops its connections.</summary>
+        public event EventHandler ConnectionsDropped;
+
+        /// <summary>Raised (on a pool thread) after any committed change, from any connection.</summary>
+        public event EventHandler DataChanged;
+
+        /// <summary>Stops the server: every connection is dropped and new ones are refused until Start.</summary>
+        public void Stop()
+        {
+            IsRunning = false;
+            DropConnections();
+        }
+
+        public void Start()
+        {
+            IsRunning = true;
+        }
+
+        /// <summary>Drops every open connection, as a network failure would; the server keeps running.</summary>
+        public void DropConnections()
+        {
+            var handler = ConnectionsDropped;
+            if (handler != null)
+                handler(this, EventArgs.Empty);
+        }
+
+        public License GetLicense()
+        {
+            return _store.License;
+        }
+
+        /// <summary>Replaces the licence the server answers with. Only tests call this.</summary>
+        public void SetLicense(License license)
+        {
+            _store.SetLicense(license);
+        }
+
+        /// <summary>Whether host (with an optional ":port") names this machine. No lookup is made for names under .invalid.</summary>
+        public static bool IsThisMachine(string host)
+        {
+            int port;
+            string name;
+            return SplitHost(host, out name, out port) && IsLocalName(name);
+        }
+
+        internal static bool SplitHost(string hostAndPort, out string host, out int port)
+        {
+            host = null;
+            port = 0;
+            if (string.IsNullOrWhiteSpace(hostAndPort))
+                return false;
+            host = hostAndPort.Trim();
+            if (host.StartsWith("[", StringComparison.Ordinal))
+            {
+                var end = host.IndexOf(']');
+                if (end < 0)
+                    return false;
+                var rest = host.Substring(end + 1);
+                host = host.Substring(1, end - 1);
+                if (rest.StartsWith(":", StringComparison.Ordinal) && !int.TryParse(rest.Substring(1), out port))
+                    return false;
+            }
+            else if (host.Count(c => c == ':') == 1)
+            {
+                var colon = host.IndexOf(':');
+                if (!int.TryParse(host.Substring(colon + 1), out port))
+                    return false;
+                host = host.Substring(0, colon);
+            }
+            return host.Length > 0;
+        }
+
+        static bool IsLocalName(string host)
+        {
+            if (string.Equals(host, "localhost", StringComparison.OrdinalIgnoreCase)
+                || string.Equals(host, Environment.MachineName, StringComparison.OrdinalIgnoreCase)
+                || string.Equals(host, Dns.GetHostName(), StringComparison.OrdinalIgnoreCase))
+                return true;
+            // Names under .invalid never resolve (RFC 6761).
+            if (host.EndsWith(".invalid", StringComparison.OrdinalIgnoreCase))
+                return false;
+            IPAddress[] addresses;
+            IPAddress address;
+            if (IPAddress.TryParse(host, out address))
+                addresses = new[] { address };
+            else
+            {
+                try
+                {
+                    addresses = Dns.GetHostAddresses(host);
+                }
+                catch (Exception)
+                {
+                    return false;
+                }
+            }
+            IPAddress[] local;
+            try
+            {
+                local = NetworkInterface.GetAllNetworkInterfaces()
+                    .SelectMany(x => x.GetIPProperties().UnicastAddresses)
+                    .Select(x => x.Address)
+                    .ToArray();
+            }
+            catch (Exception)
+            {
+                local = new IPAddress[0];
+            }
+            return addresses.Any(x => IPAddress.IsLoopback(x) || local.Any(l => l.Equals(x)));
+        }
+    }
+}
