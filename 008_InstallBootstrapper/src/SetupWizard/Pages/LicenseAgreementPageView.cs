@@ -37,7 +37,7 @@ namespace Install.Bootstrapper.SetupWizard.Pages
 			// A missing file leaves the text empty; the agreement cannot then be read, but the
 			// page still shows.
 			if (File.Exists(SetupWizardViewModel.LicenseAgreementFilename))
-				_license.LoadDocument(SetupWizardViewModel.LicenseAgreementFilename, DocumentFormat.Rtf);
+				_license.Document.LoadDocument(SetupWizardViewModel.LicenseAgreementFilename, DocumentFormat.Rtf);
 		}
 
 		private void InitializeComponent()
@@ -70,7 +70,6 @@ namespace Install.Bootstrapper.SetupWizard.Pages
 			_caption.Name = "_caption";
 			_caption.Text = Resources.LicenseAgreementPageView_Caption.ToUi();
 
-			_license.ActiveViewType = RichEditViewType.Simple;
 			_license.Dock = DockStyle.Fill;
 			_license.Name = "_license";
 			_license.ReadOnly = true;

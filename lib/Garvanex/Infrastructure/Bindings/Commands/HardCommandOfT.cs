@@ -1,6 +1,6 @@
 using System;
 
-namespace Garvanex.Infrastructure.Bindings.Commands
+namespace Garvanex.Infrastructure.Bindings.Commands.Generic
 {
     /// <summary>
     /// A command whose action and check take a typed parameter (a value chosen in the view).
