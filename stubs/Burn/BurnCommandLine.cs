@@ -42,7 +42,7 @@ namespace Burn
 
 		/// <summary>
 		/// Switches start with / or -: install, modify, repair, uninstall, quiet (q, s, silent),
-		/// passive, norestart, forcerestart, embedded. Anything holding '=' is a variable; any other
+		/// passive, norestart, forcerestart, embedded, burn.related.upgrade. Anything holding '=' is a variable; any other
 		/// argument is rejected.
 		/// </summary>
 		public static BurnCommandLine Parse(IEnumerable<string> args)
@@ -77,6 +77,10 @@ namespace Burn
 							break;
 						case "embedded":
 							result.Display = Display.Embedded;
+							break;
+						case "burn.related.upgrade":
+							// A newer bundle runs this one to remove it during its upgrade.
+							result.Relation = RelationType.Upgrade;
 							break;
 						case "norestart":
 							result.Restart = Restart.Never;

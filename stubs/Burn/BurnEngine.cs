@@ -121,11 +121,20 @@ namespace Burn
 		/// </summary>
 		public int Run()
 		{
+			var command = CreateCommand();
+			return Run(new BootstrapperApplicationFactory().Create(this, ref command));
+		}
+
+		/// <summary>
+		/// Starts an application already given this engine and the command (as the factory does)
+		/// and waits until it calls Quit. Returns the exit code it passed.
+		/// </summary>
+		public int Run(IBootstrapperApplication application)
+		{
 			var engineThread = new Thread(EngineLoop) { Name = "Burn engine", IsBackground = true };
 			engineThread.Start();
 
-			var command = CreateCommand();
-			_application = new BootstrapperApplicationFactory().Create(this, ref command);
+			_application = application;
 			Log(LogLevel.Standard, string.Format("Burn stand-in: loaded {0}, action {1}, display {2}", _application.GetType().FullName, _commandLine.Action, _commandLine.Display));
 
 			_application.OnStartup();
@@ -138,7 +147,11 @@ namespace Burn
 			return _exitCode;
 		}
 
-		private Command CreateCommand()
+		/// <summary>
+		/// The command the application receives: action, display, restart mode, relation and the
+		/// arguments the engine did not consume.
+		/// </summary>
+		public Command CreateCommand()
 		{
 			object command = new Command();
 			var type = typeof(Command);
@@ -466,6 +479,9 @@ namespace Burn
 				}
 				if (answer == Result.Abort || answer == Result.Cancel)
 					return E_USEREXIT;
+				// No answer (no one asked the user): like a silent Windows Installer, the files
+				// are replaced at the next start.
+				restart = ApplyRestart.RestartRequired;
 				break;
 			}
 

@@ -25,9 +25,9 @@ namespace Install.Bootstrapper.Tests
             Directory.Delete(_folder, true);
         }
 
-        private void CreateDb(string name, string sql)
+        internal static void CreateDb(string folder, string name, string sql)
         {
-            using (var connection = new SQLiteConnection("Data Source=" + Path.Combine(_folder, name)))
+            using (var connection = new SQLiteConnection("Data Source=" + Path.Combine(folder, name)))
             {
                 connection.Open();
                 using (var command = new SQLiteCommand(sql, connection))
@@ -35,11 +35,11 @@ namespace Install.Bootstrapper.Tests
             }
         }
 
-        private void CreateServerData(int configVersion, int eventsVersion, int resourceId)
+        internal static void CreateServerData(string folder, int configVersion, int eventsVersion, int resourceId)
         {
-            CreateDb("CYNOTECConfig.db", "CREATE TABLE DBDetails (DbVersion INTEGER); INSERT INTO DBDetails VALUES (" + configVersion + ");");
-            CreateDb("CYNOTECEvents.db", "CREATE TABLE DBDetails (DbVersion INTEGER); INSERT INTO DBDetails VALUES (" + eventsVersion + ");");
-            CreateDb("CYNOTECLocalConfig.db", "CREATE TABLE ServerConfiguration (ResourceId INTEGER); INSERT INTO ServerConfiguration VALUES (" + resourceId + ");");
+            CreateDb(folder, "CYNOTECConfig.db", "CREATE TABLE DBDetails (DbVersion INTEGER); INSERT INTO DBDetails VALUES (" + configVersion + ");");
+            CreateDb(folder, "CYNOTECEvents.db", "CREATE TABLE DBDetails (DbVersion INTEGER); INSERT INTO DBDetails VALUES (" + eventsVersion + ");");
+            CreateDb(folder, "CYNOTECLocalConfig.db", "CREATE TABLE ServerConfiguration (ResourceId INTEGER); INSERT INTO ServerConfiguration VALUES (" + resourceId + ");");
         }
 
         private CmsExistingData Detect(string packageType)
@@ -61,7 +61,7 @@ namespace Install.Bootstrapper.Tests
         [Fact]
         public void UsedServerDatabasesOfSupportedVersionsAreValidForUpgrade()
         {
-            CreateServerData(60, 4, 7);
+            CreateServerData(_folder, 60, 4, 7);
 
             var data = Detect("Central");
 
@@ -77,7 +77,7 @@ namespace Install.Bootstrapper.Tests
         [InlineData(60, 4, 0)]   // local configuration never used
         public void ServerDatabasesOutsideTheRulesAreDetectedButNotValid(int configVersion, int eventsVersion, int resourceId)
         {
-            CreateServerData(configVersion, eventsVersion, resourceId);
+            CreateServerData(_folder, configVersion, eventsVersion, resourceId);
 
             var data = Detect("Standalone");
 
@@ -88,7 +88,7 @@ namespace Install.Bootstrapper.Tests
         [Fact]
         public void RecordingPackageAcceptsACleanLocalConfigurationAlone()
         {
-            CreateDb("CYNOTECLocalConfig.db", "CREATE TABLE ServerConfiguration (ResourceId INTEGER); INSERT INTO ServerConfiguration VALUES (0);");
+            CreateDb(_folder, "CYNOTECLocalConfig.db", "CREATE TABLE ServerConfiguration (ResourceId INTEGER); INSERT INTO ServerConfiguration VALUES (0);");
 
             var data = Detect("Recording");
 
