@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Garvanex.Controls.Controls;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Bindings.Helpers;
+using static Garvanex.Infrastructure.Bindings.Helpers;
 
 #endregion
 

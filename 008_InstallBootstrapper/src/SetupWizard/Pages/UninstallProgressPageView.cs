@@ -5,7 +5,7 @@ using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Bindings;
 using System.Linq.Expressions;
 using Garvanex.Controls.Controls;
-using Garvanex.Infrastructure.Bindings.Helpers;
+using static Garvanex.Infrastructure.Bindings.Helpers;
 using Install.Bootstrapper.Properties;
 
 #endregion
