@@ -1,41 +1,39 @@
-using System.Collections.Generic;
-
 namespace Garvanex.Infrastructure.Utililities
 {
-    /// <summary>
-    /// A lookup choice with a typed value.
-    /// </summary>
-    public class LookupEntry<T> : ILookupEntry
-    {
-        public LookupEntry(T value, string text)
-        {
-            Value = value;
-            Text = text;
-        }
+	/// <summary>
+	/// A lookup choice: a typed value and its display text.
+	/// </summary>
+	public class LookupEntry<T> : ILookupEntry<T>
+	{
+		public LookupEntry(T key, string text)
+		{
+			Key = key;
+			Text = text;
+		}
 
-        public T Value { get; private set; }
+		public T Key { get; private set; }
 
-        public string Text { get; private set; }
+		object ILookupEntry.Key
+		{
+			get { return Key; }
+		}
 
-        object ILookupEntry.Value
-        {
-            get { return Value; }
-        }
+		public string Text { get; private set; }
 
-        public override string ToString()
-        {
-            return Text;
-        }
+		public override string ToString()
+		{
+			return Text;
+		}
 
-        public override bool Equals(object obj)
-        {
-            var other = obj as LookupEntry<T>;
-            return other != null && EqualityComparer<T>.Default.Equals(Value, other.Value) && Text == other.Text;
-        }
+		public override bool Equals(object obj)
+		{
+			var other = obj as LookupEntry<T>;
+			return other != null && System.Collections.Generic.EqualityComparer<T>.Default.Equals(Key, other.Key) && Text == other.Text;
+		}
 
-        public override int GetHashCode()
-        {
-            return Value == null ? 0 : EqualityComparer<T>.Default.GetHashCode(Value);
-        }
-    }
+		public override int GetHashCode()
+		{
+			return Key == null ? 0 : System.Collections.Generic.EqualityComparer<T>.Default.GetHashCode(Key);
+		}
+	}
 }
