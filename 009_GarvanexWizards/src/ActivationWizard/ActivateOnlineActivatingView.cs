@@ -1,6 +1,5 @@
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Collections;
 
 namespace Garvanex.Wizards.ActivationWizard
 {

@@ -6,7 +6,6 @@ using Garvanex.Controls.Helpers.LookupHelpers;
 using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure;
 using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Presenters;
 using Garvanex.Infrastructure.Utililities;
 
 namespace Garvanex.Wizards.ActivationWizard

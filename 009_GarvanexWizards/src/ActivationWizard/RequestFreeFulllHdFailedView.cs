@@ -3,7 +3,6 @@ using Garvanex.Controls.UiSecurity;
 using Garvanex.Controls;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure;
-using Garvanex.Infrastructure.ViewModels;
 using Garvanex.Wizards.Properties;
 using Garvanex.Controls.Helpers;
 using System.Windows.Forms;

@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
-using Garvanex.Infrastructure.Bindings.BindingCallbacks;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Wizards.Properties;
 

@@ -10,7 +10,7 @@ namespace Garvanex.Wizards.BackupRestore
 	using DevExpress.XtraGrid.Columns;
 	using DevExpress.XtraGrid.Views.Grid;
 	using Controls.Helpers;
-	using Infrastructure.Utililities;
+	using Garvanex.Infrastructure.Utililities;
 	using Properties;
 	using UiGlobals = Controls.UiGlobals;
 

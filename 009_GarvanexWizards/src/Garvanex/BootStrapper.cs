@@ -10,7 +10,6 @@ using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.CommandLine;
 using Garvanex.Infrastructure.Exceptions;
 using Garvanex.Infrastructure.Localization;
-using Garvanex.Infrastructure.Tools.Formatters;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Wizards.BackupRestore;
 using Garvanex.Wizards.ActivationWizard;

@@ -1,5 +1,4 @@
 using Garvanex.Data.Formatters;
-using Garvanex.Infrastructure.Tools.Formatters;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Wizards.Properties;
 

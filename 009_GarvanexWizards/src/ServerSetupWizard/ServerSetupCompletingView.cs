@@ -1,6 +1,5 @@
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Layouts;
-using Garvanex.Infrastructure.Controls;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Garvanex.Wizards.Properties;

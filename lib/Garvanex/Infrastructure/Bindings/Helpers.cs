@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Threading;
 
 namespace Garvanex.Infrastructure.Bindings
@@ -42,6 +43,39 @@ namespace Garvanex.Infrastructure.Bindings
                 return;
             }
             context.Post(_ => action(), null);
+        }
+    
+        /// <summary>
+        /// Stops the list's change notices until the returned object is disposed; then raises one
+        /// Reset notice when <paramref name="reset"/> is true.
+        /// </summary>
+        public static IDisposable SuspendListChangedEvents<T>(BindingList<T> list, bool reset)
+        {
+            return new ListChangedSuspension<T>(list, reset);
+        }
+
+        private sealed class ListChangedSuspension<T> : IDisposable
+        {
+            private readonly BindingList<T> _list;
+            private readonly bool _raise;
+            private readonly bool _reset;
+            private bool _disposed;
+
+            public ListChangedSuspension(BindingList<T> list, bool reset)
+            {
+                _list = list;
+                _reset = reset;
+                _raise = list.RaiseListChangedEvents;
+                list.RaiseListChangedEvents = false;
+            }
+
+            public void Dispose()
+            {
+                if (_disposed) return;
+                _disposed = true;
+                _list.RaiseListChangedEvents = _raise;
+                if (_raise && _reset) _list.ResetBindings();
+            }
         }
     }
 }
