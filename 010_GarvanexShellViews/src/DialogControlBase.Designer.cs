@@ -3,7 +3,6 @@ using Garvanex.Controls.Editors;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Helpers.StyleControllers;
 using Garvanex.Controls.Layouts;
-using Garvanex.Controls.Shapes;
 using Garvanex.Controls.UserControls;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
-using Garvanex.Controls.Forms;
 using Garvanex.Controls.Helpers;
 using Garvanex.Infrastructure;
 using Garvanex.Infrastructure.Bindings;

@@ -10,7 +10,7 @@ namespace Garvanex.Controls.Controls
         public GarvanexMarqueeProgressbar()
         {
             GarvanexControlProperties = new GarvanexControlProperties();
-            GarvanexControlProperties.Changed += (s, e) => ControlStyles.Apply(this, GarvanexControlProperties);
+            GarvanexControlProperties.Changed += (s, e) => Helpers.ControlStyles.Apply(this, GarvanexControlProperties);
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]

@@ -37,7 +37,18 @@ namespace Garvanex.Controls.Helpers
 
         private void ViewModel_ValidationErrorRaised(object sender, EventArgs e)
         {
-            var messages = _dataSource.Errors.Values.Where(x => !string.IsNullOrEmpty(x)).Distinct().ToList();
+            var fieldNames = _dataSource.FieldNames;
+            var messages = _dataSource.Errors
+                .Where(x => !string.IsNullOrEmpty(x.Value))
+                .Select(x =>
+                {
+                    string field;
+                    return fieldNames != null && fieldNames.TryGetValue(x.Key, out field) && !string.IsNullOrEmpty(field)
+                        ? field.TrimEnd(':') + ": " + x.Value
+                        : x.Value;
+                })
+                .Distinct()
+                .ToList();
             if (messages.Count == 0)
                 return;
             var caption = _container.FindForm() != null ? _container.FindForm().Text : null;

@@ -86,6 +86,12 @@ namespace Garvanex.Infrastructure.Bindings
         }
 
         /// <summary>
+        /// The captions the view shows for the properties, by property name, so that messages can name a field as
+        /// the user sees it.
+        /// </summary>
+        public IDictionary<string, string> FieldNames { get; set; }
+
+        /// <summary>
         /// Tells the views that an action was refused because values are invalid.
         /// </summary>
         protected void RaiseValidationError()
