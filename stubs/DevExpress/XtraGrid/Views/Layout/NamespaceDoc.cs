@@ -1,0 +1,7 @@
+// Stand-in for the DevExpress namespace DevExpress.XtraGrid.Views.Layout (DevExpress WinForms is not served by any registry).
+// The code names this namespace in a using line but calls nothing in it; this internal type makes the namespace exist.
+
+namespace DevExpress.XtraGrid.Views.Layout {
+	internal static class NamespaceDoc {
+	}
+}
