@@ -83,6 +83,10 @@ namespace DevExpress.XtraRichEdit {
 			return new Rectangle(point, new Size(width, height));
 		}
 
+		public void LoadDocument(string fileName, DocumentFormat format) {
+			Document.LoadDocument(fileName, format);
+		}
+
 		public void BeginUpdate() {
 			_updateCount++;
 		}

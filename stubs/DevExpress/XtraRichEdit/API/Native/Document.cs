@@ -1,8 +1,9 @@
 // Stand-in for the DevExpress type DevExpress.XtraRichEdit.API.Native.Document (DevExpress WinForms is not served by any registry).
-// The text of a rich-edit control: its whole range, selection and caret, and finding text in it.
+// The text of a rich-edit control: loading it from a file, its whole range, selection and caret, and finding text in it.
 
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Text.RegularExpressions;
 
 namespace DevExpress.XtraRichEdit.API.Native {
@@ -39,6 +40,15 @@ namespace DevExpress.XtraRichEdit.API.Native {
 
 		public bool IsUpdateLocked {
 			get { return _updateCount > 0; }
+		}
+
+		/// <summary>Replaces the document with the file's content (RTF, or plain text otherwise).</summary>
+		public void LoadDocument(string fileName, DocumentFormat format) {
+			if (format == DocumentFormat.Rtf) {
+				_control.Rtf = File.ReadAllText(fileName);
+			} else {
+				_control.Text = File.ReadAllText(fileName);
+			}
 		}
 
 		public DocumentPosition CreatePosition(int start) {
