@@ -158,6 +158,45 @@ namespace CentralServer
             Store.AddAudit(_connection.UserId, "Test of rule " + ruleId, rule.ServerId);
         }
 
+        /// <summary>Audit journal records matching the filter, newest first; limitExceeded tells whether more matched than the limit.</summary>
+        public List<Audit.AuditRecord> GetAuditRecords(Audit.AuditJournalFilter filter, out bool limitExceeded)
+        {
+            var store = Store;
+            var users = store.All<User>().ToDictionary(x => x.Id, x => x.Title);
+            var records = store.GetAudit()
+                .Select(x =>
+                {
+                    Audit.EventClass eventClass;
+                    Audit.EventType eventType;
+                    Enum.TryParse(x.Class, out eventClass);
+                    Enum.TryParse(x.Event, out eventType);
+                    string userName;
+                    users.TryGetValue(x.UserId, out userName);
+                    return new Audit.AuditRecord
+                    {
+                        Id = x.Id,
+                        Time = x.Time,
+                        ServerId = x.ServerId,
+                        Class = eventClass,
+                        Event = eventType,
+                        ObjectId = x.UserId,
+                        ObjectName = userName,
+                        TargetId = x.ObjectId,
+                        TargetName = x.ObjectName,
+                        Text1 = x.Text
+                    };
+                })
+                .Where(x => filter.Since == default(DateTime) || x.Time >= filter.Since)
+                .Where(x => filter.Till == default(DateTime) || x.Time <= filter.Till)
+                .Where(x => filter.Classes.Count == 0 || filter.Classes.Contains(x.Class))
+                .Where(x => filter.Events.Count == 0 || filter.Events.Contains(x.Event))
+                .Where(x => filter.Resources.Count == 0 || filter.Resources.Contains(x.ServerId) || filter.Resources.Contains(x.ObjectId) || filter.Resources.Contains(x.TargetId))
+                .OrderByDescending(x => x.Time)
+                .ToList();
+            limitExceeded = filter.Limit > 0 && records.Count > filter.Limit;
+            return limitExceeded ? records.Take(filter.Limit).ToList() : records;
+        }
+
         #endregion
 
         #region Monitoring

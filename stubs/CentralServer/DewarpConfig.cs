@@ -9,6 +9,6 @@ namespace CentralServer
 
         public MountTypes MountType { get; set; }
 
-        public string Position { get; set; }
+        public System.Windows.Rect Position { get; set; }
     }
 }

@@ -230,7 +230,12 @@ namespace CentralServer
                         result.Files.Add(parts[i].Key);
                     }
                     if (result.Error == 0)
+                    {
+                        // The manifest describes the finished backup.
+                        result.Succeeded = true;
                         WriteEntry(archive, ManifestEntry, JsonConvert.SerializeObject(result));
+                        result.Succeeded = false;
+                    }
                 }
                 if (result.Error == 0)
                 {

@@ -5,6 +5,6 @@ namespace CentralServer
 {
     public class LayoutViewPort
     {
-        public System.Drawing.RectangleF Rect { get; set; }
+        public System.Windows.Rect Rect { get; set; }
     }
 }

@@ -5,7 +5,7 @@ namespace CentralServer
 {
     public class PosOverlayConfig
     {
-        public System.Drawing.RectangleF Rect { get; set; }
+        public System.Windows.Rect Rect { get; set; }
 
         public int LineCount { get; set; }
 

@@ -9,6 +9,6 @@ namespace CentralServer
 
         public string Title { get; set; }
 
-        public System.Drawing.RectangleF Rect { get; set; }
+        public System.Windows.Rect Rect { get; set; }
     }
 }

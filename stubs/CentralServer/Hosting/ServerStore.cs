@@ -206,6 +206,8 @@ namespace CentralServer.Hosting
                 if (!user.Enabled)
                     return ServerErrors.AccountDisabled;
                 userId = user.Id;
+                AddAudit(userId, new[] { "Login " + user.Title }, "SystemEvents", "UserLoggedIn");
+                Save();
                 if (user.Flags.HasFlag(UserFlags.MustChangePassword))
                     return ServerErrors.PasswordChangeRequired;
                 var expiration = GetPolicies().PasswordExpirationPeriod;
@@ -431,7 +433,7 @@ namespace CentralServer.Hosting
                 _state.Objects = working;
                 _state.Passwords = passwords;
                 _state.NextId = nextId;
-                AddAudit(userId, items.Select(x => x.Request.OperationType + " " + x.Object.GetType().Name + " " + x.Object.Id));
+                AddAudit(userId, items.Select(x => x.Request.OperationType + " " + x.Object.GetType().Name + " " + x.Object.Id), "ConfigurationActions", "ConfigurationChanged");
                 Save();
             }
             System.Threading.ThreadPool.QueueUserWorkItem(_ =>
@@ -443,7 +445,7 @@ namespace CentralServer.Hosting
             return result;
         }
 
-        void AddAudit(int userId, IEnumerable<string> lines)
+        void AddAudit(int userId, IEnumerable<string> lines, string eventClass, string eventType)
         {
             var id = _state.Audit.Count == 0 ? 1 : _state.Audit.Max(x => x.Id) + 1;
             foreach (var line in lines)
@@ -454,8 +456,8 @@ namespace CentralServer.Hosting
                     Time = DateTime.Now,
                     ServerId = _state.LocalConfig.ServerId,
                     UserId = userId,
-                    Class = "ConfigurationActions",
-                    Event = "ConfigurationChanged",
+                    Class = eventClass,
+                    Event = eventType,
                     Text = line
                 });
             }
@@ -467,7 +469,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
-                AddAudit(userId, new[] { text });
+                AddAudit(userId, new[] { text }, "OperatorActions", "EventTested");
                 Save();
             }
         }
