@@ -4,10 +4,8 @@ using CentralServer;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Helpers.LookupHelpers;
 using Garvanex.Controls.UserControls;
-using Garvanex.Functional;
 using Garvanex.Infrastructure;
 using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Presenters;
 using Garvanex.Infrastructure.Utililities;
 
 namespace Garvanex.Wizards.ActivationWizard

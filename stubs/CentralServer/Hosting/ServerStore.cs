@@ -206,6 +206,8 @@ namespace CentralServer.Hosting
                 if (!user.Enabled)
                     return ServerErrors.AccountDisabled;
                 userId = user.Id;
+                AddAudit(userId, new[] { "Login " + user.Title }, "SystemEvents", "UserLoggedIn");
+                Save();
                 if (user.Flags.HasFlag(UserFlags.MustChangePassword))
                     return ServerErrors.PasswordChangeRequired;
                 var expiration = GetPolicies().PasswordExpirationPeriod;
@@ -431,7 +433,7 @@ namespace CentralServer.Hosting
                 _state.Objects = working;
                 _state.Passwords = passwords;
                 _state.NextId = nextId;
-                AddAudit(userId, items.Select(x => x.Request.OperationType + " " + x.Object.GetType().Name + " " + x.Object.Id));
+                AddAudit(userId, items.Select(x => x.Request.OperationType + " " + x.Object.GetType().Name + " " + x.Object.Id), "ConfigurationActions", "ConfigurationChanged");
                 Save();
             }
             System.Threading.ThreadPool.QueueUserWorkItem(_ =>
@@ -443,7 +445,7 @@ namespace CentralServer.Hosting
             return result;
         }
 
-        void AddAudit(int userId, IEnumerable<string> lines)
+        void AddAudit(int userId, IEnumerable<string> lines, string eventClass, string eventType)
         {
             var id = _state.Audit.Count == 0 ? 1 : _state.Audit.Max(x => x.Id) + 1;
             foreach (var line in lines)
@@ -454,13 +456,22 @@ namespace CentralServer.Hosting
                     Time = DateTime.Now,
                     ServerId = _state.LocalConfig.ServerId,
                     UserId = userId,
-                    Class = "ConfigurationActions",
-                    Event = "ConfigurationChanged",
+                    Class = eventClass,
+                    Event = eventType,
                     Text = line
                 });
             }
             if (_state.Audit.Count > 5000)
                 _state.Audit.RemoveRange(0, _state.Audit.Count - 5000);
+        }
+
+        public void AddAudit(int userId, string text, int serverId)
+        {
+            lock (_sync)
+            {
+                AddAudit(userId, new[] { text }, "OperatorActions", "EventTested");
+                Save();
+            }
         }
 
         public IList<AuditRecordData> GetAudit()
@@ -606,6 +617,164 @@ namespace CentralServer.Hosting
             if (parent == null || child == null || parent.Id == child.Id)
                 return false;
             return RelationTypes.Table.Any(x => x.Parent == parent.Type && x.Child == child.Type);
+        }
+
+        #endregion
+        #region Setup, backup and restore
+
+        /// <summary>Sets the database up for this server: new identity, port and name; resetData starts the objects from the seed again.</summary>
+        public void Initialize(Guid serverGuid, int port, string name, bool resetData)
+        {
+            lock (_sync)
+            {
+                if (resetData)
+                {
+                    var fresh = Seed(ReadSeedText(_seedFile));
+                    fresh.License = _state.License;
+                    fresh.Audit = _state.Audit;
+                    _state = fresh;
+                }
+                _state.LocalConfig.ServerGuid = serverGuid;
+                _state.LocalConfig.Port = port;
+                _state.LocalConfig.Name = name;
+                _state.LocalConfig.IsConfigured = true;
+                _state.LocalConfig.DatabaseVersion = InformationHelper.CurrentDatabaseVersion;
+                var server = _state.Objects.OfType<Server>().FirstOrDefault(x => x.Id == _state.LocalConfig.ServerId);
+                if (server != null)
+                {
+                    server.ServerGuid = serverGuid;
+                    server.Key = serverGuid;
+                    server.Title = name;
+                }
+                SetPorts(port, null, null, null);
+                Save();
+            }
+        }
+
+        public void SetServerName(string name)
+        {
+            lock (_sync)
+            {
+                _state.LocalConfig.Name = name;
+                var server = _state.Objects.OfType<Server>().FirstOrDefault(x => x.Id == _state.LocalConfig.ServerId);
+                if (server != null)
+                    server.Title = name;
+                Save();
+            }
+        }
+
+        public void UpdateConnectionPorts(int? cynotecPort, int? httpPort, int? cynotecPortPublic, int? httpPortPublic)
+        {
+            lock (_sync)
+            {
+                SetPorts(cynotecPort, httpPort, cynotecPortPublic, httpPortPublic);
+                Save();
+            }
+        }
+
+        void SetPorts(int? cynotecPort, int? httpPort, int? cynotecPortPublic, int? httpPortPublic)
+        {
+            foreach (var connection in _state.Objects.OfType<Connection>().Where(x => x.ResourceId == _state.LocalConfig.ServerId))
+            {
+                if (cynotecPort.HasValue) connection.CynotecPort = cynotecPort.Value;
+                if (httpPort.HasValue) connection.HttpPort = httpPort.Value;
+                if (cynotecPortPublic.HasValue) connection.CynotecPortPublic = cynotecPortPublic.Value;
+                if (httpPortPublic.HasValue) connection.HttpPortPublic = httpPortPublic.Value;
+            }
+        }
+
+        /// <summary>Stores the local server's network (when named) and its connection in it.</summary>
+        public void SaveConnection(string networkName, string address, string publicAddress, int cynotecPort, int httpPort, int cynotecPortPublic, int httpPortPublic)
+        {
+            lock (_sync)
+            {
+                var serverId = _state.LocalConfig.ServerId;
+                var connection = _state.Objects.OfType<Connection>().FirstOrDefault(x => x.ResourceId == serverId);
+                if (connection == null)
+                {
+                    connection = new Connection { Id = _state.NextId++, ResourceId = serverId };
+                    _state.Objects.Add(connection);
+                }
+                if (!string.IsNullOrEmpty(networkName))
+                {
+                    var network = _state.Objects.OfType<Network>().FirstOrDefault(x => x.Id == connection.NetworkId);
+                    if (network == null)
+                    {
+                        network = new Network { Id = _state.NextId++ };
+                        _state.Objects.Add(network);
+                        connection.NetworkId = network.Id;
+                    }
+                    network.Title = networkName;
+                    network.PublicIp = publicAddress;
+                }
+                connection.Address = string.IsNullOrEmpty(address) ? "localhost" : address;
+                connection.CynotecPort = cynotecPort;
+                connection.HttpPort = httpPort;
+                connection.CynotecPortPublic = cynotecPortPublic;
+                connection.HttpPortPublic = httpPortPublic;
+                _state.LocalConfig.Port = cynotecPort;
+                Save();
+            }
+        }
+
+        /// <summary>The configuration group of a backup: objects, password hashes and id counter.</summary>
+        public string ExportConfiguration()
+        {
+            lock (_sync)
+            {
+                var configuration = new StoreState
+                {
+                    NextId = _state.NextId,
+                    Objects = _state.Objects,
+                    Passwords = _state.Passwords,
+                    DeviceModels = _state.DeviceModels,
+                    Settings = _state.Settings,
+                    LocalConfig = null,
+                    License = null,
+                    Audit = null
+                };
+                return JsonConvert.SerializeObject(configuration, CsObjectSerializer.Settings);
+            }
+        }
+
+        public string ExportAudit()
+        {
+            lock (_sync)
+                return JsonConvert.SerializeObject(_state.Audit, CsObjectSerializer.Settings);
+        }
+
+        /// <summary>Replaces the configuration and/or the audit journal (null leaves a group as it is).</summary>
+        public void Import(string configuration, string audit)
+        {
+            StoreState imported = null;
+            List<AuditRecordData> importedAudit = null;
+            try
+            {
+                if (configuration != null)
+                    imported = JsonConvert.DeserializeObject<StoreState>(configuration, CsObjectSerializer.Settings);
+                if (audit != null)
+                    importedAudit = JsonConvert.DeserializeObject<List<AuditRecordData>>(audit, CsObjectSerializer.Settings);
+            }
+            catch (JsonException)
+            {
+                throw new CSException(ServerErrors.InvalidFile);
+            }
+            lock (_sync)
+            {
+                if (imported != null)
+                {
+                    _state.Objects = imported.Objects ?? new List<CsObject>();
+                    _state.Passwords = imported.Passwords ?? new Dictionary<int, PasswordRecord>();
+                    _state.NextId = imported.NextId;
+                    if (imported.DeviceModels != null)
+                        _state.DeviceModels = imported.DeviceModels;
+                    if (imported.Settings != null)
+                        _state.Settings = imported.Settings;
+                }
+                if (importedAudit != null)
+                    _state.Audit = importedAudit;
+                Save();
+            }
         }
 
         #endregion
