@@ -9,7 +9,7 @@ namespace Garvanex.Infrastructure.Utililities.Controls
     public static class Extensions
     {
         /// <summary>The display name of an enum value (its [Display] or [Description] text, else its name).</summary>
-        public static string GetEnumDisplayName(this Enum value)
+        public static string GetEnumDisplayName(Enum value)
         {
             return EnumExt.GetEnumDisplayName(value);
         }
