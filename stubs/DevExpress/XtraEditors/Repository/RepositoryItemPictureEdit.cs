@@ -3,6 +3,7 @@
 
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Repository {
@@ -13,6 +14,6 @@ namespace DevExpress.XtraEditors.Repository {
 		public ContentAlignment PictureAlignment { get; set; } = ContentAlignment.MiddleCenter;
 		public InterpolationMode PictureInterpolationMode { get; set; }
 		public bool ShowMenu { get; set; } = true;
-		public bool ShowZoomSubMenu { get; set; }
+		public DefaultBoolean ShowZoomSubMenu { get; set; }
 	}
 }
