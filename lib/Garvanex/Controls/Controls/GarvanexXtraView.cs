@@ -10,7 +10,7 @@ namespace Garvanex.Controls.Controls
     /// the old one (UnbindViewModel) and binds the new one (BindViewModel); disposing the view
     /// unbinds it. ControlBindings holds the bindings BindViewModel makes.
     /// </summary>
-    public class GarvanexXtraView : UserControl
+    public class GarvanexXtraView : UserControl, IView
     {
         private object _viewModel;
         private Type _viewModelType;
