@@ -18,6 +18,7 @@ namespace Garvanex.Controls.Helpers.StyleControllers
         BackgroundLevel1,
         BackgroundLevel2,
         BackgroundLevelSecondaryText1,
+        Black,
         BarButton,
         Blue,
         BodyNavigationButton,
