@@ -3,9 +3,6 @@ namespace Garvanex.Shell.Views.TableViews {
     using System.Collections.Generic;
     using Garvanex.Infrastructure.Bindings;
     using Garvanex.Infrastructure.Utililities;
-    using Garvanex.Shell.EventBroker.Common;
-    using Garvanex.Shell.Presenters.DetailViews;
-    using Garvanex.Shell.Presenters.Model;
 
     /// <summary>
     /// Тип обновления состояния таблицы.

@@ -6,10 +6,6 @@ using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
-using Garvanex.Shell.Views.RelationViews.Common;
-using Garvanex.Shell.Views.RelationViews.Common.Grid;
-using Garvanex.Shell.Views.RelationViews.Common.TimeRangeSelectorViews;
-using Garvanex.Shell.Views.RelationViews.Support;
 using System;
 
 namespace Garvanex.Shell.Views.TableViews

@@ -8,7 +8,7 @@ using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Bindings.Commands.Generic;
 using Garvanex.Infrastructure.Extensions;
 using Garvanex.Shell.Data;
-using Garvanex.Shell.Events;
+using static Garvanex.Shell.Events;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews;
 using CentralServer;

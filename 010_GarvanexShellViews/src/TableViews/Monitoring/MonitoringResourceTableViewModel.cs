@@ -2,9 +2,7 @@ using System.Linq;
 using Garvanex.Controls;
 using Garvanex.Infrastructure;
 using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Shell.Infrastructure;
 using CentralServer;
-using Garvanex.Shell.Infrastructure.Bootstrapping;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring
 {

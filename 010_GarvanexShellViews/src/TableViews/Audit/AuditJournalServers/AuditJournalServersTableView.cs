@@ -1,7 +1,6 @@
 using Garvanex.Controls.Grids.Heplers;
 using Garvanex.Controls.Helpers;
-using Garvanex.Controls.UiGlobals;
-using Garvanex.Controls.UiGlobals.Grids;
+using static Garvanex.Controls.UiGlobals;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews;

@@ -10,9 +10,7 @@ namespace Garvanex.Shell.Views.TableViews.Audit.AuditJournalServers
 
     using Garvanex.Data.AuditRecords;
     using Garvanex.Infrastructure.Bindings;
-    using Garvanex.Shell.ProgressDialogUi;
     using Garvanex.Shell.Properties;
-    using Garvanex.Shell.Views.DetailViews.AuditJournal;
     using Garvanex.Shell.Views.TableViews.Audit.AuditJournalServers;
 
     public class AuditJournalServersTableViewModel : TableViewModel<AuditJournalTableItem>

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using Garvanex.Controls.Grids.Heplers;
 using Garvanex.Controls.Helpers;
-using Garvanex.Controls.UiGlobals;
+using static Garvanex.Controls.UiGlobals;
 using Garvanex.Shell.Properties;
 using CentralServer.Audit;
 using DevExpress.XtraEditors.Repository;

@@ -15,7 +15,6 @@ using Garvanex.Data;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
-using Garvanex.Shell.Views.Dialogs.Audit;
 
 using Resources = Garvanex.Shell.Properties.Resources;
 

@@ -4,10 +4,8 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.SimpleMapping;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Shell.Views.DetailViews;
-using Garvanex.Shell.Views.SimpleMapping;
 using CentralServer.Audit;
 
 namespace Garvanex.Shell.Views.TableViews.Audit.Filter

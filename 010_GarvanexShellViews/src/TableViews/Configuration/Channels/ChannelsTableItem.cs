@@ -3,7 +3,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 
 using Garvanex.Controls.Grids.CustomGrid;
-using Garvanex.Controls.ImageBuilders;
 using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Migration;

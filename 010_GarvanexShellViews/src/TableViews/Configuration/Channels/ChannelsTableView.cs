@@ -5,8 +5,6 @@ using Garvanex.Controls.Grids;
 using Garvanex.Controls.Grids.Heplers;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.ViewModels.TableViewModels;
-using Garvanex.Shell.ViewModels.TableViewModels.Configuration.Channels;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 

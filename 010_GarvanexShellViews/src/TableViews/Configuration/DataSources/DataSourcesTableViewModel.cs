@@ -7,7 +7,6 @@ using Garvanex.Data;
 using Garvanex.Infrastructure;
 using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Metadata;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;

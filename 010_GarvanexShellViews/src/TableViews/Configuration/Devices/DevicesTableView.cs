@@ -1,7 +1,7 @@
 using System;
 
 using Garvanex.Controls.Grids.Heplers;
-using Garvanex.Controls.UiGlobals;
+using static Garvanex.Controls.UiGlobals;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;
 

@@ -246,7 +246,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Devices
             // is not known at this point.
             if (!CanAddDevices())
             {
-                DialogUtils.ShowWarning(Garvanex.Properties.Resources.DevicesTableViewModel_ExecuteCreateDeviceCommand_TooManyDevices);
+                DialogUtils.ShowWarning(Resources.DevicesTableViewModel_ExecuteCreateDeviceCommand_TooManyDevices);
                 return;
             }
 
@@ -261,7 +261,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Devices
         {
             if (!CanAddDevices())
             {
-                DialogUtils.ShowWarning(Garvanex.Properties.Resources.DevicesTableViewModel_ExecuteCreateDeviceCommand_TooManyDevices);
+                DialogUtils.ShowWarning(Resources.DevicesTableViewModel_ExecuteCreateDeviceCommand_TooManyDevices);
                 return;
             }
 
@@ -282,7 +282,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Devices
         {
             if (!CanAddDevices())
             {
-                DialogUtils.ShowWarning(Garvanex.Properties.Resources.DevicesTableViewModel_ExecuteCreateDeviceCommand_TooManyDevices);
+                DialogUtils.ShowWarning(Resources.DevicesTableViewModel_ExecuteCreateDeviceCommand_TooManyDevices);
                 return;
             }
 

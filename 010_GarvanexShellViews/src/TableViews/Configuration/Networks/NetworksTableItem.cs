@@ -1,4 +1,3 @@
-using Garvanex.Data.Logic;
 using CentralServer;
 using Garvanex.Shell.Data;
 using Garvanex.Infrastructure.Utililities;

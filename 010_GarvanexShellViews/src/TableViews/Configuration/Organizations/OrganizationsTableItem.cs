@@ -1,4 +1,4 @@
-using Garvanex.CentralServer;
+using CentralServer;
 using Garvanex.Infrastructure.Annotations;
 
 namespace Garvanex.Shell.Views.TableViews.Configuration.Organizations

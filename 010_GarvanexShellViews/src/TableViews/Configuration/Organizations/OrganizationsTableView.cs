@@ -1,7 +1,6 @@
 namespace Garvanex.Shell.Views.TableViews.Configuration.Organizations
 {
     using Garvanex.Controls;
-    using Garvanex.Controls.Annotations;
     using Garvanex.Controls.Grids;
     using Garvanex.Controls.Grids.Heplers;
     using Garvanex.Infrastructure.Utililities;

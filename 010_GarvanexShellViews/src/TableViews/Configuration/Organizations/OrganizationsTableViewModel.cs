@@ -1,20 +1,15 @@
 using System.Collections.Generic;
 using System.Linq;
-using Garvanex.CentralServer;
+using CentralServer;
 using Garvanex.Data;
 using Garvanex.Infrastructure.Annotations;
-using Garvanex.Properties;
-using Garvanex.Shell.Data.ServerModelHelpers;
-using Garvanex.Shell.Models;
+using static Garvanex.Shell.Data.ServerModelHelpers;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews;
-using Garvanex.Shell.Views.ListViews;
-using Garvanex.Shell.Views.TableViews.Fields;
-using Device = Garvanex.CentralServer.Device;
-using SysUserGroup = Garvanex.CentralServer.SysUserGroup;
+using Device = CentralServer.Device;
+using SysUserGroup = CentralServer.SysUserGroup;
 using Resources = Garvanex.Shell.Properties.Resources;
-using UserGroup = Garvanex.CentralServer.UserGroup;
-using Garvanex.Shell.Views.Common.Panels;
+using UserGroup = CentralServer.UserGroup;
 
 namespace Garvanex.Shell.Views.TableViews.Configuration.Organizations
 {

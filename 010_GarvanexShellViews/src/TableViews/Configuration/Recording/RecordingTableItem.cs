@@ -1,4 +1,4 @@
-using Garvanex.CentralServer;
+using CentralServer;
 
 namespace Garvanex.Shell.Views.TableViews.Configuration.Recording
 {

@@ -2,7 +2,7 @@ using System.Linq.Expressions;
 using Garvanex.Controls.Grids.Heplers;
 using CentralServer;
 using Garvanex.Controls;
-using Garvanex.Controls.UiGlobals;
+using static Garvanex.Controls.UiGlobals;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;
 using DevExpress.XtraGrid;

@@ -1,15 +1,14 @@
 using System.Collections.Generic;
 using System.Linq;
-using Garvanex.CentralServer;
+using CentralServer;
 using Garvanex.Data;
 using Garvanex.Infrastructure.Annotations;
-using Garvanex.Shell.Data.ServerModelHelpers;
+using static Garvanex.Shell.Data.ServerModelHelpers;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews;
-using Garvanex.Shell.Views.TableViews.Fields;
-using RecordingConfig = Garvanex.CentralServer.RecordingConfig;
-using RecordingProfile = Garvanex.CentralServer.RecordingProfile;
-using RecordingSchedule = Garvanex.CentralServer.RecordingSchedule;
+using RecordingConfig = CentralServer.RecordingConfig;
+using RecordingProfile = CentralServer.RecordingProfile;
+using RecordingSchedule = CentralServer.RecordingSchedule;
 
 namespace Garvanex.Shell.Views.TableViews.Configuration.Recording
 {

@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Linq;
 using Garvanex.Controls;
 using Garvanex.Controls.Grids.Heplers;
-using Garvanex.Controls.Grids.TableObjectList;
 using Garvanex.Infrastructure.Extensions;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;

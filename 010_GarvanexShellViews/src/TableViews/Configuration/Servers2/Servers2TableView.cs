@@ -1,7 +1,7 @@
 namespace Garvanex.Shell.Views.TableViews.Configuration.Servers2
 {
     using Garvanex.Controls.Grids.Heplers;
-    using Garvanex.Controls.UiGlobals;
+    using static Garvanex.Controls.UiGlobals;
     using Garvanex.Infrastructure.Utililities;
 
     //------------------------------------------------------------------------------

@@ -7,11 +7,8 @@ using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Security;
-using Garvanex.Shell.ViewModel;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews;
-using Garvanex.Shell.Views.TableViews.Reporting;
 using CentralServer;
 using Garvanex.Data;
 

@@ -1,10 +1,8 @@
 using CentralServer;
-using Garvanex.Infrastructure.Logic;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Shell.Data;
 using System;
 using Garvanex.Shell.Properties;
-using Garvanex.Data.Logic;
 
 namespace Garvanex.Shell.Views.TableViews.Configuration.VideoWalls
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Garvanex.Data;
-using Garvanex.Data.Enums;
 using Garvanex.Data.Localization;
 using Garvanex.Migration;
 using Garvanex.Migration.Events;

@@ -9,7 +9,6 @@ using Garvanex.Shell.Data;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
-using Garvanex.Shell.Views.TableViews.Common;
 using CentralServer;
 using DevExpress.XtraGrid;
 using Flt = Globals.Formatters;

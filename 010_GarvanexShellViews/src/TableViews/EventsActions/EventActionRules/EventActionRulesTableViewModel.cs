@@ -6,14 +6,12 @@ using Garvanex.Controls;
 using Garvanex.Infrastructure;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Models.Notifications;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.ViewModels;
 using Garvanex.Shell.Views.Common;
 using CentralServer;
 using Garvanex.Data;
 using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Bindings.ViewModels;
 using Action = CentralServer.Action;
 
 namespace Garvanex.Shell.Views.TableViews.EventsActions.EventActionRules

@@ -8,7 +8,6 @@ using Garvanex.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
-using Garvanex.Shell.Views.TableViews.Common;
 using DevExpress.XtraGrid;
 using Flt = Globals.Formatters;
 

@@ -1,17 +1,13 @@
 using System.Collections.Generic;
 using System.Linq;
 using Garvanex.Data;
-using Garvanex.Data.Filtering;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Utililities.Controls;
 using Garvanex.Controls;
-using Garvanex.Core;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.DetailViews;
-using Garvanex.Shell.Views.Shared.EditSchedules;
-using Garvanex.Views.Filtering;
 using CentralServer;
 using ViewMode = Garvanex.Shell.Views.TableViews.ViewMode;
 

@@ -6,8 +6,6 @@ using Garvanex.Shell.Data;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.TableViews.EventsActions.Actions;
 using Garvanex.Shell.Views.Common;
-using Garvanex.Shell.Views.TableViews.EventsActions.EventAlarms;
-using Garvanex.Shell.Views.TableViews.EventsActions.ActionAlarms;
 
 namespace Garvanex.Shell.Views.TableViews.EventsActions.Events
 {

@@ -4,8 +4,6 @@ using Garvanex.Controls.Grids.Heplers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.TableViews.EventsActions.Actions;
 using Garvanex.Shell.Views.Common;
-using Garvanex.Shell.Views.TableViews.EventsActions.EventAlarms;
-using Garvanex.Shell.Views.TableViews.EventsActions.ActionAlarms;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Infrastructure.Utililities.Controls;
 

@@ -4,13 +4,11 @@ using CentralServer;
 
 using Garvanex.Controls;
 using Garvanex.Controls.Grids.Heplers;
-using Garvanex.Controls.Xaml.Helpers;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
-using Garvanex.Shell.Views.Common.FiltrationConditions;
 using DevExpress.XtraGrid;
 
 #endregion

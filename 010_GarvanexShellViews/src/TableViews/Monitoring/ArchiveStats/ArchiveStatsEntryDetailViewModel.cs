@@ -1,13 +1,7 @@
 using System;
 using System.Linq;
-using Garvanex.Events;
 using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Collections;
-using Garvanex.Infrastructure.Metadata;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.ModuleApis.Metadatas;
-using Garvanex.Shell.ModuleApis.Models;
-using Garvanex.Shell.ModuleApis.ViewModels.Monitoring.ArchiveStats;
 using Garvanex.Views;
 using Garvanex.Views.Grids;
 using CentralServer;

@@ -1,19 +1,12 @@
 using System;
 using System.Linq;
-using Garvanex.Data.Filtering;
-using Garvanex.Infrastructure.Utililities.ComponentModel;
-using Garvanex.Core;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Views.Shared.EditSchedules;
-using Garvanex.Views.Filtering.FilterItems;
-using Garvanex.Views.Filtering.FilterItems.ListSelectorFilterItems;
 using CentralServer;
 using ViewMode = Garvanex.Shell.Views.TableViews.ViewMode;
 using Garvanex.Shell.Helpers;
 using Garvanex.Controls;
 using Garvanex.Infrastructure.Utililities;
 using System.Windows;
-using Garvanex.Shell.VideoChannel;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.Channels
 {

@@ -4,10 +4,7 @@ using CentralServer;
 using CentralServerClient.ApiClient.WebApi.Monitor.Channels;
 using Garvanex.Controls.Grids.Heplers;
 using Garvanex.Infrastructure.Utililities;
-using Garvanex.Shell.Infrastructure.DataModels.Experimental;
-using Garvanex.Shell.Infrastructure.TableModels;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Views.Dialogs.Monitoring;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.Channels
 {

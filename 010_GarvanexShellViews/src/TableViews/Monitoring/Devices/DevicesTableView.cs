@@ -1,13 +1,12 @@
 using System;
 using System.Linq.Expressions;
-using Garvanex.Controls.UiGlobals;
+using static Garvanex.Controls.UiGlobals;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;
 using DevExpress.Data;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Repository;
 using Garvanex.Controls.Grids;
-using Garvanex.Controls.Grids.Definitions;
 using Garvanex.Controls.Grids.Heplers;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.Devices

@@ -2,9 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using CentralServer;
 using CentralServer.Data;
-using Quanelin.ClientConfig.Infrastructure.Layout;
 using Quanelin.DomainResources;
-using Garvanex.Computations;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.Devices

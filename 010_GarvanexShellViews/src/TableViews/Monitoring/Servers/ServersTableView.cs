@@ -3,19 +3,12 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using Garvanex.Controls;
 using Garvanex.Controls.Grids.Heplers;
-using Garvanex.Controls.Helpers.StringDecorator;
-using Garvanex.Infrastructure.WPF.Presentation;
-using Garvanex.Session;
-using Garvanex.Session.Info;
-using Garvanex.Server;
 using Garvanex.Infrastructure.Utililities;
-using Garvanex.Shell.Grids;
 using CentralServer;
 using System.Windows;
 using PresentationServerRoles = CentralServer.ServerRoles;
 using SysP = Garvanex.Shell.Properties;
-using Garvanex.Controls.UiGlobals;
-using Garvanex.Data.Helpers;
+using static Garvanex.Controls.UiGlobals;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.Servers
 {

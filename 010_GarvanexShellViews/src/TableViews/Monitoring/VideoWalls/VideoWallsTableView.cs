@@ -2,13 +2,10 @@ using Garvanex.Controls;
 using Garvanex.Controls.Grids.Heplers;
 using Garvanex.Infrastructure;
 using Garvanex.Infrastructure.Bindings;
-using Garvanex.Shell.Infrastructure;
 using Garvanex.Shell.Views.Common;
 using CentralServer;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Infrastructure.Utililities.Controls;
-using Garvanex.Shell.Infrastructure.Bootstrapping;
-using Garvanex.Shell.Views.Home;
 using UiResources = Garvanex.Shell.Properties.Resources;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.VideoWalls
