@@ -15,5 +15,31 @@ namespace Garvanex.Controls.Controls
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public GarvanexControlProperties GarvanexControlProperties { get; private set; }
+
+        private LookupHelpers.RepositoryItemLookUpEditManager _manager;
+
+        /// <summary>Shows the list's NullText while the value is empty.</summary>
+        [DefaultValue(false)]
+        public bool HandleEmptyText { get; set; }
+
+        /// <summary>Shows the list's NullText while the value is not in the list.</summary>
+        [DefaultValue(false)]
+        public bool HandleNotInList { get; set; }
+
+        /// <summary>Shows source (lookup entries) in the list, with the empty and not-in-list handling set.</summary>
+        public void BindLookupEditSource(System.Collections.IEnumerable source)
+        {
+            if (_manager == null) _manager = new LookupHelpers.RepositoryItemLookUpEditManager(Properties);
+            var text = Properties.NullText ?? string.Empty;
+            if (HandleEmptyText) _manager.HandleEmpty(null, text);
+            if (HandleNotInList) _manager.HandleNotInList(text);
+            _manager.BindLookupEditSource(source);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && _manager != null) _manager.Unsubscribe();
+            base.Dispose(disposing);
+        }
     }
 }

@@ -16,6 +16,7 @@ namespace Garvanex.Controls.Helpers
     {
         private readonly Control _container;
         private readonly DXErrorProvider _errorProvider;
+        private readonly System.Collections.Generic.List<Control> _editors = new System.Collections.Generic.List<Control>();
         private object _dataSource;
 
         public DxPropertyErrorManager(Control container)
@@ -36,6 +37,13 @@ namespace Garvanex.Controls.Helpers
                 if (current != null) current.ErrorsChanged += ViewModel_ErrorsChanged;
                 Update();
             }
+        }
+
+        /// <summary>An editor that shows the errors of the field it sits in (or is named after).</summary>
+        public void AddEditor(Control editor)
+        {
+            if (!_editors.Contains(editor)) _editors.Add(editor);
+            Update();
         }
 
         public void Dispose()
@@ -62,6 +70,8 @@ namespace Garvanex.Controls.Helpers
                 {
                     var control = FindControl(_container, x.Key);
                     if (control == null) return true;
+                    var editor = _editors.FirstOrDefault(e => e == control || control.Contains(e));
+                    if (editor != null) control = editor;
                     _errorProvider.SetError(control, x.Value);
                     return false;
                 })

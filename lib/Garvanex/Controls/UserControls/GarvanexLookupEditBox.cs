@@ -1,21 +1,21 @@
 using System.ComponentModel;
-using DevExpress.XtraEditors;
+using Garvanex.Controls.Controls;
 
 namespace Garvanex.Controls.UserControls
 {
     /// <summary>A captioned drop-down list field.</summary>
     public class GarvanexLookupEditBox : GarvanexEditBox
     {
-        private readonly LookUpEdit _lookUpEdit;
+        private readonly GarvanexLookupEdit _lookUpEdit;
 
         public GarvanexLookupEditBox()
         {
-            _lookUpEdit = new LookUpEdit();
+            _lookUpEdit = new GarvanexLookupEdit();
             SetEditor(_lookUpEdit);
         }
 
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public LookUpEdit LookUpEdit
+        public GarvanexLookupEdit LookUpEdit
         {
             get { return _lookUpEdit; }
         }
