@@ -3,23 +3,27 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
+using Garvanex.Controls.Editors;
 using Garvanex.Controls.Editors.CustomIconTextEdit;
 using Garvanex.Controls.Helpers;
 
 namespace Garvanex.Controls.Controls
 {
-    /// <summary>A text editor showing an icon at its left (an object's kind beside its name).</summary>
+    /// <summary>
+    /// A text editor that shows an icon (Properties.Image) beside its text, or behind it when the icon takes the whole box
+    /// (ImageHorizontalAlignment.Full).
+    /// </summary>
     public class GarvanexIconTextEdit : TextEdit, IGarvanexControl
     {
         private readonly PictureBox _icon;
 
         public GarvanexIconTextEdit()
         {
+            _icon = new PictureBox { SizeMode = PictureBoxSizeMode.CenterImage, Width = 20, Dock = DockStyle.Left, Visible = false };
+            Controls.Add(_icon);
             GarvanexControlProperties = new GarvanexControlProperties();
             GarvanexControlProperties.Changed += (s, e) => Helpers.ControlStyles.Apply(this, GarvanexControlProperties);
-            _icon = new PictureBox { Dock = DockStyle.Left, Width = 20, SizeMode = PictureBoxSizeMode.CenterImage, Visible = false };
-            Controls.Add(_icon);
-            Properties.PropertiesChanged += (s, e) => UpdateIcon();
+            UpdateIcon();
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
@@ -36,9 +40,9 @@ namespace Garvanex.Controls.Controls
             return new RepositoryItemIconTextEdit();
         }
 
-        protected override void OnInvalidated(InvalidateEventArgs e)
+        protected override void OnPropertiesChanged()
         {
-            base.OnInvalidated(e);
+            base.OnPropertiesChanged();
             UpdateIcon();
         }
 
@@ -48,7 +52,9 @@ namespace Garvanex.Controls.Controls
             var image = Properties.Image;
             _icon.Image = image;
             _icon.Visible = image != null;
-            _icon.Dock = Properties.ImageHorizontalAlignment == ImageHorizontalAlignment.Full ? DockStyle.Fill : DockStyle.Left;
+            if (image != null) _icon.Width = image.Width + 4;
+            _icon.Dock = Properties.ImageHorizontalAlignment == ImageHorizontalAlignment.Right ? DockStyle.Right : DockStyle.Left;
+            _icon.SendToBack();
         }
     }
 }

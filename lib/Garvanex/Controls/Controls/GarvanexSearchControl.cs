@@ -2,49 +2,39 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using DevExpress.XtraEditors;
-using Garvanex.Controls.Helpers;
 
 namespace Garvanex.Controls.Controls
 {
     /// <summary>
-    /// A search box: SearchTextChanged is raised once typing pauses (SearchDelay), or at once on Enter, and Escape
-    /// clears it.
+    /// A search box: an icon text editor that reports its text (SearchTextChanged) a short moment after the user stops
+    /// typing, at once on Enter, and clears it on Escape.
     /// </summary>
-    public class GarvanexSearchControl : TextEdit, IGarvanexControl
+    public class GarvanexSearchControl : GarvanexIconTextEdit
     {
-        private readonly Timer _timer;
+        private readonly Timer _delay;
         private string _lastSearch = string.Empty;
 
         public GarvanexSearchControl()
         {
-            GarvanexControlProperties = new GarvanexControlProperties();
-            GarvanexControlProperties.Changed += (s, e) => Helpers.ControlStyles.Apply(this, GarvanexControlProperties);
-            _timer = new Timer { Interval = 400 };
-            _timer.Tick += (s, e) => RaiseSearch();
+            ImageInactive = CreateMagnifier(Color.Gray);
+            _delay = new Timer { Interval = 300 };
+            _delay.Tick += (s, e) => RaiseSearch();
+            EditValueChanged += (s, e) => { _delay.Stop(); _delay.Start(); };
         }
 
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-        public GarvanexControlProperties GarvanexControlProperties { get; private set; }
-
-        /// <summary>The icon shown while the box is empty and not focused.</summary>
+        /// <summary>The magnifier icon the box shows while it is not searching.</summary>
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public Image ImageInactive { get; set; }
 
-        [DefaultValue(400)]
+        /// <summary>How long typing must pause before the search is reported (ms).</summary>
+        [DefaultValue(300)]
         public int SearchDelay
         {
-            get { return _timer.Interval; }
-            set { _timer.Interval = value; }
+            get { return _delay.Interval; }
+            set { _delay.Interval = value; }
         }
 
         public event EventHandler<SearchTextChangedEventArgs> SearchTextChanged;
-
-        protected override void OnTextChanged(EventArgs e)
-        {
-            base.OnTextChanged(e);
-            _timer.Stop();
-            _timer.Start();
-        }
 
         protected override void OnKeyDown(KeyEventArgs e)
         {
@@ -54,28 +44,40 @@ namespace Garvanex.Controls.Controls
                 RaiseSearch();
                 e.Handled = true;
             }
-            else if (e.KeyCode == Keys.Escape && !string.IsNullOrEmpty(Text))
+            else if (e.KeyCode == Keys.Escape)
             {
-                Text = string.Empty;
+                EditValue = string.Empty;
                 RaiseSearch();
                 e.Handled = true;
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing) _timer.Dispose();
-            base.Dispose(disposing);
-        }
-
         private void RaiseSearch()
         {
-            _timer.Stop();
-            var text = Text ?? string.Empty;
+            _delay.Stop();
+            var text = Convert.ToString(EditValue) ?? string.Empty;
             if (text == _lastSearch) return;
             _lastSearch = text;
             var handler = SearchTextChanged;
             if (handler != null) handler(this, new SearchTextChangedEventArgs(text));
+        }
+
+        private static Image CreateMagnifier(Color color)
+        {
+            var bitmap = new Bitmap(16, 16);
+            using (var g = Graphics.FromImage(bitmap))
+            using (var pen = new Pen(color, 2))
+            {
+                g.DrawEllipse(pen, 2, 2, 8, 8);
+                g.DrawLine(pen, 9, 9, 14, 14);
+            }
+            return bitmap;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) _delay.Dispose();
+            base.Dispose(disposing);
         }
     }
 }

@@ -1,9 +1,10 @@
 namespace Garvanex.Controls.Editors.CustomIconTextEdit
 {
-    /// <summary>Where the icon of an icon text editor sits: at the left of the text, or over the whole editor.</summary>
+    /// <summary>Where an icon text editor draws its icon: before the text (Left), or over the whole box (Full).</summary>
     public enum ImageHorizontalAlignment
     {
         Left,
+        Right,
         Full
     }
 }
