@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Linq;
 using CentralServer;
 using Garvanex.Controls.Helpers;
-using Garvanex.Controls.Helpers.LookupHelpers;
+using static Garvanex.Controls.Helpers.LookupHelpers;
 using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure;
 using Garvanex.Infrastructure.Bindings;

@@ -5,7 +5,7 @@ namespace Garvanex.Wizards.ServerSetupWizard
     using System.Linq;
     using System.Windows.Forms;
     using Garvanex.Controls.Helpers;
-    using Garvanex.Controls.Helpers.LookupHelpers;
+    using static Garvanex.Controls.Helpers.LookupHelpers;
     using Garvanex.Infrastructure.Bindings;
     using Garvanex.Infrastructure.Utililities.Controls;
 

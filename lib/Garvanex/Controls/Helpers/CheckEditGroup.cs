@@ -1,0 +1,90 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using DevExpress.XtraEditors;
+
+namespace Garvanex.Controls.Helpers
+{
+    /// <summary>
+    /// Makes a set of check boxes act as radio buttons over one value: each box stands for a
+    /// value, checking a box sets Value to its value and clears the others, and setting Value
+    /// checks the matching box. A box cannot be cleared by clicking it; a value no box stands for
+    /// clears them all.
+    /// </summary>
+    public class CheckEditGroup<T> : INotifyPropertyChanged, IEnumerable<KeyValuePair<CheckEdit, T>>
+    {
+        private readonly List<KeyValuePair<CheckEdit, T>> _items = new List<KeyValuePair<CheckEdit, T>>();
+        private T _value;
+        private bool _updating;
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public T Value
+        {
+            get { return _value; }
+            set
+            {
+                var changed = !EqualityComparer<T>.Default.Equals(_value, value);
+                _value = value;
+                UpdateChecks();
+                if (changed) OnPropertyChanged("Value");
+            }
+        }
+
+        public void Add(CheckEdit checkEdit, T value)
+        {
+            if (checkEdit == null) throw new ArgumentNullException("checkEdit");
+            _items.Add(new KeyValuePair<CheckEdit, T>(checkEdit, value));
+            checkEdit.CheckedChanged += CheckEdit_CheckedChanged;
+            UpdateChecks();
+        }
+
+        private void CheckEdit_CheckedChanged(object sender, EventArgs e)
+        {
+            if (_updating) return;
+            var checkEdit = (CheckEdit)sender;
+            var item = _items.First(x => x.Key == checkEdit);
+            if (checkEdit.Checked)
+            {
+                Value = item.Value;
+            }
+            else if (EqualityComparer<T>.Default.Equals(_value, item.Value))
+            {
+                // The chosen box stays checked: a choice is changed by checking another box.
+                UpdateChecks();
+            }
+        }
+
+        private void UpdateChecks()
+        {
+            _updating = true;
+            try
+            {
+                foreach (var item in _items)
+                    item.Key.Checked = EqualityComparer<T>.Default.Equals(item.Value, _value);
+            }
+            finally
+            {
+                _updating = false;
+            }
+        }
+
+        protected virtual void OnPropertyChanged(string propertyName)
+        {
+            var handler = PropertyChanged;
+            if (handler != null) handler(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        public IEnumerator<KeyValuePair<CheckEdit, T>> GetEnumerator()
+        {
+            return _items.GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+    }
+}
