@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -7,10 +8,12 @@ using DevExpress.XtraEditors;
 namespace Garvanex.Controls.Helpers
 {
     /// <summary>
-    /// Check boxes that act as one set of radio buttons: each stands for a value, checking one unchecks the others,
-    /// and Value is the value of the checked one.
+    /// Makes a set of check boxes act as radio buttons over one value: each box stands for a
+    /// value, checking a box sets Value to its value and clears the others, and setting Value
+    /// checks the matching box. A box cannot be cleared by clicking it; a value no box stands for
+    /// clears them all.
     /// </summary>
-    public class CheckEditGroup<T> : IEnumerable<KeyValuePair<CheckEdit, T>>, INotifyPropertyChanged
+    public class CheckEditGroup<T> : INotifyPropertyChanged, IEnumerable<KeyValuePair<CheckEdit, T>>
     {
         private readonly List<KeyValuePair<CheckEdit, T>> _items = new List<KeyValuePair<CheckEdit, T>>();
         private T _value;
@@ -32,23 +35,26 @@ namespace Garvanex.Controls.Helpers
 
         public void Add(CheckEdit checkEdit, T value)
         {
+            if (checkEdit == null) throw new ArgumentNullException("checkEdit");
             _items.Add(new KeyValuePair<CheckEdit, T>(checkEdit, value));
-            checkEdit.CheckedChanged += (s, e) =>
-            {
-                if (_updating || !checkEdit.Checked) return;
-                Value = value;
-            };
+            checkEdit.CheckedChanged += CheckEdit_CheckedChanged;
             UpdateChecks();
         }
 
-        public IEnumerator<KeyValuePair<CheckEdit, T>> GetEnumerator()
+        private void CheckEdit_CheckedChanged(object sender, EventArgs e)
         {
-            return _items.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
+            if (_updating) return;
+            var checkEdit = (CheckEdit)sender;
+            var item = _items.First(x => x.Key == checkEdit);
+            if (checkEdit.Checked)
+            {
+                Value = item.Value;
+            }
+            else if (EqualityComparer<T>.Default.Equals(_value, item.Value))
+            {
+                // The chosen box stays checked: a choice is changed by checking another box.
+                UpdateChecks();
+            }
         }
 
         private void UpdateChecks()
@@ -65,10 +71,20 @@ namespace Garvanex.Controls.Helpers
             }
         }
 
-        private void OnPropertyChanged(string name)
+        protected virtual void OnPropertyChanged(string propertyName)
         {
             var handler = PropertyChanged;
-            if (handler != null) handler(this, new PropertyChangedEventArgs(name));
+            if (handler != null) handler(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        public IEnumerator<KeyValuePair<CheckEdit, T>> GetEnumerator()
+        {
+            return _items.GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
         }
     }
 }

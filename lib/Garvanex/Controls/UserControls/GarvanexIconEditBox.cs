@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Drawing;
 using Garvanex.Controls.Controls;
-using Garvanex.Controls.Editors.CustomIconTextEdit;
+using Garvanex.Controls.Editors;
 
 namespace Garvanex.Controls.UserControls
 {
