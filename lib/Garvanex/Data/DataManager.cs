@@ -23,7 +23,7 @@ namespace Garvanex.Data
         public ConfigurationManager ConfigurationManager { get; private set; }
 
         /// <summary>The central-server client; null on a server that is not a central server.</summary>
-        public CentralServerClient CentralServerClient
+        public global::CentralServer.CentralServerClient CentralServerClient
         {
             get { return _connection.Modules.Client; }
         }
