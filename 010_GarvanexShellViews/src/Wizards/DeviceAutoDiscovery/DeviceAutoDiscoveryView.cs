@@ -103,7 +103,7 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery
 _gridViewInfos = new Dictionary<DeviceAutoDiscoveryGridViewType, ViewInfo>
                                         {
                                             {
-                                                DeviceAutoDiscoveryGridViewType.FoundDevices, new ViewInfo
+                                                DeviceAutoDiscoveryGridViewType.DiscoveredDevices, new ViewInfo
                                                                                                   {
                                                                                                       Image = ImageHelper.GetImage16(ImageType.Device),
                                                                                                       Text =  Garvanex.Shell.Properties.Resources.DeviceAutoDiscoveryView_DiscoveredDevices_Text,

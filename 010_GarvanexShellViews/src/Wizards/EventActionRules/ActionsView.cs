@@ -7,7 +7,7 @@ using Garvanex.Controls.Grids.CustomGrid;
 using Garvanex.Controls.Grids.Heplers;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Layouts;
-using Garvanex.Controls.UiGlobals;
+using static Garvanex.Controls.UiGlobals;
 using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
@@ -67,7 +67,7 @@ namespace Garvanex.Shell.Views.Wizards.EventActionRules
                     .SetFixedWidth()
                     .Search(false))
                 .AddColumn(c => c
-                    .NewColumn<ActionGridItem, string>(GridColumnType.Text, Resources.ActionsView_ActionsView_ResourceColumn_Caption, 200, x => x.ResourceHtml)
+                    .NewColumn<ActionGridItem, string>(GridColumnType.Text, Resources.ActionsView_ActionsView_ActionColumn_Caption, 200, x => x.Content)
                     .AllowHtmlDraw(UiGlobals.ImageStore16.ImageCollection)
                     .SearchWith(Globals.Formatters.HtmlToPlainTextFormatter));
 

@@ -40,7 +40,14 @@ namespace Garvanex.Shell.Views.Wizards.EventActionRules
                     DxHtmlTools.AppendImageTag("", imageType, DxHtmlTools.ImageVerticalAlignment.Middle), 
                     DxHtmlTools.EscapeHtmlTags(Resource.Get(x=>x.Title, "")))
                 : DxHtmlTools.EscapeHtmlTags(Resource.Get(x => x.Title, ""));
-             
+
+            // The event or action itself, shown the same way as its resource.
+            var itemImageType = Item.GetImageType();
+            Content = UiGlobals.ImageStore16.Contains(itemImageType)
+                ? string.Format(Resources.EventActionGridItem_ResourceHtml_Format,
+                    DxHtmlTools.AppendImageTag("", itemImageType, DxHtmlTools.ImageVerticalAlignment.Middle),
+                    DxHtmlTools.EscapeHtmlTags(Item.Title ?? ""))
+                : DxHtmlTools.EscapeHtmlTags(Item.Title ?? "");
         }
 
         public IResource Resource
@@ -51,6 +58,14 @@ namespace Garvanex.Shell.Views.Wizards.EventActionRules
         public int ResourceId { get { return _resourceId; } }
 
         public string ResourceHtml
+        {
+            get; private set;
+        }
+
+        /// <summary>
+        /// HTML of the event or action: its image and title.
+        /// </summary>
+        public string Content
         {
             get; private set;
         }

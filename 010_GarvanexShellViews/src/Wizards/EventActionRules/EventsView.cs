@@ -60,7 +60,7 @@ namespace Garvanex.Shell.Views.Wizards.EventActionRules
 			.AddColumn(c => c.NewColumn<EventGridItem, string>(GridColumnType.Text, Properties.Resources.EventsView_EventsView_ResourceColumn_Caption, 200, x => x.ResourceHtml)
 				.AllowHtmlDraw(UiGlobals.ImageStore16.ImageCollection).SearchWith(Globals.Formatters.HtmlToPlainTextFormatter, null))
 			.AddColumn(c => c.NewColumn(GridColumnType.Text, string.Empty, 32, UnboundColumnType.String).SetFixedWidth().Search(false))
-			.AddColumn(c => c.NewColumn<EventGridItem, string>(GridColumnType.Text, Properties.Resources.EventsView_EventsView_ContentColumn_Caption, 200, x => x.Content)
+			.AddColumn(c => c.NewColumn<EventGridItem, string>(GridColumnType.Text, Properties.Resources.EventsView_EventsView_EventColumn_Caption, 200, x => x.Content)
 				.AllowHtmlDraw(UiGlobals.ImageStore16.ImageCollection));
 	
 

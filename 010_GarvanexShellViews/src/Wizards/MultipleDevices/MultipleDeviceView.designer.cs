@@ -36,7 +36,7 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices
             _gridViewInfos = new Dictionary<MultipleDeviceGridViewType, ViewInfo>
             {
                 {
-                    MultipleDeviceGridViewType.Devices, new ViewInfo
+                    MultipleDeviceGridViewType.Device, new ViewInfo
                     {
                         Activator = () =>
                         {
@@ -50,7 +50,7 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices
                     }
                 },
                 {
-                    MultipleDeviceGridViewType.Channels, new ViewInfo
+                    MultipleDeviceGridViewType.Channel, new ViewInfo
                     {
                         Activator = () =>
                         {
@@ -81,7 +81,7 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices
                         Image = Helpers.ImageHelper.GetImage16(Garvanex.Shell.ImageType.AddButton),
                         Text = Resources.MultipleDeviceViewType_AddDevices_Text
                     }},
-                {MultipleDeviceViewType.DeviceSettings,
+                {MultipleDeviceViewType.DeviceParameters,
                     new ViewInfo
                     {
                         Activator = () => new ViewWrapper

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 using CentralServer;
 
-using Garvanex.CentralServer.Constants;
+using CentralServer;
 using Garvanex.Controls.Helpers.StyleControllers;
 using Garvanex.Controls.NavBar;
 using Garvanex.Controls.UserControls;
@@ -81,7 +81,7 @@ namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery
             _gridViewInfos = new Dictionary<ServerAutoDiscoveryGridViewType, ViewInfo>
             {
                 {
-                    ServerAutoDiscoveryGridViewType.FindServer,
+                    ServerAutoDiscoveryGridViewType.FoundServers,
                     new ViewInfo
                     {
                         Activator = () => new ViewWrapper

@@ -194,7 +194,7 @@ namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery
 			ObjectResult objects = Globals.CurrentSession.DataManager.GetObjects(new ObjectRequestEx
 			{
 				ObjectTypes = { CSObjectTypes.Connection },
-				Resources = { (IResource)Globals.CurrentSession.DataReader.GetCachedItem<Resource>(((Garvanex.Quanelin.DomainResources.Resource)Globals.CurrentSession.Server).Id) }
+				Resources = { (IResource)Globals.CurrentSession.DataReader.GetCachedItem<Resource>(((Resource)Globals.CurrentSession.Server).Id) }
 			});
 			Connection connection = objects.GetCsObjects<Connection>().FirstOrDefault();
 			if (connection != null)

@@ -8,7 +8,7 @@ using DevExpress.XtraEditors.DXErrorProvider;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Views.Grids;
 using Garvanex.Controls.Grids.Heplers;
-using Garvanex.Controls.UiGlobals;
+using static Garvanex.Controls.UiGlobals;
 using Garvanex.Controls.Buttons;
 using DevExpress.XtraEditors;
 

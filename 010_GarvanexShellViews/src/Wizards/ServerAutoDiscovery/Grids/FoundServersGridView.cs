@@ -17,7 +17,7 @@ namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery.Grids
   using DevExpress.XtraGrid.Views.Base;
 
   using Garvanex.Controls.Helpers;
-  using Garvanex.Controls.UiGlobals;
+  using static Garvanex.Controls.UiGlobals;
   using Garvanex.Infrastructure.Annotations;
   using Garvanex.Infrastructure.Bindings;
   using Garvanex.Infrastructure.Utililities.Controls;

@@ -6,7 +6,7 @@ using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Generic;
 using Garvanex.Controls.Grids.CustomGrid;
 using Garvanex.Controls.Helpers;
-using Garvanex.Controls.UiGlobals;
+using static Garvanex.Controls.UiGlobals;
 using Garvanex.Controls.Controls;
 using CentralServer;
 using DevExpress.XtraGrid.Views.Base;
