@@ -6,7 +6,7 @@ using CentralServer;
 namespace Garvanex.Data
 {
     /// <summary>Objects of type T by id.</summary>
-    public class EntityMap<T> : Dictionary<int, T>, IEntityMap where T : ICSObject
+    public class EntityMap<T> : SortedDictionary<int, T>, IEntityMap where T : ICSObject
     {
         public EntityMap()
         {
@@ -26,6 +26,11 @@ namespace Garvanex.Data
         public IEnumerable<ICSObject> Objects
         {
             get { return Values.Cast<ICSObject>(); }
+        }
+
+        System.Collections.IEnumerable IEntityMap.Values
+        {
+            get { return Values; }
         }
 
         public void Set(ICSObject value)

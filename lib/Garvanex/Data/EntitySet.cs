@@ -5,7 +5,7 @@ using System.Linq;
 namespace Garvanex.Data
 {
     /// <summary>Entity maps by object type: a consistent set of configuration objects.</summary>
-    public class EntitySet
+    public class EntitySet : IEnumerable<KeyValuePair<Type, IEntityMap>>
     {
         private readonly Dictionary<Type, IEntityMap> _maps = new Dictionary<Type, IEntityMap>();
 
@@ -38,6 +38,21 @@ namespace Garvanex.Data
                 _maps.Add(typeof(T), map);
             }
             return (EntityMap<T>)map;
+        }
+
+        public IEnumerable<IEntityMap> Values
+        {
+            get { return _maps.Values; }
+        }
+
+        public IEnumerator<KeyValuePair<Type, IEntityMap>> GetEnumerator()
+        {
+            return _maps.GetEnumerator();
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
         }
 
         public EntitySet Copy()

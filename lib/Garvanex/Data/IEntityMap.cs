@@ -13,6 +13,9 @@ namespace Garvanex.Data
 
         IEnumerable<ICSObject> Objects { get; }
 
+        /// <summary>The objects, typed as the map's own type.</summary>
+        System.Collections.IEnumerable Values { get; }
+
         void Set(ICSObject value);
 
         bool Remove(int id);

@@ -7,7 +7,6 @@ using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Views;
 using System.ComponentModel;
-using Garvanex.Data.Local.Schema;
 
 namespace Garvanex.Shell.Views.Wizards.InitialSetup.UserGroups
 {
