@@ -68,6 +68,14 @@ namespace Garvanex.Infrastructure.Bindings
             OnPropertyChanged(ReflectionHelpers.GetPropertyName(property));
         }
 
+        /// <summary>
+        /// Lets a part of the view model (a child property) announce a change of its owner's property.
+        /// </summary>
+        internal void NotifyPropertyChanged(string propertyName)
+        {
+            OnPropertyChanged(propertyName);
+        }
+
         private void RaisePropertyChanged(string propertyName)
         {
             var handler = PropertyChanged;
