@@ -1,28 +1,64 @@
-// Stands in for the server's user password policy (Quanelin.UserPasswordPolicies).
+// Stand-in for the client library's Quanelin.UserPasswordPolicies: the password rules one user's new
+// password must meet, and whether that user may change it.
 using System.Linq;
+using CentralServer;
 
 namespace Quanelin
 {
-    /// <summary>The password rules the server applies to one user.</summary>
     public class UserPasswordPolicies
     {
+        public UserPasswordPolicies()
+        {
+        }
+
+        public UserPasswordPolicies(UserPolicies policies, bool userCannotChangePassword)
+        {
+            MinPasswordLength = policies.MinPasswordLength;
+            MinDigitsInPassword = policies.MinDigitsInPassword;
+            MinSymbolsInPassword = policies.MinSymbolsInPassword;
+            MinLowercaseLettersInPassword = policies.MinLowercaseLettersInPassword;
+            MinUppercaseLettersInPassword = policies.MinUppercaseLettersInPassword;
+            UserCannotChangePassword = userCannotChangePassword;
+        }
+
         public bool UserCannotChangePassword { get; set; }
 
-        public int MinimumLength { get; set; }
+        public int MinPasswordLength { get; set; }
 
-        public bool RequireDigit { get; set; }
+        public int MinDigitsInPassword { get; set; }
+
+        public int MinSymbolsInPassword { get; set; }
+
+        public int MinLowercaseLettersInPassword { get; set; }
+
+        public int MinUppercaseLettersInPassword { get; set; }
 
         public bool ValidatePassword(string password, out string message)
         {
             password = password ?? string.Empty;
-            if (password.Length < MinimumLength)
+            if (password.Length < MinPasswordLength)
             {
-                message = string.Format("The password must have at least {0} characters.", MinimumLength);
+                message = string.Format("The password must have at least {0} characters.", MinPasswordLength);
                 return false;
             }
-            if (RequireDigit && !password.Any(char.IsDigit))
+            if (password.Count(char.IsDigit) < MinDigitsInPassword)
             {
-                message = "The password must contain a digit.";
+                message = string.Format("The password must have at least {0} digits.", MinDigitsInPassword);
+                return false;
+            }
+            if (password.Count(x => !char.IsLetterOrDigit(x)) < MinSymbolsInPassword)
+            {
+                message = string.Format("The password must have at least {0} symbols.", MinSymbolsInPassword);
+                return false;
+            }
+            if (password.Count(char.IsLower) < MinLowercaseLettersInPassword)
+            {
+                message = string.Format("The password must have at least {0} lowercase letters.", MinLowercaseLettersInPassword);
+                return false;
+            }
+            if (password.Count(char.IsUpper) < MinUppercaseLettersInPassword)
+            {
+                message = string.Format("The password must have at least {0} uppercase letters.", MinUppercaseLettersInPassword);
                 return false;
             }
             message = null;
