@@ -8,7 +8,7 @@ using DevExpress.XtraGrid.Columns;
 
 namespace DevExpress.XtraGrid.Views.Base {
 	public class RowCellCustomDrawEventArgs : EventArgs {
-		public RowCellCustomDrawEventArgs(Graphics graphics, Rectangle bounds, AppearanceObject appearance, int rowHandle, GridColumn column, object cellValue, string displayText) {
+		public RowCellCustomDrawEventArgs(Graphics graphics, Rectangle bounds, AppearanceObject appearance, int rowHandle, GridColumn column, object cellValue, string displayText, object cell) {
 			Graphics = graphics;
 			Bounds = bounds;
 			Appearance = appearance;
@@ -16,6 +16,7 @@ namespace DevExpress.XtraGrid.Views.Base {
 			Column = column;
 			CellValue = cellValue;
 			DisplayText = displayText;
+			Cell = cell;
 		}
 
 		public Graphics Graphics { get; }
@@ -27,9 +28,7 @@ namespace DevExpress.XtraGrid.Views.Base {
 		public string DisplayText { get; set; }
 		public bool Handled { get; set; }
 
-		/// <summary>The cell's own view info; the stand-in paints cells itself, so this is the cell bounds.</summary>
-		public object Cell {
-			get { return Bounds; }
-		}
+		/// <summary>The cell as painted (a grid view's GridCellInfo).</summary>
+		public object Cell { get; }
 	}
 }

@@ -14,9 +14,11 @@ using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
+using DevExpress.Utils.Drawing;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
@@ -508,12 +510,19 @@ namespace DevExpress.XtraGrid.Views.Grid {
 			if (handler == null || column == null || !IsDataRow(handle)) return;
 			var appearance = new AppearanceObject { BackColor = e.CellStyle.BackColor, ForeColor = e.CellStyle.ForeColor, Font = e.CellStyle.Font };
 			var displayText = Convert.ToString(e.FormattedValue);
-			var args = new RowCellCustomDrawEventArgs(e.Graphics, e.CellBounds, appearance, handle, column, GetRowCellValue(handle, column), displayText);
+			var value = GetRowCellValue(handle, column);
+			var cell = new GridCellInfo(handle, column, e.CellBounds, new BaseEditViewInfo(e.CellBounds, value));
+			var args = new RowCellCustomDrawEventArgs(e.Graphics, e.CellBounds, appearance, handle, column, value, displayText, cell);
 			var selected = (e.State & DataGridViewElementStates.Selected) != 0;
 			e.PaintBackground(e.ClipBounds, selected);
 			handler(this, args);
 			if (!args.Handled) {
-				if (args.DisplayText == displayText && !(column.ColumnEdit is BaseRepositoryItemCheckEdit) && !(column.ColumnEdit is RepositoryItemPictureEdit)) {
+				if (column.ColumnEdit is BaseRepositoryItemCheckEdit && cell.ViewInfo.State == ObjectState.Disabled) {
+					var size = CheckBoxRenderer.GetGlyphSize(e.Graphics, System.Windows.Forms.VisualStyles.CheckBoxState.CheckedDisabled);
+					var location = new Point(e.CellBounds.Left + (e.CellBounds.Width - size.Width) / 2, e.CellBounds.Top + (e.CellBounds.Height - size.Height) / 2);
+					var isChecked = value is bool && (bool)value;
+					CheckBoxRenderer.DrawCheckBox(e.Graphics, location, isChecked ? System.Windows.Forms.VisualStyles.CheckBoxState.CheckedDisabled : System.Windows.Forms.VisualStyles.CheckBoxState.UncheckedDisabled);
+				} else if (args.DisplayText == displayText && !(column.ColumnEdit is BaseRepositoryItemCheckEdit) && !(column.ColumnEdit is RepositoryItemPictureEdit)) {
 					var color = selected ? e.CellStyle.SelectionForeColor : appearance.GetForeColor(e.CellStyle.ForeColor);
 					TextRenderer.DrawText(e.Graphics, args.DisplayText, appearance.GetFont(e.CellStyle.Font), e.CellBounds, color,
 						TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix | AlignmentFlags(e.CellStyle.Alignment));

@@ -1,7 +1,0 @@
-// Stand-in for the DevExpress namespace DevExpress.XtraBars (DevExpress WinForms is not served by any registry).
-// The code names this namespace in a using line but calls nothing in it; this internal type makes the namespace exist.
-
-namespace DevExpress.XtraBars {
-	internal static class NamespaceDoc {
-	}
-}
