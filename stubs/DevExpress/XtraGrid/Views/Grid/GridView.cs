@@ -270,7 +270,7 @@ namespace DevExpress.XtraGrid.Views.Grid {
 				AutoGenerateColumns = false,
 				BackgroundColor = SystemColors.Window,
 				BorderStyle = System.Windows.Forms.BorderStyle.None,
-				EditMode = DataGridViewEditMode.EditOnEnter,
+				EditMode = DataGridViewEditMode.EditOnKeystrokeOrF2,
 				StandardTab = true
 			};
 			_grid.CellValueNeeded += Grid_CellValueNeeded;
