@@ -36,7 +36,7 @@ namespace DevExpress.XtraEditors {
 		}
 
 		protected override int GetAutoHeight() {
-			var lines = Properties.LinesCount > 0 ? Properties.LinesCount : 1;
+			var lines = Properties.LinesCount > 0 ? Properties.LinesCount : Properties.PreferredHeightLinesCount > 0 ? Properties.PreferredHeightLinesCount : 1;
 			return lines * Font.Height + 8;
 		}
 

@@ -16,5 +16,10 @@ namespace DevExpress.XtraEditors.Repository {
 
 		/// <summary>How many lines of text the editor is high when it sizes itself (0: as laid out).</summary>
 		public int LinesCount { get { return _linesCount; } set { _linesCount = value; OnPropertiesChanged(); } }
+
+		/// <summary>How many lines high the editor would like to be when it sizes itself and LinesCount is not set.</summary>
+		public int PreferredHeightLinesCount { get { return _preferredHeightLinesCount; } set { _preferredHeightLinesCount = value; OnPropertiesChanged(); } }
+
+		private int _preferredHeightLinesCount;
 	}
 }
