@@ -397,7 +397,8 @@ namespace CentralServer
                 {
                     ObjectId = server.Id,
                     ConnectionResult = local ? 0 : ServerErrors.HostUnreachable,
-                    InstalationStateResult = state,
+                    InstalationState = state,
+                    ProductVersion = local ? store.LocalConfig.ProductVersion : null,
                 });
             }
             return status;

@@ -29,6 +29,11 @@ namespace CentralServer
             return new UpdateRequestObject(IsNew ? RequestOperationType.New : RequestOperationType.Update, this);
         }
 
+        public UpdateRequestObject ToDeleteRequestObject()
+        {
+            return new UpdateRequestObject(RequestOperationType.Delete, this);
+        }
+
         public override string ToString()
         {
             return GetType().Name + " " + Id;

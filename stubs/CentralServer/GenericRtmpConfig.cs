@@ -1,4 +1,5 @@
-// Stand-in for the central server client library's GenericRtmpConfig: the settings of a shared channel streamed to an RTMP server.
+// Stand-in for the central server client library's GenericRtmpConfig: the settings of a shared channel streamed out
+// over RTMP (to a generic server, Wowza or YouTube).
 namespace CentralServer
 {
     public class GenericRtmpConfig

@@ -17,6 +17,12 @@ namespace CentralServer
         INetworkDevicesSearchHandler _handler;
         CancellationTokenSource _cancel;
 
+        /// <summary>The server machine's network adapters (their subnets can be scanned).</summary>
+        public List<NetworkAdapterInformation> GetNetworkAdapters()
+        {
+            return InformationHelper.GetNetworkAdapters().ToList();
+        }
+
         public void SetHandler(INetworkDevicesSearchHandler handler)
         {
             _handler = handler;

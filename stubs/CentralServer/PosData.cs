@@ -1,4 +1,5 @@
-// Stand-in for the central server client library's PosData: one POS parsing rule (text pattern, flags, data id).
+// Stand-in for the central server client library's PosData: one line of a POS data feed as the parser
+// read it (the transaction it belongs to, the rules it matched, its text).
 namespace CentralServer
 {
     public class PosData

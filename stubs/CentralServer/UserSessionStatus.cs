@@ -1,4 +1,6 @@
 // Stand-in for the central server client library's UserSessionStatus: one client session logged in to the server.
+using System.Collections.Generic;
+
 namespace CentralServer
 {
     public class UserSessionStatus
@@ -16,5 +18,8 @@ namespace CentralServer
         public double StartTime { get; set; }
 
         public PerformanceServerStatus PerformanceStatus { get; set; }
+
+        /// <summary>The video wall screens a video wall session shows.</summary>
+        public List<VideoWallScreenStatus> VideoWallScreens { get; set; } = new List<VideoWallScreenStatus>();
     }
 }
