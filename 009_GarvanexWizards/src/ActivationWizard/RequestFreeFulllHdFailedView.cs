@@ -1,5 +1,4 @@
 using Garvanex.Controls.Helpers.StyleControllers;
-using Garvanex.Controls.UiSecurity;
 using Garvanex.Controls;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure;

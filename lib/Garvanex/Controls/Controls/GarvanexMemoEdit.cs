@@ -1,0 +1,19 @@
+using System.ComponentModel;
+using DevExpress.XtraEditors;
+using Garvanex.Controls.Helpers;
+
+namespace Garvanex.Controls.Controls
+{
+    /// <summary>A multi-line text editor with the product's style.</summary>
+    public class GarvanexMemoEdit : MemoEdit, IGarvanexControl
+    {
+        public GarvanexMemoEdit()
+        {
+            GarvanexControlProperties = new GarvanexControlProperties();
+            GarvanexControlProperties.Changed += (s, e) => Helpers.ControlStyles.Apply(this, GarvanexControlProperties);
+        }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public GarvanexControlProperties GarvanexControlProperties { get; private set; }
+    }
+}

@@ -1,0 +1,41 @@
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Garvanex.Controls.Controls;
+
+namespace Garvanex.Controls.UserControls
+{
+    /// <summary>
+    /// A text editor with an icon and a button beside it (typically "..." to pick a file or an
+    /// object). The button can be hidden.
+    /// </summary>
+    public class GarvanexIconTextEditButton : UserControl
+    {
+        public GarvanexIconTextEditButton()
+        {
+            IconTextEdit = new GarvanexIconTextEdit { Dock = DockStyle.Fill };
+            SimpleButton = new GarvanexSimpleButton { Dock = DockStyle.Right, Text = "...", Width = 28 };
+            Controls.Add(IconTextEdit);
+            Controls.Add(SimpleButton);
+            Height = IconTextEdit.Height;
+        }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public GarvanexIconTextEdit IconTextEdit { get; private set; }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public GarvanexSimpleButton SimpleButton { get; private set; }
+
+        [DefaultValue(true)]
+        public bool IsButtonVisible
+        {
+            get { return SimpleButton.Visible; }
+            set { SimpleButton.Visible = value; }
+        }
+
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            return new Size(proposedSize.Width > 0 ? proposedSize.Width : Width, IconTextEdit.Height);
+        }
+    }
+}
