@@ -15,5 +15,13 @@ namespace Garvanex.Controls.Controls
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public GarvanexControlProperties GarvanexControlProperties { get; private set; }
+
+        /// <summary>Scroll bars appear only when the text does not fit.</summary>
+        [DefaultValue(false)]
+        public bool AutoScrollBars { get; set; }
+
+        /// <summary>The editor grows with its text up to Properties.LinesCount lines.</summary>
+        [DefaultValue(false)]
+        public bool AutoHeight { get; set; }
     }
 }

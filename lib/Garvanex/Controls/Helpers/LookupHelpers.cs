@@ -25,7 +25,7 @@ namespace Garvanex.Controls.Helpers
         /// <summary>
         /// Shows lookup entries (ILookupEntry): the list shows Text, the value is Key.
         /// </summary>
-        public static void FormatForLookupEntry(RepositoryItemLookUpEdit properties)
+        public static void FormatForLookupEntry(this RepositoryItemLookUpEdit properties)
         {
             DefaultUi(properties);
             properties.Columns.Clear();
@@ -46,13 +46,15 @@ namespace Garvanex.Controls.Helpers
         /// <summary>
         /// Binds the editor to <paramref name="source"/> through a new manager.
         /// </summary>
-        public static RepositoryItemLookUpEditManager BindLookupEditSource(RepositoryItemLookUpEdit properties, IEnumerable source)
+        public static RepositoryItemLookUpEditManager BindLookupEditSource(this RepositoryItemLookUpEdit properties, IEnumerable source)
         {
             var manager = new RepositoryItemLookUpEditManager(properties);
             manager.BindLookupEditSource(source);
             return manager;
         }
+    
 
+        // Nested: callers name it LookupHelpers.RepositoryItemLookUpEditManager or import it with using static.
         /// <summary>
         /// Looks after a lookup editor's source and the text it shows for values that have no row:
         /// HandleEmpty names the text for the "nothing chosen" value, HandleNotInList the text for a

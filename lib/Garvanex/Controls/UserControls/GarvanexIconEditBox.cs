@@ -1,48 +1,51 @@
 using System.ComponentModel;
 using System.Drawing;
+using Garvanex.Controls.Controls;
 using Garvanex.Controls.Editors;
 
 namespace Garvanex.Controls.UserControls
 {
-    /// <summary>
-    /// A captioned field whose editor is a text box with an icon and a button
-    /// (GarvanexIconTextEditButton).
-    /// </summary>
+    /// <summary>A captioned field showing an object with its icon, and a button to pick another.</summary>
     public class GarvanexIconEditBox : GarvanexEditBox
     {
-        private Size _iconTextEditButtonMaximumSize;
+        private readonly GarvanexIconTextEditButton _editButton;
 
         public GarvanexIconEditBox()
         {
-            GarvanexIconTextEditButton = new GarvanexIconTextEditButton();
-            SetEditor(GarvanexIconTextEditButton);
+            _editButton = new GarvanexIconTextEditButton();
+            SetEditor(_editButton);
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-        public GarvanexIconTextEditButton GarvanexIconTextEditButton { get; private set; }
+        public GarvanexIconTextEditButton GarvanexIconTextEditButton
+        {
+            get { return _editButton; }
+        }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public RepositoryItemIconTextEdit IconTextEditProperties
         {
-            get { return GarvanexIconTextEditButton.IconTextEdit.Properties; }
+            get { return _editButton.IconTextEdit.Properties; }
         }
 
         [DefaultValue(true)]
         public bool IsButtonVisible
         {
-            get { return GarvanexIconTextEditButton.IsButtonVisible; }
-            set { GarvanexIconTextEditButton.IsButtonVisible = value; }
+            get { return _editButton.IsButtonVisible; }
+            set { _editButton.IsButtonVisible = value; }
         }
 
-        /// <summary>The largest size of the editor-and-button row; an empty dimension does not limit it.</summary>
+        [Localizable(true)]
+        public string ButtonText
+        {
+            get { return _editButton.SimpleButton.Text; }
+            set { _editButton.SimpleButton.Text = value; }
+        }
+
         public Size IconTextEditButtonMaximumSize
         {
-            get { return _iconTextEditButtonMaximumSize; }
-            set
-            {
-                _iconTextEditButtonMaximumSize = value;
-                GarvanexIconTextEditButton.MaximumSize = value;
-            }
+            get { return _editButton.MaximumSize; }
+            set { _editButton.MaximumSize = value; }
         }
     }
 }
