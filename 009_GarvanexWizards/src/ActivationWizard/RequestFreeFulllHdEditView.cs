@@ -2,11 +2,10 @@ using System.ComponentModel;
 using System.Linq;
 using CentralServer;
 using Garvanex.Controls.Helpers;
-using Garvanex.Controls.Helpers.LookupHelpers;
+using static Garvanex.Controls.Helpers.LookupHelpers;
 using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure;
 using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Presenters;
 using Garvanex.Infrastructure.Utililities;
 
 namespace Garvanex.Wizards.ActivationWizard
