@@ -15,7 +15,15 @@ namespace Garvanex.Infrastructure.Bindings
         private int _suspendCount;
         private readonly List<string> _pending = new List<string>();
 
+        private PropertyChangedNotifier _propertyChangedNotifier;
+
         public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>SetField for this view model's fields; the changes are announced as this view model's.</summary>
+        protected PropertyChangedNotifier PropertyChangedNotifier
+        {
+            get { return _propertyChangedNotifier ?? (_propertyChangedNotifier = new PropertyChangedNotifier(OnPropertyChanged)); }
+        }
 
         protected bool IsUpdatesSuspended
         {
