@@ -1,104 +1,132 @@
 using System;
 using System.Collections;
+using System.Linq;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 
 namespace Garvanex.Controls.Helpers
 {
     /// <summary>
-    /// Drop-down lists of lookup entries (Key, Text): the list shows the Text and the edit value is the Key.
+    /// Common settings of lookup (drop-down) editors.
     /// </summary>
     public static class LookupHelpers
     {
-        /// <summary>Sets the list up for lookup entries: one Text column, no header or footer, Key as the value.</summary>
-        public static RepositoryItemLookUpEdit FormatForLookupEntry(this RepositoryItemLookUpEdit properties)
+        /// <summary>
+        /// A plain list: no header, footer or grid lines, searching only inside the popup.
+        /// </summary>
+        public static void DefaultUi(RepositoryItemLookUpEdit properties)
         {
-            properties.DisplayMember = "Text";
-            properties.ValueMember = "Key";
-            properties.Columns.Clear();
-            properties.Columns.Add(new LookUpColumnInfo("Text"));
             properties.ShowHeader = false;
             properties.ShowFooter = false;
-            return properties;
-        }
-
-        /// <summary>Shows source (lookup entries; null for none) in the list.</summary>
-        public static RepositoryItemLookUpEdit BindLookupEditSource(this RepositoryItemLookUpEdit properties, IEnumerable source)
-        {
-            properties.FormatForLookupEntry();
-            properties.DataSource = source;
-            return properties;
+            properties.ShowLines = false;
+            properties.SearchMode = SearchMode.OnlyInPopup;
         }
 
         /// <summary>
-        /// Keeps one list's lookup set-up and its texts for an empty value and for a value the list does not hold;
-        /// Unsubscribe lets the list go.
+        /// Shows lookup entries (ILookupEntry): the list shows Text, the value is Key.
+        /// </summary>
+        public static void FormatForLookupEntry(this RepositoryItemLookUpEdit properties)
+        {
+            DefaultUi(properties);
+            properties.Columns.Clear();
+            properties.Columns.Add(new LookUpColumnInfo("Text"));
+            properties.DisplayMember = "Text";
+            properties.ValueMember = "Key";
+        }
+
+        /// <summary>
+        /// Lets the popup show all rows, up to <paramref name="maximum"/>.
+        /// </summary>
+        public static void UpdateRowCount(RepositoryItemLookUpEdit properties, int maximum)
+        {
+            var count = properties.GetRows().Count;
+            properties.DropDownRows = System.Math.Max(1, System.Math.Min(count, maximum));
+        }
+
+        /// <summary>
+        /// Binds the editor to <paramref name="source"/> through a new manager.
+        /// </summary>
+        public static RepositoryItemLookUpEditManager BindLookupEditSource(this RepositoryItemLookUpEdit properties, IEnumerable source)
+        {
+            var manager = new RepositoryItemLookUpEditManager(properties);
+            manager.BindLookupEditSource(source);
+            return manager;
+        }
+    
+
+        // Nested: callers name it LookupHelpers.RepositoryItemLookUpEditManager or import it with using static.
+        /// <summary>
+        /// Looks after a lookup editor's source and the text it shows for values that have no row:
+        /// HandleEmpty names the text for the "nothing chosen" value, HandleNotInList the text for a
+        /// value the list does not hold. Unsubscribe undoes both.
         /// </summary>
         public class RepositoryItemLookUpEditManager
         {
             private readonly RepositoryItemLookUpEdit _properties;
+            private readonly string _originalNullText;
+            private bool _emptyHandled;
             private object _emptyValue;
             private string _emptyText;
             private string _notInListText;
-            private bool _subscribed;
 
             public RepositoryItemLookUpEditManager(RepositoryItemLookUpEdit properties)
             {
+                if (properties == null) throw new ArgumentNullException("properties");
                 _properties = properties;
+                _originalNullText = properties.NullText;
             }
 
-            public void BindLookupEditSource(IEnumerable source)
+            public RepositoryItemLookUpEdit Properties
             {
-                _properties.BindLookupEditSource(source);
-                Subscribe();
-                Update();
+                get { return _properties; }
             }
 
-            /// <summary>The text shown while the edit value equals emptyValue (null counts as empty too).</summary>
-            public void HandleEmpty(object emptyValue, string text)
+            public RepositoryItemLookUpEditManager HandleEmpty(object emptyValue, string text)
             {
+                _emptyHandled = true;
                 _emptyValue = emptyValue;
                 _emptyText = text;
-                Subscribe();
-                Update();
+                Apply();
+                return this;
             }
 
-            /// <summary>The text shown while the edit value is not one of the list's keys.</summary>
-            public void HandleNotInList(string text)
+            public RepositoryItemLookUpEditManager HandleNotInList(string text)
             {
                 _notInListText = text;
-                Subscribe();
-                Update();
+                Apply();
+                return this;
+            }
+
+            public RepositoryItemLookUpEditManager BindLookupEditSource(IEnumerable source)
+            {
+                _properties.DataSource = source;
+                Apply();
+                return this;
+            }
+
+            /// <summary>
+            /// The text the editor shows for <paramref name="value"/>.
+            /// </summary>
+            public string GetDisplayText(object value)
+            {
+                if (_emptyHandled && (Equals(value, _emptyValue) || value == null || value == DBNull.Value))
+                    return _emptyText ?? string.Empty;
+                if (value != null && value != DBNull.Value && _properties.GetDataSourceRowByKeyValue(value) == null)
+                    return _notInListText ?? string.Empty;
+                return _properties.GetDisplayText(value);
             }
 
             public void Unsubscribe()
             {
-                if (!_subscribed) return;
-                _properties.EditValueChanged -= Properties_Changed;
-                _properties.DataSourceChanged -= Properties_Changed;
-                _subscribed = false;
+                _emptyHandled = false;
+                _notInListText = null;
+                _properties.NullText = _originalNullText;
             }
 
-            private void Subscribe()
+            private void Apply()
             {
-                if (_subscribed) return;
-                _properties.EditValueChanged += Properties_Changed;
-                _properties.DataSourceChanged += Properties_Changed;
-                _subscribed = true;
-            }
-
-            private void Properties_Changed(object sender, EventArgs e)
-            {
-                Update();
-            }
-
-            private void Update()
-            {
-                var value = _properties.OwnerEdit != null ? _properties.OwnerEdit.EditValue : null;
-                if (value == null || value is DBNull || Equals(value, _emptyValue))
-                    _properties.NullText = _emptyText ?? _notInListText ?? string.Empty;
-                else if (_notInListText != null && _properties.GetDataSourceRowByKeyValue(value) == null)
-                    _properties.NullText = _notInListText;
+                // The editor shows NullText for both an empty value and one the list does not hold.
+                _properties.NullText = _emptyHandled ? (_emptyText ?? string.Empty) : (_notInListText ?? _originalNullText);
             }
         }
     }
