@@ -50,6 +50,7 @@ namespace Burn
 			_stateFolder = stateFolder;
 			Variables = new VariableStore();
 			StepDelay = 20;
+			WriteRegistry = true;
 			LogPath = logPath;
 
 			SetBuiltInFolders();
@@ -91,6 +92,11 @@ namespace Burn
 
 		public string LogPath { get; private set; }
 
+		/// <summary>
+		/// Whether Apply writes and removes the packages' registry values (on by default).
+		/// </summary>
+		public bool WriteRegistry { get; set; }
+
 		public BundleRegistration Registration
 		{
 			get { return _registration; }
@@ -115,11 +121,20 @@ namespace Burn
 		/// </summary>
 		public int Run()
 		{
+			var command = CreateCommand();
+			return Run(new BootstrapperApplicationFactory().Create(this, ref command));
+		}
+
+		/// <summary>
+		/// Starts an application already given this engine and the command (as the factory does)
+		/// and waits until it calls Quit. Returns the exit code it passed.
+		/// </summary>
+		public int Run(IBootstrapperApplication application)
+		{
 			var engineThread = new Thread(EngineLoop) { Name = "Burn engine", IsBackground = true };
 			engineThread.Start();
 
-			var command = CreateCommand();
-			_application = new BootstrapperApplicationFactory().Create(this, ref command);
+			_application = application;
 			Log(LogLevel.Standard, string.Format("Burn stand-in: loaded {0}, action {1}, display {2}", _application.GetType().FullName, _commandLine.Action, _commandLine.Display));
 
 			_application.OnStartup();
@@ -132,7 +147,11 @@ namespace Burn
 			return _exitCode;
 		}
 
-		private Command CreateCommand()
+		/// <summary>
+		/// The command the application receives: action, display, restart mode, relation and the
+		/// arguments the engine did not consume.
+		/// </summary>
+		public Command CreateCommand()
 		{
 			object command = new Command();
 			var type = typeof(Command);
@@ -460,6 +479,9 @@ namespace Burn
 				}
 				if (answer == Result.Abort || answer == Result.Cancel)
 					return E_USEREXIT;
+				// No answer (no one asked the user): like a silent Windows Installer, the files
+				// are replaced at the next start.
+				restart = ApplyRestart.RestartRequired;
 				break;
 			}
 
@@ -490,6 +512,7 @@ namespace Burn
 			{
 				BundleRegistration.Delete(_stateFolder);
 				_registration = null;
+				UpdateRegistry(package, false);
 				return;
 			}
 
@@ -510,6 +533,41 @@ namespace Burn
 				registration.InstalledFeatures.Add(feature.Id);
 			registration.Save(_stateFolder);
 			_registration = registration;
+			UpdateRegistry(package, true);
+		}
+
+		/// <summary>
+		/// Writes the package's registry values after it is installed, or removes them after it is
+		/// uninstalled (all views of the registry are one store here).
+		/// </summary>
+		private void UpdateRegistry(BundlePackage package, bool install)
+		{
+			if (!WriteRegistry)
+				return;
+
+			foreach (var value in _manifest.RegistryValues.Where(x => x.Item1 == package.Id))
+			{
+				try
+				{
+					if (install)
+					{
+						using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(value.Item2))
+							key.SetValue(value.Item3, Variables.Format(value.Item4));
+					}
+					else
+					{
+						using (var key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(value.Item2, true))
+						{
+							if (key != null)
+								key.DeleteValue(value.Item3, false);
+						}
+					}
+				}
+				catch (Exception e)
+				{
+					Log(LogLevel.Error, string.Format("Registry value {0}\\{1}: {2}", value.Item2, value.Item3, e.Message));
+				}
+			}
 		}
 
 		#endregion

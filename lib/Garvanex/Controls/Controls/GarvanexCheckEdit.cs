@@ -4,13 +4,13 @@ using Garvanex.Controls.Helpers;
 
 namespace Garvanex.Controls.Controls
 {
-    /// <summary>A check box editor with the product's style.</summary>
+    /// <summary>A check box with the product's style.</summary>
     public class GarvanexCheckEdit : CheckEdit, IGarvanexControl
     {
         public GarvanexCheckEdit()
         {
             GarvanexControlProperties = new GarvanexControlProperties();
-            GarvanexControlProperties.Changed += (s, e) => ControlStyles.Apply(this, GarvanexControlProperties);
+            GarvanexControlProperties.Changed += (s, e) => Helpers.ControlStyles.Apply(this, GarvanexControlProperties);
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]

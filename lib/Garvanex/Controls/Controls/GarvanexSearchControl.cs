@@ -24,7 +24,15 @@ namespace Garvanex.Controls.Controls
 
         /// <summary>The magnifier icon the box shows while it is not searching.</summary>
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public Image ImageInactive { get; private set; }
+        public Image ImageInactive { get; set; }
+
+        /// <summary>How long typing must pause before the search is reported (ms).</summary>
+        [DefaultValue(300)]
+        public int SearchDelay
+        {
+            get { return _delay.Interval; }
+            set { _delay.Interval = value; }
+        }
 
         public event EventHandler<SearchTextChangedEventArgs> SearchTextChanged;
 

@@ -1,12 +1,12 @@
 namespace Garvanex.Infrastructure.Utililities
 {
-    /// <summary>
-    /// One choice of a lookup (drop-down) list: the value it stands for and the text shown.
-    /// </summary>
-    public interface ILookupEntry
-    {
-        object Value { get; }
+	/// <summary>
+	/// One choice of a lookup list: the value it stands for (Key) and the text shown for it.
+	/// </summary>
+	public interface ILookupEntry
+	{
+		object Key { get; }
 
-        string Text { get; }
-    }
+		string Text { get; }
+	}
 }
