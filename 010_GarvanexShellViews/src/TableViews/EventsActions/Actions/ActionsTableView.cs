@@ -11,7 +11,6 @@ using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
 using CentralServer;
 using DevExpress.XtraGrid;
-using Flt = Globals.Formatters;
 
 namespace Garvanex.Shell.Views.TableViews.EventsActions.Actions
 {
@@ -27,7 +26,7 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Actions
             // so grouping collects items of one kind together.
             GridViewBinder
                 .AddColumn(c => c.NewColumn<ActionsTableItem, ImageType>(GridColumnType.Image, null, 30, x => x.ImageType)
-                    .FormatWith(Flt.ImageTypeToHtmlStringFormatter)
+                    .FormatWith(Globals.Formatters.ImageTypeToHtmlStringFormatter)
                     .AllowHtmlDraw(UiGlobals.ImageStore16.ImageCollection)
                     .SetFixedWidth()
                     .Search(false)
@@ -38,14 +37,14 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Actions
                     .CompareWith(UiGlobals.Comparers.DefaultStringComparer, ColumnSortMode.DisplayText)
                 )
                 .AddColumn(c => c.NewColumn<ActionsTableItem, int>(Resources.ActionsTableView_IdColumn_Caption, 75, x => x.Id)
-                    .FormatWith(Flt.IdFormatter)
+                    .FormatWith(Globals.Formatters.IdFormatter)
                     .Do(x => x.GridColumn.Visible = Settings.Default.ShowIds)
                 )
                 .AddColumn(c => c.NewColumn<ActionsTableItem, string>(Resources.ActionsTableView_ActionTypeDisplayNameColumn_Caption, 200, x => x.ActionTypeDisplayName)
                     .CompareWith(UiGlobals.Comparers.DefaultStringComparer, ColumnSortMode.DisplayText)
                 )
                 .AddColumn(c => c.NewColumn<ActionsTableItem, ImageType>(GridColumnType.Image, null, 30, x => x.TargetImageType)
-                    .FormatWith(Flt.ImageTypeToHtmlStringFormatter)
+                    .FormatWith(Globals.Formatters.ImageTypeToHtmlStringFormatter)
                     .AllowHtmlDraw(UiGlobals.ImageStore16.ImageCollection)
                     .SetFixedWidth()
                     .Search(false)

@@ -9,7 +9,6 @@ using Garvanex.Shell.Data;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
 using DevExpress.XtraGrid;
-using Flt = Globals.Formatters;
 
 namespace Garvanex.Shell.Views.TableViews.EventsActions.EventConditions
 {
@@ -24,7 +23,7 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.EventConditions
             // column sorts and groups by item type, and the server icon column cannot be sorted.
             GridViewBinder
                 .AddColumn(c => c.NewColumn<EventConditionsTableItem, ImageType>(GridColumnType.Image, null, 30, x => x.ImageType)
-                    .FormatWith(Flt.ImageTypeToHtmlStringFormatter)
+                    .FormatWith(Globals.Formatters.ImageTypeToHtmlStringFormatter)
                     .AllowHtmlDraw(UiGlobals.ImageStore16.ImageCollection)
                     .SetFixedWidth()
                     .Search(false)
@@ -35,11 +34,11 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.EventConditions
                     .CompareWith(UiGlobals.Comparers.DefaultStringComparer, ColumnSortMode.DisplayText)
                 )
                 .AddColumn(c => c.NewColumn<EventConditionsTableItem, int>(Resources.EventConditionsTableView_IdColumn_Caption, 75, x => x.Id)
-                    .FormatWith(Flt.IdFormatter)
+                    .FormatWith(Globals.Formatters.IdFormatter)
                     .Do(x => x.GridColumn.Visible = Settings.Default.ShowIds)
                 )
                 .AddColumn(c => c.NewColumn<EventConditionsTableItem, ImageType>(GridColumnType.Image, null, 30, x => x.ServerImageType)
-                    .FormatWith(Flt.ImageTypeToHtmlStringFormatter)
+                    .FormatWith(Globals.Formatters.ImageTypeToHtmlStringFormatter)
                     .AllowHtmlDraw(UiGlobals.ImageStore16.ImageCollection)
                     .SetFixedWidth()
                     .Search(false)

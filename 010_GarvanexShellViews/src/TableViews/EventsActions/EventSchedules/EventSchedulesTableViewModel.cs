@@ -9,7 +9,6 @@ using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.DetailViews;
 using CentralServer;
-using ViewMode = Garvanex.Shell.Views.TableViews.ViewMode;
 
 namespace Garvanex.Shell.Views.TableViews.EventsActions.EventSchedules
 {

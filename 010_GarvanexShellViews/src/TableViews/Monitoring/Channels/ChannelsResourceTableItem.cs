@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Garvanex.Shell.Properties;
 using CentralServer;
-using ViewMode = Garvanex.Shell.Views.TableViews.ViewMode;
 using Garvanex.Shell.Helpers;
 using Garvanex.Controls;
 using Garvanex.Infrastructure.Utililities;
