@@ -218,7 +218,7 @@ namespace Garvanex.Shell.Views.DetailViews.DataSourceProfile
             }
             catch
             {
-                errorMessage = Garvanex.Properties.Resources.DataSourceProfileConfigurationViewModel_ValidateRegexp_ErrorInRegexp;
+                errorMessage = Resources.DataSourceProfileConfigurationViewModel_ValidateRegexp_ErrorInRegexp;
                 return false;
             }
             errorMessage = null;
@@ -248,12 +248,12 @@ namespace Garvanex.Shell.Views.DetailViews.DataSourceProfile
                 }
                 if (DataProfileEditor.TransactionStartRuleEditor.Text.Contains(DataProfileEditor.TransactionEndRuleEditor.Text))
                 {
-                    transactionStartValidationMessage = string.Format(Garvanex.Properties.Resources.DataSourceProfileConfigurationViewModel_Validate_TransactionStart_Contains_TransactionEnd, DataProfileEditor.TransactionStartRuleEditor.GetFieldName(ReflectionHelpers.GetPropertyName((RuleEditor x) => x.Text)), DataProfileEditor.TransactionEndRuleEditor.GetFieldName(ReflectionHelpers.GetPropertyName((RuleEditor x) => x.Text)));
+                    transactionStartValidationMessage = string.Format(Resources.DataSourceProfileConfigurationViewModel_Validate_TransactionStart_Contains_TransactionEnd, DataProfileEditor.TransactionStartRuleEditor.GetFieldName(ReflectionHelpers.GetPropertyName((RuleEditor x) => x.Text)), DataProfileEditor.TransactionEndRuleEditor.GetFieldName(ReflectionHelpers.GetPropertyName((RuleEditor x) => x.Text)));
                     return false;
                 }
                 if (DataProfileEditor.TransactionEndRuleEditor.Text.Contains(DataProfileEditor.TransactionStartRuleEditor.Text))
                 {
-                    transactionStartValidationMessage = string.Format(Garvanex.Properties.Resources.DataSourceProfileConfigurationViewModel_Validate_TransactionEnd_Is_Part_Of_TransactionStart, DataProfileEditor.TransactionStartRuleEditor.GetFieldName(ReflectionHelpers.GetPropertyName((RuleEditor x) => x.Text)), DataProfileEditor.TransactionEndRuleEditor.GetFieldName(ReflectionHelpers.GetPropertyName((RuleEditor x) => x.Text)));
+                    transactionStartValidationMessage = string.Format(Resources.DataSourceProfileConfigurationViewModel_Validate_TransactionEnd_Is_Part_Of_TransactionStart, DataProfileEditor.TransactionStartRuleEditor.GetFieldName(ReflectionHelpers.GetPropertyName((RuleEditor x) => x.Text)), DataProfileEditor.TransactionEndRuleEditor.GetFieldName(ReflectionHelpers.GetPropertyName((RuleEditor x) => x.Text)));
                     return false;
                 }
             }
@@ -262,7 +262,7 @@ namespace Garvanex.Shell.Views.DetailViews.DataSourceProfile
             {
                 if (DataProfileEditor.TransactionStartRuleEditor.IsCaseSensitive.Equals(DataProfileEditor.TransactionEndRuleEditor.IsCaseSensitive))
                 {
-                    transactionStartValidationMessage = string.Format(Garvanex.Properties.Resources.DataSourceProfileConfigurationViewModel_Validate_TransactionEnd_Equals_TransactionStart, DataProfileEditor.TransactionStartRuleEditor.GetFieldName(ReflectionHelpers.GetPropertyName((RuleEditor x) => x.Text)), DataProfileEditor.TransactionEndRuleEditor.GetFieldName(ReflectionHelpers.GetPropertyName((RuleEditor x) => x.Text)));
+                    transactionStartValidationMessage = string.Format(Resources.DataSourceProfileConfigurationViewModel_Validate_TransactionEnd_Equals_TransactionStart, DataProfileEditor.TransactionStartRuleEditor.GetFieldName(ReflectionHelpers.GetPropertyName((RuleEditor x) => x.Text)), DataProfileEditor.TransactionEndRuleEditor.GetFieldName(ReflectionHelpers.GetPropertyName((RuleEditor x) => x.Text)));
                     return false;
                 }
             }
@@ -293,9 +293,9 @@ namespace Garvanex.Shell.Views.DetailViews.DataSourceProfile
         {
             var fileDialog = new OpenFileDialog
             {
-                Title = Garvanex.Properties.Resources.DataSourceProfileConfigurationViewModel_ExecuteLoadFromFileCommand_Select_file,
+                Title = Resources.DataSourceProfileConfigurationViewModel_ExecuteLoadFromFileCommand_Select_file,
                 InitialDirectory = Convert.ToString(Environment.SpecialFolder.Personal),
-                Filter = Garvanex.Properties.Resources.DataSourceProfileConfigurationViewModel_ExecuteLoadFromFileCommand_Filter_All_Files,
+                Filter = Resources.DataSourceProfileConfigurationViewModel_ExecuteLoadFromFileCommand_Filter_All_Files,
                 FilterIndex = 1
             };
             if (fileDialog.ShowDialog() != DialogResult.OK)
