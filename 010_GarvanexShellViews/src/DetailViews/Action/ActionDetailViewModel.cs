@@ -257,6 +257,14 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 		/// </summary>
 		/// <param name="actionType">Действие, на которое ориентирован данный вид.</param>
 		/// <param name="targetUse">Значение, определяющее состояние поля выбора объекта, на который ориентировано действие.</param>
+		/// <summary>
+		/// A page whose action has no target.
+		/// </summary>
+		protected ActionDetailViewModel(ActionTypes actionType)
+			: this(actionType, UseOption.None)
+		{
+		}
+
 		protected ActionDetailViewModel(ActionTypes actionType, UseOption targetUse)
 		{
 			_actionType = actionType;

@@ -4,6 +4,7 @@ using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Views;
 using CentralServer;
+using Garvanex.Shell.ViewModels.DetailViewModels.Actions;
 
 namespace Garvanex.Shell.Views.DetailViews.Action {
     /// <summary>

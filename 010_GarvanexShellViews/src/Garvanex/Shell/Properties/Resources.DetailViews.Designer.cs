@@ -1,5 +1,6 @@
 namespace Garvanex.Shell.Properties {
-    // The data source profile editor's messages (their keys were missing from the nine Resources parts).
+    // Strings of detail views whose keys were missing from the nine Resources parts (data source profile messages,
+    // the pages written for the send-mail, run-program and unknown actions).
     public partial class Resources {
         
         /// <summary>
@@ -53,6 +54,69 @@ namespace Garvanex.Shell.Properties {
         public static string DataSourceProfileConfigurationViewModel_ExecuteLoadFromFileCommand_Filter_All_Files {
             get {
                 return ResourceManager.GetString("DataSourceProfileConfigurationViewModel_ExecuteLoadFromFileCommand_Filter_All_Files", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No attachment.
+        /// </summary>
+        public static string Lookups_MailAttachmentModes_None {
+            get {
+                return ResourceManager.GetString("Lookups_MailAttachmentModes_None", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Snapshot of the target channel.
+        /// </summary>
+        public static string Lookups_MailAttachmentModes_Snapshot {
+            get {
+                return ResourceManager.GetString("Lookups_MailAttachmentModes_Snapshot", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Title.
+        /// </summary>
+        public static string ActionDetailView_Title_Caption {
+            get {
+                return ResourceManager.GetString("ActionDetailView_Title_Caption", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Program.
+        /// </summary>
+        public static string RunProgramActionDetailView_FilePath_Caption {
+            get {
+                return ResourceManager.GetString("RunProgramActionDetailView_FilePath_Caption", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Arguments.
+        /// </summary>
+        public static string RunProgramActionDetailView_Arguments_Caption {
+            get {
+                return ResourceManager.GetString("RunProgramActionDetailView_Arguments_Caption", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Window.
+        /// </summary>
+        public static string RunProgramActionDetailView_WindowMode_Caption {
+            get {
+                return ResourceManager.GetString("RunProgramActionDetailView_WindowMode_Caption", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to This kind of action is not known to this console; only its title can be changed..
+        /// </summary>
+        public static string UnknownActionDetailView_Description {
+            get {
+                return ResourceManager.GetString("UnknownActionDetailView_Description", resourceCulture);
             }
         }
     }

@@ -8,8 +8,9 @@ using Garvanex.Shell.Helpers;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Properties;
 using Garvanex.Infrastructure.Utililities;
-using Garvanex.Controls.Helpers.LookupHelpers;
+using static Garvanex.Controls.Helpers.LookupHelpers;
 using Garvanex.Infrastructure;
+using Garvanex.Shell.Views.DetailViews.Action;
 
 namespace Garvanex.Shell.ViewModels.DetailViewModels.Actions
 {
