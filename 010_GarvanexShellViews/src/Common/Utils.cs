@@ -7,7 +7,6 @@ using Garvanex.Controls.UserControls;
 using Garvanex.Data;
 using Garvanex.Data.Local;
 using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Diagnostics;
 using Garvanex.Infrastructure.Exceptions;
 using Garvanex.Infrastructure.Utililities.CollectionHelpers;
 using Garvanex.Infrastructure.Utililities.Controls;

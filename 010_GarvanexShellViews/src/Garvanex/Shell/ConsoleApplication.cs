@@ -297,7 +297,7 @@ namespace Garvanex.Shell {
       return true;
     }
 
-    public bool ChangePassword(CentralServerClient client, [Out] out string pass) {
+    public bool ChangePassword(global::CentralServer.CentralServerClient client, [Out] out string pass) {
       var vm = new ChangePasswordDialogViewModel(client);
       if (!vm.CanChangePassword) {
         DialogUtils.ShowWarning("Password change is not allowed.",

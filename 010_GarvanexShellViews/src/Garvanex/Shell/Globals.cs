@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using Garvanex.Infrastructure;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Diagnostics;
-using Garvanex.Infrastructure.Diagnostics.Event;
 using Garvanex.Infrastructure.Exceptions;
 using Garvanex.Controls;
 using Garvanex.Controls.Editors;
@@ -17,7 +15,6 @@ using Garvanex.Maps;
 using Garvanex.Migration;
 using Garvanex.D2D.Maps;
 using Garvanex.Shell.Data;
-using Garvanex.Shell.Formatters;
 using Garvanex.Shell.Properties;
 using Quanelin.DomainResources;
 using Garvanex.Shell.Views.DetailViews.Map.Data;
@@ -25,6 +22,7 @@ using Garvanex.Shell.Views.DetailViews.GeoMap.Data;
 using GarvanexResources = Garvanex.Shell.Properties.Resources;
 using Garvanex.Infrastructure.Extensions;
 using Garvanex.Infrastructure.Tools;
+using License = CentralServer.License;
 
 namespace Garvanex.Shell
 {

@@ -1,7 +1,9 @@
 using System;
 using System.Globalization;
 
-namespace Garvanex.Data.Formatters
+using Garvanex.Data.Formatters;
+
+namespace Garvanex.Infrastructure.Tools.Formatters
 {
     /// <summary>A byte count in the largest unit that keeps it at 1 or more (B, KB, MB, GB, TB).</summary>
     public class BytesFormatter : FormatterBase

@@ -1,7 +1,9 @@
 using System;
 using System.Globalization;
 
-namespace Garvanex.Data.Formatters
+using Garvanex.Data.Formatters;
+
+namespace Garvanex.Infrastructure.Tools.Formatters
 {
     /// <summary>A day of the week (a DayOfWeek or its number) as the current culture's day name.</summary>
     public class WeekDayFormatter : FormatterBase

@@ -1,6 +1,8 @@
 using System.Globalization;
 
-namespace Garvanex.Data.Formatters
+using Garvanex.Data.Formatters;
+
+namespace Garvanex.Infrastructure.Tools.Formatters
 {
     /// <summary>A network port without group separators; 0 (no port) shows as nothing.</summary>
     public class PortFormatter : FormatterBase

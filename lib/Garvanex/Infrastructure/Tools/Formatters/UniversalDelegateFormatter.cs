@@ -1,6 +1,8 @@
 using System;
 
-namespace Garvanex.Data.Formatters
+using Garvanex.Data.Formatters;
+
+namespace Garvanex.Infrastructure.Tools.Formatters
 {
     /// <summary>Formats through a function of (format, value).</summary>
     public class UniversalDelegateFormatter : FormatterBase

@@ -1,4 +1,6 @@
-namespace Garvanex.Data.Formatters
+using Garvanex.Data.Formatters;
+
+namespace Garvanex.Infrastructure.Tools.Formatters
 {
     /// <summary>The value's own text in the current culture.</summary>
     public class DefaultFormatter : FormatterBase

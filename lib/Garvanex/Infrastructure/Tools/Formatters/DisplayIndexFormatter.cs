@@ -1,7 +1,9 @@
 using System;
 using System.Globalization;
 
-namespace Garvanex.Data.Formatters
+using Garvanex.Data.Formatters;
+
+namespace Garvanex.Infrastructure.Tools.Formatters
 {
     /// <summary>A zero-based index as the one-based number people count with.</summary>
     public class DisplayIndexFormatter : FormatterBase
