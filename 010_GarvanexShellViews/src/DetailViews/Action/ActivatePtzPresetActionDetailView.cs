@@ -1,7 +1,7 @@
 using System;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Editors.CustomIconTextEdit;
-using Garvanex.Controls.Helpers.LookupHelpers;
+using static Garvanex.Controls.Helpers.LookupHelpers;
 using Garvanex.Controls.ThemeSelection;
 using Garvanex.Infrastructure.Bindings.Commands;
 using CentralServer;

@@ -1,7 +1,7 @@
 using Garvanex.Shell.Properties;
 using CentralServer;
 using Garvanex.Controls.Controls;
-using Garvanex.Controls.Helpers.LookupHelpers;
+using static Garvanex.Controls.Helpers.LookupHelpers;
 using Garvanex.Data;
 using Garvanex.Data.Localization;
 using Garvanex.Infrastructure.Validation;

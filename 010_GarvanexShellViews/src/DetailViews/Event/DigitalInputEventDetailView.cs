@@ -6,7 +6,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
     using Garvanex.Controls.Controls;
     using Garvanex.Controls.EditControls;
     using Garvanex.Controls.Helpers;
-    using Garvanex.Controls.Helpers.LookupHelpers;
+    using static Garvanex.Controls.Helpers.LookupHelpers;
     using Garvanex.Controls.Helpers.StyleControllers;
     using Garvanex.Controls.Layouts;
     using Garvanex.Controls.UserControls;

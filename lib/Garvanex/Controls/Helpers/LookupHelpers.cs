@@ -81,6 +81,21 @@ namespace Garvanex.Controls.Helpers
                 get { return _properties; }
             }
 
+            /// <summary>Raised when the value to show is not in the list; the handler may set the text to show.</summary>
+            public event EventHandler<NotInListEventArgs> NotInList;
+
+            public class NotInListEventArgs : EventArgs
+            {
+                public NotInListEventArgs(object value)
+                {
+                    Value = value;
+                }
+
+                public object Value { get; private set; }
+
+                public string DisplayText { get; set; }
+            }
+
             public RepositoryItemLookUpEditManager HandleEmpty(object emptyValue, string text)
             {
                 _emptyHandled = true;
@@ -112,7 +127,17 @@ namespace Garvanex.Controls.Helpers
                 if (_emptyHandled && (Equals(value, _emptyValue) || value == null || value == DBNull.Value))
                     return _emptyText ?? string.Empty;
                 if (value != null && value != DBNull.Value && _properties.GetDataSourceRowByKeyValue(value) == null)
+                {
+                    // A handler may name the value itself; otherwise the not-in-list text is shown.
+                    var handler = NotInList;
+                    if (handler != null)
+                    {
+                        var e = new NotInListEventArgs(value) { DisplayText = _notInListText };
+                        handler(this, e);
+                        if (e.DisplayText != null) return e.DisplayText;
+                    }
                     return _notInListText ?? string.Empty;
+                }
                 return _properties.GetDisplayText(value);
             }
 

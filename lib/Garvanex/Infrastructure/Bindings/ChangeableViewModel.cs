@@ -94,7 +94,7 @@ namespace Garvanex.Infrastructure.Bindings
         /// <summary>
         /// Tells the views that an action was refused because values are invalid.
         /// </summary>
-        protected void RaiseValidationError()
+        protected virtual void RaiseValidationError()
         {
             var handler = ValidationErrorRaised;
             if (handler != null) handler(this, EventArgs.Empty);

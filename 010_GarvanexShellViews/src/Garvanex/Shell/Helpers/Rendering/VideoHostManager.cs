@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Forms;
 using Garvanex.Controls;
 using Garvanex.Shell.Helpers;
-using Quanelin = CentralServerClient;
 using Garvanex.D2D;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Extensions;

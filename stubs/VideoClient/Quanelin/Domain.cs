@@ -1,0 +1,55 @@
+// Stands in for the native video engine (client domain, channels, view-port renderers), which cannot be had here:
+// a video domain. There is no video server to reach, so Connect reports, on a worker thread, that the
+// connection was refused (WellKnownErrors.VideoEngineNotAvailable), and no channel can be created.
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+namespace Quanelin
+{
+    public class Domain : IDisposable
+    {
+        private readonly List<IManagedDomainStatusHandler> _handlers = new List<IManagedDomainStatusHandler>();
+
+        internal Domain(Guid id)
+        {
+            Id = id;
+        }
+
+        public Guid Id { get; private set; }
+
+        public bool IsConnected { get; private set; }
+
+        public void AddStatusHandler(IManagedDomainStatusHandler handler)
+        {
+            lock (_handlers) _handlers.Add(handler);
+        }
+
+        public void Connect(string host, string user, string password, bool autoReconnect)
+        {
+            Task.Run(() =>
+            {
+                IManagedDomainStatusHandler[] handlers;
+                lock (_handlers) handlers = _handlers.ToArray();
+                foreach (var handler in handlers)
+                    handler.OnDisconnected(new DomainStatusDisconnectingEventArgs(WellKnownErrors.VideoEngineNotAvailable));
+            });
+        }
+
+        public Channel CreateChannel(int id)
+        {
+            throw new InvalidOperationException("The video engine is not available: no channel can be opened.");
+        }
+
+        public void Disconnect()
+        {
+            IsConnected = false;
+        }
+
+        public void Dispose()
+        {
+            Disconnect();
+            lock (_handlers) _handlers.Clear();
+        }
+    }
+}
