@@ -8,6 +8,15 @@ namespace Garvanex.D2D
     /// <summary>Conversions between the WinForms, WPF and SharpDX geometry and colour types the scenes use.</summary>
     public static class HelpersD2D
     {
+        /// <summary>
+        /// Adds a reference to a native object wrapped from a pointer it does not own, so disposing the wrapper
+        /// leaves the object to its owner.
+        /// </summary>
+        public static int AddReference(this SharpDX.ComObject comObject)
+        {
+            return ((SharpDX.IUnknown)comObject).AddReference();
+        }
+
         public static Color ToColor(this SharpDX.Color color)
         {
             return Color.FromArgb(color.A, color.R, color.G, color.B);

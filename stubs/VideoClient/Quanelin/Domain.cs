@@ -1,6 +1,6 @@
 // Stands in for the native video engine (client domain, channels, view-port renderers), which cannot be had here:
 // a video domain. There is no video server to reach, so Connect reports, on a worker thread, that the
-// connection was refused (WellKnownErrors.VideoEngineNotAvailable), and no channel can be created.
+// connection was refused (VideoEngineNotAvailable), and no channel can be created.
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -9,6 +9,9 @@ namespace Quanelin
 {
     public class Domain : IDisposable
     {
+        /// <summary>The refusal every connection gets: no video engine is installed on this machine.</summary>
+        public const int VideoEngineNotAvailable = unchecked((int)0x80F20001);
+
         private readonly List<IManagedDomainStatusHandler> _handlers = new List<IManagedDomainStatusHandler>();
 
         internal Domain(Guid id)
@@ -32,7 +35,7 @@ namespace Quanelin
                 IManagedDomainStatusHandler[] handlers;
                 lock (_handlers) handlers = _handlers.ToArray();
                 foreach (var handler in handlers)
-                    handler.OnDisconnected(new DomainStatusDisconnectingEventArgs(WellKnownErrors.VideoEngineNotAvailable));
+                    handler.OnDisconnected(new DomainStatusDisconnectingEventArgs(VideoEngineNotAvailable));
             });
         }
 

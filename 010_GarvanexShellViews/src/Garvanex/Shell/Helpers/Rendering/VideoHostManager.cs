@@ -9,7 +9,6 @@ using Garvanex.Shell.Helpers;
 using Garvanex.D2D;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Extensions;
-using Garvanex.Infrastructure.Extensions.LinqExpressionExtensions;
 using Garvanex.Infrastructure.Utililities;
 using DevExpress.XtraEditors;
 
