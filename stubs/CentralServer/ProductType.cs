@@ -11,5 +11,7 @@ namespace CentralServer
         public const ProductTypes CYNOTEC = ProductTypes.CYNOTEC;
 
         public const ProductTypes CYNOTECCoreLicense = ProductTypes.CYNOTECCoreLicense;
+
+        public const ProductTypes ActivityTrackerSetting = ProductTypes.ActivityTrackerSetting;
     }
 }

@@ -17,5 +17,6 @@ namespace CentralServer
         Standalone = 11,
         CYNOTEC = 12,
         CYNOTECCoreLicense = 13,
+        ActivityTrackerSetting = 14,
     }
 }

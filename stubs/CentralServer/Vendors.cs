@@ -8,5 +8,6 @@ namespace CentralServer
         FINF = 2,
         LREC = 3,
         TorvonorVendorId = 4,
+        Rensalor = 5,
     }
 }

@@ -120,7 +120,7 @@ namespace Garvanex.Wizards.ActivationWizard
             // 
             resources.ApplyResources(this._cancel, "_cancel");
             this._cancel.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Cancel;
-            this._cancel.GarvanexControlProperties.UiStyleConrtollerStyle = Controls.Helpers.StyleControllers.Style.Cancel;
+            this._cancel.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Cancel;
             this._cancel.Name = "_cancel";
             ((DevExpress.XtraEditors.SimpleButton)(this._cancel)).ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
@@ -146,7 +146,7 @@ namespace Garvanex.Wizards.ActivationWizard
             // _caption
             // 
             this._caption.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ViewCaption;
-            this._caption.GarvanexControlProperties.UiStyleConrtollerStyle = Controls.Helpers.StyleControllers.Style.Panel;
+            this._caption.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Panel;
             this._caption.Cursor = System.Windows.Forms.Cursors.Default;
             resources.ApplyResources(this._caption, "_caption");
             this._caption.Name = "_caption";
@@ -154,7 +154,7 @@ namespace Garvanex.Wizards.ActivationWizard
             // _licenseFilename
             // 
             this._licenseFilename.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ViewItem;
-            this._licenseFilename.GarvanexControlProperties.UiStyleConrtollerStyle = Controls.Helpers.StyleControllers.Style.TextEdit;
+            this._licenseFilename.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.TextEdit;
             resources.ApplyResources(this._licenseFilename, "_licenseFilename");
             this._licenseFilename.Name = "_licenseFilename";
             this._licenseFilename.Properties.ReadOnly = true;
@@ -163,7 +163,7 @@ namespace Garvanex.Wizards.ActivationWizard
             // 
             resources.ApplyResources(this._info, "_info");
             this._info.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ViewCaptionDescription;
-            this._info.GarvanexControlProperties.UiStyleConrtollerStyle = Controls.Helpers.StyleControllers.Style.HtmlLabel;
+            this._info.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.HtmlLabel;
             this._info.Name = "_info";
             // 
             // _header

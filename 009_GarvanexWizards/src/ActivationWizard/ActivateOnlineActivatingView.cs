@@ -151,7 +151,7 @@ namespace Garvanex.Wizards.ActivationWizard
             // _caption
             // 
             this._caption.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ViewCaption;
-            this._caption.GarvanexControlProperties.UiStyleConrtollerStyle = Controls.Helpers.StyleControllers.Style.Panel;
+            this._caption.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Panel;
             this._caption.Cursor = System.Windows.Forms.Cursors.Default;
             resources.ApplyResources(this._caption, "_caption");
             this._caption.Name = "_caption";
@@ -159,7 +159,7 @@ namespace Garvanex.Wizards.ActivationWizard
             // _licenseKey
             // 
             this._licenseKey.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ViewItem;
-            this._licenseKey.GarvanexControlProperties.UiStyleConrtollerStyle = Controls.Helpers.StyleControllers.Style.TextEdit_N;
+            this._licenseKey.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.TextEdit_N;
             resources.ApplyResources(this._licenseKey, "_licenseKey");
             this._licenseKey.Name = "_licenseKey";
             this._licenseKey.Properties.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
@@ -169,7 +169,7 @@ namespace Garvanex.Wizards.ActivationWizard
             // 
             resources.ApplyResources(this._info, "_info");
             this._info.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ViewCaptionDescription;
-            this._info.GarvanexControlProperties.UiStyleConrtollerStyle = Controls.Helpers.StyleControllers.Style.HtmlLabel;
+            this._info.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.HtmlLabel;
             this._info.Name = "_info";
             // 
             // _header

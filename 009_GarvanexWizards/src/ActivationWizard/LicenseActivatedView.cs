@@ -3,6 +3,7 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.Layouts;
 using Garvanex.Data;
 using Garvanex.Infrastructure.Bindings;
+using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Wizards.Properties;
 
 namespace Garvanex.Wizards.ActivationWizard

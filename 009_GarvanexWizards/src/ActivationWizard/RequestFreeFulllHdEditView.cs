@@ -6,6 +6,7 @@ using static Garvanex.Controls.Helpers.LookupHelpers;
 using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure;
 using Garvanex.Infrastructure.Bindings;
+using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Utililities;
 
 namespace Garvanex.Wizards.ActivationWizard

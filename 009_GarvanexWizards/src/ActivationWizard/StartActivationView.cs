@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.UserControls;
 using Garvanex.Wizards.Properties;
+using CentralServer;
 
 #endregion
 

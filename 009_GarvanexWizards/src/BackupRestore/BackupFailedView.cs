@@ -29,7 +29,7 @@ namespace Garvanex.Wizards.BackupRestore
                                        BackupRestoreViewModel,
                                        x => x.ErrorCode,
                                        x => String.Format(Resources.BackupFailedViewl_Backup_failed_format,
-                                                          Conversion.FormatWith(x, Controls.UiGlobals.FormaterCollection.ResultFormatter)));
+                                                          Conversion.FormatWith(x, Garvanex.Controls.UiGlobals.FormaterCollection.ResultFormatter)));
         }
     }
 }

@@ -55,7 +55,7 @@ namespace Garvanex.Wizards.BackupRestore
 
 			// Pages without a help command hide the button rather than leaving it unbound.
 			if (BackupRestoreViewModel.HelpCommand != null)
-				ControlBindings.AddCommandBinding(_help, BackupRestoreViewModel.HelpCommand, Infrastructure.Bindings.Commands.BindingOptions.Default);
+				ControlBindings.AddCommandBinding(_help, BackupRestoreViewModel.HelpCommand, Garvanex.Infrastructure.Bindings.Commands.BindingOptions.Default);
 			else
 				_help.Hide();
 		}

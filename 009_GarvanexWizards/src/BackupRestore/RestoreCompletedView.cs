@@ -21,7 +21,7 @@ namespace Garvanex.Wizards.BackupRestore
 			base.BindViewModel();
 
 			// Exit is the only way out here, since the designer hides next, previous and cancel.
-			ControlBindings.AddCommandBinding(_exit, BackupRestoreViewModel.ExitCommand, Infrastructure.Bindings.Commands.BindingOptions.CloseAlways);
+			ControlBindings.AddCommandBinding(_exit, BackupRestoreViewModel.ExitCommand, Garvanex.Infrastructure.Bindings.Commands.BindingOptions.CloseAlways);
 		}
 	}
 }

@@ -26,9 +26,9 @@ namespace Garvanex.Wizards.BackupRestore
 			// bindings.
 			base.BindViewModel();
 
-			ControlBindings.AddCommandBinding(_exit, BackupRestoreViewModel.ExitCommand, Infrastructure.Bindings.Commands.BindingOptions.CloseAlways);
+			ControlBindings.AddCommandBinding(_exit, BackupRestoreViewModel.ExitCommand, Garvanex.Infrastructure.Bindings.Commands.BindingOptions.CloseAlways);
 			// Both commands close the wizard, whether exiting or restarting.
-			ControlBindings.AddCommandBinding(_restart, BackupRestoreViewModel.RestartCommand, Infrastructure.Bindings.Commands.BindingOptions.CloseAlways);
+			ControlBindings.AddCommandBinding(_restart, BackupRestoreViewModel.RestartCommand, Garvanex.Infrastructure.Bindings.Commands.BindingOptions.CloseAlways);
 
 			// Recomputed on every ErrorCode change, using the result formatter inside the resource
 			// format.

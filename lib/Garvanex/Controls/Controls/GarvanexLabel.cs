@@ -15,5 +15,12 @@ namespace Garvanex.Controls.Controls
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public GarvanexControlProperties GarvanexControlProperties { get; private set; }
+
+        /// <summary>
+        /// Whether links in the label's HTML text open (in the system's browser or mail program)
+        /// when clicked.
+        /// </summary>
+        [DefaultValue(false)]
+        public bool OpenHyperlinks { get; set; }
     }
 }

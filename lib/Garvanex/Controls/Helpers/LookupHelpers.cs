@@ -37,7 +37,7 @@ namespace Garvanex.Controls.Helpers
         /// <summary>
         /// Lets the popup show all rows, up to <paramref name="maximum"/>.
         /// </summary>
-        public static void UpdateRowCount(RepositoryItemLookUpEdit properties, int maximum)
+        public static void UpdateRowCount(this RepositoryItemLookUpEdit properties, int maximum)
         {
             var count = properties.GetRows().Count;
             properties.DropDownRows = System.Math.Max(1, System.Math.Min(count, maximum));

@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using DevExpress.XtraEditors;
+using Garvanex.Controls.Controls;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 
@@ -8,17 +9,17 @@ namespace Garvanex.Controls.UserControls
     /// <summary>A check box with its own caption and an optional description below it.</summary>
     public class GarvanexCheckBox : GarvanexEditBox
     {
-        private readonly CheckEdit _checkEdit;
+        private readonly GarvanexCheckEdit _checkEdit;
 
         public GarvanexCheckBox()
         {
-            _checkEdit = new CheckEdit();
+            _checkEdit = new GarvanexCheckEdit();
             IsCaptionVisible = false;
             SetEditor(_checkEdit);
         }
 
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public CheckEdit CheckEdit
+        public GarvanexCheckEdit CheckEdit
         {
             get { return _checkEdit; }
         }

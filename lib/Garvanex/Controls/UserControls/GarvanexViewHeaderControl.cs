@@ -32,6 +32,7 @@ namespace Garvanex.Controls.UserControls
         {
             ActionButtons,
             ActionsAndBreadKrambs,
+            Wizard_Form,
             AddWizardMode,
             All,
             Caption,

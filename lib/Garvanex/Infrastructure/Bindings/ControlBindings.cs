@@ -149,9 +149,9 @@ namespace Garvanex.Infrastructure.Bindings
         /// <summary>
         /// As AddCommandBinding, passing <paramref name="parameter"/> to the command.
         /// </summary>
-        public ControlBindings AddParameterizedCommandBinding(object control, ICommand command, object parameter)
+        public ControlBindings AddParameterizedCommandBinding(object control, ICommand command, object param)
         {
-            return Add(new CommandBinding(control, command, BindingOptions.Default, () => Unwrap(parameter)));
+            return Add(new CommandBinding(control, command, BindingOptions.Default, () => Unwrap(param)));
         }
 
         public ControlBindings AddParameterizedCommandBinding(object control, ICommand command, BindingOptions options, object parameter)

@@ -13,6 +13,8 @@ namespace DevExpress.XtraEditors.Repository {
 		public bool WordWrap { get { return _wordWrap; } set { _wordWrap = value; OnPropertiesChanged(); } }
 		public bool AcceptsReturn { get; set; } = true;
 		public bool AcceptsTab { get; set; }
+		/// <summary>How many text lines the editor's preferred height holds (0: its default height).</summary>
+		public int PreferredHeightLinesCount { get; set; }
 
 		/// <summary>How many lines of text the editor is high when it sizes itself (0: as laid out).</summary>
 		public int LinesCount { get { return _linesCount; } set { _linesCount = value; OnPropertiesChanged(); } }

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using Garvanex.Controls.Grids.Heplers;
 
@@ -39,6 +40,30 @@ namespace Garvanex.Controls.Grids.CustomGrid
 
         /// <summary>The smallest height a row may take (0: no limit besides RowHeight).</summary>
         public int MinRowHeight { get; set; }
+
+        /// <summary>
+        /// When set, the selection always is the focused row alone: moving the focus selects the
+        /// new row and nothing else.
+        /// </summary>
+        public bool IsSelectionRestrictedToFocused
+        {
+            get { return _isSelectionRestrictedToFocused; }
+            set
+            {
+                if (_isSelectionRestrictedToFocused == value) return;
+                _isSelectionRestrictedToFocused = value;
+                if (value) FocusedRowChanged += RestrictSelectionToFocused;
+                else FocusedRowChanged -= RestrictSelectionToFocused;
+            }
+        }
+
+        private bool _isSelectionRestrictedToFocused;
+
+        private void RestrictSelectionToFocused(object sender, FocusedRowChangedEventArgs e)
+        {
+            ClearSelection();
+            if (FocusedRowHandle >= 0) SelectRow(FocusedRowHandle);
+        }
 
         /// <summary>Moves the focus to the first row whose item reports a validation error.</summary>
         public bool FocusOnFirstError()

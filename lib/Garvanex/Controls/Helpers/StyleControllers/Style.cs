@@ -179,6 +179,18 @@ namespace Garvanex.Controls.Helpers.StyleControllers
         WizardNoteLabel,
         Wizard_Step_MainCaption,
         Wizard_Step_MainText,
-        XtraLabelControl
+        XtraLabelControl,
+        Description,
+        Text,
+        E,
+        L,
+        U,
+        HyperlinkLabel,
+        LargerBoldedLabelControl,
+        SmallerLabelControl,
+        ButtonControl,
+        CommandButtonLarge,
+        FormCaption,
+        BodyStyle,
     }
 }

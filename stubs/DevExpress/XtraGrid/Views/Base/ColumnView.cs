@@ -38,6 +38,8 @@ namespace DevExpress.XtraGrid.Views.Base {
 		}
 
 		public event FocusedRowChangedEventHandler FocusedRowChanged;
+		/// <summary>Raised after the view took a new data source or its list was reset (all rows read again).</summary>
+		public event EventHandler DataManagerReset;
 		public event EventHandler FocusedColumnChanged;
 		public event SelectionChangedEventHandler SelectionChanged;
 		public event RowFilterEventHandler CustomRowFilter;
@@ -520,6 +522,7 @@ namespace DevExpress.XtraGrid.Views.Base {
 			if (Columns.Count == 0 && OptionsBehavior.AutoPopulateColumns) PopulateColumnsCore();
 			RefreshData();
 			base.OnDataSourceChanged();
+			DataManagerReset?.Invoke(this, EventArgs.Empty);
 		}
 
 		protected internal virtual void OnColumnChanged(GridColumn column, bool layout) {
@@ -604,6 +607,7 @@ namespace DevExpress.XtraGrid.Views.Base {
 				return;
 			}
 			RefreshData();
+			if (e.ListChangedType == ListChangedType.Reset) DataManagerReset?.Invoke(this, EventArgs.Empty);
 		}
 
 		private void BuildDataRows() {
