@@ -30,6 +30,14 @@ namespace Garvanex.Controls.UserControls
             get { return _checkEdit.Properties; }
         }
 
+        /// <summary>The text beside the box (the check box's own caption).</summary>
+        [Localizable(true)]
+        public override string Text
+        {
+            get { return _checkEdit.Text; }
+            set { _checkEdit.Text = value; }
+        }
+
         [DefaultValue(false)]
         public bool Checked
         {
