@@ -16,7 +16,7 @@ namespace Garvanex.Shell.Views.TableViews
         /// Every action starts as a toolbar button of type Other with Group -1. Callers change
         /// these through the setters after construction.
         /// </summary>
-        public UserAction(Action execute, Func<bool> canExecute = null, string text = null) : base(execute, canExecute, text)
+        public UserAction(System.Action execute, Func<bool> canExecute = null, string text = null) : base(execute, canExecute, text)
         {
             BindingOption = BindingOptions.ToolbarButton;
             ActionType = UserActionType.Other;

@@ -5,6 +5,7 @@ using Garvanex.Shell.Properties;
 using Garvanex.Views.Grids;
 using CentralServer;
 using CentralServer.ArchiveStatistic;
+using Server = CentralServer.ArchiveStatistic.Server;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats
 {
