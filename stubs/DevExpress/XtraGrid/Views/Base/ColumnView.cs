@@ -452,11 +452,14 @@ namespace DevExpress.XtraGrid.Views.Base {
 		public override void RefreshData() {
 			if (IsDataUpdateLocked || _refreshing) return;
 			_refreshing = true;
+			int newFocus;
+			bool sameFocus;
+			var oldCount = _dataRows.Count;
 			try {
+				var previous = _focusedRowHandle;
 				var focusedRow = GetFocusedRow();
-				var focusedGroupKey = IsGroupRow(_focusedRowHandle) ? _groups[-_focusedRowHandle - 1].Key : null;
+				var focusedGroupKey = IsGroupRow(previous) ? _groups[-previous - 1].Key : null;
 				var selected = _selectedRows.Select(x => IsGroupRow(x) ? (object)_groups[-x - 1].Key : GetRow(x)).Where(x => x != null).ToList();
-				var oldCount = _dataRows.Count;
 				LoadList();
 				BuildDataRows();
 				BuildVisibleRows();
@@ -465,21 +468,21 @@ namespace DevExpress.XtraGrid.Views.Base {
 					var handle = item is GroupKey ? FindGroup((GroupKey)item) : FindRow(item);
 					if (handle != GridControl.InvalidRowHandle) _selectedRows.Add(handle);
 				}
-				var newFocus = focusedGroupKey != null ? FindGroup(focusedGroupKey) : focusedRow != null ? FindRow(focusedRow) : GridControl.InvalidRowHandle;
+				newFocus = focusedGroupKey != null ? FindGroup(focusedGroupKey) : focusedRow != null ? FindRow(focusedRow) : GridControl.InvalidRowHandle;
 				if (newFocus == GridControl.InvalidRowHandle && _visibleRows.Count > 0) newFocus = _visibleRows[0];
-				var previous = _focusedRowHandle;
-				_focusedRowHandle = GridControl.InvalidRowHandle;
-				_refreshing = false;
-				OnRowsChanged();
-				if (!OptionsSelection.MultiSelect) _selectedRows.Clear();
-				SetFocusedRowHandle(newFocus, true);
-				if (previous == newFocus && newFocus != GridControl.InvalidRowHandle) {
-					// the handle stayed; the rows it stands for may have moved, so listeners learn of it anyway
+				// The same row keeping the same handle is no focus change; anything else is reported below.
+				sameFocus = newFocus == previous && (focusedGroupKey != null || Equals(GetRow(newFocus), focusedRow));
+				_focusedRowHandle = sameFocus ? newFocus : GridControl.InvalidRowHandle;
+				if (!OptionsSelection.MultiSelect) {
+					_selectedRows.Clear();
+					if (sameFocus && newFocus != GridControl.InvalidRowHandle) _selectedRows.Add(newFocus);
 				}
-				if (oldCount != _dataRows.Count) RowCountChanged?.Invoke(this, EventArgs.Empty);
 			} finally {
 				_refreshing = false;
 			}
+			OnRowsChanged();
+			if (!sameFocus) SetFocusedRowHandle(newFocus, true);
+			if (oldCount != _dataRows.Count) RowCountChanged?.Invoke(this, EventArgs.Empty);
 		}
 
 		/// <summary>Repaints one row (its values were changed in the data source).</summary>
