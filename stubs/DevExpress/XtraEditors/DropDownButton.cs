@@ -15,6 +15,10 @@ namespace DevExpress.XtraEditors {
 		private DropDownArrowStyle _dropDownArrowStyle = DropDownArrowStyle.Default;
 		private bool _arrowPressed;
 
+		public DropDownButton() {
+			Padding = new Padding(0, 0, ArrowWidth, 0);
+		}
+
 		public event ShowDropDownControlEventHandler ShowDropDownControl;
 		public event EventHandler ArrowButtonClick;
 
