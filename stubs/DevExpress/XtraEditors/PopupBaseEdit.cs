@@ -95,7 +95,7 @@ namespace DevExpress.XtraEditors {
 		protected override void ApplyProperties() {
 			base.ApplyProperties();
 			if (EditorControl == null) return;
-			ComboBox.Enabled = !Properties.ReadOnly || !Enabled;
+			ComboBox.Enabled = !Properties.ReadOnly;
 			ComboBox.MaxDropDownItems = Math.Max(1, Properties.DropDownRows);
 			if (Properties.PopupWidth > 0) ComboBox.DropDownWidth = Properties.PopupWidth;
 		}
