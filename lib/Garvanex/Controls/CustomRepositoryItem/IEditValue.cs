@@ -1,0 +1,12 @@
+using System;
+
+namespace Garvanex.Controls.CustomRepositoryItem
+{
+    /// <summary>A control that edits one value (EditValue) and tells when it changes; a grid cell can host it.</summary>
+    public interface IEditValue
+    {
+        object EditValue { get; set; }
+
+        event EventHandler EditValueChanged;
+    }
+}
