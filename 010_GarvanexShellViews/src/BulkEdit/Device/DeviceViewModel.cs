@@ -15,7 +15,6 @@ using Garvanex.Views;
 using Garvanex.Data;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Infrastructure.Bindings;
-using Garvanex.Shell.Views.Domain;
 
 namespace Garvanex.Shell.Views.BulkEdit.Device
 {

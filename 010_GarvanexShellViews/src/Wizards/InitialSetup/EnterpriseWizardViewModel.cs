@@ -13,7 +13,7 @@ using Garvanex.Controls;
 using Garvanex.Data;
 using Garvanex.Data.Local;
 using Garvanex.Infrastructure.Bindings;
-using ImageType = Garvanex.Shell.Helpers.ImageType;
+using ImageType = Garvanex.ImageType;
 using Timer = System.Windows.Forms.Timer;
 
 namespace Garvanex.Shell.Views.Wizards.InitialSetup

@@ -19,7 +19,7 @@ using Garvanex.Shell.Views.Wizards.ServerAutoDiscovery.Pages.ServerParameters;
 using Garvanex.Views;
 using Garvanex.Views.Grids;
 
-using Images = Garvanex.Shell.Helpers.Images;
+using Images = Garvanex.Shell.Properties.Images;
 using ServerAutoDiscoveryViewResources = Garvanex.Shell.Properties.Resources;
 using ViewHeaderControlMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode;
 

@@ -9,7 +9,6 @@ using Garvanex.Infrastructure.Bindings.Validation;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.ViewModels.Common;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.Common.Config;
 using Garvanex.Data.Local;

@@ -11,7 +11,6 @@ using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Extensions;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Shell.Views.DetailViews.Shared.Permissions;
-using Garvanex.Shell.Views.Wizards.InitialSetup.Common;
 
 namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users
 {

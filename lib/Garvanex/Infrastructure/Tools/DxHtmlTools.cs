@@ -1,0 +1,50 @@
+using System;
+
+namespace Garvanex.Infrastructure.Tools
+{
+    /// <summary>
+    /// Builds the HTML the grids and labels draw (the DevExpress HTML subset): image tags naming an icon of the
+    /// image store, links, italics, and escaping of text that must show as typed.
+    /// </summary>
+    public static class DxHtmlTools
+    {
+        public enum ImageVerticalAlignment
+        {
+            Top,
+            Center,
+            Middle,
+            Bottom,
+        }
+
+        /// <summary>The text followed by the tag of the icon of imageType.</summary>
+        public static string AppendImageTag(string text, ImageType imageType, ImageVerticalAlignment alignment)
+        {
+            return AppendImageTag(text, imageType.ToString(), alignment);
+        }
+
+        /// <summary>The text followed by the tag of the image of the given name.</summary>
+        public static string AppendImageTag(string text, string imageName, ImageVerticalAlignment alignment)
+        {
+            return (text ?? string.Empty) + string.Format("<image={0};valign={1}>", imageName, alignment.ToString().ToLowerInvariant());
+        }
+
+        /// <summary>The text with the characters HTML gives a meaning to written as entities.</summary>
+        public static string EscapeHtmlTags(this string text)
+        {
+            if (string.IsNullOrEmpty(text))
+                return text ?? string.Empty;
+            return text.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
+        }
+
+        public static string Italize(this string html)
+        {
+            return "<i>" + html + "</i>";
+        }
+
+        /// <summary>A link showing its address.</summary>
+        public static string Link(string url)
+        {
+            return string.Format("<href={0}>{1}</href>", url, EscapeHtmlTags(url));
+        }
+    }
+}
