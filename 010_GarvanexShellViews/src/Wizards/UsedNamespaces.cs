@@ -15,6 +15,10 @@ namespace Garvanex.Shell.Views.DeviceTree { }
 namespace Garvanex.Shell.Views.StreamGroups { }
 namespace Garvanex.Shell.Views.Wizards.FindAndReplace { }
 namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Grids.Commands { }
-namespace Garvanex.Shell.Views.Wizards.EventActionRules.Controls { }
 namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Pages.Start { }
 namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Pages.Add_Channels { }
+namespace Garvanex.Shell.Views.Bases.ResourcesForms { }
+namespace Garvanex.Shell.Views.DeviceTree.DeviceConfiguration { }
+namespace Garvanex.Shell.ViewModels.BulkEdit.Device { }
+namespace Garvanex.Shell.ViewModels.Detail.Channel { }
+namespace Garvanex.Shell.ViewModels.BulkConfiguration.Channel { }

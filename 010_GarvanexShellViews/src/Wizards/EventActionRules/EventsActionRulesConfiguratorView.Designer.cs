@@ -1,4 +1,3 @@
-using Garvanex.Shell.Views.Wizards.EventActionRules.Controls;
 
 namespace Garvanex.Shell.Views.Wizards.EventActionRules
 {

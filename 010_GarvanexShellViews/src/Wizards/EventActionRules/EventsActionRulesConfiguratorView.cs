@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using CentralServer;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Shell.Views.Wizards.EventActionRules.Controls;
 
 namespace Garvanex.Shell.Views.Wizards.EventActionRules
 {

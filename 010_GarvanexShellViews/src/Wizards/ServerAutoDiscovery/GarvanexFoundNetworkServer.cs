@@ -1,6 +1,5 @@
 using System;
 
-using Garvanex.Shell.Views.Controls.ReplicatorServerGrids;
 using Garvanex.Views.Grids;
 using CentralServer;
 
