@@ -8,7 +8,7 @@ using Garvanex.Data.Local;
 using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Utililities.CollectionHelpers;
+using static Garvanex.Infrastructure.Utililities.CollectionHelpers;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Views.Wizards.MultipleDevices.Grids;
 using Garvanex.Views.Grids;

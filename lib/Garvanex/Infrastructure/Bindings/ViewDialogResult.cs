@@ -12,6 +12,18 @@ namespace Garvanex.Infrastructure.Bindings
 
         public bool IsSuccess { get; internal set; }
 
+        /// <summary>Back to the unanswered state (not a success), for a dialog shown again.</summary>
+        public void Reset()
+        {
+            IsSuccess = false;
+            OnReset();
+        }
+
+        /// <summary>Clears what a derived result holds besides success.</summary>
+        protected virtual void OnReset()
+        {
+        }
+
         public static implicit operator bool(ViewDialogResult result)
         {
             return result != null && result.IsSuccess;
