@@ -1,47 +1,61 @@
-using System.Net;
+using System;
 
 namespace Garvanex.Infrastructure.Tools
 {
     /// <summary>
-    /// The small HTML the DevExpress editors draw: links, bold text and icons, which are named by the image
-    /// collection's names (an ImageType's name in the shared image stores).
+    /// Builds the HTML the grids and labels draw (the DevExpress HTML subset): image tags naming an icon of the
+    /// image store, links, italics, and escaping of text that must show as typed.
     /// </summary>
     public static class DxHtmlTools
     {
         public enum ImageVerticalAlignment
         {
             Top,
+            Center,
             Middle,
-            Bottom
+            Bottom,
         }
 
-        /// <summary>A link to url showing text (the url itself when text is null).</summary>
-        public static string Link(string url, string text = null)
-        {
-            return string.Format("<href={0}>{1}</href>", url, EscapeHtmlTags(text ?? url));
-        }
-
-        public static string Bold(this string text)
-        {
-            return "<b>" + text + "</b>";
-        }
-
-        /// <summary>Text with its markup characters escaped, so the editor shows it as typed.</summary>
-        public static string EscapeHtmlTags(string text)
-        {
-            return WebUtility.HtmlEncode(text ?? string.Empty);
-        }
-
-        /// <summary>text followed by the icon of imageType.</summary>
+        /// <summary>The text followed by the tag of the icon of imageType.</summary>
         public static string AppendImageTag(string text, ImageType imageType, ImageVerticalAlignment alignment = ImageVerticalAlignment.Middle)
         {
             return AppendImageTag(text, imageType.ToString(), alignment);
         }
 
-        /// <summary>text followed by the image named imageName.</summary>
+        /// <summary>The text followed by the tag of the image of the given name.</summary>
         public static string AppendImageTag(string text, string imageName, ImageVerticalAlignment alignment = ImageVerticalAlignment.Middle)
         {
-            return (text ?? string.Empty) + string.Format("<image={0};align={1}>", imageName, alignment.ToString().ToLowerInvariant());
+            return (text ?? string.Empty) + string.Format("<image={0};valign={1}>", imageName, alignment.ToString().ToLowerInvariant());
+        }
+
+        /// <summary>The text with the characters HTML gives a meaning to written as entities.</summary>
+        public static string EscapeHtmlTags(this string text)
+        {
+            if (string.IsNullOrEmpty(text))
+                return text ?? string.Empty;
+            return text.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
+        }
+
+        public static string Italize(this string html)
+        {
+            return "<i>" + html + "</i>";
+        }
+
+        /// <summary>A link showing text.</summary>
+        public static string Link(string url, string text)
+        {
+            return string.Format("<href={0}>{1}</href>", url, EscapeHtmlTags(text ?? url));
+        }
+
+        public static string Bold(this string html)
+        {
+            return "<b>" + html + "</b>";
+        }
+
+        /// <summary>A link showing its address.</summary>
+        public static string Link(string url)
+        {
+            return string.Format("<href={0}>{1}</href>", url, EscapeHtmlTags(url));
         }
     }
 }
