@@ -1,6 +1,8 @@
 // Stand-in for the DevExpress type DevExpress.XtraGrid.Columns.OptionsColumn (DevExpress WinForms is not served by any registry).
 // What the user may do with a grid column.
 
+using DevExpress.Utils;
+
 namespace DevExpress.XtraGrid.Columns {
 	public class OptionsColumn {
 		public bool AllowEdit { get; set; } = true;
@@ -11,7 +13,7 @@ namespace DevExpress.XtraGrid.Columns {
 		public bool AllowSize { get; set; } = true;
 		public bool FixedWidth { get; set; }
 		public bool ReadOnly { get; set; }
-		public bool Printable { get; set; } = true;
+		public DefaultBoolean Printable { get; set; } = DefaultBoolean.Default;
 		public bool ShowCaption { get; set; } = true;
 		public bool ShowInCustomizationForm { get; set; } = true;
 	}
