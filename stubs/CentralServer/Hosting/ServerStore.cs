@@ -68,7 +68,7 @@ namespace CentralServer.Hosting
         }
 
         /// <summary>
-        /// Seed format: { "LocalConfig": {...}, "License": {...}, "DeviceModels": [...],
+        /// Seed format: { "LocalConfig": {...}, "License": {...}, "DeviceModels": [...], "Settings": {...},
         /// "Objects": { "Server": [...], "User": [{ ..., "Password": "..." }], ... } }.
         /// Each key under Objects names a class of the CentralServer namespace.
         /// </summary>
@@ -81,6 +81,8 @@ namespace CentralServer.Hosting
             state.License = seed["License"] != null ? seed["License"].ToObject<License>() : NoPaidFeatures();
             if (seed["DeviceModels"] != null)
                 state.DeviceModels = seed["DeviceModels"].ToObject<List<DeviceModel>>();
+            if (seed["Settings"] != null)
+                state.Settings = seed["Settings"].ToObject<Dictionary<string, string>>();
             var objects = (JObject)seed["Objects"] ?? new JObject();
             foreach (var property in objects.Properties())
             {
@@ -356,9 +358,27 @@ namespace CentralServer.Hosting
                     return _state.Objects.OfType<Relation>();
                 case CSObjectTypes.ResourceUser:
                     return _state.Objects.OfType<Permission>();
+                case CSObjectTypes.TimeZone:
+                    return SystemTimeZones();
                 default:
                     var aliased = ObjectTypeMap.Canonical(type);
                     return _state.Objects.Where(x => x.ObjectType == aliased);
+            }
+        }
+
+        /// <summary>The time zones of the server machine, numbered in the order the system lists them.</summary>
+        static IEnumerable<ICSObject> SystemTimeZones()
+        {
+            int id = 1;
+            foreach (var zone in TimeZoneInfo.GetSystemTimeZones())
+            {
+                yield return new TimeZone
+                {
+                    Id = id++,
+                    Title = zone.DisplayName,
+                    StandardName = zone.Id,
+                    BiasMinutes = (int)zone.BaseUtcOffset.TotalMinutes
+                };
             }
         }
 
@@ -416,6 +436,7 @@ namespace CentralServer.Hosting
                 foreach (var item in items)
                     RemapIds(item.Object, result.Map);
 
+                _pendingNextId = nextId;
                 foreach (var item in items)
                 {
                     int error;
@@ -432,7 +453,7 @@ namespace CentralServer.Hosting
 
                 _state.Objects = working;
                 _state.Passwords = passwords;
-                _state.NextId = nextId;
+                _state.NextId = _pendingNextId;
                 AddAudit(userId, items.Select(x => x.Request.OperationType + " " + x.Object.GetType().Name + " " + x.Object.Id), "ConfigurationActions", "ConfigurationChanged");
                 Save();
             }
@@ -567,6 +588,10 @@ namespace CentralServer.Hosting
                 message = "The relation joins objects that do not exist or cannot be joined.";
                 return false;
             }
+            // A relation that already exists is not stored twice.
+            if (relation != null && IsCreate(operation)
+                && working.OfType<Relation>().Any(x => x.ParentId == relation.ParentId && x.ChildId == relation.ChildId))
+                return true;
 
             var user = csObject as User;
             if (user != null)
@@ -590,6 +615,8 @@ namespace CentralServer.Hosting
                 user.Password = null;
             }
 
+            SyncParentRelation(working, csObject);
+
             if (existing != null)
             {
                 var existingResource = existing as IResource;
@@ -603,6 +630,29 @@ namespace CentralServer.Hosting
             }
             return true;
         }
+
+        /// <summary>
+        /// A device's server and a channel's device are also its parent relation: the relation follows
+        /// ParentId (added when missing, moved when the parent changes).
+        /// </summary>
+        void SyncParentRelation(List<CsObject> working, CsObject csObject)
+        {
+            int parentId;
+            if (csObject is Device)
+                parentId = ((Device)csObject).ParentId;
+            else if (csObject is DeviceChannel)
+                parentId = ((DeviceChannel)csObject).ParentId;
+            else
+                return;
+            var parentType = csObject is Device ? typeof(Server) : typeof(Device);
+            working.RemoveAll(x => x is Relation && ((Relation)x).ChildId == csObject.Id
+                && ((Relation)x).ParentId != parentId
+                && working.Any(p => p.Id == ((Relation)x).ParentId && p.GetType() == parentType));
+            if (parentId > 0 && !working.OfType<Relation>().Any(x => x.ParentId == parentId && x.ChildId == csObject.Id))
+                working.Add(new Relation(parentId, csObject.Id) { Id = _pendingNextId++ });
+        }
+
+        int _pendingNextId;
 
         static UserPolicies GetPoliciesFrom(List<CsObject> working)
         {
