@@ -446,10 +446,10 @@ namespace CentralServer
             }
         }
 
-        /// <summary>Lens profiles the server offers for a dewarping type (from its settings).</summary>
+        /// <summary>Lens profiles the server offers for a dewarping type (its settings "Lenses.<type number>").</summary>
         public List<string> GetLensList(DewarpTypes type)
         {
-            var text = Store.GetSetting("Lenses." + type);
+            var text = Store.GetSetting("Lenses." + (int)type);
             return text != null ? text.Split(';').ToList() : new List<string>();
         }
 
