@@ -2,6 +2,7 @@ using System.ComponentModel;
 using System.Drawing;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Editors;
+using Garvanex.Controls.Editors.CustomIconTextEdit;
 
 namespace Garvanex.Controls.UserControls
 {
