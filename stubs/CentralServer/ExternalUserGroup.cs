@@ -3,6 +3,8 @@ namespace CentralServer
 {
     public class ExternalUserGroup
     {
+        public string Title { get; set; }
+
         public string Name { get; set; }
 
         public string FullName { get; set; }

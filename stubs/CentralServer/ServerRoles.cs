@@ -26,5 +26,7 @@ namespace CentralServer
         Superserver = 0x20000,
         VideoArchive = 0x40000,
         VideoPlayer = 0x80000,
+        DataManager = 0x100000,
+        Processor = 0x200000,
     }
 }
