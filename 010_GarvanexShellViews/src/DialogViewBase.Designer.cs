@@ -10,7 +10,6 @@ namespace Garvanex.Shell.Views
     using Garvanex.Controls.Controls;
     using Garvanex.Data;
     using Garvanex.Controls;
-    using Garvanex.Controls.PropertyGrids;
     using Garvanex.Controls.Helpers;
 
 

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
 using Garvanex.Controls.Layouts;
-using Garvanex.Controls.UiStyleController;
 using Garvanex.Controls.Controls;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;

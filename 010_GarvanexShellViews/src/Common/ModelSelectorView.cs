@@ -1,5 +1,4 @@
 using System.Linq.Expressions;
-using Garvanex.Controls.Grids.Dialogs;
 using Garvanex.Controls.Grids.Heplers;
 using DevExpress.XtraGrid.Columns;
 using Garvanex.Controls;

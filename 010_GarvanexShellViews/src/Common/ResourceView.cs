@@ -1,9 +1,7 @@
 using System.Linq.Expressions;
 using CentralServer;
-using Garvanex.Controls.Grids.Dialogs;
 using Garvanex.Controls.Grids.Heplers;
 using Garvanex.Controls;
-using Garvanex.Controls.Helpers.DrawHelper;
 using Garvanex.Formatters;
 using Garvanex.Infrastructure.Extensions;
 using Garvanex.Shell.Helpers;

@@ -1,5 +1,4 @@
 using CentralServer;
-using Garvanex.Controls.Grid;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;

@@ -12,7 +12,7 @@ using Garvanex.Infrastructure.Extensions;
 using Garvanex.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Dialogs;
 using Garvanex.Shell.Dialogs.UserProfile;
-using Garvanex.Shell.Events;
+using static Garvanex.Shell.Events;
 using Garvanex.Shell.Views.MainView.Controls;
 using Garvanex.Shell.Views.TableViews;
 using Garvanex.Shell.Views.TableViews.Audit.AuditJournalServers;

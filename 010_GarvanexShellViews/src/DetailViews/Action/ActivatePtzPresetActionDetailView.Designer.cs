@@ -1,4 +1,3 @@
-using Garvanex.Controls.ThemeSelection;
 using Garvanex.Data.Localization;
 namespace Garvanex.Shell.Views.DetailViews.Action
 {

@@ -1,8 +1,7 @@
 using System;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Editors.CustomIconTextEdit;
-using Garvanex.Controls.Helpers.LookupHelpers;
-using Garvanex.Controls.ThemeSelection;
+using static Garvanex.Controls.Helpers.LookupHelpers;
 using Garvanex.Infrastructure.Bindings.Commands;
 using CentralServer;
 using Garvanex.Shell.Helpers;

@@ -9,7 +9,6 @@ using CentralServer;
 using Garvanex.Controls;
 using Garvanex.Controls.Editors;
 using Garvanex.Controls.Layouts;
-using Garvanex.Controls.Menus.Buttons;
 using Garvanex.Controls.UserControls;
 using Garvanex.Shell.Views.DetailViews.List;
 using Garvanex.Shell.Views.DetailViews.SlaveItem;

@@ -7,7 +7,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
     using CentralServer;
     using Garvanex.Controls.Controls;
     using Garvanex.Controls.Helpers;
-    using Garvanex.Controls.Helpers.LookupHelpers;
+    using static Garvanex.Controls.Helpers.LookupHelpers;
     using Garvanex.Controls.UserControls;
     using Garvanex.Data.Localization;
     using Garvanex.Infrastructure.Bindings;

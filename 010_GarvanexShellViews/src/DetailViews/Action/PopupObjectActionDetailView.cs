@@ -1,7 +1,7 @@
 using Garvanex.Shell.Properties;
 using CentralServer;
 using Garvanex.Controls.Controls;
-using Garvanex.Controls.Helpers.LookupHelpers;
+using static Garvanex.Controls.Helpers.LookupHelpers;
 using Garvanex.Data;
 using Garvanex.Data.Localization;
 using Garvanex.Infrastructure.Validation;
@@ -14,8 +14,6 @@ using System.Windows.Forms;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews.Action;
-using Garvanex.Controls.VideoSources.Releases.Abstract;
-using Garvanex.Controls.VideoSources;
 using Garvanex.Shell.Views.DataViews.Results.Support;
 
 namespace Garvanex.Shell.Views.DetailViews.Action {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Editors.CustomIconTextEdit;
 using Garvanex.Controls.Helpers;
-using Garvanex.Controls.Editors.BaseCustomEdit;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
 using Garvanex.Data.Localization;

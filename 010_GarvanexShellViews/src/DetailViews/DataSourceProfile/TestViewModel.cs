@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using Garvanex.Controls.Forms;
 using Garvanex.Controls.Grids.Heplers;
 using Garvanex.Controls.Helpers;
 using Garvanex.Infrastructure;

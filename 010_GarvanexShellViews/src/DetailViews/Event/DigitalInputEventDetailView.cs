@@ -4,9 +4,8 @@ namespace Garvanex.Shell.Views.DetailViews.Event
     using System.Windows.Forms;
 
     using Garvanex.Controls.Controls;
-    using Garvanex.Controls.EditControls;
     using Garvanex.Controls.Helpers;
-    using Garvanex.Controls.Helpers.LookupHelpers;
+    using static Garvanex.Controls.Helpers.LookupHelpers;
     using Garvanex.Controls.Helpers.StyleControllers;
     using Garvanex.Controls.Layouts;
     using Garvanex.Controls.UserControls;

@@ -1,6 +1,6 @@
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
-using Garvanex.Controls.Helpers.LookupHelpers;
+using static Garvanex.Controls.Helpers.LookupHelpers;
 using Garvanex.Controls.Helpers.StyleControllers;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;

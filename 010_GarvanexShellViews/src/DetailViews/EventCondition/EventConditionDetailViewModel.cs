@@ -5,7 +5,6 @@ using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using System.Drawing;
-using Garvanex.Controls.Image;
 using Garvanex.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.EventCondition

@@ -5,8 +5,6 @@ using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.DataAccess;
 using Garvanex.Infrastructure.DataAccess.Bindings;
-using Garvanex.Controls.Annotations;
-using Garvanex.Controls.Grids.Reporting;
 using Garvanex.Controls.Grids.CustomPropertyGrid;
 using Garvanex.Controls.CustomRepositoryItem.Generic;
 

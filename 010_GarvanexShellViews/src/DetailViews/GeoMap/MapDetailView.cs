@@ -1,6 +1,5 @@
 using System;
 using CentralServer;
-using Garvanex.Controls.Common;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell.Properties;
 

@@ -7,7 +7,6 @@ using System.Drawing.Drawing2D;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Layouts;
-using Garvanex.Controls.Translation;
 using Garvanex.Controls.UserControls;
 using Garvanex.Shell.DefaultPage;
 using Garvanex.Shell.Helpers;

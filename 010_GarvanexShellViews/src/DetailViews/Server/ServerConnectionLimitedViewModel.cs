@@ -1,6 +1,5 @@
 using System.Linq;
 using Garvanex.Components;
-using Garvanex.Controls.Labeling;
 using Garvanex.Data;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Infrastructure.Validation;

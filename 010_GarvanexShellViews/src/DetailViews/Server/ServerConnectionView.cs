@@ -8,10 +8,8 @@ using System.Windows.Forms;
 
 using Garvanex.Controls.BaseUserControls;
 using Garvanex.Controls.Controls;
-using Garvanex.Controls.Controls.CustomIconTextEdit;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Layouts;
-using Garvanex.Controls.StyleSchemes;
 using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Utililities.Controls;

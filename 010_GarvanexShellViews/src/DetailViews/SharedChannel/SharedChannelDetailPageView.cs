@@ -9,7 +9,6 @@ using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Infrastructure.Utililities.Controls;
-using Garvanex.Infrastructure.Utililities.Controls.Localization;
 using Garvanex.Data.Localization;
 using Garvanex.Infrastructure.Extensions;
 

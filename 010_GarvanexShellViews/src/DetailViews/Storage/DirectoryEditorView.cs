@@ -1,13 +1,8 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using Garvanex.Controls;
-using Garvanex.Controls.BaseControls;
-using Garvanex.Controls.Controls.ControlStates;
-using Garvanex.Controls.Controls.GridControlView;
-using Garvanex.Controls.Controls.TreeListControl;
 using Garvanex.Controls.Editors.CustomIconTextEdit;
 using Garvanex.Controls.Helpers;
-using Garvanex.Controls.MenuBar;
 using Garvanex.Implementation.ComboBoxes;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.AggregatedProperties;

@@ -6,7 +6,7 @@ using Garvanex.Controls.BaseUserControls;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Editors.CustomIconTextEdit;
 using Garvanex.Controls.Helpers;
-using Garvanex.Controls.Helpers.LookupHelpers;
+using static Garvanex.Controls.Helpers.LookupHelpers;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure.Utililities;

@@ -15,13 +15,10 @@ using Garvanex.Session;
 using Garvanex.Shell;
 using Garvanex.VideoWall;
 using Garvanex.Controls.VideoWall;
-using Garvanex.Controls.TouchWall;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
 using Garvanex.Controls.Grids.CustomPropertyGrid;
-using Garvanex.Controls.UserControls.Filter;
-using Garvanex.Controls.VideoWall.Cameras;
 using zenroRix.Library.Utilities;
 using Timer = Garvanex.Timing.Timer;
 

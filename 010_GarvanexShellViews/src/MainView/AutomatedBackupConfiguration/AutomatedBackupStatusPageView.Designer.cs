@@ -10,7 +10,6 @@ namespace Garvanex.Shell.Views.MainView.AutomatedBackupConfiguration
     using Garvanex.Controls.Helpers.StyleControllers;
     using Garvanex.Controls.Layouts;
     using Garvanex.Controls.UserControls;
-    using Garvanex.Controls.PropertyGrids;
     using Garvanex.D2D.DrawingObjects;
     using Garvanex.Infrastructure.Mvvm;
 

@@ -13,7 +13,6 @@ namespace Garvanex.Shell.Views.MainView.AutomatedBackupConfiguration
     using Garvanex.Infrastructure.Utililities;
     using Garvanex.Controls.Helpers;
     using Garvanex.Controls.Helpers.StyleControllers;
-    using Garvanex.Controls.PropertyGrids;
     using Garvanex.Infrastructure.Data;
     using DevExpress.XtraEditors;
 

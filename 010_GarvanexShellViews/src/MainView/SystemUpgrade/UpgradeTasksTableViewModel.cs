@@ -1,5 +1,4 @@
 using CentralServer;
-using Garvanex.Controls.DataGrid;
 using Garvanex.Data;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;

@@ -9,7 +9,6 @@ using Garvanex.Maps.GeoMap;
 
 using System.ComponentModel;
 using System.Windows;
-using Garvanex.Controls.Annotations;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Grids.CustomPropertyGrid;
 using GARVANEX = CentralServer;

@@ -15,7 +15,6 @@ using Garvanex.Controls.CustomRepositoryItem.Generic;
 using Garvanex.Shell.Views.DetailViews.Map.Editors;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls;
-using Garvanex.Controls.Grids.Reporting;
 using Garvanex.Shell.Properties;
 using Garvanex.Infrastructure.Config;
 using Garvanex.Infrastructure.Serialization;

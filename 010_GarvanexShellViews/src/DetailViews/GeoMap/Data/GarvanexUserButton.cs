@@ -11,7 +11,6 @@ using Garvanex.Controls.CustomRepositoryItem.Generic;
 using Garvanex.Shell.Views.DetailViews.Map.Editors;
 using Garvanex.Controls;
 using Garvanex.Controls.Helpers;
-using Garvanex.Controls.Grids.Reporting;
 using Garvanex.Shell.Properties;
 using GARVANEX = CentralServer;
 using Garvanex.Shell.Views.DetailViews.Map.Helpers;

@@ -6,7 +6,6 @@ using Garvanex.Shell.Views.Shared;
 
 using CentralServer;
 
-using Garvanex.Controls.Views;
 
 using Garvanex.D2D;
 using Garvanex.D2D.Maps;

@@ -6,7 +6,6 @@ using CentralServer;
 using Garvanex.Controls.BaseUserControls;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Layouts;
-using Garvanex.Controls.Translation;
 using Garvanex.Controls.UserControls;
 using Garvanex.Shell.DefaultPage;
 using Garvanex.Shell.Helpers;

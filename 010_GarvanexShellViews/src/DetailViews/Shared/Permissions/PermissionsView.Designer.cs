@@ -2,7 +2,6 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Permissions
 {
 	using System.Windows.Forms;
 
-	using Garvanex.Controls.Buttons;
 	using Garvanex.Controls.Editors;
 	using Garvanex.Controls.Layouts;
 	using Garvanex.Controls.UserControls;

@@ -6,7 +6,6 @@ using CentralServer;
 
 using Garvanex.Controls.Grids.CustomGrid;
 using Garvanex.Controls.Helpers;
-using Garvanex.Controls.UiModes;
 using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell.Views.Common;

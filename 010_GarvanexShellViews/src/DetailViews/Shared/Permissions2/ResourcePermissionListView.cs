@@ -2,7 +2,6 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Permissions2 {
     using CentralServer;
     using Garvanex.Controls;
     using Garvanex.Controls.Controls;
-    using Garvanex.Controls.Formatters;
     using Garvanex.Controls.Grids.CustomGrid;
     using Garvanex.Controls.Grids.Heplers;
     using Garvanex.Controls.Helpers;

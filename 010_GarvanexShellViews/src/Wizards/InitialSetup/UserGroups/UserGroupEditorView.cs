@@ -5,7 +5,6 @@ using Garvanex.Controls;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Editors;
 using Garvanex.Controls.Helpers;
-using Garvanex.Controls.Helpers.HtmlGenerators;
 using Garvanex.Controls.Layouts;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using CentralServer;
 using CentralServer.Catalog;
 using Garvanex.Controls;
-using Garvanex.Controls.Generic.Grids.Helpers;
 using Garvanex.Controls.Grids.Heplers;
 using Garvanex.Controls.Helpers;
 using Garvanex.Infrastructure.Bindings;

@@ -9,7 +9,6 @@ using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Views.Grids;
 using Garvanex.Controls.Grids.Heplers;
 using static Garvanex.Controls.UiGlobals;
-using Garvanex.Controls.Buttons;
 using DevExpress.XtraEditors;
 
 namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Grids

@@ -8,7 +8,7 @@ using Garvanex.Shell.Helpers;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Properties;
 using Garvanex.Infrastructure.Utililities;
-using Garvanex.Controls.Helpers.LookupHelpers;
+using static Garvanex.Controls.Helpers.LookupHelpers;
 using Garvanex.Infrastructure;
 
 namespace Garvanex.Shell.ViewModels.DetailViewModels.Actions
