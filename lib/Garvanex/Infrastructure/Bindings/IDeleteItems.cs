@@ -1,0 +1,10 @@
+using System;
+
+namespace Garvanex.Infrastructure.Bindings
+{
+    /// <summary>A view model whose rows the user can delete; Deleted names them.</summary>
+    public interface IDeleteItems
+    {
+        event EventHandler<DeleteEventArgs> Deleted;
+    }
+}
