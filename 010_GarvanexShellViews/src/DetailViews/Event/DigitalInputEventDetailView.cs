@@ -4,7 +4,6 @@ namespace Garvanex.Shell.Views.DetailViews.Event
     using System.Windows.Forms;
 
     using Garvanex.Controls.Controls;
-    using Garvanex.Controls.EditControls;
     using Garvanex.Controls.Helpers;
     using static Garvanex.Controls.Helpers.LookupHelpers;
     using Garvanex.Controls.Helpers.StyleControllers;
