@@ -44,6 +44,8 @@ namespace CentralServer.Hosting
             var store = new ServerStore(folder, state) { _seedFile = seedFile };
             if (!File.Exists(path))
                 store.Save();
+            else
+                store._loadedWriteTime = File.GetLastWriteTimeUtc(path);
             return store;
         }
 
@@ -116,13 +118,47 @@ namespace CentralServer.Hosting
             if (File.Exists(path))
                 File.Delete(path);
             File.Move(temp, path);
+            _loadedWriteTime = File.GetLastWriteTimeUtc(path);
+        }
+
+        DateTime _loadedWriteTime;
+
+        /// <summary>
+        /// Another process on this machine (the console and the wizards program share the data folder)
+        /// may have written the state: read it again when the file changed since this store read or wrote it.
+        /// </summary>
+        void ReloadIfChanged()
+        {
+            var path = Path.Combine(_folder, StateFileName);
+            try
+            {
+                if (!File.Exists(path))
+                    return;
+                var written = File.GetLastWriteTimeUtc(path);
+                if (written == _loadedWriteTime)
+                    return;
+                var state = JsonConvert.DeserializeObject<StoreState>(File.ReadAllText(path), CsObjectSerializer.Settings);
+                if (state != null)
+                    _state = state;
+                _loadedWriteTime = written;
+            }
+            catch (IOException)
+            {
+                // The other process is writing it; this store keeps what it has.
+            }
+            catch (JsonException)
+            {
+            }
         }
 
         /// <summary>Writes the state file now (for backups of the data folder).</summary>
         public void Flush()
         {
             lock (_sync)
+            {
+                ReloadIfChanged();
                 Save();
+            }
         }
 
         /// <summary>Reads the state file again (after a restore of the data folder).</summary>
@@ -130,6 +166,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 var path = Path.Combine(_folder, StateFileName);
                 _state = File.Exists(path)
                     ? JsonConvert.DeserializeObject<StoreState>(File.ReadAllText(path), CsObjectSerializer.Settings)
@@ -148,6 +185,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 change(_state.LocalConfig);
                 Save();
             }
@@ -162,6 +200,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 _state.License = CsObjectSerializer.Copy(license);
                 Save();
             }
@@ -176,6 +215,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 string value;
                 return _state.Settings.TryGetValue(key, out value) ? value : null;
             }
@@ -185,6 +225,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 _state.Settings[key] = value;
                 Save();
             }
@@ -199,6 +240,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 userId = 0;
                 var user = _state.Objects.OfType<User>()
                     .FirstOrDefault(x => string.Equals(x.Title, userName, StringComparison.OrdinalIgnoreCase));
@@ -225,6 +267,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 var user = CsObjectSerializer.Copy(_state.Objects.OfType<User>().FirstOrDefault(x => x.Id == userId));
                 if (user != null)
                 {
@@ -241,6 +284,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 var policies = _state.Objects.OfType<Policies>().FirstOrDefault();
                 return policies != null ? policies.GetUserPolicies() : new UserPolicies();
             }
@@ -257,6 +301,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 var user = _state.Objects.OfType<User>().FirstOrDefault(x => x.Id == userId);
                 PasswordRecord record;
                 if (user == null || !_state.Passwords.TryGetValue(userId, out record) || !record.Matches(oldPassword))
@@ -293,6 +338,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 var result = new List<ICSObject>();
                 if (request.ObjectTypes.Count == 0)
                 {
@@ -329,13 +375,21 @@ namespace CentralServer.Hosting
         public T Find<T>(int id) where T : class, ICSObject
         {
             lock (_sync)
+            {
+                ReloadIfChanged();
+                ReloadIfChanged();
                 return CsObjectSerializer.Copy(_state.Objects.OfType<T>().FirstOrDefault(x => x.Id == id));
+            }
         }
 
         public IList<T> All<T>()
         {
             lock (_sync)
+            {
+                ReloadIfChanged();
+                ReloadIfChanged();
                 return CsObjectSerializer.Copy(_state.Objects.OfType<T>().ToList());
+            }
         }
 
         static ICSObject Strip(ICSObject csObject)
@@ -417,6 +471,7 @@ namespace CentralServer.Hosting
             var result = new UpdateResult();
             lock (_sync)
             {
+                ReloadIfChanged();
                 var working = CsObjectSerializer.Copy(_state.Objects);
                 var passwords = new Dictionary<int, PasswordRecord>(_state.Passwords);
                 var nextId = _state.NextId;
@@ -490,6 +545,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 AddAudit(userId, new[] { text }, "OperatorActions", "EventTested");
                 Save();
             }
@@ -498,7 +554,11 @@ namespace CentralServer.Hosting
         public IList<AuditRecordData> GetAudit()
         {
             lock (_sync)
+            {
+                ReloadIfChanged();
+                ReloadIfChanged();
                 return CsObjectSerializer.Copy(_state.Audit);
+            }
         }
 
         internal static bool IsCreate(RequestOperationType type)
@@ -677,6 +737,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 if (resetData)
                 {
                     var fresh = Seed(ReadSeedText(_seedFile));
@@ -705,6 +766,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 _state.LocalConfig.Name = name;
                 var server = _state.Objects.OfType<Server>().FirstOrDefault(x => x.Id == _state.LocalConfig.ServerId);
                 if (server != null)
@@ -717,6 +779,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 SetPorts(cynotecPort, httpPort, cynotecPortPublic, httpPortPublic);
                 Save();
             }
@@ -738,6 +801,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 var serverId = _state.LocalConfig.ServerId;
                 var connection = _state.Objects.OfType<Connection>().FirstOrDefault(x => x.ResourceId == serverId);
                 if (connection == null)
@@ -772,6 +836,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 var configuration = new StoreState
                 {
                     NextId = _state.NextId,
@@ -790,7 +855,11 @@ namespace CentralServer.Hosting
         public string ExportAudit()
         {
             lock (_sync)
+            {
+                ReloadIfChanged();
+                ReloadIfChanged();
                 return JsonConvert.SerializeObject(_state.Audit, CsObjectSerializer.Settings);
+            }
         }
 
         /// <summary>Replaces the configuration and/or the audit journal (null leaves a group as it is).</summary>
@@ -811,6 +880,7 @@ namespace CentralServer.Hosting
             }
             lock (_sync)
             {
+                ReloadIfChanged();
                 if (imported != null)
                 {
                     _state.Objects = imported.Objects ?? new List<CsObject>();
