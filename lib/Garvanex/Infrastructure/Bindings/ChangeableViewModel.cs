@@ -18,6 +18,10 @@ namespace Garvanex.Infrastructure.Bindings
         private readonly List<ValidationRule> _rules = new List<ValidationRule>();
         private readonly Dictionary<string, string> _errors = new Dictionary<string, string>();
         private readonly List<ChangeTracker> _trackers = new List<ChangeTracker>();
+        private readonly List<Func<object>> _subModels = new List<Func<object>>();
+        private readonly List<Func<bool>> _isChangedDelegates = new List<Func<bool>>();
+        private readonly Dictionary<string, object> _namedSubModels = new Dictionary<string, object>();
+        private Dictionary<System.Reflection.PropertyInfo, object> _trackedProperties;
 
         /// <summary>
         /// Raised when Validate changed the set of errors.
@@ -50,7 +54,7 @@ namespace Garvanex.Infrastructure.Bindings
         /// </summary>
         public virtual bool IsValid
         {
-            get { return _rules.All(x => x.IsValid()); }
+            get { return _rules.All(x => x.IsValid()) && SubModels.All(x => x.IsValid); }
         }
 
         /// <summary>
@@ -74,7 +78,10 @@ namespace Garvanex.Infrastructure.Bindings
                 var handler = ErrorsChanged;
                 if (handler != null) handler(this, EventArgs.Empty);
             }
-            return _errors.Count == 0;
+            var areSubModelsValid = true;
+            foreach (var subModel in SubModels)
+                areSubModelsValid &= subModel.Validate();
+            return _errors.Count == 0 && areSubModelsValid;
         }
 
         /// <summary>
@@ -94,7 +101,7 @@ namespace Garvanex.Infrastructure.Bindings
         /// <summary>
         /// Tells the views that an action was refused because values are invalid.
         /// </summary>
-        protected void RaiseValidationError()
+        public virtual void RaiseValidationError()
         {
             var handler = ValidationErrorRaised;
             if (handler != null) handler(this, EventArgs.Empty);
@@ -132,6 +139,88 @@ namespace Garvanex.Infrastructure.Bindings
         protected void ResetChanges()
         {
             foreach (var tracker in _trackers) tracker.Reset();
+            _trackedProperties = ReadTrackedProperties();
+        }
+
+        /// <summary>
+        /// Whether anything was changed: a tracked field (TrackChanges, or a property marked [TrackChanges]), a
+        /// sub-model, or what a registered delegate says.
+        /// </summary>
+        public virtual bool IsChanged
+        {
+            get
+            {
+                if (_trackedProperties == null)
+                    _trackedProperties = ReadTrackedProperties();
+                return GetHasChanges()
+                    || _trackedProperties.Any(x => !Equals(x.Key.GetValue(this, null), x.Value))
+                    || _isChangedDelegates.Any(x => x())
+                    || SubModels.Any(x => x.IsChanged);
+            }
+        }
+
+        /// <summary>Adds a test IsChanged asks.</summary>
+        protected void RegisterGetIsChangedDelegate(Func<bool> isChanged)
+        {
+            _isChangedDelegates.Add(isChanged);
+        }
+
+        /// <summary>
+        /// Makes a part of this view model (a page, a field) count in its changes and its validation: IsChanged and
+        /// Validate ask it, and its changes refresh this view model's state. The expression is read each time, so
+        /// the part may be replaced.
+        /// </summary>
+        protected void RegisterSubModel<T>(Expression<Func<T>> subModel)
+        {
+            var getter = subModel.Compile();
+            _subModels.Add(() => getter());
+            var current = getter() as INotifyPropertyChanged;
+            if (current != null)
+                current.PropertyChanged += SubModel_PropertyChanged;
+        }
+
+        /// <summary>Sets a sub-model field; with isTrack true the new value counts as a sub-model.</summary>
+        protected bool SetSubmodel<T>(ref T field, T value, bool isTrack, string propertyName) where T : class
+        {
+            if (ReferenceEquals(field, value))
+                return false;
+            var old = field as INotifyPropertyChanged;
+            if (old != null)
+                old.PropertyChanged -= SubModel_PropertyChanged;
+            field = value;
+            _namedSubModels.Remove(propertyName);
+            if (isTrack && value != null)
+            {
+                _namedSubModels[propertyName] = value;
+                var notify = value as INotifyPropertyChanged;
+                if (notify != null)
+                    notify.PropertyChanged += SubModel_PropertyChanged;
+            }
+            OnPropertyChanged(propertyName);
+            return true;
+        }
+
+        private IEnumerable<ChangeableViewModel> SubModels
+        {
+            get
+            {
+                return _subModels.Select(x => x()).Concat(_namedSubModels.Values)
+                    .OfType<ChangeableViewModel>().Where(x => !ReferenceEquals(x, this)).ToList();
+            }
+        }
+
+        private void SubModel_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (!IsUpdatesSuspended)
+                NotifyCommands();
+        }
+
+        private Dictionary<System.Reflection.PropertyInfo, object> ReadTrackedProperties()
+        {
+            return GetType().GetProperties()
+                .Where(x => x.CanRead && x.GetIndexParameters().Length == 0 && x.IsDefined(typeof(TrackChangesAttribute), true))
+                .Where(x => !typeof(ChangeableViewModel).IsAssignableFrom(x.PropertyType))
+                .ToDictionary(x => x, x => x.GetValue(this, null));
         }
 
         /// <summary>
