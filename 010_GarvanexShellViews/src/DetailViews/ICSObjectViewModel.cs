@@ -6,7 +6,6 @@ namespace Garvanex.Shell.Views.DetailViews {
     using Garvanex.Infrastructure.Bindings;
     using Garvanex.Infrastructure.Bindings.Commands;
     using Garvanex.Infrastructure.Utililities;
-    using Garvanex.Shell.Presenters.Model;
 
     /// <summary>
     /// ViewModel диалога подтверждения внесения изменений для объекта Центрального Сервера.

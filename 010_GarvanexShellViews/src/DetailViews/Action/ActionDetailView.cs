@@ -6,8 +6,6 @@ namespace Garvanex.Shell.Views.DetailViews.Action
     using CentralServer;
     using Controls;
     using Controls.Helpers;
-    using Data.Localization;
-    using Infrastructure.ViewModel;
     using Properties;
 
     /// <summary>

@@ -10,8 +10,6 @@ using Garvanex.Controls;
 using Garvanex.Controls.Editors;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
-using Garvanex.Shell.Views.DetailViews.List;
-using Garvanex.Shell.Views.DetailViews.SlaveItem;
 using Garvanex.Infrastructure.Bindings;
 
 namespace Garvanex.Shell.Views.DetailViews.Action

@@ -12,7 +12,6 @@ namespace Garvanex.Shell.Views.DetailViews.Action
     using Garvanex.Data.Localization;
     using Garvanex.Infrastructure.Bindings;
     using Garvanex.Infrastructure.Utililities;
-    using Garvanex.Shell.Popups;
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Controls;
 

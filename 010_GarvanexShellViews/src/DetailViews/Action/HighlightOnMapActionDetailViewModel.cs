@@ -6,8 +6,6 @@ namespace Garvanex.Shell.Views.DetailViews.Action {
     using Garvanex.Shell.Helpers;
     using System;
     using System.Drawing;
-    using Garvanex.Shell.Views.Dialogs;
-    using Garvanex.Shell.Views.DataViews.Results.Support;
 
     /// <summary>
     /// The action's map choice is kept in _map. The "all maps" choice is a composite resource, not

@@ -14,7 +14,6 @@ using System.Windows.Forms;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews.Action;
-using Garvanex.Shell.Views.DataViews.Results.Support;
 
 namespace Garvanex.Shell.Views.DetailViews.Action {
     public partial class PopupObjectActionDetailView : ActionDetailView

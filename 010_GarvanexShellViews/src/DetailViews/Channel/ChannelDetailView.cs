@@ -11,7 +11,6 @@ using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Data;
-using Garvanex.Shell.Views.Helper;
 using BindingOptions = Garvanex.Infrastructure.Bindings.Commands.BindingOptions;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel

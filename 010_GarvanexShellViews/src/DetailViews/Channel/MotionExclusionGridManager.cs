@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using Garvanex.D2D.ExclusionGrid;
 using Garvanex.Shell.Helpers.Rendering;
-using Garvanex.ViewPortRendering;
 using Quanelin = CentralServerClient;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel

@@ -13,17 +13,12 @@ using Garvanex.Controls.Editors.CustomIconTextEdit;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
-using Garvanex.Data.Core.Interfaces;
-using Garvanex.Data.Core.Services.Model;
 using Garvanex.Data.Localization;
 using Garvanex.Infrastructure;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Extensions;
 using Garvanex.Infrastructure.Utililities;
-using Garvanex.Resources.Extensions;
-using Garvanex.Resources.Resources;
-using Garvanex.Shell.ShellObjects;
 using Garvanex.Views;
 using DevExpress.XtraEditors.Repository;
 

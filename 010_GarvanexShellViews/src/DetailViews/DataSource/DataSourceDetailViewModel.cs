@@ -5,7 +5,6 @@ using Garvanex.Data;
 using Garvanex.Infrastructure;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Shell.Annotations;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews.Device;

@@ -3,7 +3,6 @@ using System.Diagnostics.CodeAnalysis;
 
 using Garvanex.Controls;
 using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Resources;
 using Garvanex.Infrastructure.Validation;
 using Garvanex.Infrastructure.Utililities;
 

@@ -12,8 +12,6 @@ using Garvanex.Data;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Utililities;
-using Garvanex.Picking.Runtime.Common;
-using Garvanex.Properties;
 using Garvanex.Shell.Properties;
 using Garvanex.Views;
 using Garvanex.Shell.Views.Common;

@@ -5,7 +5,6 @@ using static Garvanex.Controls.UiGlobals;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Validation;
 using Garvanex.Views.Grids;
-using Garvanex.Data.Models;
 using DevExpress.XtraGrid;
 
 

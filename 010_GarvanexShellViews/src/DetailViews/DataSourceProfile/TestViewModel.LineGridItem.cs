@@ -1,6 +1,5 @@
 using CentralServer;
 using Garvanex.Views.Grids;
-using Garvanex.Data.Models;
 
 namespace Garvanex.Shell.Views.DetailViews.DataSourceProfile
 {

@@ -3,8 +3,6 @@ using Garvanex.Controls.Grids.Heplers;
 using Garvanex.Controls.Helpers;
 using Garvanex.Infrastructure;
 using CentralServer;
-using Garvanex.Data.Client;
-using Garvanex.Data.Models;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Validation;
 using Garvanex.Views.Grids;

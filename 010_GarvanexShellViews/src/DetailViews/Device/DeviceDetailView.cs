@@ -1,6 +1,5 @@
 using Garvanex.Controls.Helpers;
 using Garvanex.Infrastructure;
-using Garvanex.Infrastructure.Mvvm;
 using Garvanex.Shell.Views;
 using System;
 using System.Windows.Forms;
@@ -9,7 +8,6 @@ namespace Garvanex.Shell.Views.DetailViews.Device
 {
     using CentralServer;
     using Garvanex.Data;
-    using Garvanex.Infrastructure.Enumerables;
     using Garvanex.Infrastructure.Extensions;
     using System.Linq;
 

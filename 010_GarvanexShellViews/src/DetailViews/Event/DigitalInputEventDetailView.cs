@@ -11,7 +11,6 @@ namespace Garvanex.Shell.Views.DetailViews.Event
     using Garvanex.Controls.UserControls;
     using Garvanex.Data.Localization;
     using Garvanex.Shell.Properties;
-    using Garvanex.Shell.Views.Helpers;
 
     using DevExpress.Utils;
     using DevExpress.XtraEditors;

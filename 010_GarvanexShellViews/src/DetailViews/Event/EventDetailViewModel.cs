@@ -6,13 +6,11 @@ using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Extensions;
 using Garvanex.Infrastructure.Validation;
-using Garvanex.Reports.ReportProvider;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views;
 using Garvanex.Shell.Views.Common;
 using CentralServer;
-using Garvanex.Reports.ReportProvider;
 
 
 namespace Garvanex.Shell.Views.DetailViews.Event

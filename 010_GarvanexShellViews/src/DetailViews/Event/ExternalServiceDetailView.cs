@@ -12,14 +12,11 @@ using System.Drawing;
 using CentralServer;
 using Garvanex.Data.Localization;
 using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Caching;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using CentralServer;
-using Garvanex.Reports.ReportProvider;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views;
-using Garvanex.Shell.Views.Details;
 
 using DevExpress.XtraEditors;
 

@@ -6,7 +6,6 @@ using Garvanex.Controls.Grids.Heplers;
 using Garvanex.Controls.Helpers;
 using Garvanex.Data.Localization;
 using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Filters;
 using CentralServer;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.DetailViews.RecordingSchedule;

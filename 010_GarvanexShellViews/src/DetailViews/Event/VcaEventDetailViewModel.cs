@@ -4,7 +4,6 @@ namespace Garvanex.Shell.Views.DetailViews.Event
     using Garvanex.Data;
     using Garvanex.Infrastructure.Bindings;
     using Garvanex.Infrastructure.Bindings.Commands;
-    using Garvanex.Infrastructure.Bindings.Entities;
     using Garvanex.Infrastructure.Extensions;
     using Garvanex.Infrastructure.Utililities;
     using Garvanex.Shell.Helpers;

@@ -1,5 +1,4 @@
 using CentralServer;
-using Garvanex.Shell.Services.Querying;
 
 namespace Garvanex.Shell.Views.DetailViews.EventCondition
 {

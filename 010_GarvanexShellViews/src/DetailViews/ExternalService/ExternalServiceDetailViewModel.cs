@@ -1,7 +1,6 @@
 using System.Drawing;
 using CentralServer;
 using Garvanex.Data;
-using Garvanex.FacadeProxy;
 using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;

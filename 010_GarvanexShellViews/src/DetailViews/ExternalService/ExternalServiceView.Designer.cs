@@ -1,4 +1,3 @@
-using Garvanex.Forms;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Views;

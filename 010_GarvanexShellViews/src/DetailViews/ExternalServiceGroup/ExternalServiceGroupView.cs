@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using Garvanex.Infrastructure.Util;
 using Garvanex.Views;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Utililities;

@@ -3,8 +3,6 @@ using System.ComponentModel;
 
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.DataAccess;
-using Garvanex.Infrastructure.DataAccess.Bindings;
 using Garvanex.Controls.Grids.CustomPropertyGrid;
 using Garvanex.Controls.CustomRepositoryItem.Generic;
 

@@ -1,7 +1,6 @@
 using CentralServer;
 
 using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Bindings.Validation;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.DetailViews.FailoverCluster

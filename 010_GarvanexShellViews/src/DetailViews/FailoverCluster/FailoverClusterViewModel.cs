@@ -1,6 +1,5 @@
 using CentralServer;
 
-using Garvanex.Globals;
 
 namespace Garvanex.Shell.Views.DetailViews.FailoverCluster
 {

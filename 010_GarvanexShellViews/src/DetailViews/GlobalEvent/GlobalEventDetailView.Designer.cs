@@ -4,7 +4,6 @@ using Garvanex.Controls.Helpers;
 #region
 
 using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Properties;
 
 #endregion
 

@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
 using Garvanex.Controls.Helpers;
-using Garvanex.Shell.CommandExecution;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Models;
-using Garvanex.Shell.Services.Querying;
 using Garvanex.Shell.Views.DetailViews.Shared.DefaultDetail;
 using GlobalEvent = CentralServer.GlobalEvent;
 

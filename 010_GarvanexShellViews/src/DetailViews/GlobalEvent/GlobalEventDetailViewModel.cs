@@ -3,7 +3,6 @@ using Garvanex.Shell.Properties;
 using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Services;
 using Garvanex.Shell.Models;
-using Garvanex.Shell.Services.Querying;
 
 namespace Garvanex.Shell.Views.DetailViews.GlobalEvent
 {

@@ -1,6 +1,5 @@
 using Garvanex.Shell.Helpers;
 using Garvanex.Views;
-using Garvanex.Views.Menues;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.DetailViews.GlobalEvent

@@ -11,7 +11,6 @@ using Garvanex.D2D.LayoutTemplate;
 using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Bindings.Validation;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;
 

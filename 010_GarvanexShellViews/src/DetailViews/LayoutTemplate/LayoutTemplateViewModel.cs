@@ -3,7 +3,6 @@ using System.Windows;
 
 using CentralServer;
 
-using Garvanex.Globals;
 
 namespace Garvanex.Shell.Views.DetailViews.LayoutTemplate
 {

@@ -8,7 +8,6 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
-using Garvanex.Shell.DefaultPage;
 using Garvanex.Shell.Helpers;
 
 namespace Garvanex.Shell.Views.DetailViews.Map

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Views.DetailViews.Common;
 using Garvanex.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.Map

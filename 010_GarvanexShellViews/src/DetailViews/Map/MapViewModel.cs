@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Linq;
 using CentralServer;
 using Garvanex.Data;
-using Garvanex.Infrastructure.Commands;
 using Garvanex.Infrastructure.Exceptions;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;

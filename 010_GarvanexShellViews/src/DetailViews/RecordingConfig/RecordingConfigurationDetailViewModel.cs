@@ -2,7 +2,6 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingConfig
 {
   using Garvanex.Infrastructure.Annotations;
   using Garvanex.Infrastructure.Bindings.Commands;
-  using Garvanex.MvvmRules;
   using Garvanex.Shell.Helpers;
   using Garvanex.Shell.Properties;
   using Garvanex.Shell.Views.Common;

@@ -1,7 +1,6 @@
 namespace Garvanex.Shell.Views.DetailViews.RecordingProfile
 {
   using Garvanex.Infrastructure.Annotations;
-  using Garvanex.MvvmRules;
   using Garvanex.Shell.Properties;
   using CentralServer;
   using System.Diagnostics.CodeAnalysis;

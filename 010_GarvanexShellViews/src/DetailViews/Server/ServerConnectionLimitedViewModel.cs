@@ -1,9 +1,7 @@
 using System.Linq;
-using Garvanex.Components;
 using Garvanex.Data;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Infrastructure.Validation;
-using CYNOTECConsole.Components;
 using Resources = Garvanex.Shell.Properties.Resources;
 
 namespace Garvanex.Shell.Views.DetailViews.Server

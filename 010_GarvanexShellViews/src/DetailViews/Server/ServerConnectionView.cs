@@ -14,7 +14,6 @@ using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.ViewModels.DetailViews.Server;
 
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;

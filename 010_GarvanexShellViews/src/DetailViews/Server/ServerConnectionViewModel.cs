@@ -13,7 +13,6 @@ using Globals = Garvanex.Data.Globals;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
-using Garvanex.Shell.Views.Common.Attributes;
 
 namespace Garvanex.Shell.Views.DetailViews.Server
 {

@@ -6,14 +6,12 @@ using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure;
 using Garvanex.Infrastructure.Bindings;
 using CentralServer;
-using Garvanex.Shell.ViewModels.DetailViewModels.Server;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using VideoOS.CYNOTEC.VideoManagementSystem;
 
 namespace Garvanex.Shell.Views.DetailViews.Server
 {

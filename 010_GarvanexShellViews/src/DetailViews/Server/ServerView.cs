@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Garvanex.Infrastructure.Bindings.Mvvm;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;

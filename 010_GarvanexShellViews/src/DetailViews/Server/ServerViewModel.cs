@@ -2,9 +2,6 @@ using System;
 using System.Linq.Expressions;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Utililities;
-using Garvanex.Shell.Views.DetailViews.Server.LprPlate;
-using Garvanex.Shell.Views.DetailViews.Server.Components;
-using Garvanex.Shell.Views.DetailViews.Server.Watchdog;
 
 namespace Garvanex.Shell.Views.DetailViews.Server
 {

@@ -5,7 +5,6 @@ using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;
-using Garvanex.Infrastructure.ExceptionHandling;
 using Garvanex.Infrastructure.Extensions;
 using Garvanex.Infrastructure.Validation;
 using Garvanex.Shell.Helpers;

@@ -8,7 +8,6 @@ namespace Garvanex.Shell.Views.DetailViews.Storage
     using Garvanex.Controls.Helpers;
     using Garvanex.Controls.Layouts;
     using Garvanex.Controls.UserControls;
-    using Garvanex.Infrastructure.Xui.Interfaces;
 
     /// <summary>
     /// Table of recording directories with a caption, a create button, a delete button and move

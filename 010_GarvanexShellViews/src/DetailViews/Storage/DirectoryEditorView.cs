@@ -3,15 +3,10 @@ using System.Windows.Forms;
 using Garvanex.Controls;
 using Garvanex.Controls.Editors.CustomIconTextEdit;
 using Garvanex.Controls.Helpers;
-using Garvanex.Implementation.ComboBoxes;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.AggregatedProperties;
 using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Python;
-using Garvanex.Infrastructure.Shell;
 using Garvanex.Infrastructure.Utililities.Controls;
-using Garvanex.Shell.ModuleActions;
-using Garvanex.Shell.ViewModelGroups.StorageGroup.Directory;
 
 namespace Garvanex.Shell.Views.DetailViews.Storage
 {

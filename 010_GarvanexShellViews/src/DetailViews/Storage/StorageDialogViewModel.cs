@@ -1,9 +1,6 @@
 using CentralServer;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Settings;
-using Garvanex.Shell.Views.DetailViews.Users;
-using Garvanex.Shell.Views.MessageBoxViews;
 using Garvanex.Views;
 using System.Drawing;
 

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 
 using Garvanex.Infrastructure.Bindings;
-using Garvanex.Mvvm.Views;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 

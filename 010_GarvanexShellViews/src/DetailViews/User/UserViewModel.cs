@@ -2,8 +2,6 @@ using CentralServer;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.DetailViews.Shared.Permissions2;
-using Garvanex.Shell.Views.DetailViews.User.Event;
-using Garvanex.Shell.Views.DetailViews.Shared.Schedules;
 using Garvanex.Shell.Views.DetailViews.Shared.Groups;
 
 namespace Garvanex.Shell.Views.DetailViews.User

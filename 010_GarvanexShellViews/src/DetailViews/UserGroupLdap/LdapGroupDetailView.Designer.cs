@@ -2,7 +2,6 @@ using System;
 
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
-using Garvanex.Shell.Controls.DetailViews.Shared;
 
 namespace Garvanex.Shell.Views.DetailViews.UserGroupLdap
 {

@@ -9,7 +9,6 @@ using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Utililities;
-using Garvanex.Shell.Controls.DetailViews.Shared;
 using Garvanex.Shell.Properties;
 using Garvanex.Views;
 

@@ -4,22 +4,17 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Garvanex.Console.Maps.Editors;
 using Garvanex.Infrastructure;
 using DevExpress.XtraEditors;
 using DevExpress.XtraVerticalGrid.Events;
-using Garvanex.Console.Views.DetailViews.Maps;
 using Garvanex.D2D;
 using Garvanex.D2D.VideoWall;
-using Garvanex.Session;
 using Garvanex.Shell;
-using Garvanex.VideoWall;
 using Garvanex.Controls.VideoWall;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
 using Garvanex.Controls.Grids.CustomPropertyGrid;
-using zenroRix.Library.Utilities;
 using Timer = Garvanex.Timing.Timer;
 
 

@@ -16,14 +16,11 @@ using Garvanex.Controls.Helpers;
 using Garvanex.Shell.Properties;
 using System.Drawing;
 using GARVANEX = CentralServer;
-using Garvanex.Shell.Views.DetailViews.Map.Helpers;
-using Garvanex.Infrastructure.Config;
 using Garvanex.Infrastructure.Serialization;
 using SharpDX;
 using Garvanex.D2D;
 using Garvanex.D2D.Maps;
 using Garvanex.D2D.Maps.GeoMap;
-using Garvanex.Data.Repository;
 using Color = System.Drawing.Color;
 using GeoMapData = Garvanex.D2D.Maps.GeoMap.MapData;
 

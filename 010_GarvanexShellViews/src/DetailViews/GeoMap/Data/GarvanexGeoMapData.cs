@@ -1,6 +1,5 @@
 using Garvanex.D2D.Maps.GeoMap;
 
-using Garvanex.Infrastructure.Config;
 using Garvanex.Infrastructure.Serialization;
 using Garvanex.Infrastructure.Ui;
 using Garvanex.Maps.GeoMap;

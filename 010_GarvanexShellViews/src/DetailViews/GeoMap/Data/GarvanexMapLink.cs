@@ -16,15 +16,12 @@ using Garvanex.Shell.Views.DetailViews.Map.Editors;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls;
 using Garvanex.Shell.Properties;
-using Garvanex.Infrastructure.Config;
 using Garvanex.Infrastructure.Serialization;
 using Garvanex.Infrastructure.Utililities;
-using Garvanex.Shell.Views.DetailViews.Map.Helpers;
 using SharpDX;
 using Garvanex.D2D;
 using Garvanex.D2D.Maps.GeoMap;
 using Garvanex.D2D.Maps;
-using Garvanex.Data.Repository;
 using Color = System.Drawing.Color;
 using GeoMapData = Garvanex.D2D.Maps.GeoMap.MapData;
 

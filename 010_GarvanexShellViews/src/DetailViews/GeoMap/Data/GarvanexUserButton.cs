@@ -13,13 +13,11 @@ using Garvanex.Controls;
 using Garvanex.Controls.Helpers;
 using Garvanex.Shell.Properties;
 using GARVANEX = CentralServer;
-using Garvanex.Shell.Views.DetailViews.Map.Helpers;
 using SharpDX;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.D2D;
 using Garvanex.D2D.Maps.GeoMap;
 using Garvanex.D2D.Maps;
-using Garvanex.Data.Repository;
 using GeoMapData = Garvanex.D2D.Maps.GeoMap.MapData;
 
 namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data

@@ -2,7 +2,6 @@ using System.Linq;
 
 using static Garvanex.Shell.Data.ServerModelHelpers;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Views.Shared;
 
 using CentralServer;
 
@@ -17,7 +16,6 @@ using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.DetailViews.Map.Data
 {
-    using Core;
 
     /// <summary>
     /// Defines a means of navigating between two locations on the same map or different maps.

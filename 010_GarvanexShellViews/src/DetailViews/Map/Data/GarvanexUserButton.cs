@@ -9,7 +9,6 @@ using Garvanex.D2D.Maps.ImageMap;
 using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Services;
 using Garvanex.Shell.Views.DetailViews.Map.Editors;
 using CentralServer;
 using MapItem = CentralServer.MapItem;

@@ -8,8 +8,6 @@ using Garvanex.Infrastructure.Services;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Models;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Services;
-using Garvanex.Shell.Views.Bindings;
 
 namespace Garvanex.Shell.Views.DetailViews.Shared.DefaultDetail
 {

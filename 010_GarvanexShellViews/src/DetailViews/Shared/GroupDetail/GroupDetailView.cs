@@ -7,10 +7,8 @@ using Garvanex.Controls.BaseUserControls;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
-using Garvanex.Shell.DefaultPage;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.ViewModels.Shared.GroupDetail;
 
 namespace Garvanex.Shell.Views.DetailViews.Shared.GroupDetail
 {

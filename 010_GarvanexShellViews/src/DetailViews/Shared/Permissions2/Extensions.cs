@@ -1,7 +1,6 @@
 namespace Garvanex.Shell.Views.DetailViews.Shared.Permissions2 {
     using CentralServer;
     using Garvanex.Controls;
-    using Garvanex.TrialByFire.Services.Interfaces;
     using System;
     using System.Collections.Generic;
     using System.Linq;
