@@ -78,14 +78,18 @@ namespace CentralServer
             PosOverlayConfig = ParameterHelper.Serialize(config);
         }
 
-        public string GetMotionGrid()
+        /// <summary>The stored motion grid; the default grid when none is stored (or its size does not fit its cells).</summary>
+        public CentralServer.MotionGrid GetMotionGrid()
         {
-            return MotionGrid;
+            var grid = string.IsNullOrWhiteSpace(MotionGrid) ? null : ParameterHelper.Deserialize<CentralServer.MotionGrid>(MotionGrid);
+            if (grid == null || grid.Width <= 0 || grid.Height <= 0 || grid.DataArray == null || grid.DataArray.Length != grid.Width * grid.Height)
+                return CentralServer.MotionGrid.CreateDefault();
+            return grid;
         }
 
-        public void SetMotionGrid(string grid)
+        public void SetMotionGrid(CentralServer.MotionGrid grid)
         {
-            MotionGrid = grid;
+            MotionGrid = grid == null ? null : ParameterHelper.Serialize(grid);
         }
     }
 }

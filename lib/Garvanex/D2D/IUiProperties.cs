@@ -8,6 +8,9 @@ namespace Garvanex.D2D
         /// <summary>Raised after a property changed its owner.</summary>
         event EventHandler Updated;
 
+        /// <summary>The scene object the properties belong to.</summary>
+        IUiPropertiesProvider Owner { get; }
+
         /// <summary>Raises <see cref="Updated"/> (after the owner was changed from outside the grid).</summary>
         void RaiseUpdated();
     }

@@ -14,6 +14,11 @@ namespace Garvanex.D2D
         [Browsable(false)]
         public T Owner { get; private set; }
 
+        IUiPropertiesProvider IUiProperties.Owner
+        {
+            get { return Owner as IUiPropertiesProvider; }
+        }
+
         public event EventHandler Updated;
 
         public void RaiseUpdated()

@@ -10,7 +10,6 @@ using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Infrastructure.Validation;
-using Garvanex.Migration;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Helpers;

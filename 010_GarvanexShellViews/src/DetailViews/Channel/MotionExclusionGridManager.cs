@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using Garvanex.D2D.ExclusionGrid;
 using Garvanex.Shell.Helpers.Rendering;
-using Quanelin = CentralServerClient;
+using ViewPortRendering;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel
 {

@@ -5,6 +5,7 @@ using Garvanex.Data;
 using Garvanex.Infrastructure;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
+using Garvanex.Infrastructure.Annotations;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews.Device;

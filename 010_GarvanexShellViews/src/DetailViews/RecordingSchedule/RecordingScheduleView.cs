@@ -5,7 +5,7 @@ using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Views;
-using V = Garvanex.Shell.Helpers.ImageHelper.ImageType;
+using V = Garvanex.ImageType;
 
 namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
 {

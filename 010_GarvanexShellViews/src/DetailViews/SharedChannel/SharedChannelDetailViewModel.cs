@@ -7,7 +7,6 @@ using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Views;
 using CentralServer;
-using View = Garvanex.Infrastructure.Bindings.ViewAttribute;
 
 namespace Garvanex.Shell.Views.DetailViews.SharedChannel
 {

@@ -13,7 +13,6 @@ namespace Garvanex.Shell.Views.DetailViews.Storage
     using Garvanex.Shell.Helpers;
     using Garvanex.Shell.Properties;
     using Garvanex.Shell.Views.Common;
-    using Globals = Garvanex.Shell.Helpers.Globals;
 
     /// <summary>
     /// Edits one recording directory. Values are kept in child properties until Save writes them to

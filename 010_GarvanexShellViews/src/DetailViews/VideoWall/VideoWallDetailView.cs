@@ -15,7 +15,6 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
 using Garvanex.Controls.Grids.CustomPropertyGrid;
-using Timer = Garvanex.Timing.Timer;
 
 
 

@@ -196,7 +196,9 @@ namespace Garvanex.Infrastructure.Bindings
         private static object Unwrap(object parameter)
         {
             var func = parameter as Func<object>;
-            return func != null ? func() : parameter;
+            if (func != null) return func();
+            var observable = parameter as ObservableProperty;
+            return observable != null ? observable.Value : parameter;
         }
 
         /// <summary>

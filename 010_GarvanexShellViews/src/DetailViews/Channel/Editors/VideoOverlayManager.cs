@@ -3,7 +3,6 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
     using System.Windows.Forms;
     using Garvanex.D2D.VideoOverlay;
     using Garvanex.Shell.Helpers.Rendering;
-    using Quanelin = CentralServerClient;
 
     public class VideoOverlayManager : VideoHostManager
     {

@@ -11,6 +11,7 @@ using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.DetailViews.Map.Editors;
 using DevExpress.XtraEditors.Repository;
+using MapData = Garvanex.D2D.Maps.ImageMap.MapData;
 
 namespace Garvanex.Shell.Views.DetailViews.Map.Data
 {
