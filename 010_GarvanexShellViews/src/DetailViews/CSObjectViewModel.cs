@@ -100,7 +100,7 @@ namespace Garvanex.Shell.Views.DetailViews
                 return false;
             }
 
-            if (!OnValidate().IsValid)
+            if (!Validate())
             {
                 RaiseValidationError();
                 return false;

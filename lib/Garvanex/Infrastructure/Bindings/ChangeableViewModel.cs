@@ -19,6 +19,7 @@ namespace Garvanex.Infrastructure.Bindings
         private readonly Dictionary<string, string> _errors = new Dictionary<string, string>();
         private readonly List<ChangeTracker> _trackers = new List<ChangeTracker>();
         private readonly List<Func<object>> _subModels = new List<Func<object>>();
+        private readonly Dictionary<string, Func<object>> _subModelsByName = new Dictionary<string, Func<object>>();
         private readonly List<Func<bool>> _isChangedDelegates = new List<Func<bool>>();
         private readonly Dictionary<string, object> _namedSubModels = new Dictionary<string, object>();
         private Dictionary<System.Reflection.PropertyInfo, object> _trackedProperties;
@@ -174,9 +175,62 @@ namespace Garvanex.Infrastructure.Bindings
         {
             var getter = subModel.Compile();
             _subModels.Add(() => getter());
+            var member = subModel.Body as MemberExpression;
+            if (member != null)
+                _subModelsByName[member.Member.Name] = () => getter();
             var current = getter() as INotifyPropertyChanged;
             if (current != null)
                 current.PropertyChanged += SubModel_PropertyChanged;
+        }
+
+        /// <summary>Makes a view model a named part of this one (see RegisterSubModel), until UnregisterSubModel.</summary>
+        protected void RegisterSubModel(string name, ChangeableViewModel subModel)
+        {
+            UnregisterSubModel(name);
+            if (subModel == null)
+                return;
+            _namedSubModels[name] = subModel;
+            subModel.PropertyChanged += SubModel_PropertyChanged;
+        }
+
+        protected void UnregisterSubModel(string name)
+        {
+            object old;
+            if (!_namedSubModels.TryGetValue(name, out old))
+                return;
+            _namedSubModels.Remove(name);
+            var notify = old as INotifyPropertyChanged;
+            if (notify != null)
+                notify.PropertyChanged -= SubModel_PropertyChanged;
+        }
+
+        /// <summary>The parts of this view model that are view models, by name (the property or the registered name).</summary>
+        protected IDictionary<string, ChangeableViewModel> Submodels
+        {
+            get
+            {
+                var result = new Dictionary<string, ChangeableViewModel>();
+                foreach (var pair in _subModelsByName)
+                {
+                    var model = pair.Value() as ChangeableViewModel;
+                    if (model != null && !ReferenceEquals(model, this)) result[pair.Key] = model;
+                }
+                foreach (var pair in _namedSubModels)
+                {
+                    var model = pair.Value as ChangeableViewModel;
+                    if (model != null && !ReferenceEquals(model, this)) result[pair.Key] = model;
+                }
+                return result;
+            }
+        }
+
+        /// <summary>
+        /// The bindable sources of this view model and its parts (a view model and the name of one of its members),
+        /// where an error provider looks for the errors of the fields; none beyond the view model itself by default.
+        /// </summary>
+        public virtual IEnumerable<DataObjectSource> GetDataObjectSources()
+        {
+            return Enumerable.Empty<DataObjectSource>();
         }
 
         /// <summary>Sets a sub-model field; with isTrack true the new value counts as a sub-model.</summary>

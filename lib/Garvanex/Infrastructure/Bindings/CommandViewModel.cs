@@ -73,6 +73,37 @@ namespace Garvanex.Infrastructure.Bindings
         /// </summary>
         public virtual void UpdateState()
         {
+            // A property change raised here may lead back to UpdateState (a view model updating its state on every
+            // change): the inner call is not run inside the outer one but makes the outer one read everything once
+            // more (a few times at most, so properties notified on every update cannot loop forever).
+            if (_isUpdatingState)
+            {
+                _isUpdateRequested = true;
+                return;
+            }
+            _isUpdatingState = true;
+            try
+            {
+                var passes = 0;
+                do
+                {
+                    _isUpdateRequested = false;
+                    UpdateStateCore();
+                }
+                while (_isUpdateRequested && ++passes < 3);
+            }
+            finally
+            {
+                _isUpdatingState = false;
+                _isUpdateRequested = false;
+            }
+        }
+
+        private bool _isUpdatingState;
+        private bool _isUpdateRequested;
+
+        private void UpdateStateCore()
+        {
             foreach (var property in _properties.ToArray())
             {
                 var value = SafeGet(property.Getter);

@@ -81,5 +81,21 @@ namespace Garvanex.Infrastructure.Bindings
             var handler = Closed;
             if (handler != null) handler(this, e);
         }
+
+        /// <summary>
+        /// Validates the dialog: its own rules, then what <see cref="OnValidate"/> adds (such as its pages).
+        /// </summary>
+        public override bool Validate()
+        {
+            var isValid = base.Validate();
+            var result = OnValidate();
+            return isValid && (result == null || result.IsValid);
+        }
+
+        /// <summary>What a dialog validates beyond its own rules; valid by default.</summary>
+        protected virtual Garvanex.Infrastructure.Validation.ValidationResult OnValidate()
+        {
+            return new Garvanex.Infrastructure.Validation.ValidationResult(true, new Garvanex.Infrastructure.Validation.ValidationError[0]);
+        }
     }
 }

@@ -10,7 +10,7 @@ namespace Garvanex.Infrastructure.Bindings
     /// Base of every view model: raises PropertyChanged, and can hold change notices back while
     /// updates are suspended (they are raised together when updates resume).
     /// </summary>
-    public abstract class NotifyPropertyChangedBase : INotifyPropertyChanged
+    public abstract class NotifyPropertyChangedBase : INotifyPropertyChanged, IRaisePropertyChanged
     {
         private int _suspendCount;
         private readonly List<string> _pending = new List<string>();
@@ -84,7 +84,11 @@ namespace Garvanex.Infrastructure.Bindings
             OnPropertyChanged(propertyName);
         }
 
-        private void RaisePropertyChanged(string propertyName)
+        /// <summary>
+        /// Raises PropertyChanged now (suspension not looked at); a view model can override it to react to every
+        /// change of its properties.
+        /// </summary>
+        public virtual void RaisePropertyChanged(string propertyName)
         {
             var handler = PropertyChanged;
             if (handler != null) handler(this, new PropertyChangedEventArgs(propertyName));
