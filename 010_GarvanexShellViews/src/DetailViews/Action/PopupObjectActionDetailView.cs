@@ -14,8 +14,6 @@ using System.Windows.Forms;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews.Action;
-using Garvanex.Controls.VideoSources.Releases.Abstract;
-using Garvanex.Controls.VideoSources;
 using Garvanex.Shell.Views.DataViews.Results.Support;
 
 namespace Garvanex.Shell.Views.DetailViews.Action {
