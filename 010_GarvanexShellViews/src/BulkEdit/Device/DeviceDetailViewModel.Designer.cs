@@ -3,7 +3,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Windows.Forms;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Bindings.Validation;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Infrastructure.Extensions;
 using Garvanex.Shell.Helpers;

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using CentralServer;
 using Garvanex.Controls.NavBar;
-using Garvanex.Infrastructure.Bindings.Validation;
 using Garvanex.Infrastructure.Extensions;
 using Garvanex.Infrastructure.Services;
 using Garvanex.Shell.Helpers;

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
-using Garvanex.Infrastructure.ViewModels;
 using Garvanex.Controls.UserControls;
 
 namespace Garvanex.Shell.Views.Wizards.EventActionRules

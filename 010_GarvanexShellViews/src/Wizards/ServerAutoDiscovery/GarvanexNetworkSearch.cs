@@ -1,5 +1,4 @@
 using Garvanex.Shell.Helpers;
-using Garvanex.Windows.Native;
 using CentralServer;
 
 namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery

@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.Threading;
 using Garvanex.Shell.Helpers;
-using Garvanex.Windows.Native;
 using CentralServer;
 
 namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using CentralServer;
 using CentralServer.BuiltIn;
-using Garvanex.ComponentModel.Extensions;
 using Garvanex.Data.Local;
 using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Bindings;

@@ -4,7 +4,6 @@ using Garvanex.Controls;
 using Garvanex.Controls.NavBar;
 using Garvanex.Data.Local;
 using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Base;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Views;

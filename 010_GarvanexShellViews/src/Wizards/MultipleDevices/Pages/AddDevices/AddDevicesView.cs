@@ -3,7 +3,6 @@ using System.Linq.Expressions;
 using System.Windows.Forms;
 using Garvanex.Controls.Grids.Heplers;
 using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Generic;
 using Garvanex.Controls.Grids.CustomGrid;
 using Garvanex.Controls.Helpers;
 using static Garvanex.Controls.UiGlobals;

@@ -5,7 +5,6 @@ using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Bindings.Commands.Generic;
-using Garvanex.Infrastructure.Bindings.Generic;
 using Garvanex.Shell.Helpers;
 using CentralServer;
 using System;

@@ -5,7 +5,6 @@ using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.AggregatedProperties;
 using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Localization;
 using Garvanex.Shell.Properties;
 using DevExpress.XtraEditors;
 
