@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Garvanex.Controls;
 using Garvanex.Data;
-using Garvanex.Data.Events;
 using Garvanex.Shell.Properties;
 using CentralServer;
 

@@ -6,7 +6,6 @@ namespace Garvanex.Shell.Views
 
     using Garvanex.Shell;
     using Garvanex.Infrastructure.Bindings;
-    using Garvanex.Infrastructure.Data;
     using Garvanex.Controls.Controls;
     using Garvanex.Data;
     using Garvanex.Controls;

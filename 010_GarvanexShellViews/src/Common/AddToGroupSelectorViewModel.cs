@@ -2,12 +2,8 @@ using CentralServer;
 using Garvanex.Controls;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Shell.Charts;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Views.RelationViews.Common.Grid;
-using Garvanex.Shell.Views.RelationViews.Common.TimeRangeSelector;
-using Garvanex.Shell.Views.RelationViews.Common.TimeRangeSelectorViews;
 using System.Collections.Generic;
 
 namespace Garvanex.Shell.Views.Common

@@ -6,7 +6,6 @@ namespace Garvanex.Shell.Views.Common
     using Garvanex.Data;
     using Garvanex.Infrastructure.Bindings;
     using Garvanex.Infrastructure.Bindings.Commands;
-    using Garvanex.Infrastructure.Data;
     using Garvanex.Infrastructure.Utililities;
     using Garvanex.Shell.Helpers;
     using Garvanex.Shell.Properties;

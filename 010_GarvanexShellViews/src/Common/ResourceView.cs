@@ -2,7 +2,6 @@ using System.Linq.Expressions;
 using CentralServer;
 using Garvanex.Controls.Grids.Heplers;
 using Garvanex.Controls;
-using Garvanex.Formatters;
 using Garvanex.Infrastructure.Extensions;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Garvanex.Controls;
 using Garvanex.Data;
 using CentralServer;
-using Garvanex.Shell.Views.Props;
 using Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Grids;
 
 namespace Garvanex.Shell.Views.Common

@@ -4,9 +4,7 @@ using Garvanex.Controls.Helpers;
 using static Garvanex.Controls.UiGlobals;
 using Garvanex.Data;
 using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Dialogs;
 using Garvanex.Maps;
-using Garvanex.Shell.Properties.Editors;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.Common {

@@ -10,14 +10,11 @@ using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Extensions;
 using Garvanex.Infrastructure.Utililities.Controls;
-using Garvanex.Shell.Dialogs;
-using Garvanex.Shell.Dialogs.UserProfile;
 using static Garvanex.Shell.Events;
 using Garvanex.Shell.Views.MainView.Controls;
 using Garvanex.Shell.Views.TableViews;
 using Garvanex.Shell.Views.TableViews.Audit.AuditJournalServers;
 using Garvanex.Shell.Views.TableViews.Audit.AuditJournalUsers;
-using Garvanex.Shell.Views.TableViews.Common;
 using Garvanex.Shell.Views.TableViews.Configuration.Channels;
 using Garvanex.Shell.Views.TableViews.Configuration.DataSources;
 using Garvanex.Shell.Views.TableViews.Configuration.Devices;
@@ -47,13 +44,10 @@ using Garvanex.Shell.Views.TableViews.Monitoring;
 using Garvanex.Shell.Views.TableViews.Monitoring.Tracks;
 using Garvanex.Controls.NavBar;
 using Garvanex.Infrastructure;
-using Garvanex.Shell.Dialogs.ServerProfile.ServerProfileManagementDialog;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Report;
 using Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats;
 using Garvanex.Shell.Views.TableViews.Monitoring.Storages;
 using Garvanex.Shell.Views.TableViews.Monitoring.UserSessions;
-using Garvanex.Shell.Views.CommonDialogs;
 
 namespace Garvanex.Shell.Views.MainView
 {

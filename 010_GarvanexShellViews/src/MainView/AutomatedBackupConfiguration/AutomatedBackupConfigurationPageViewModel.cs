@@ -8,7 +8,6 @@ namespace Garvanex.Shell.Views.MainView.AutomatedBackupConfiguration
     using Garvanex.Data.Localization;
     using Garvanex.Infrastructure.Bindings;
     using Garvanex.Infrastructure.Bindings.Commands;
-    using Garvanex.Infrastructure.DataManager;
     using Garvanex.Infrastructure.Utililities;
     using Garvanex.Infrastructure.Validation;
     using Garvanex.Shell.Helpers;

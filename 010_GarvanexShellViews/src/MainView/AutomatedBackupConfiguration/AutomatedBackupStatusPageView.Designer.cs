@@ -10,8 +10,6 @@ namespace Garvanex.Shell.Views.MainView.AutomatedBackupConfiguration
     using Garvanex.Controls.Helpers.StyleControllers;
     using Garvanex.Controls.Layouts;
     using Garvanex.Controls.UserControls;
-    using Garvanex.D2D.DrawingObjects;
-    using Garvanex.Infrastructure.Mvvm;
 
 
 

@@ -7,13 +7,10 @@ namespace Garvanex.Shell.Views.MainView.AutomatedBackupConfiguration
     using Garvanex.Controls.Controls;
     using Garvanex.Controls.Layouts;
     using Garvanex.Infrastructure.Bindings;
-    using Garvanex.Infrastructure.Resources;
-    using Garvanex.Infrastructure.Resources.ResourceGenerator;
     using Garvanex.Infrastructure.Tools;
     using Garvanex.Infrastructure.Utililities;
     using Garvanex.Controls.Helpers;
     using Garvanex.Controls.Helpers.StyleControllers;
-    using Garvanex.Infrastructure.Data;
     using DevExpress.XtraEditors;
 
     public partial class AutomatedBackupStatusPageView : GarvanexXtraView

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using CentralServer;
 using Garvanex.Infrastructure.Extensions;
-using Garvanex.Infrastructure.Linq;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Infrastructure.Validation;
 using Garvanex.Shell.Properties;

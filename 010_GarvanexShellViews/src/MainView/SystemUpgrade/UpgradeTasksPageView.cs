@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Linq;
 namespace Garvanex.Shell.Views.MainView.SystemUpgrade
 {
 	/// <summary>

@@ -9,7 +9,6 @@ using Garvanex.Shell.Views.DetailViews.Channel;
 using Garvanex.Shell.Views.DetailViews.DataSource;
 using Garvanex.Shell.Views.DetailViews.DataSourceProfile;
 using Garvanex.Shell.Views.DetailViews.Device;
-using Garvanex.Shell.Views.DetailViews.DeviceGroup;
 using Garvanex.Shell.Views.DetailViews.Event;
 using Garvanex.Shell.Views.DetailViews.EventCondition;
 using Garvanex.Shell.Views.DetailViews.EventSchedule;
@@ -22,7 +21,6 @@ using Garvanex.Shell.Views.DetailViews.GlobalEvent;
 using Garvanex.Shell.Views.DetailViews.Layout;
 using Garvanex.Shell.Views.DetailViews.LayoutTemplate;
 using Garvanex.Shell.Views.DetailViews.Map;
-using Garvanex.Shell.Views.DetailViews.MapGroup;
 using Garvanex.Shell.Views.DetailViews.MailServer;
 using Garvanex.Shell.Views.DetailViews.Network;
 using Garvanex.Shell.Views.DetailViews.Organization;
@@ -34,12 +32,8 @@ using Garvanex.Shell.Views.DetailViews.ServerStorage;
 using Garvanex.Shell.Views.DetailViews.SharedChannel;
 using Garvanex.Shell.Views.DetailViews.User;
 using Garvanex.Shell.Views.DetailViews.UserButton;
-using Garvanex.Shell.Views.DetailViews.UserButtonGroup;
-using Garvanex.Shell.Views.DetailViews.UserGroup;
 using Garvanex.Shell.Views.DetailViews.UserGroupLdap;
 using Garvanex.Shell.Views.DetailViews.VideoWall;
-using Garvanex.Shell.Views.DetailViews.VideoWallGroup;
-using Garvanex.Shell.Views.DetailViews.VisualGroup;
 using ResourceType = CentralServer.ResourceType;
 
 namespace Garvanex.Shell.Data
