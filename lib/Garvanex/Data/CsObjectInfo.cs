@@ -19,7 +19,17 @@ namespace Garvanex.Data
             Type type;
             Type = TypesByKind.Value.TryGetValue(csObjectType, out type) ? type : null;
             Name = csObjectType.ToString();
+            ImageType = GetDefaultImageType(csObjectType);
         }
+
+        /// <summary>One info per kind the model has a type for.</summary>
+        public static System.Collections.Generic.IEnumerable<CsObjectInfo> All
+        {
+            get { return TypesByKind.Value.Keys.Select(x => new CsObjectInfo(x)).ToList(); }
+        }
+
+        /// <summary>The icon of the kind.</summary>
+        public ImageType ImageType { get; set; }
 
         public CSObjectTypes CsObjectType { get; private set; }
 
@@ -41,6 +51,29 @@ namespace Garvanex.Data
         public static CSObjectTypes GetObjectType(Type type)
         {
             return TypesByKind.Value.Where(x => x.Value == type).Select(x => x.Key).FirstOrDefault();
+        }
+
+        /// <summary>The icon of the same name as the kind; a few kinds show the icon of a related name.</summary>
+        private static ImageType GetDefaultImageType(CSObjectTypes objectType)
+        {
+            ImageType imageType;
+            if (Enum.TryParse(objectType.ToString(), out imageType))
+                return imageType;
+            switch (objectType)
+            {
+                case CSObjectTypes.DeviceChannel:
+                    return ImageType.VideoChannel;
+                case CSObjectTypes.EventActionRule:
+                    return ImageType.ActionRules;
+                case CSObjectTypes.EventSchedule:
+                    return ImageType.EventSchedules;
+                case CSObjectTypes.ServerStorage:
+                    return ImageType.Storage;
+                case CSObjectTypes.None:
+                    return ImageType.None;
+                default:
+                    return ImageType.Resource;
+            }
         }
 
         private static Dictionary<CSObjectTypes, Type> ReadModelTypes()

@@ -43,19 +43,13 @@ namespace Garvanex.Data
             return new EntityMap<T>(Values.Select(x => (T)x.Clone()));
         }
 
-        public void Update(CSObjectTypes objectType, UpdateResult result)
+        public void Update(CSObjectTypes objectType, ObjectResult result)
         {
+            Clear();
             if (result == null)
                 return;
-            foreach (var pair in result.Map)
-            {
-                T value;
-                if (pair.Key == pair.Value || !TryGetValue(pair.Key, out value) || value.ObjectType != objectType)
-                    continue;
-                Remove(pair.Key);
-                value.Id = pair.Value;
-                this[pair.Value] = value;
-            }
+            foreach (var value in result.Objects.Where(x => x.ObjectType == objectType).OfType<T>())
+                this[value.Id] = value;
         }
     }
 }

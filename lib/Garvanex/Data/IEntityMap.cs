@@ -22,7 +22,7 @@ namespace Garvanex.Data
 
         IEntityMap Copy();
 
-        /// <summary>Applies the ids the server gave to the objects created by an update (UpdateResult.Map).</summary>
-        void Update(CSObjectTypes objectType, UpdateResult result);
+        /// <summary>Takes the objects of objectType that result holds, in place of those the map had.</summary>
+        void Update(CSObjectTypes objectType, ObjectResult result);
     }
 }

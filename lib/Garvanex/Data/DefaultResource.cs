@@ -1,0 +1,51 @@
+using CentralServer;
+
+namespace Garvanex.Data
+{
+    /// <summary>A resource the client makes up itself, such as the "none" choice of a picker (id 0).</summary>
+    public class DefaultResource : IResource
+    {
+        private readonly CSObjectTypes _objectType;
+
+        public DefaultResource(CSObjectTypes objectType, ResourceType type, string title, int id)
+        {
+            _objectType = objectType;
+            Type = type;
+            Title = title;
+            Id = id;
+        }
+
+        public int Id { get; set; }
+
+        public bool IsNew
+        {
+            get { return false; }
+        }
+
+        public CSObjectTypes ObjectType
+        {
+            get { return _objectType; }
+        }
+
+        public ResourceType Type { get; private set; }
+
+        public string Title { get; set; }
+
+        public int OrganizationId { get; set; }
+
+        public bool IsSystemObject
+        {
+            get { return true; }
+        }
+
+        public object Clone()
+        {
+            return MemberwiseClone();
+        }
+
+        public override string ToString()
+        {
+            return Title;
+        }
+    }
+}
