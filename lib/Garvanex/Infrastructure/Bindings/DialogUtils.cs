@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -88,6 +89,29 @@ namespace Garvanex.Infrastructure.Bindings
         public static DialogResult ShowMessageBox(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
             return ShowMessage(text, null, caption, buttons, icon);
+        }
+
+        /// <summary>
+        /// A message with a caption, a header line and a text below it; buttonTexts renames buttons by their result.
+        /// </summary>
+        public static DialogResult ShowMessageBox(string caption, string header, string text,
+            MessageBoxButtons buttons = MessageBoxButtons.OK, MessageBoxIcon icon = MessageBoxIcon.None,
+            MessageBoxDefaultButton defaultButton = MessageBoxDefaultButton.Button1,
+            IDictionary<DialogResult, string> buttonTexts = null)
+        {
+            using (var dialog = new MessageDialog(header, text, caption ?? DefaultCaption, buttons, icon))
+            {
+                dialog.SetButtonTexts(buttonTexts);
+                dialog.SetDefaultButton(defaultButton);
+                return ShowDialog(dialog);
+            }
+        }
+
+        /// <summary>A message with a caption, a header line and a text below it.</summary>
+        public static DialogResult ShowMessageBox2(string caption, string header, string text,
+            MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            return ShowMessageBox(caption, header, text, buttons, icon);
         }
 
         /// <summary>

@@ -77,6 +77,37 @@ namespace Garvanex.Infrastructure.Bindings
             }
         }
 
+        /// <summary>Gives the buttons of the listed results other texts ("Skip this update" for Abort...).</summary>
+        public void SetButtonTexts(System.Collections.Generic.IDictionary<DialogResult, string> buttonTexts)
+        {
+            if (buttonTexts == null) return;
+            foreach (var button in GetButtons(this))
+            {
+                string text;
+                if (buttonTexts.TryGetValue(button.DialogResult, out text) && text != null) button.Text = text;
+            }
+        }
+
+        /// <summary>Makes the button of result the one Enter presses.</summary>
+        public void SetDefaultButton(MessageBoxDefaultButton defaultButton)
+        {
+            var buttons = new System.Collections.Generic.List<Button>(GetButtons(this));
+            // The buttons are added right to left, so the first one of the row is the last added.
+            buttons.Reverse();
+            var index = defaultButton == MessageBoxDefaultButton.Button2 ? 1 : defaultButton == MessageBoxDefaultButton.Button3 ? 2 : 0;
+            if (index < buttons.Count) AcceptButton = buttons[index];
+        }
+
+        private static System.Collections.Generic.IEnumerable<Button> GetButtons(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                var button = child as Button;
+                if (button != null) yield return button;
+                foreach (var inner in GetButtons(child)) yield return inner;
+            }
+        }
+
         public string Message { get; private set; }
 
         public string Information { get; private set; }
