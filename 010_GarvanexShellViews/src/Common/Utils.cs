@@ -8,7 +8,7 @@ using Garvanex.Data;
 using Garvanex.Data.Local;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Exceptions;
-using Garvanex.Infrastructure.Utililities.CollectionHelpers;
+using static Garvanex.Infrastructure.Utililities.CollectionHelpers;
 using Garvanex.Infrastructure.Utililities.Controls;
 using Garvanex.Infrastructure.Validation;
 using Garvanex.Shell.Data;

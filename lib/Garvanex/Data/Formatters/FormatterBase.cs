@@ -1,3 +1,4 @@
+using Garvanex.Infrastructure.Utililities;
 using System;
 using System.Globalization;
 

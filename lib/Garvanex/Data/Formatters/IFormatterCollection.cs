@@ -1,3 +1,5 @@
+using Garvanex.Infrastructure.Utililities;
+
 namespace Garvanex.Data.Formatters
 {
     /// <summary>The formatters every program of the product offers to the shared controls.</summary>
