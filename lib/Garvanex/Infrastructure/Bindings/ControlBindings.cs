@@ -40,7 +40,7 @@ namespace Garvanex.Infrastructure.Bindings
         /// <summary>
         /// Two-way binding of a control property to a view-model property.
         /// </summary>
-        public ControlBindings AddBinding<TControl, TControlValue, TViewModel, TValue>(
+        public BindingBase AddBinding<TControl, TControlValue, TViewModel, TValue>(
             TControl control, Expression<Func<TControl, TControlValue>> controlProperty,
             TViewModel viewModel, Expression<Func<TViewModel, TValue>> viewModelProperty,
             DataSourceUpdateMode updateMode = DataSourceUpdateMode.OnValidation)
@@ -52,7 +52,7 @@ namespace Garvanex.Infrastructure.Bindings
         /// <summary>
         /// Two-way binding with converters in both directions.
         /// </summary>
-        public ControlBindings AddBinding<TControl, TControlValue, TViewModel, TValue>(
+        public BindingBase AddBinding<TControl, TControlValue, TViewModel, TValue>(
             TControl control, Expression<Func<TControl, TControlValue>> controlProperty,
             TViewModel viewModel, Expression<Func<TViewModel, TValue>> viewModelProperty,
             Func<TValue, TControlValue> toControl, Func<TControlValue, TValue> toViewModel)
@@ -67,7 +67,7 @@ namespace Garvanex.Infrastructure.Bindings
         /// One-way binding computed from the view-model value: the control shows
         /// <paramref name="converter"/>'s result.
         /// </summary>
-        public ControlBindings AddBinding<TControl, TControlValue, TViewModel, TValue, TResult>(
+        public BindingBase AddBinding<TControl, TControlValue, TViewModel, TValue, TResult>(
             TControl control, Expression<Func<TControl, TControlValue>> controlProperty,
             TViewModel viewModel, Expression<Func<TViewModel, TValue>> viewModelProperty,
             Func<TValue, TResult> converter)
@@ -79,7 +79,7 @@ namespace Garvanex.Infrastructure.Bindings
         /// One-way binding: the control shows the view-model value. With
         /// <paramref name="includeNullValues"/> false a null value leaves the control as it is.
         /// </summary>
-        public ControlBindings AddOneWayBinding<TControl, TControlValue, TViewModel, TValue>(
+        public BindingBase AddOneWayBinding<TControl, TControlValue, TViewModel, TValue>(
             TControl control, Expression<Func<TControl, TControlValue>> controlProperty,
             TViewModel viewModel, Expression<Func<TViewModel, TValue>> viewModelProperty,
             bool includeNullValues = true)
@@ -92,7 +92,7 @@ namespace Garvanex.Infrastructure.Bindings
         /// One-way binding: the control shows <paramref name="converter"/>'s result for the
         /// view-model value.
         /// </summary>
-        public ControlBindings AddOneWayBinding<TControl, TControlValue, TViewModel, TValue, TResult>(
+        public BindingBase AddOneWayBinding<TControl, TControlValue, TViewModel, TValue, TResult>(
             TControl control, Expression<Func<TControl, TControlValue>> controlProperty,
             TViewModel viewModel, Expression<Func<TViewModel, TValue>> viewModelProperty,
             Func<TValue, TResult> converter, bool includeNullValues = true)
@@ -106,7 +106,7 @@ namespace Garvanex.Infrastructure.Bindings
         /// Two-way binding between two objects that raise PropertyChanged (or
         /// "&lt;Property&gt;Changed"), e.g. a selection holder and a view model.
         /// </summary>
-        public ControlBindings AddNotifyPropertyChangedBinding<TSource, TSourceValue, TViewModel, TValue>(
+        public BindingBase AddNotifyPropertyChangedBinding<TSource, TSourceValue, TViewModel, TValue>(
             TSource source, Expression<Func<TSource, TSourceValue>> sourceProperty,
             TViewModel viewModel, Expression<Func<TViewModel, TValue>> viewModelProperty)
         {
@@ -117,7 +117,7 @@ namespace Garvanex.Infrastructure.Bindings
         /// <summary>
         /// Runs <paramref name="action"/> now and whenever the view-model property changes.
         /// </summary>
-        public ControlBindings AddActionBinding<TView, TViewModel, TValue>(
+        public BindingBase AddActionBinding<TView, TViewModel, TValue>(
             TView view, TViewModel viewModel, Expression<Func<TViewModel, TValue>> viewModelProperty,
             Action<TView, TViewModel> action)
         {
@@ -129,7 +129,7 @@ namespace Garvanex.Infrastructure.Bindings
         /// Runs <paramref name="action"/> with the target and the property's value now and
         /// whenever it changes.
         /// </summary>
-        public ControlBindings AddActionPropertyBinding<TTarget, TViewModel, TValue>(
+        public BindingBase AddActionPropertyBinding<TTarget, TViewModel, TValue>(
             TTarget target, TViewModel viewModel, Expression<Func<TViewModel, TValue>> viewModelProperty,
             Action<TTarget, TValue> action)
         {
@@ -141,20 +141,29 @@ namespace Garvanex.Infrastructure.Bindings
         /// <summary>
         /// A click on the control executes the command; Enabled (or Visible) follows CanExecute.
         /// </summary>
-        public ControlBindings AddCommandBinding(object control, ICommand command, BindingOptions options = BindingOptions.Default)
+        public UniversalCommandBinding AddCommandBinding(object control, ICommand command, BindingOptions options = BindingOptions.Default)
         {
             return Add(new CommandBinding(control, command, options, () => null));
         }
 
         /// <summary>
+        /// As AddCommandBinding, passing <paramref name="parameter"/> (a value, or a Func&lt;object&gt; read at each
+        /// click) to the command.
+        /// </summary>
+        public UniversalCommandBinding AddCommandBinding(object control, ICommand command, BindingOptions options, object parameter)
+        {
+            return Add(new CommandBinding(control, command, options, () => Unwrap(parameter)));
+        }
+
+        /// <summary>
         /// As AddCommandBinding, passing <paramref name="parameter"/> to the command.
         /// </summary>
-        public ControlBindings AddParameterizedCommandBinding(object control, ICommand command, object param)
+        public UniversalCommandBinding AddParameterizedCommandBinding(object control, ICommand command, object param)
         {
             return Add(new CommandBinding(control, command, BindingOptions.Default, () => Unwrap(param)));
         }
 
-        public ControlBindings AddParameterizedCommandBinding(object control, ICommand command, BindingOptions options, object parameter)
+        public UniversalCommandBinding AddParameterizedCommandBinding(object control, ICommand command, BindingOptions options, object parameter)
         {
             return Add(new CommandBinding(control, command, options, () => Unwrap(parameter)));
         }
@@ -187,10 +196,11 @@ namespace Garvanex.Infrastructure.Bindings
                 binding.Dispose();
         }
 
-        private ControlBindings Add(IDisposable binding)
+        private T Add<T>(T binding) where T : BindingBase
         {
+            binding.Owner = this;
             _bindings.Add(binding);
-            return this;
+            return binding;
         }
 
         private static object Unwrap(object parameter)
@@ -361,7 +371,7 @@ namespace Garvanex.Infrastructure.Bindings
             action();
         }
 
-        private sealed class PropertyBinding : IDisposable
+        private sealed class PropertyBinding : BindingBase
         {
             private readonly PropertyPath _target;
             private readonly PropertyPath _source;
@@ -441,14 +451,14 @@ namespace Garvanex.Infrastructure.Bindings
                     || inner is ArgumentException || inner is MissingMemberException || inner is NotSupportedException);
             }
 
-            public void Dispose()
+            protected override void DisposeCore()
             {
                 _sourceListener.Dispose();
                 if (_controlListener != null) _controlListener.Dispose();
             }
         }
 
-        private sealed class ActionBinding : IDisposable
+        private sealed class ActionBinding : BindingBase
         {
             private readonly ChangeListener _listener;
 
@@ -459,13 +469,13 @@ namespace Garvanex.Infrastructure.Bindings
                 action();
             }
 
-            public void Dispose()
+            protected override void DisposeCore()
             {
                 _listener.Dispose();
             }
         }
 
-        private sealed class CommandBinding : IDisposable
+        private sealed class CommandBinding : UniversalCommandBinding
         {
             private readonly object _control;
             private readonly ICommand _command;
@@ -475,6 +485,7 @@ namespace Garvanex.Infrastructure.Bindings
             private readonly Delegate _handler;
 
             public CommandBinding(object control, ICommand command, BindingOptions options, Func<object> parameter)
+                : base(control)
             {
                 _control = control;
                 _command = command;
@@ -532,6 +543,7 @@ namespace Garvanex.Infrastructure.Bindings
                 var enabled = !visible || (_options & BindingOptions.Enabled) != 0;
                 if (visible) SetBool("Visible", canExecute);
                 if (enabled) SetBool("Enabled", canExecute);
+                RaiseCallbacks();
             }
 
             private void SetBool(string name, bool value)
@@ -541,7 +553,7 @@ namespace Garvanex.Infrastructure.Bindings
                     property.SetValue(_control, value, null);
             }
 
-            public void Dispose()
+            protected override void DisposeCore()
             {
                 if (_command != null) _command.CanExecuteChanged -= Command_CanExecuteChanged;
                 if (_click != null && _handler != null) _click.RemoveEventHandler(_control, _handler);
