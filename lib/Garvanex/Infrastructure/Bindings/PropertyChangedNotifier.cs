@@ -35,6 +35,12 @@ namespace Garvanex.Infrastructure.Bindings
             return true;
         }
 
+        /// <summary>As SetField, for classes that derive from this one.</summary>
+        protected bool SetProperty<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
+        {
+            return SetField(ref field, value, propertyName);
+        }
+
         public virtual void RaisePropertyChanged(string propertyName)
         {
             if (_raise != null)
