@@ -12,7 +12,6 @@ using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Exceptions;
 using Garvanex.Infrastructure.Utililities;
-using Garvanex.Infrastructure.Utililities.Linq;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.TableViews

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Garvanex.Data;
 using Garvanex.Data.Localization;
 using Garvanex.Migration;
-using Garvanex.Migration.Events;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Action = CentralServer.Action;
