@@ -62,6 +62,7 @@ namespace CentralServer
             { ServerErrors.InvalidFile, "The file is not a valid configuration or backup file." },
             { ServerErrors.NotLicensed, "The licence does not allow this operation." },
             { ServerErrors.HostUnreachable, "The host did not answer." },
+            { ServerErrors.TooManySessions, "The user has reached the number of simultaneous logins the security policy allows." },
             { ServerErrors.NotSupported, "The server does not offer this function." },
         };
     }

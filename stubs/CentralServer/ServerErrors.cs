@@ -21,6 +21,7 @@ namespace CentralServer
         public const int DatabaseUpgradeRequired = unchecked((int)0x8136001B);
         public const int InvalidFile = unchecked((int)0x8136001C);
         public const int HostUnreachable = unchecked((int)0x800704D0);
+        public const int TooManySessions = unchecked((int)0x81060012);
         public const int NotSupported = unchecked((int)0x80004001);
         public const int NotLicensed = unchecked((int)0x81360020);
     }

@@ -491,6 +491,16 @@ namespace CentralServer.Hosting
                 foreach (var item in items)
                     RemapIds(item.Object, result.Map);
 
+                // Only administrators change the configuration.
+                if (items.Count > 0 && !IsAdministrator(userId))
+                {
+                    result.ErrorCode = ServerErrors.AccessDenied;
+                    result.ErrorMessage = CSException.GetErrorMessage(ServerErrors.AccessDenied);
+                    result.Cookie = items[0].Request.Cookie;
+                    result.Map.Clear();
+                    return result;
+                }
+
                 _pendingNextId = nextId;
                 foreach (var item in items)
                 {
@@ -500,6 +510,20 @@ namespace CentralServer.Hosting
                     {
                         result.ErrorCode = error;
                         result.ErrorMessage = message ?? CSException.GetErrorMessage(error);
+                        result.Cookie = item.Request.Cookie;
+                        result.Map.Clear();
+                        return result;
+                    }
+                }
+
+                // References are checked once the whole batch is applied, so its order does not matter.
+                foreach (var item in items.Where(x => !IsDelete(x.Request.OperationType)))
+                {
+                    var message = CheckReferences(working, item.Object);
+                    if (message != null)
+                    {
+                        result.ErrorCode = ServerErrors.InvalidArgument;
+                        result.ErrorMessage = message;
                         result.Cookie = item.Request.Cookie;
                         result.Map.Clear();
                         return result;
@@ -713,6 +737,35 @@ namespace CentralServer.Hosting
         }
 
         int _pendingNextId;
+
+        /// <summary>Whether the user is in the built-in Administrators group.</summary>
+        bool IsAdministrator(int userId)
+        {
+            var groups = _state.Objects.OfType<Relation>().Where(x => x.ChildId == userId).Select(x => x.ParentId).ToList();
+            return _state.Objects.OfType<UserGroup>().Any(x => groups.Contains(x.Id) && x.IsSystemObject && x.Title == "Administrators");
+        }
+
+        /// <summary>Null when the objects an object names exist, else why not.</summary>
+        string CheckReferences(List<CsObject> working, CsObject csObject)
+        {
+            var device = csObject as Device;
+            if (device != null)
+            {
+                if (device.ParentId != 0 && !working.OfType<Server>().Any(x => x.Id == device.ParentId))
+                    return "The device's server does not exist.";
+                if (device.ModelId != 0 && !_state.DeviceModels.Any(x => x.Id == device.ModelId))
+                    return "The device model is not known to the server.";
+            }
+            var channel = csObject as DeviceChannel;
+            if (channel != null)
+            {
+                if (channel.ParentId != 0 && !working.OfType<Device>().Any(x => x.Id == channel.ParentId))
+                    return "The channel's device does not exist.";
+                if (channel.ServerId != 0 && !working.OfType<Server>().Any(x => x.Id == channel.ServerId))
+                    return "The channel's server does not exist.";
+            }
+            return null;
+        }
 
         static UserPolicies GetPoliciesFrom(List<CsObject> working)
         {

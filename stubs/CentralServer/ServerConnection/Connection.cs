@@ -3,6 +3,7 @@
 // StateChanged once per Connect/Abort/Disconnect; a dropped connection reconnects when AutoReconnect is
 // set. The server is in-process: a host that does not resolve to this machine fails with HostNotFound.
 using System;
+using System.Linq;
 using System.Threading;
 using CentralServer.Hosting;
 
@@ -224,6 +225,16 @@ namespace CentralServer.ServerConnection
                     result = ServerErrors.ConnectionRefused;
                 if (result == 0)
                     result = server.Store.Authenticate(User, Password, out userId);
+                if (result == 0 || result == ServerErrors.PasswordChangeRequired)
+                {
+                    // A user's own limit of simultaneous logins (-1: none) comes first, then the server-wide one.
+                    var user = server.Store.GetUser(userId);
+                    var limit = user != null && user.Policies != null && user.Policies.NumberOfMultipleLogins > 0
+                        ? user.Policies.NumberOfMultipleLogins
+                        : server.Store.GetPolicies().NumberOfMultipleLogins;
+                    if (limit > 0 && server.Sessions.Count(x => x != this && x.UserId == userId) >= limit)
+                        result = ServerErrors.TooManySessions;
+                }
             }
             catch (CSException ex)
             {
