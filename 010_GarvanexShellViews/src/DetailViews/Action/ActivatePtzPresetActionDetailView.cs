@@ -2,7 +2,6 @@ using System;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Editors.CustomIconTextEdit;
 using static Garvanex.Controls.Helpers.LookupHelpers;
-using Garvanex.Controls.ThemeSelection;
 using Garvanex.Infrastructure.Bindings.Commands;
 using CentralServer;
 using Garvanex.Shell.Helpers;

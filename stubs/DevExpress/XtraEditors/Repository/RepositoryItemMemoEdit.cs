@@ -13,7 +13,6 @@ namespace DevExpress.XtraEditors.Repository {
 		public bool WordWrap { get { return _wordWrap; } set { _wordWrap = value; OnPropertiesChanged(); } }
 		public bool AcceptsReturn { get; set; } = true;
 		public bool AcceptsTab { get; set; }
-
 		/// <summary>How many lines of text the editor is high when it sizes itself (0: as laid out).</summary>
 		public int LinesCount { get { return _linesCount; } set { _linesCount = value; OnPropertiesChanged(); } }
 
