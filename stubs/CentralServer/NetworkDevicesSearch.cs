@@ -108,8 +108,9 @@ namespace CentralServer
             uint to;
             if (string.IsNullOrEmpty(range.To))
             {
-                from &= 0xFFFFFF00;
-                to = from | 0xFE;
+                var mask = string.IsNullOrEmpty(range.Mask) ? 0xFFFFFF00 : ToNumber(IPAddress.Parse(range.Mask));
+                from &= mask;
+                to = (from | ~mask) - 1;
                 from |= 1;
             }
             else
