@@ -517,6 +517,18 @@ namespace CentralServer.Hosting
                 }
 
                 // References are checked once the whole batch is applied, so its order does not matter.
+                foreach (var item in items.Where(x => IsDelete(x.Request.OperationType)))
+                {
+                    var id = item.Object.Id;
+                    if (working.Any(x => (x is Device && ((Device)x).ParentId == id) || (x is DeviceChannel && ((DeviceChannel)x).ParentId == id)))
+                    {
+                        result.ErrorCode = ServerErrors.InvalidArgument;
+                        result.ErrorMessage = "The object still has devices or channels; delete them with it.";
+                        result.Cookie = item.Request.Cookie;
+                        result.Map.Clear();
+                        return result;
+                    }
+                }
                 foreach (var item in items.Where(x => !IsDelete(x.Request.OperationType)))
                 {
                     var message = CheckReferences(working, item.Object);
@@ -617,6 +629,28 @@ namespace CentralServer.Hosting
             error = 0;
             message = null;
             var existing = working.FirstOrDefault(x => x.Id == csObject.Id && x.GetType() == csObject.GetType());
+
+            // A plain resource-table row stands for the stored resource with its id: deleting it deletes
+            // that resource, updating it renames it (title, organization).
+            var row = csObject as Resource;
+            if (row != null && !IsCreate(operation))
+            {
+                var target = working.FirstOrDefault(x => x.Id == row.Id && x is CsResource);
+                if (target == null)
+                {
+                    error = ServerErrors.ObjectNotFound;
+                    return false;
+                }
+                if (!IsDelete(operation))
+                {
+                    var renamed = (CsResource)CsObjectSerializer.Copy(target);
+                    renamed.Title = row.Title;
+                    renamed.OrganizationId = row.OrganizationId;
+                    return Apply(working, passwords, operation, renamed, out error, out message);
+                }
+                csObject = target;
+                existing = target;
+            }
 
             if (IsDelete(operation))
             {
