@@ -11,7 +11,6 @@ namespace Garvanex.Shell.Views.BulkEdit.Device
     using DevExpress.XtraEditors.Repository;
     using Garvanex.Controls.Helpers;
     using Infrastructure.Utililities;
-    using Resources;
     using Shell.Properties;
     using Timer = System.Windows.Forms.Timer;
 

@@ -10,7 +10,6 @@ namespace Garvanex.Shell.Views.BulkEdit.Device
     using Garvanex.Infrastructure.Validation;
     using DevExpress.XtraEditors;
     using Garvanex.Controls.Helpers;
-    using Resources;
     using Shell.Properties;
     using Timer = System.Windows.Forms.Timer;
 

@@ -2,7 +2,6 @@ namespace Garvanex.Shell.Views.BulkEdit.Device
 {
     using Infrastructure.Bindings;
     using Infrastructure.Validation;
-    using Resources;
     using Shell.Properties;
     using Garvanex.Views;
 

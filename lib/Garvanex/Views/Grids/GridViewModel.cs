@@ -12,7 +12,7 @@ namespace Garvanex.Views.Grids
     /// texts the view shows, and the check of the rows. Setting Current raises CurrentChanged; a row removed
     /// from Items stops being current and selected.
     /// </summary>
-    public class GridViewModel<T> : ChangeableViewModel, ICurrent, ISelectItems, ISearchable, IValidatableGridViewModel
+    public class GridViewModel<T> : ChangeableViewModel, ICurrent, ISelectItems, ISearchable, ISearching, IItemList, IValidatableGridViewModel
     {
         private T _current;
         private List<T> _selectedItems = new List<T>();
@@ -152,6 +152,11 @@ namespace Garvanex.Views.Grids
         {
             get { return Current; }
             set { Current = value is T ? (T)value : default(T); }
+        }
+
+        IList IItemList.Items
+        {
+            get { return Items; }
         }
 
         IEnumerable ISelectItems.GetSelectedItems()
