@@ -3,7 +3,7 @@ using System.Collections;
 
 namespace Garvanex.Infrastructure.Bindings
 {
-    /// <summary>The items the user asked to delete.</summary>
+    /// <summary>The rows a user asked to delete; the handler removes them.</summary>
     public class DeleteEventArgs : EventArgs
     {
         public DeleteEventArgs(IList items)

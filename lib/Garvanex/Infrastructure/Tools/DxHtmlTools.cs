@@ -1,10 +1,10 @@
-using System;
+using System.Net;
 
 namespace Garvanex.Infrastructure.Tools
 {
     /// <summary>
     /// Builds the HTML the grids and labels draw (the DevExpress HTML subset): image tags naming an icon of the
-    /// image store, links, italics, and escaping of text that must show as typed.
+    /// image store, links, bold and italic text, and escaping of text that must show as typed.
     /// </summary>
     public static class DxHtmlTools
     {
@@ -13,27 +13,18 @@ namespace Garvanex.Infrastructure.Tools
             Top,
             Center,
             Middle,
-            Bottom,
+            Bottom
         }
 
-        /// <summary>The text followed by the tag of the icon of imageType.</summary>
-        public static string AppendImageTag(string text, ImageType imageType, ImageVerticalAlignment alignment)
+        /// <summary>A link; it shows the text, or the address when there is none.</summary>
+        public static string Link(string url, string text = null)
         {
-            return AppendImageTag(text, imageType.ToString(), alignment);
+            return string.Format("<href={0}>{1}</href>", url, EscapeHtmlTags(text ?? url));
         }
 
-        /// <summary>The text followed by the tag of the image of the given name.</summary>
-        public static string AppendImageTag(string text, string imageName, ImageVerticalAlignment alignment)
+        public static string Bold(this string text)
         {
-            return (text ?? string.Empty) + string.Format("<image={0};valign={1}>", imageName, alignment.ToString().ToLowerInvariant());
-        }
-
-        /// <summary>The text with the characters HTML gives a meaning to written as entities.</summary>
-        public static string EscapeHtmlTags(this string text)
-        {
-            if (string.IsNullOrEmpty(text))
-                return text ?? string.Empty;
-            return text.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
+            return "<b>" + text + "</b>";
         }
 
         public static string Italize(this string html)
@@ -41,10 +32,22 @@ namespace Garvanex.Infrastructure.Tools
             return "<i>" + html + "</i>";
         }
 
-        /// <summary>A link showing its address.</summary>
-        public static string Link(string url)
+        /// <summary>The text with the characters HTML gives a meaning to written as entities.</summary>
+        public static string EscapeHtmlTags(this string text)
         {
-            return string.Format("<href={0}>{1}</href>", url, EscapeHtmlTags(url));
+            return WebUtility.HtmlEncode(text ?? string.Empty);
+        }
+
+        /// <summary>The text followed by the tag of the icon of imageType.</summary>
+        public static string AppendImageTag(string text, ImageType imageType, ImageVerticalAlignment alignment = ImageVerticalAlignment.Middle)
+        {
+            return AppendImageTag(text, imageType.ToString(), alignment);
+        }
+
+        /// <summary>The text followed by the tag of the image of the given name.</summary>
+        public static string AppendImageTag(string text, string imageName, ImageVerticalAlignment alignment = ImageVerticalAlignment.Middle)
+        {
+            return (text ?? string.Empty) + string.Format("<image={0};align={1}>", imageName, alignment.ToString().ToLowerInvariant());
         }
     }
 }
