@@ -44,6 +44,8 @@ namespace CentralServer.Hosting
             var store = new ServerStore(folder, state) { _seedFile = seedFile };
             if (!File.Exists(path))
                 store.Save();
+            else
+                store._loadedWriteTime = File.GetLastWriteTimeUtc(path);
             return store;
         }
 
@@ -68,7 +70,7 @@ namespace CentralServer.Hosting
         }
 
         /// <summary>
-        /// Seed format: { "LocalConfig": {...}, "License": {...}, "DeviceModels": [...],
+        /// Seed format: { "LocalConfig": {...}, "License": {...}, "DeviceModels": [...], "Settings": {...},
         /// "Objects": { "Server": [...], "User": [{ ..., "Password": "..." }], ... } }.
         /// Each key under Objects names a class of the CentralServer namespace.
         /// </summary>
@@ -81,6 +83,8 @@ namespace CentralServer.Hosting
             state.License = seed["License"] != null ? seed["License"].ToObject<License>() : NoPaidFeatures();
             if (seed["DeviceModels"] != null)
                 state.DeviceModels = seed["DeviceModels"].ToObject<List<DeviceModel>>();
+            if (seed["Settings"] != null)
+                state.Settings = seed["Settings"].ToObject<Dictionary<string, string>>();
             var objects = (JObject)seed["Objects"] ?? new JObject();
             foreach (var property in objects.Properties())
             {
@@ -114,13 +118,47 @@ namespace CentralServer.Hosting
             if (File.Exists(path))
                 File.Delete(path);
             File.Move(temp, path);
+            _loadedWriteTime = File.GetLastWriteTimeUtc(path);
+        }
+
+        DateTime _loadedWriteTime;
+
+        /// <summary>
+        /// Another process on this machine (the console and the wizards program share the data folder)
+        /// may have written the state: read it again when the file changed since this store read or wrote it.
+        /// </summary>
+        void ReloadIfChanged()
+        {
+            var path = Path.Combine(_folder, StateFileName);
+            try
+            {
+                if (!File.Exists(path))
+                    return;
+                var written = File.GetLastWriteTimeUtc(path);
+                if (written == _loadedWriteTime)
+                    return;
+                var state = JsonConvert.DeserializeObject<StoreState>(File.ReadAllText(path), CsObjectSerializer.Settings);
+                if (state != null)
+                    _state = state;
+                _loadedWriteTime = written;
+            }
+            catch (IOException)
+            {
+                // The other process is writing it; this store keeps what it has.
+            }
+            catch (JsonException)
+            {
+            }
         }
 
         /// <summary>Writes the state file now (for backups of the data folder).</summary>
         public void Flush()
         {
             lock (_sync)
+            {
+                ReloadIfChanged();
                 Save();
+            }
         }
 
         /// <summary>Reads the state file again (after a restore of the data folder).</summary>
@@ -128,6 +166,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 var path = Path.Combine(_folder, StateFileName);
                 _state = File.Exists(path)
                     ? JsonConvert.DeserializeObject<StoreState>(File.ReadAllText(path), CsObjectSerializer.Settings)
@@ -146,6 +185,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 change(_state.LocalConfig);
                 Save();
             }
@@ -160,6 +200,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 _state.License = CsObjectSerializer.Copy(license);
                 Save();
             }
@@ -174,6 +215,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 string value;
                 return _state.Settings.TryGetValue(key, out value) ? value : null;
             }
@@ -183,6 +225,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 _state.Settings[key] = value;
                 Save();
             }
@@ -197,6 +240,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 userId = 0;
                 var user = _state.Objects.OfType<User>()
                     .FirstOrDefault(x => string.Equals(x.Title, userName, StringComparison.OrdinalIgnoreCase));
@@ -223,6 +267,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 var user = CsObjectSerializer.Copy(_state.Objects.OfType<User>().FirstOrDefault(x => x.Id == userId));
                 if (user != null)
                 {
@@ -239,6 +284,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 var policies = _state.Objects.OfType<Policies>().FirstOrDefault();
                 return policies != null ? policies.GetUserPolicies() : new UserPolicies();
             }
@@ -255,6 +301,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 var user = _state.Objects.OfType<User>().FirstOrDefault(x => x.Id == userId);
                 PasswordRecord record;
                 if (user == null || !_state.Passwords.TryGetValue(userId, out record) || !record.Matches(oldPassword))
@@ -291,6 +338,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 var result = new List<ICSObject>();
                 if (request.ObjectTypes.Count == 0)
                 {
@@ -327,13 +375,21 @@ namespace CentralServer.Hosting
         public T Find<T>(int id) where T : class, ICSObject
         {
             lock (_sync)
+            {
+                ReloadIfChanged();
+                ReloadIfChanged();
                 return CsObjectSerializer.Copy(_state.Objects.OfType<T>().FirstOrDefault(x => x.Id == id));
+            }
         }
 
         public IList<T> All<T>()
         {
             lock (_sync)
+            {
+                ReloadIfChanged();
+                ReloadIfChanged();
                 return CsObjectSerializer.Copy(_state.Objects.OfType<T>().ToList());
+            }
         }
 
         static ICSObject Strip(ICSObject csObject)
@@ -356,9 +412,27 @@ namespace CentralServer.Hosting
                     return _state.Objects.OfType<Relation>();
                 case CSObjectTypes.ResourceUser:
                     return _state.Objects.OfType<Permission>();
+                case CSObjectTypes.TimeZone:
+                    return SystemTimeZones();
                 default:
                     var aliased = ObjectTypeMap.Canonical(type);
                     return _state.Objects.Where(x => x.ObjectType == aliased);
+            }
+        }
+
+        /// <summary>The time zones of the server machine, numbered in the order the system lists them.</summary>
+        static IEnumerable<ICSObject> SystemTimeZones()
+        {
+            int id = 1;
+            foreach (var zone in TimeZoneInfo.GetSystemTimeZones())
+            {
+                yield return new TimeZone
+                {
+                    Id = id++,
+                    Title = zone.DisplayName,
+                    StandardName = zone.Id,
+                    BiasMinutes = (int)zone.BaseUtcOffset.TotalMinutes
+                };
             }
         }
 
@@ -397,6 +471,7 @@ namespace CentralServer.Hosting
             var result = new UpdateResult();
             lock (_sync)
             {
+                ReloadIfChanged();
                 var working = CsObjectSerializer.Copy(_state.Objects);
                 var passwords = new Dictionary<int, PasswordRecord>(_state.Passwords);
                 var nextId = _state.NextId;
@@ -416,6 +491,7 @@ namespace CentralServer.Hosting
                 foreach (var item in items)
                     RemapIds(item.Object, result.Map);
 
+                _pendingNextId = nextId;
                 foreach (var item in items)
                 {
                     int error;
@@ -432,7 +508,7 @@ namespace CentralServer.Hosting
 
                 _state.Objects = working;
                 _state.Passwords = passwords;
-                _state.NextId = nextId;
+                _state.NextId = _pendingNextId;
                 AddAudit(userId, items.Select(x => x.Request.OperationType + " " + x.Object.GetType().Name + " " + x.Object.Id), "ConfigurationActions", "ConfigurationChanged");
                 Save();
             }
@@ -469,6 +545,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 AddAudit(userId, new[] { text }, "OperatorActions", "EventTested");
                 Save();
             }
@@ -477,7 +554,11 @@ namespace CentralServer.Hosting
         public IList<AuditRecordData> GetAudit()
         {
             lock (_sync)
+            {
+                ReloadIfChanged();
+                ReloadIfChanged();
                 return CsObjectSerializer.Copy(_state.Audit);
+            }
         }
 
         internal static bool IsCreate(RequestOperationType type)
@@ -567,6 +648,10 @@ namespace CentralServer.Hosting
                 message = "The relation joins objects that do not exist or cannot be joined.";
                 return false;
             }
+            // A relation that already exists is not stored twice.
+            if (relation != null && IsCreate(operation)
+                && working.OfType<Relation>().Any(x => x.ParentId == relation.ParentId && x.ChildId == relation.ChildId))
+                return true;
 
             var user = csObject as User;
             if (user != null)
@@ -590,6 +675,8 @@ namespace CentralServer.Hosting
                 user.Password = null;
             }
 
+            SyncParentRelation(working, csObject);
+
             if (existing != null)
             {
                 var existingResource = existing as IResource;
@@ -603,6 +690,29 @@ namespace CentralServer.Hosting
             }
             return true;
         }
+
+        /// <summary>
+        /// A device's server and a channel's device are also its parent relation: the relation follows
+        /// ParentId (added when missing, moved when the parent changes).
+        /// </summary>
+        void SyncParentRelation(List<CsObject> working, CsObject csObject)
+        {
+            int parentId;
+            if (csObject is Device)
+                parentId = ((Device)csObject).ParentId;
+            else if (csObject is DeviceChannel)
+                parentId = ((DeviceChannel)csObject).ParentId;
+            else
+                return;
+            var parentType = csObject is Device ? typeof(Server) : typeof(Device);
+            working.RemoveAll(x => x is Relation && ((Relation)x).ChildId == csObject.Id
+                && ((Relation)x).ParentId != parentId
+                && working.Any(p => p.Id == ((Relation)x).ParentId && p.GetType() == parentType));
+            if (parentId > 0 && !working.OfType<Relation>().Any(x => x.ParentId == parentId && x.ChildId == csObject.Id))
+                working.Add(new Relation(parentId, csObject.Id) { Id = _pendingNextId++ });
+        }
+
+        int _pendingNextId;
 
         static UserPolicies GetPoliciesFrom(List<CsObject> working)
         {
@@ -627,6 +737,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 if (resetData)
                 {
                     var fresh = Seed(ReadSeedText(_seedFile));
@@ -655,6 +766,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 _state.LocalConfig.Name = name;
                 var server = _state.Objects.OfType<Server>().FirstOrDefault(x => x.Id == _state.LocalConfig.ServerId);
                 if (server != null)
@@ -667,6 +779,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 SetPorts(cynotecPort, httpPort, cynotecPortPublic, httpPortPublic);
                 Save();
             }
@@ -688,6 +801,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 var serverId = _state.LocalConfig.ServerId;
                 var connection = _state.Objects.OfType<Connection>().FirstOrDefault(x => x.ResourceId == serverId);
                 if (connection == null)
@@ -722,6 +836,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 var configuration = new StoreState
                 {
                     NextId = _state.NextId,
@@ -740,7 +855,11 @@ namespace CentralServer.Hosting
         public string ExportAudit()
         {
             lock (_sync)
+            {
+                ReloadIfChanged();
+                ReloadIfChanged();
                 return JsonConvert.SerializeObject(_state.Audit, CsObjectSerializer.Settings);
+            }
         }
 
         /// <summary>Replaces the configuration and/or the audit journal (null leaves a group as it is).</summary>
@@ -761,6 +880,7 @@ namespace CentralServer.Hosting
             }
             lock (_sync)
             {
+                ReloadIfChanged();
                 if (imported != null)
                 {
                     _state.Objects = imported.Objects ?? new List<CsObject>();

@@ -10,6 +10,7 @@ using Garvanex.Shell.Properties;
 using Garvanex.Infrastructure.Utililities;
 using static Garvanex.Controls.Helpers.LookupHelpers;
 using Garvanex.Infrastructure;
+using Garvanex.Shell.Views.DetailViews.Action;
 
 namespace Garvanex.Shell.ViewModels.DetailViewModels.Actions
 {
