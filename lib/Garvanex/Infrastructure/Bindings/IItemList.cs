@@ -2,7 +2,7 @@ using System.Collections;
 
 namespace Garvanex.Infrastructure.Bindings
 {
-    /// <summary>A view model holding a list of items.</summary>
+    /// <summary>A view model that holds a list of rows.</summary>
     public interface IItemList
     {
         IList Items { get; }
