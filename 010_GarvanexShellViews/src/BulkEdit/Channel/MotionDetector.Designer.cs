@@ -207,7 +207,7 @@ namespace Garvanex.Shell.Views.BulkEdit.Channel
         private Garvanex.Controls.UserControls.GarvanexLookupEditBox2 _mode;
         private Controls.Layouts.GarvanexTableLayoutPanel tableLayoutPanel1;
         private Garvanex.Controls.UserControls.GarvanexWrapper _sensitivityWrapper;
-        private Controls.GarvanexTrackBarControl _sensitivity;
-        private Controls.GarvanexScrollableControl _container;
+        private Controls.Controls.GarvanexTrackBarControl _sensitivity;
+        private Controls.Controls.GarvanexScrollableControl _container;
     }
 }

@@ -6,7 +6,6 @@ namespace Garvanex.Shell.Views.MainView.AutomatedBackupConfiguration {
 
     using Garvanex.Shell.Properties;
 
-    using NavigatableViews;
 
     /// <summary>
     /// AutomatedBackupConfigurationView

@@ -7,7 +7,6 @@ namespace Garvanex.Shell.Views.MainView.Settings
 
     using Garvanex.Shell.Properties;
 
-    using NavigatableViews;
 
     /// <summary>
     /// SettingsView

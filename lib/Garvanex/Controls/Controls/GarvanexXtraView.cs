@@ -38,7 +38,7 @@ namespace Garvanex.Controls.Controls
         }
 
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public object ViewModel
+        public virtual object ViewModel
         {
             get { return _viewModel; }
             set

@@ -5,7 +5,7 @@ namespace Garvanex.Controls.CustomRepositoryItem
     /// <summary>A control that edits one value (EditValue) and tells when it changes; a grid cell can host it.</summary>
     public interface IEditValue
     {
-        object EditValue { get; set; }
+        object EditValue { get; }
 
         event EventHandler EditValueChanged;
     }

@@ -7,7 +7,6 @@ using Garvanex.Data;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.DetailViews.Shared.Groups;
-using ToolTip = Garvanex.Controls.ToolTip;
 
 namespace Garvanex.Shell.Views.DetailViews.Shared.Permissions2
 {

@@ -13,7 +13,8 @@ namespace Garvanex.Controls.CustomRepositoryItem.Generic
         public T CreateEditor(object value, Action<object> changed)
         {
             var editor = new T();
-            editor.EditValue = value;
+            var property = typeof(T).GetProperty("EditValue");
+            if (property != null && property.CanWrite) property.SetValue(editor, value, null);
             if (changed != null) editor.EditValueChanged += (s, e) => changed(editor.EditValue);
             return editor;
         }
