@@ -2,7 +2,7 @@ using System;
 
 namespace Garvanex.Infrastructure.Bindings
 {
-    /// <summary>A searchable view model that asks its view for the texts a search runs over.</summary>
+    /// <summary>A view model that asks its view for the searchable texts of its rows before it searches.</summary>
     public interface ISearching
     {
         event EventHandler<SearchingEventArgs> Searching;

@@ -2,7 +2,7 @@ using System.ComponentModel;
 
 namespace Garvanex.Infrastructure.Bindings
 {
-    /// <summary>A view model: what a view binds to and watches for property changes.</summary>
+    /// <summary>A view model: the state a view shows, telling its changes.</summary>
     public interface IViewModel : INotifyPropertyChanged
     {
     }

@@ -3,8 +3,8 @@ using System;
 namespace Garvanex.Infrastructure.Utililities
 {
     /// <summary>
-    /// Marks a stretch of work (using (monitor.Lock()) { ... }) so that handlers it sets off can see it is
-    /// busy and not start it again. Locks nest.
+    /// Marks a stretch of work as running: IsBusy is true while any lock taken by Lock() is not yet disposed (locks
+    /// nest), so code reached meanwhile can hold back.
     /// </summary>
     public class SimpleMonitor
     {
@@ -18,14 +18,14 @@ namespace Garvanex.Infrastructure.Utililities
         public IDisposable Lock()
         {
             _count++;
-            return new Releaser(this);
+            return new Release(this);
         }
 
-        private sealed class Releaser : IDisposable
+        private sealed class Release : IDisposable
         {
             private SimpleMonitor _monitor;
 
-            public Releaser(SimpleMonitor monitor)
+            public Release(SimpleMonitor monitor)
             {
                 _monitor = monitor;
             }

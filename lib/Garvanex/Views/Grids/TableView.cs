@@ -1,100 +1,78 @@
-using System;
+using System.Linq;
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Grids.CustomGrid;
 using Garvanex.Controls.Grids.Heplers;
-using Garvanex.Controls.Helpers;
 using Garvanex.Controls.UserControls;
+using Garvanex.Infrastructure.Bindings;
 
 namespace Garvanex.Views.Grids
 {
     /// <summary>
-    /// A grid of a GridViewModel's rows under an optional caption (_header). The derived view
-    /// adds its columns through GridViewBinder; binding shows the view model's Items, and the
-    /// focused row follows Current both ways.
+    /// A view showing a grid view model's rows: a header (caption, search box, command buttons in its control
+    /// panel) above a grid. Derived views add their columns to GridViewBinder. Bound to the view model, the grid
+    /// shows its items (IItemList), the grid's focus and selection follow its Current and selected items, and its
+    /// searches run over the texts of the searchable columns.
     /// </summary>
     public class TableView : GarvanexXtraView
     {
         protected GarvanexViewHeaderControl _header;
         protected GarvanexGridControl _grid;
         protected GarvanexGridView _gridView;
-        protected readonly GridViewBinder GridViewBinder;
-
-        private object _items;
-        private bool _updatingCurrent;
 
         public TableView()
         {
-            _header = new GarvanexViewHeaderControl { Dock = DockStyle.Top, Visible = false };
-            _grid = new GarvanexGridControl { Dock = DockStyle.Fill };
-            _gridView = new GarvanexGridView(_grid);
+            _header = new GarvanexViewHeaderControl { Dock = DockStyle.Top, Name = "_header" };
+            _grid = new GarvanexGridControl { Dock = DockStyle.Fill, Name = "_grid" };
+            _gridView = new GarvanexGridView();
             _grid.MainView = _gridView;
+            _gridView.GridControl = _grid;
             Controls.Add(_grid);
             Controls.Add(_header);
 
             GridViewBinder = new GridViewBinder(_gridView);
+            GridViewHandler = new GridViewHandler(_gridView);
+            _header.SearchControl.SearchTextChanged += SearchControl_SearchTextChanged;
         }
+
+        protected GridViewBinder GridViewBinder { get; private set; }
+
+        protected GridViewHandler GridViewHandler { get; private set; }
 
         protected override void BindViewModel()
         {
-            _items = GetMember("Items");
-            _grid.DataSource = _items;
-            _gridView.FocusedRowChanged += GridView_FocusedRowChanged;
-            var changed = ViewModel.GetType().GetEvent("CurrentChanged");
-            if (changed != null) changed.AddEventHandler(ViewModel, new EventHandler(ViewModel_CurrentChanged));
-            ViewModel_CurrentChanged(this, EventArgs.Empty);
+            base.BindViewModel();
+            var searching = ViewModel as ISearching;
+            if (searching != null)
+                searching.Searching += ViewModel_Searching;
+            GridViewHandler.DataSource = ViewModel;
+            var itemList = ViewModel as IItemList;
+            _grid.DataSource = itemList != null ? itemList.Items : null;
         }
 
         protected override void UnbindViewModel()
         {
-            _gridView.FocusedRowChanged -= GridView_FocusedRowChanged;
-            var changed = ViewModel.GetType().GetEvent("CurrentChanged");
-            if (changed != null) changed.RemoveEventHandler(ViewModel, new EventHandler(ViewModel_CurrentChanged));
+            var searching = ViewModel as ISearching;
+            if (searching != null)
+                searching.Searching -= ViewModel_Searching;
+            GridViewHandler.DataSource = null;
             _grid.DataSource = null;
-            _items = null;
             ControlBindings.Clear();
+            base.UnbindViewModel();
         }
 
-        private object GetMember(string name)
+        private void ViewModel_Searching(object sender, SearchingEventArgs e)
         {
-            var property = ViewModel.GetType().GetProperty(name);
-            return property == null ? null : property.GetValue(ViewModel, null);
+            e.SearchDelegates = GridViewBinder.GetSearchableColumnTextDelegates().ToList();
         }
 
-        private void GridView_FocusedRowChanged(object sender, EventArgs e)
+        private void SearchControl_SearchTextChanged(object sender, SearchTextChangedEventArgs e)
         {
-            if (_updatingCurrent) return;
-            var property = ViewModel.GetType().GetProperty("Current");
-            if (property == null || !property.CanWrite) return;
-            _updatingCurrent = true;
-            try
-            {
-                var row = _gridView.GetFocusedRow();
-                if (row == null || property.PropertyType.IsInstanceOfType(row)) property.SetValue(ViewModel, row, null);
-            }
-            finally
-            {
-                _updatingCurrent = false;
-            }
-        }
-
-        private void ViewModel_CurrentChanged(object sender, EventArgs e)
-        {
-            if (_updatingCurrent) return;
-            var current = GetMember("Current");
-            var list = _items as System.Collections.IList;
-            if (current == null || list == null) return;
-            var index = list.IndexOf(current);
-            if (index < 0) return;
-            _updatingCurrent = true;
-            try
-            {
-                _gridView.FocusedRowHandle = _gridView.GetRowHandle(index);
-            }
-            finally
-            {
-                _updatingCurrent = false;
-            }
+            var searchable = ViewModel as ISearchable;
+            if (searchable != null)
+                searchable.Search(e.SearchString);
+            else
+                GridViewBinder.SetSearchString(e.SearchString);
         }
     }
 }
