@@ -28,6 +28,47 @@ namespace CentralServer.Hosting
                 if (handler != null)
                     handler(this, EventArgs.Empty);
             };
+            _controlTimer = new System.Threading.Timer(_ => CheckControlFiles(), null, 1000, 1000);
+        }
+
+        /// <summary>Creating this file in the data folder drops every connection once (the file is then removed).</summary>
+        public const string DropFileName = "drop";
+
+        /// <summary>While this file is in the data folder the server is stopped (connections dropped and refused).</summary>
+        public const string StopFileName = "stopped";
+
+        readonly System.Threading.Timer _controlTimer;
+        bool _stoppedByFile;
+
+        /// <summary>Control files let a person outside the program drop or stop the server (to try reconnecting).</summary>
+        void CheckControlFiles()
+        {
+            try
+            {
+                var drop = Path.Combine(DataFolder, DropFileName);
+                if (File.Exists(drop))
+                {
+                    File.Delete(drop);
+                    DropConnections();
+                }
+                var stopped = File.Exists(Path.Combine(DataFolder, StopFileName));
+                if (stopped && !_stoppedByFile)
+                {
+                    _stoppedByFile = true;
+                    Stop();
+                }
+                else if (!stopped && _stoppedByFile)
+                {
+                    _stoppedByFile = false;
+                    Start();
+                }
+            }
+            catch (IOException)
+            {
+            }
+            catch (UnauthorizedAccessException)
+            {
+            }
         }
 
         /// <summary>
