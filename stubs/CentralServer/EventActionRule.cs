@@ -29,6 +29,15 @@ namespace CentralServer
 
         /// <summary>The parameter resource an action needs by default: the action's own ResourceParameterId, else none.</summary>
 
-        public int GetDefaultActionParameterId(object entitySet) { return 0; }
+        public int GetDefaultActionParameterId(object entitySet)
+        {
+            // The entity set (the console's cache) maps each object type to a dictionary by id.
+            var method = entitySet == null ? null : entitySet.GetType().GetMethod("GetEntityMap");
+            if (method == null || !method.IsGenericMethodDefinition || ActionId == 0)
+                return 0;
+            var actions = method.MakeGenericMethod(typeof(Action)).Invoke(entitySet, null) as System.Collections.IDictionary;
+            var action = actions != null && actions.Contains(ActionId) ? actions[ActionId] as Action : null;
+            return action != null ? action.ResourceParameterId : 0;
+        }
     }
 }

@@ -151,29 +151,6 @@ namespace CentralServer.Hosting
             }
         }
 
-        /// <summary>Writes the state file now (for backups of the data folder).</summary>
-        public void Flush()
-        {
-            lock (_sync)
-            {
-                ReloadIfChanged();
-                Save();
-            }
-        }
-
-        /// <summary>Reads the state file again (after a restore of the data folder).</summary>
-        public void Reload()
-        {
-            lock (_sync)
-            {
-                ReloadIfChanged();
-                var path = Path.Combine(_folder, StateFileName);
-                _state = File.Exists(path)
-                    ? JsonConvert.DeserializeObject<StoreState>(File.ReadAllText(path), CsObjectSerializer.Settings)
-                    : Seed(ReadSeedText(_seedFile));
-            }
-        }
-
         #region Local server and licence
 
         public LocalServerConfig LocalConfig
