@@ -76,7 +76,11 @@ namespace Garvanex.Controls.UserControls
             ViewCaption,
             WithStepStepView,
             Wizard,
-            WizardStep
+            WizardStep,
+            FocusedView,
+            LiveView,
+            NoSelector,
+            NoSelectorNoHeader
         }
 
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

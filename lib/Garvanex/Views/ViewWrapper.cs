@@ -1,0 +1,134 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+using Garvanex.Controls.Controls;
+using Garvanex.Controls.UserControls;
+using Garvanex.Infrastructure.Bindings;
+using HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode;
+
+namespace Garvanex.Views
+{
+    /// <summary>
+    /// Shows a view under a header with its caption: a page of an object dialog, or a view shown as a dialog. It stands
+    /// for the view it wraps: its view model is the view's, and when the view is a dialog view the wrapper is one too
+    /// (its view model, OK and Cancel buttons).
+    /// </summary>
+    public class ViewWrapper : GarvanexXtraView, IDialogView
+    {
+        private readonly GarvanexViewHeaderControl _header;
+        private Control _view;
+        private HeaderMode _viewHeaderControlMode = HeaderMode.Default;
+
+        public ViewWrapper()
+        {
+            _header = new GarvanexViewHeaderControl { Dock = DockStyle.Top, Name = "_header" };
+            Controls.Add(_header);
+            UpdateHeader();
+        }
+
+        /// <summary>The wrapped view; it fills the place under the header.</summary>
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Control View
+        {
+            get { return _view; }
+            set
+            {
+                if (ReferenceEquals(_view, value))
+                {
+                    return;
+                }
+                SuspendLayout();
+                if (_view != null)
+                {
+                    Controls.Remove(_view);
+                }
+                _view = value;
+                if (_view != null)
+                {
+                    _view.Dock = DockStyle.Fill;
+                    Controls.Add(_view);
+                    _view.BringToFront();
+                }
+                ResumeLayout(true);
+            }
+        }
+
+        /// <summary>The header's text; empty hides the header unless the mode asks for it.</summary>
+        public string Caption
+        {
+            get { return _header.Text; }
+            set
+            {
+                _header.Text = value;
+                UpdateHeader();
+            }
+        }
+
+        public HeaderMode ViewHeaderControlMode
+        {
+            get { return _viewHeaderControlMode; }
+            set
+            {
+                _viewHeaderControlMode = value;
+                _header.HeaderMode = value;
+                UpdateHeader();
+            }
+        }
+
+        /// <summary>The wrapped view's view model.</summary>
+        public override object ViewModel
+        {
+            get
+            {
+                var view = _view as IView;
+                return view != null ? view.ViewModel : base.ViewModel;
+            }
+            set
+            {
+                var view = _view as IView;
+                if (view != null)
+                {
+                    view.ViewModel = value;
+                }
+                else
+                {
+                    base.ViewModel = value;
+                }
+            }
+        }
+
+        public IDialogViewModel DialogViewModel
+        {
+            get
+            {
+                var dialogView = _view as IDialogView;
+                return dialogView != null ? dialogView.DialogViewModel : ViewModel as IDialogViewModel;
+            }
+        }
+
+        public IButtonControl AcceptButton
+        {
+            get
+            {
+                var dialogView = _view as IDialogView;
+                return dialogView != null ? dialogView.AcceptButton : null;
+            }
+        }
+
+        public IButtonControl CancelButton
+        {
+            get
+            {
+                var dialogView = _view as IDialogView;
+                return dialogView != null ? dialogView.CancelButton : null;
+            }
+        }
+
+        private void UpdateHeader()
+        {
+            var hidden = _viewHeaderControlMode == HeaderMode.NoSelectorNoHeader
+                || (_viewHeaderControlMode == HeaderMode.NoSelector && string.IsNullOrEmpty(_header.Text))
+                || (_viewHeaderControlMode == HeaderMode.Default && string.IsNullOrEmpty(_header.Text));
+            _header.Visible = !hidden;
+        }
+    }
+}
