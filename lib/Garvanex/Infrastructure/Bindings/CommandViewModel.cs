@@ -43,6 +43,11 @@ namespace Garvanex.Infrastructure.Bindings
         /// Registers a property UpdateState watches. With <paramref name="isNotifyChanged"/> true
         /// PropertyChanged is raised only when the value moved; with false on every UpdateState.
         /// </summary>
+        protected void RegisterProperty<TValue>(Expression<Func<object, TValue>> property, bool isNotifyChanged = true)
+        {
+            RegisterProperty<object, TValue>(property, isNotifyChanged);
+        }
+
         protected void RegisterProperty<TViewModel, TValue>(Expression<Func<TViewModel, TValue>> property, bool isNotifyChanged = true)
         {
             var name = ReflectionHelpers.GetPropertyName(property);

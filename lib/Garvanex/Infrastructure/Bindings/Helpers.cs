@@ -47,11 +47,11 @@ namespace Garvanex.Infrastructure.Bindings
     
         /// <summary>
         /// Stops the list's change notices until the returned object is disposed; then raises one
-        /// Reset notice when <paramref name="reset"/> is true.
+        /// Reset notice when <paramref name="andReset"/> is true.
         /// </summary>
-        public static IDisposable SuspendListChangedEvents<T>(BindingList<T> list, bool reset)
+        public static IDisposable SuspendListChangedEvents<T>(this BindingList<T> list, bool andReset = true)
         {
-            return new ListChangedSuspension<T>(list, reset);
+            return new ListChangedSuspension<T>(list, andReset);
         }
 
         private sealed class ListChangedSuspension<T> : IDisposable

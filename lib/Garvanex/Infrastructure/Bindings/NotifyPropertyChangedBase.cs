@@ -98,7 +98,7 @@ namespace Garvanex.Infrastructure.Bindings
         /// Stores the value and raises PropertyChanged when it differs from the field. Returns
         /// whether it changed.
         /// </summary>
-        protected bool SetProperty<T>(ref T field, T value, string propertyName)
+        protected bool SetProperty<T>(ref T field, T value, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             if (EqualityComparer<T>.Default.Equals(field, value)) return false;
             field = value;
