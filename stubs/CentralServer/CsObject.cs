@@ -10,10 +10,9 @@ namespace CentralServer
         public int Id { get; set; }
 
         /// <summary>Objects not yet stored carry an id of zero or below (temporary client ids).</summary>
-        [JsonIgnore]
-        public bool IsNew
+        public bool IsNew()
         {
-            get { return Id <= 0; }
+            return Id <= 0;
         }
 
         [JsonIgnore]
@@ -26,7 +25,7 @@ namespace CentralServer
 
         public UpdateRequestObject ToUpdateRequestObject()
         {
-            return new UpdateRequestObject(IsNew ? RequestOperationType.New : RequestOperationType.Update, this);
+            return new UpdateRequestObject(IsNew() ? RequestOperationType.New : RequestOperationType.Update, this);
         }
 
         public UpdateRequestObject ToDeleteRequestObject()

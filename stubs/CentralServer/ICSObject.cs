@@ -5,7 +5,7 @@ namespace CentralServer
     {
         int Id { get; set; }
 
-        bool IsNew { get; }
+        bool IsNew();
 
         CSObjectTypes ObjectType { get; }
 

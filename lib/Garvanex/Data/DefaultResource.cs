@@ -17,9 +17,9 @@ namespace Garvanex.Data
 
         public int Id { get; set; }
 
-        public bool IsNew
+        public bool IsNew()
         {
-            get { return false; }
+            return false;
         }
 
         public CSObjectTypes ObjectType
