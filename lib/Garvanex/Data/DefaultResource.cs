@@ -7,7 +7,7 @@ namespace Garvanex.Data
     {
         private readonly CSObjectTypes _objectType;
 
-        public DefaultResource(CSObjectTypes objectType, ResourceType type, string title, int id)
+        public DefaultResource(CSObjectTypes objectType, ResourceType type, string title, int id = 0)
         {
             _objectType = objectType;
             Type = type;

@@ -1,5 +1,6 @@
 using CentralServer;
 
+using static Garvanex.Shell.Globals;
 
 namespace Garvanex.Shell.Views.DetailViews.FailoverCluster
 {

@@ -3,6 +3,7 @@ using System.Windows;
 
 using CentralServer;
 
+using static Garvanex.Shell.Globals;
 
 namespace Garvanex.Shell.Views.DetailViews.LayoutTemplate
 {

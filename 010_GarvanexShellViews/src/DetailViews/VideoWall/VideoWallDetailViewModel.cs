@@ -319,7 +319,7 @@ namespace Garvanex.Shell.Views.DetailViews.VideoWall
                 // Id 0 means no organization; a placeholder resource with the empty title is shown
                 // instead of a cached entity.
                 _organization = organization.Id == 0
-                                    ? new Data.DefaultResource(
+                                    ? new Garvanex.Data.DefaultResource(
                                           CentralServer.CSObjectTypes.OrganizationNode,
                                           CentralServer.ResourceType.TransitProvider,
                                           Resources.VideoWallDetailViewModel_OrganizationTitle_Empty )
