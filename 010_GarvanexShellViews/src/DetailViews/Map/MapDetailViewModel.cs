@@ -8,6 +8,7 @@ using Garvanex.Infrastructure;
 using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
+using Garvanex.Data;
 using Garvanex.Infrastructure.Exceptions;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;

@@ -29,6 +29,18 @@ namespace Garvanex.Controls.Controls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public GarvanexControlProperties GarvanexControlProperties { get; private set; }
 
+        /// <summary>The icon beside the text (Properties.Image).</summary>
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Image Image
+        {
+            get { return Properties.Image; }
+            set
+            {
+                Properties.Image = value;
+                UpdateIcon();
+            }
+        }
+
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public new RepositoryItemIconTextEdit Properties
         {

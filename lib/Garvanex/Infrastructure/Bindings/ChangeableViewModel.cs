@@ -166,6 +166,12 @@ namespace Garvanex.Infrastructure.Bindings
             _isChangedDelegates.Add(isChanged);
         }
 
+        /// <summary>Adds a test IsChanged asks; <paramref name="order"/> only says where the caller means it to stand.</summary>
+        protected void RegisterGetIsChangedDelegate(Func<bool> isChanged, int order)
+        {
+            _isChangedDelegates.Add(isChanged);
+        }
+
         /// <summary>
         /// Makes a part of this view model (a page, a field) count in its changes and its validation: IsChanged and
         /// Validate ask it, and its changes refresh this view model's state. The expression is read each time, so

@@ -137,7 +137,7 @@ namespace Garvanex.Infrastructure.Bindings
         /// Like SetProperty, and refreshes the state (commands, registered properties) when the
         /// value changed.
         /// </summary>
-        protected bool SetProperty2<T>(ref T field, T value, string propertyName)
+        protected bool SetProperty2<T>(ref T field, T value, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             if (!SetProperty(ref field, value, propertyName)) return false;
             UpdateState();

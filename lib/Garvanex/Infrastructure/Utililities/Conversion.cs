@@ -12,5 +12,12 @@ namespace Garvanex.Infrastructure.Utililities
             if (formatter == null) return value == null ? string.Empty : value.ToString();
             return formatter.Format(null, value, formatter);
         }
+
+        /// <summary>A quantity in units of <paramref name="unit"/> (such as 1024*1024 for mega), with up to two decimals.</summary>
+        public static string BinaryToString(long value, long unit)
+        {
+            if (unit <= 0) unit = 1;
+            return ((double)value / unit).ToString("0.##", System.Globalization.CultureInfo.CurrentCulture);
+        }
     }
 }
