@@ -14,6 +14,17 @@ namespace Garvanex.Controls.Helpers
         private ControlStyleKind _controlStyle;
         private Style _uiStyleConrtollerStyle;
 
+        public GarvanexControlProperties()
+        {
+        }
+
+        /// <summary>Settings applied to <paramref name="owner"/> whenever they change.</summary>
+        public GarvanexControlProperties(System.Windows.Forms.Control owner)
+        {
+            if (owner != null)
+                Changed += (s, e) => ControlStyles.Apply(owner, this);
+        }
+
         public event EventHandler Changed;
 
         [DefaultValue(typeof(ControlStyleKind), "Auto")]

@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Controls;
 
 namespace Garvanex.Controls.UserControls
@@ -18,7 +19,11 @@ namespace Garvanex.Controls.UserControls
             Controls.Add(IconTextEdit);
             Controls.Add(SimpleButton);
             Height = IconTextEdit.Height;
+            GarvanexControlProperties = new GarvanexControlProperties(this);
         }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public GarvanexControlProperties GarvanexControlProperties { get; private set; }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public GarvanexIconTextEdit IconTextEdit { get; private set; }

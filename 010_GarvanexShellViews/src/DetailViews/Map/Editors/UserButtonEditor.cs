@@ -103,7 +103,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Editors
 			//
 			// GarvanexIconTextEditButton
 			//
-			GarvanexControlProperties.ControlStyle = Controls.Helpers.ControlStyleKind.Insensitive;
+			GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Insensitive;
 			MinimumSize = new Size(0, 30);
 			Name = "UserButtonEditor";
 			Size = new System.Drawing.Size(0, 30);
