@@ -12,6 +12,7 @@ namespace Garvanex.D2D.ExclusionGrid
     public class ExclusionGridController : GridControllerBase<ExclusionGridData, GridCell>, System.IDisposable
     {
         private bool? _paintExcluded;
+        private Point? _lastCell;
 
         public ExclusionGridController(IUiEventSource eventSource) : base(eventSource)
         {
@@ -42,6 +43,7 @@ namespace Garvanex.D2D.ExclusionGrid
                 return;
             }
             _paintExcluded = !item.IsExcluded;
+            _lastCell = cell;
             Paint(item);
         }
 
@@ -52,16 +54,30 @@ namespace Garvanex.D2D.ExclusionGrid
                 return;
             }
             var cell = CellAt(new Point(e.X, e.Y));
-            var item = cell == null ? null : ItemAt(cell.Value);
-            if (item != null && item.IsExcluded != _paintExcluded.Value)
+            if (cell == null)
             {
-                Paint(item);
+                return;
             }
+            // The mouse may pass several cells between two moves: every cell on the way is painted.
+            var from = _lastCell ?? cell.Value;
+            var steps = (int)System.Math.Max(System.Math.Abs(cell.Value.X - from.X), System.Math.Abs(cell.Value.Y - from.Y));
+            for (var i = 1; i <= steps || (steps == 0 && i == 1); i++)
+            {
+                var t = steps == 0 ? 1.0 : (double)i / steps;
+                var step = new Point(System.Math.Round(from.X + (cell.Value.X - from.X) * t), System.Math.Round(from.Y + (cell.Value.Y - from.Y) * t));
+                var item = ItemAt(step);
+                if (item != null && item.IsExcluded != _paintExcluded.Value)
+                {
+                    Paint(item);
+                }
+            }
+            _lastCell = cell;
         }
 
         protected override void OnMouseUp(MouseEventArgs e)
         {
             _paintExcluded = null;
+            _lastCell = null;
         }
 
         private void Paint(GridCell item)
