@@ -6,6 +6,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
     using CentralServer;
     using Controls;
     using Controls.Helpers;
+    using Garvanex.Data.Localization;
     using Properties;
 
     /// <summary>

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using CentralServer;
 using Garvanex.Data;
+using Garvanex.Data.Localization;
 using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;
