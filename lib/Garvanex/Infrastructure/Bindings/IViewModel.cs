@@ -1,7 +1,9 @@
+using System.ComponentModel;
+
 namespace Garvanex.Infrastructure.Bindings
 {
-    /// <summary>Marks the view models a view can be created for (table views, detail pages).</summary>
-    public interface IViewModel
+    /// <summary>A view model: the state a view shows, telling its changes.</summary>
+    public interface IViewModel : INotifyPropertyChanged
     {
     }
 }
