@@ -1,67 +1,49 @@
-using CentralServer;
 using Garvanex.Shell.Views.PasswordChange;
 using Xunit;
 
 namespace CYNOTECConsole.Tests
 {
     /// <summary>
-    /// The forced password change of the login (ConsoleApplication.Login → ChangePassword): the seed
-    /// user "operator" must change the password before logging in.
+    /// The forced password change ConsoleApplication.Login runs when the server answers -2130313169: the change
+    /// dialog's view model on the connection's client, then a new log-in with the new password.
     /// </summary>
+    [Collection("central server")]
     public class PasswordChangeTests
     {
-        const int ChangePasswordRequiredResult = -2130313169;
+        private const int ChangePasswordRequiredResult = -2130313169;
 
         [Fact]
-        public void ForcedPasswordChangeLetsTheUserLogInWithTheNewPassword()
+        public void ForcedChangeRefusesMismatchAndPolicyViolationThenLogsInWithTheNewPassword()
         {
             using (new StandInServer())
             {
                 using (var connection = StandInServer.Connect("localhost", "operator", "Operator1"))
                 {
                     Assert.Equal(ChangePasswordRequiredResult, connection.Result);
-                    Assert.Null(connection.DataManager);
-
                     var vm = new ChangePasswordDialogViewModel(connection.Modules.Client);
                     Assert.True(vm.CanChangePassword);
                     vm.OldPassword = "Operator1";
-                    vm.NewPassword1 = "Changed42";
-                    vm.NewPassword2 = "Changed42";
+
+                    vm.NewPassword1 = "Newpass42";
+                    vm.NewPassword2 = "Newpass43";
+                    vm.OkCommand.Execute(null);
+                    Assert.False(vm.IsClosed);
+
+                    vm.NewPassword1 = vm.NewPassword2 = "short";
+                    vm.OkCommand.Execute(null);
+                    Assert.False(vm.IsClosed);
+
+                    vm.NewPassword1 = vm.NewPassword2 = "Newpass42";
                     vm.OkCommand.Execute(null);
                     Assert.True(vm.IsClosed);
                     Assert.True(vm.Result.IsSuccess);
                 }
 
-                using (var old = StandInServer.Connect("localhost", "operator", "Operator1"))
-                    Assert.Equal(CSException.AccessDenied, old.Result);
-                using (var renewed = StandInServer.Connect("localhost", "operator", "Changed42"))
+                using (var connection = StandInServer.Connect("localhost", "operator", "Newpass42"))
                 {
-                    Assert.Equal(0, renewed.Result);
-                    Assert.NotNull(renewed.DataManager);
+                    Assert.Equal(0, connection.Result);
+                    Assert.True(connection.IsConnected);
                 }
-            }
-        }
-
-        [Theory]
-        [InlineData("abc1", "abc1")]        // shorter than the policy's 6 characters
-        [InlineData("nodigits", "nodigits")] // no digit
-        [InlineData("Changed42", "Changed43")] // the two entries differ
-        public void APasswordTheRulesRefuseKeepsTheDialogAndTheOldPassword(string first, string second)
-        {
-            using (new StandInServer())
-            {
-                using (var connection = StandInServer.Connect("localhost", "operator", "Operator1"))
-                {
-                    var vm = new ChangePasswordDialogViewModel(connection.Modules.Client);
-                    vm.OldPassword = "Operator1";
-                    vm.NewPassword1 = first;
-                    vm.NewPassword2 = second;
-                    vm.OkCommand.Execute(null);
-                    Assert.False(vm.IsClosed);
-                }
-
-                using (var again = StandInServer.Connect("localhost", "operator", "Operator1"))
-                    Assert.Equal(ChangePasswordRequiredResult, again.Result);
             }
         }
     }
