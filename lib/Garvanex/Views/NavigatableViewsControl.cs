@@ -41,10 +41,19 @@ namespace Garvanex.Views
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public ViewCollection ViewCollection { get; private set; }
 
+        /// <summary>The navigation bar itself (for its pane options).</summary>
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public GarvanexNavBarControl NavBar
+        public GarvanexNavBarControl Navigator
         {
             get { return _navBar; }
+        }
+
+        /// <summary>Whether the navigation bar is shown (without it only the active view shows).</summary>
+        [DefaultValue(true)]
+        public bool IsNavBarVisible
+        {
+            get { return _navBar.Visible; }
+            set { _navBar.Visible = value; }
         }
 
         /// <summary>Whether a thin line is drawn above the navigation bar and the views.</summary>

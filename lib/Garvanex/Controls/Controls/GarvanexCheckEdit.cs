@@ -15,5 +15,19 @@ namespace Garvanex.Controls.Controls
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public GarvanexControlProperties GarvanexControlProperties { get; private set; }
+
+        private bool _isChanged;
+
+        /// <summary>Whether the value differs from the stored one (the text is then shown in UiGlobals.UpdatedFieldColor).</summary>
+        [Browsable(false), DefaultValue(false)]
+        public bool IsChanged
+        {
+            get { return _isChanged; }
+            set
+            {
+                _isChanged = value;
+                Helpers.ChangedFieldMarker.Apply(this, value);
+            }
+        }
     }
 }

@@ -29,10 +29,32 @@ namespace Garvanex.Controls.Controls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public GarvanexControlProperties GarvanexControlProperties { get; private set; }
 
+        private bool _isChanged;
+
+        /// <summary>Whether the value differs from the stored one (the text is then shown in UiGlobals.UpdatedFieldColor).</summary>
+        [Browsable(false), DefaultValue(false)]
+        public bool IsChanged
+        {
+            get { return _isChanged; }
+            set
+            {
+                _isChanged = value;
+                Helpers.ChangedFieldMarker.Apply(this, value);
+            }
+        }
+
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public new RepositoryItemIconTextEdit Properties
         {
             get { return (RepositoryItemIconTextEdit)base.Properties; }
+        }
+
+        /// <summary>The icon shown beside the text (Properties.Image).</summary>
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Image Image
+        {
+            get { return Properties.Image; }
+            set { Properties.Image = value; }
         }
 
         protected override RepositoryItem CreateRepositoryItem()

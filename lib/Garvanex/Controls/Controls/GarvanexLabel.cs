@@ -16,6 +16,22 @@ namespace Garvanex.Controls.Controls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public GarvanexControlProperties GarvanexControlProperties { get; private set; }
 
+        private StyleController _styleController;
+
+        /// <summary>The shared look (font, colours) the label takes; null keeps its own.</summary>
+        [DefaultValue(null)]
+        public StyleController StyleController
+        {
+            get { return _styleController; }
+            set
+            {
+                _styleController = value;
+                if (value == null) return;
+                if (value.Appearance.Font != null) Font = value.Appearance.Font;
+                if (!value.Appearance.ForeColor.IsEmpty) ForeColor = value.Appearance.ForeColor;
+            }
+        }
+
         /// <summary>
         /// Whether links in the label's HTML text open (in the system's browser or mail program)
         /// when clicked.

@@ -64,6 +64,14 @@ namespace Garvanex.Controls.Helpers
             return view;
         }
 
+        /// <summary>The images the HTML texts of the view's cells name.</summary>
+        public static T SetHtmlImages<T>(this T view, ImageCollection images) where T : GridView
+        {
+            var garvanexView = view as Grids.CustomGrid.GarvanexGridView;
+            if (garvanexView != null) garvanexView.HtmlImages = images;
+            return view;
+        }
+
         /// <summary>Sizes the columns to their contents.</summary>
         public static T AutoFit<T>(this T view) where T : GridView
         {

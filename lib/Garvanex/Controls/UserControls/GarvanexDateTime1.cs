@@ -29,8 +29,7 @@ namespace Garvanex.Controls.UserControls
             set
             {
                 _isDateVisible = value;
-                _dateTimeEdit.CustomFormat = value ? "G" : "T";
-                _dateTimeEdit.ShowUpDown = !value;
+                _dateTimeEdit.IsDateVisible = value;
             }
         }
     }

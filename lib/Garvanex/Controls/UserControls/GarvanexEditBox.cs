@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.Utils;
 using DevExpress.XtraEditors;
 
 namespace Garvanex.Controls.UserControls
@@ -21,6 +22,22 @@ namespace Garvanex.Controls.UserControls
             _description = new LabelControl { Dock = DockStyle.Top, AutoSizeMode = LabelAutoSizeMode.Vertical, Visible = false };
             Controls.Add(_description);
             Controls.Add(_caption);
+            Appearance = new AppearanceObject();
+            Appearance.Changed += (s, e) =>
+            {
+                if (Appearance.Options.UseBackColor) BackColor = Appearance.BackColor;
+            };
+        }
+
+        /// <summary>The box's look (its background colour).</summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public AppearanceObject Appearance { get; private set; }
+
+        /// <summary>The label showing Description, for callers that change its text or look directly.</summary>
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public LabelControl DescriptionLabel
+        {
+            get { return _description; }
         }
 
         /// <summary>The caption shown above the editor.</summary>

@@ -18,6 +18,10 @@ namespace Garvanex.Controls.UserControls
             ForeColor = SystemColors.ControlDark;
         }
 
+        /// <summary>How the line sizes itself when AutoSize is on (it keeps LineWidth across its direction).</summary>
+        [DefaultValue(typeof(AutoSizeMode), "GrowOnly")]
+        public AutoSizeMode AutoSizeMode { get; set; } = AutoSizeMode.GrowOnly;
+
         [DefaultValue(1)]
         public int LineWidth
         {

@@ -86,6 +86,14 @@ namespace Garvanex.Controls.UserControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public FlowLayoutPanel ControlPanel { get; private set; }
 
+        /// <summary>Whether the panel of buttons on the right of the header is shown.</summary>
+        [DefaultValue(true)]
+        public bool IsButtonPanelVisible
+        {
+            get { return ControlPanel.Visible; }
+            set { ControlPanel.Visible = value; }
+        }
+
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public GarvanexSearchControl SearchControl { get; private set; }
 

@@ -36,22 +36,22 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.DataSources
       // The Type column shows a display name but sorts and groups by ItemType, so ordering follows
       // the type and not the localized text.
       GridViewBinder
-        .AddColumn(c => c.NewColumn(GridColumnType.Image, null, 30, x => x.ImageType)
+        .AddColumn(c => c.NewColumn(GridColumnType.Image, null, 30, (DataSourcesTableItem x) => x.ImageType)
           .FormatWith(Globals.Formatters.ImageTypeToHtmlStringFormatter)
           .AllowHtmlDraw(UiGlobals.ImageStore16.ImageCollection)
           .SetFixedWidth().Search(false)
           .Do(x => x.Search(false)))
-        .AddColumn(c => c.NewTextColumn(Resources.Table_TypeColumn_Caption, 100, x => x.ResourceDisplayType)
+        .AddColumn(c => c.NewTextColumn(Resources.Table_TypeColumn_Caption, 100, (DataSourcesTableItem x) => x.ResourceDisplayType)
           .Do(x => x.GridColumn.FieldNameSortGroup = Garvanex.Infrastructure.Utililities.ReflectionHelpers.GetPropertyName((DataSourcesTableItem r) => r.ItemType)))
         .AddColumn(c => c.NewColumn<VersionableCsObjectTableItem, int>(Resources.Table_IdColumn_Caption, 75, x => x.Id)
           .FormatWith(Globals.Formatters.IdFormatter) 
           .Do(x => x.GridColumn.Visible = Settings.Default.ShowIds))
-        .AddColumn(c => c.NewTextColumn("Title", 200, x => x.Resource.Title)
+        .AddColumn(c => c.NewTextColumn("Title", 200, (DataSourcesTableItem x) => x.Resource.Title)
           .CompareWith(UiGlobals.Comparers.DefaultStringComparer))
-        .AddColumn(c => c.NewTextColumn(Resources.Table_ServerColumn_Caption, 200, x => x.ServerId)
+        .AddColumn(c => c.NewTextColumn(Resources.Table_ServerColumn_Caption, 200, (DataSourcesTableItem x) => x.ServerId)
           .FormatWith(Globals.Formatters.ResourceDisplayNameFormatter)
           .CompareWith(UiGlobals.Comparers.DefaultStringComparer))
-        .AddColumn(c => c.NewTextColumn(Resources.Table_DataSourceProfileColumn_Caption, 200, x => x.DataSourceProfileId)
+        .AddColumn(c => c.NewTextColumn(Resources.Table_DataSourceProfileColumn_Caption, 200, (DataSourcesTableItem x) => x.DataSourceProfileId)
           .FormatWith(Globals.Formatters.ResourceDisplayNameFormatter)
           .CompareWith(UiGlobals.Comparers.DefaultStringComparer));
 

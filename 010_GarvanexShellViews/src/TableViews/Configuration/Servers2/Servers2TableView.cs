@@ -20,7 +20,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Servers2
                             GridColumnType.Information,
                             null,
                             30,
-                            i => i.ImageType).FormatWith(Globals.Formatters.ImageTypeToHtmlStringFormatter).AllowHtmlDraw(UiGlobals.ImageStore16.ImageCollection).SetFixedWidth().Search(false).Do(x =>
+                            (Servers2TableItem i) => i.ImageType).FormatWith(Globals.Formatters.ImageTypeToHtmlStringFormatter).AllowHtmlDraw(UiGlobals.ImageStore16.ImageCollection).SetFixedWidth().Search(false).Do(x =>
                             {
                                 // Sorting and grouping go by ItemType instead of the formatted
                                 // HTML string, so rows cluster by resource type.
@@ -30,12 +30,12 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Servers2
                         c.NewColumn(
                             Shell.Properties.Resources.Servers2TableView_TitleColumn_Caption,
                             200,
-                            i => i.Title).CompareWith(UiGlobals.Comparers.DefaultStringComparer))
+                            (Servers2TableItem i) => i.Title).CompareWith(UiGlobals.Comparers.DefaultStringComparer))
                     .AddColumn(c =>
                         c.NewColumn(
                             Shell.Properties.Resources.Servers2TableView_IdColumn_Caption,
                             75,
-                            i => i.Id).FormatWith(Globals.Formatters.IdFormatter).Do(x =>
+                            (Servers2TableItem i) => i.Id).FormatWith(Globals.Formatters.IdFormatter).Do(x =>
                             {
                                 // Visibility is read once when the view is built, so changing the
                                 // ShowIds setting later does not affect an open view.
@@ -45,7 +45,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Servers2
                         c.NewColumn(
                             Shell.Properties.Resources.Servers2TableView_FailoverServerTitleColumn_Caption,
                             200,
-                            x => x.FailoverServerTitle));
+                            (Servers2TableItem x) => x.FailoverServerTitle));
         }
     }
 }

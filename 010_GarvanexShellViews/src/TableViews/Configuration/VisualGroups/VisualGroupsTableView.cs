@@ -21,7 +21,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.VisualGroups
                             GridColumnType.Information,
                             null,
                             30,
-                            i => i.ImageType).FormatWith(Globals.Formatters.ImageTypeToHtmlStringFormatter).AllowHtmlDraw(UiGlobals.ImageStore16.ImageCollection).SetFixedWidth().Search(false).Do(x =>
+                            (VisualGroupsTableItem i) => i.ImageType).FormatWith(Globals.Formatters.ImageTypeToHtmlStringFormatter).AllowHtmlDraw(UiGlobals.ImageStore16.ImageCollection).SetFixedWidth().Search(false).Do(x =>
                             {
                                 // Groups and sorts the icon column by ItemType instead of by its
                                 // HTML text.
@@ -31,12 +31,12 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.VisualGroups
                         c.NewColumn(
                             Shell.Properties.Resources.VisualGroupsTableView_TitleColumn_Caption,
                             200,
-                            i => i.Title).CompareWith(UiGlobals.Comparers.DefaultStringComparer))
+                            (VisualGroupsTableItem i) => i.Title).CompareWith(UiGlobals.Comparers.DefaultStringComparer))
                     .AddColumn(c =>
                         c.NewColumn(
                             Shell.Properties.Resources.VisualGroupsTableView_IdColumn_Caption,
                             75,
-                            i => i.Id).FormatWith(Globals.Formatters.IdFormatter).Do(x =>
+                            (VisualGroupsTableItem i) => i.Id).FormatWith(Globals.Formatters.IdFormatter).Do(x =>
                             {
                                 // The id column follows the ShowIds setting as read when the view
                                 // is constructed.

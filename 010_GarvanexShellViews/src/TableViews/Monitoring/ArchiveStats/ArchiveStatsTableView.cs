@@ -25,24 +25,24 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats
       // Columns are added left to right in this order. The image column sorts and groups by
       // ItemType rather than by the image value.
       GridViewBinder
-        .AddColumn(c => c.NewColumn(GridColumnType.ImageType, null, 30, x => x.ImageType)
+        .AddColumn(c => c.NewColumn(GridColumnType.ImageType, null, 30, (ArchiveStatsTableItem x) => x.ImageType)
           .FormatWith(Globals.Formatters.ImageTypeToHtmlStringFormatter, null)
           .AllowHtmlDraw(UiGlobals.ImageStore16.ImageCollection)
           .SetFixedWidth()
           .Search(false)
           .Do(x => x.GridColumn.FieldNameSortGroup = ReflectionHelpers.GetPropertyName((ResourceTableItem i)=> i.ItemType)))
-        .AddColumn(c => c.NewTextColumn(Resources.ArchiveStatsTableView_Channel_FieldName, 200, x => x.ChannelTitle)
+        .AddColumn(c => c.NewTextColumn(Resources.ArchiveStatsTableView_Channel_FieldName, 200, (ArchiveStatsTableItem x) => x.ChannelTitle)
           .CompareWith(UiGlobals.Comparers.DefaultStringComparer, ColumnSortMode.DisplayText))
-        .AddColumn(c => c.NewColumn(Resources.ArchiveStatsTableView_BeginDate_FieldName, 200, x => x.BeginTime)
+        .AddColumn(c => c.NewColumn(Resources.ArchiveStatsTableView_BeginDate_FieldName, 200, (ArchiveStatsTableItem x) => x.BeginTime)
           .FormatWith(Globals.Formatters.GeneralDateTimeFormatter, null))
-        .AddColumn(c => c.NewColumn(Resources.ArchiveStatsTableView_EndDate_FieldName, 200, x => x.EndTime)
+        .AddColumn(c => c.NewColumn(Resources.ArchiveStatsTableView_EndDate_FieldName, 200, (ArchiveStatsTableItem x) => x.EndTime)
           .FormatWith(Globals.Formatters.GeneralDateTimeFormatter, null))
-        .AddColumn(c => c.NewColumn(Resources.ArchiveStatsTableView_Duration_FieldName, 200, x => x.Duration)
+        .AddColumn(c => c.NewColumn(Resources.ArchiveStatsTableView_Duration_FieldName, 200, (ArchiveStatsTableItem x) => x.Duration)
           .FormatWith(Globals.Formatters.TimespanFormatter, null))
-        .AddColumn(c => c.NewColumn(Resources.ArchiveStatsTableView_DataSize_FieldName, 100, x => x.DataSize)
+        .AddColumn(c => c.NewColumn(Resources.ArchiveStatsTableView_DataSize_FieldName, 100, (ArchiveStatsTableItem x) => x.DataSize)
           .FormatWith(Globals.Formatters.BytesFormatter, null)
           .AlignText(HorzAlignment.Near, true))
-        .AddColumn(c => c.NewColumn(Resources.ArchiveStatsTableView_DataSizePerDay_FieldName, 100, x => x.DataSizePerDay)
+        .AddColumn(c => c.NewColumn(Resources.ArchiveStatsTableView_DataSizePerDay_FieldName, 100, (ArchiveStatsTableItem x) => x.DataSizePerDay)
           .FormatWith(Globals.Formatters.BytesFormatter, null)
           .AlignText(HorzAlignment.Near, true)); 
     }

@@ -26,7 +26,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.ExternalServices
         {
             // Columns appear in the order they are added.
             GridViewBinder
-                .AddColumn(c => c.NewColumn(x => x.ImageType, GridColumnType.Image, null, 30)
+                .AddColumn(c => c.NewColumn((ExternalServicesResourceTableItem x) => x.ImageType, GridColumnType.Image, null, 30)
                     .FormatWith(Globals.Formatters.ImageTypeToHtmlStringFormatter)
                     .AllowHtmlDraw(UiGlobals.ImageStore16.ImageCollection)
                     .SetFixedWidth()
@@ -38,21 +38,21 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.ExternalServices
                         x.GridColumn.FieldNameSortGroup =
                             ReflectionHelpers.GetPropertyName((ResourceTableItem i) => i.ItemType);
                     }))
-                .AddColumn(c => c.NewColumn(x => x.Title,
+                .AddColumn(c => c.NewColumn((ExternalServicesResourceTableItem x) => x.Title,
                     Resources.ExternalServicesTableView_Monitoring_TitleColumn_Caption,
                     200)
                     .CompareWith(UiGlobals.Comparers.DefaultStringComparer, ColumnSortMode.DisplayText))
-                .AddColumn(c => c.NewColumn(x => x.Id, Resources.ExternalServicesTableView_Monitoring_IdColumn_Caption,
+                .AddColumn(c => c.NewColumn((ExternalServicesResourceTableItem x) => x.Id, Resources.ExternalServicesTableView_Monitoring_IdColumn_Caption,
                     75)
                     .FormatWith(Globals.Formatters.IdFormatter)
                     .Do(x => x.GridColumn.Visible = Settings.Default.ShowIds))
-                .AddColumn(c => c.NewColumn(x => x.UserId,
+                .AddColumn(c => c.NewColumn((ExternalServicesResourceTableItem x) => x.UserId,
                     Resources.ExternalServicesTableView_Monitoring_UserIdColumn_Caption,
                     200)
                     .FormatWith(Globals.Formatters.ResourceDisplayNameFormatter)
                     .CompareWith(UiGlobals.Comparers.DefaultStringComparer, ColumnSortMode.DisplayText)
                     .AlignText(HorzAlignment.Near, true))
-                .AddColumn(c => c.NewColumn(x => x.RemoteAddress,
+                .AddColumn(c => c.NewColumn((ExternalServicesResourceTableItem x) => x.RemoteAddress,
                     Resources.ExternalServicesTableView_Monitoring_RemoteAddressColumn_Caption,
                     200)
                     .CompareWith(UiGlobals.Comparers.NaturalStringComparer, ColumnSortMode.DisplayText));

@@ -1,5 +1,12 @@
 using System;
 using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using DevExpress.Utils;
+using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
@@ -25,6 +32,12 @@ namespace Garvanex.Controls.Grids.CustomGrid
         }
 
         public event EventHandler<RowDoubleClickedEventArgs> RowDoubleClicked;
+
+        /// <summary>Raised after the rows were grouped (or sorted) anew.</summary>
+        public event EventHandler EndGrouping;
+
+        /// <summary>The images HTML cell texts name (set by SetHtmlImages).</summary>
+        public ImageCollection HtmlImages { get; set; }
 
         /// <summary>Whether clicking a group row selects the group even when none of its rows is selected.</summary>
         public bool AllowGroupSelectionWhenNoChildrenSelected { get; set; }
@@ -79,6 +92,78 @@ namespace Garvanex.Controls.Grids.CustomGrid
                 }
             }
             return false;
+        }
+
+        /// <summary>Holds back row updates until the returned object is disposed (then the rows are built once).</summary>
+        public IDisposable BegindDataUpdate()
+        {
+            BeginDataUpdate();
+            return new DataUpdate(this);
+        }
+
+        /// <summary>Redraws one row from its item, keeping focus and selection.</summary>
+        public void RefreshRowGently(int rowHandle)
+        {
+            if (IsValidRowHandle(rowHandle)) RefreshRow(rowHandle);
+        }
+
+        /// <summary>The handle of the row showing this item (GridControl.InvalidRowHandle if none does).</summary>
+        public int FindRowHandle(object item)
+        {
+            return item == null ? GridControl.InvalidRowHandle : FindRow(item);
+        }
+
+        /// <summary>Writes the visible rows, as shown, to a CSV file (UTF-8, a header line of the column captions).</summary>
+        public void ExportToCsv(string path)
+        {
+            var columns = VisibleColumns.Where(c => !string.IsNullOrEmpty(c.GetCaption()) || c.UnboundType == DevExpress.Data.UnboundColumnType.Bound).ToList();
+            var separator = CultureInfo.CurrentCulture.TextInfo.ListSeparator;
+            var text = new StringBuilder();
+            text.AppendLine(string.Join(separator, columns.Select(c => Quote(c.GetCaption(), separator))));
+            for (var index = 0; index < RowCount; index++)
+            {
+                var handle = GetVisibleRowHandle(index);
+                if (!IsDataRow(handle)) continue;
+                text.AppendLine(string.Join(separator, columns.Select(c => Quote(StripHtml(GetRowCellDisplayText(handle, c)), separator))));
+            }
+            File.WriteAllText(path, text.ToString(), new UTF8Encoding(true));
+        }
+
+        protected override void OnColumnSortOrGroupChanged(GridColumn column)
+        {
+            base.OnColumnSortOrGroupChanged(column);
+            var handler = EndGrouping;
+            if (handler != null) handler(this, EventArgs.Empty);
+        }
+
+        private static string StripHtml(string text)
+        {
+            return string.IsNullOrEmpty(text) ? string.Empty : Regex.Replace(text, "<[^>]*>", string.Empty);
+        }
+
+        private static string Quote(string text, string separator)
+        {
+            text = text ?? string.Empty;
+            if (text.Contains(separator) || text.Contains("\"") || text.Contains("\n") || text.Contains("\r"))
+                return "\"" + text.Replace("\"", "\"\"") + "\"";
+            return text;
+        }
+
+        private sealed class DataUpdate : IDisposable
+        {
+            private GarvanexGridView _view;
+
+            public DataUpdate(GarvanexGridView view)
+            {
+                _view = view;
+            }
+
+            public void Dispose()
+            {
+                if (_view == null) return;
+                _view.EndDataUpdate();
+                _view = null;
+            }
         }
 
         protected virtual void OnRowDoubleClicked()

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using DevExpress.Data;
+using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
@@ -110,6 +111,11 @@ namespace Garvanex.Controls.Grids.Heplers
             return CreateColumn(GridColumnType.Text, caption, width, expression);
         }
 
+        public GridColumnBinder NewTextColumn<T, TValue>(Expression<Func<T, TValue>> expression, string caption, int width)
+        {
+            return CreateColumn(GridColumnType.Text, caption, width, expression);
+        }
+
         /// <summary>An empty column that takes the width the others leave over.</summary>
         public GridColumnBinder NewFillerColumn(int width = 0, string name = "_filler")
         {
@@ -136,16 +142,27 @@ namespace Garvanex.Controls.Grids.Heplers
             return binder;
         }
 
-        /// <summary>The binder of the column showing this property.</summary>
-        public GridColumnBinder GetColumn<T, TValue>(Expression<Func<T, TValue>> expression)
+        /// <summary>The grid column showing this property (null if none does).</summary>
+        public GridColumn GetColumn<T, TValue>(Expression<Func<T, TValue>> expression)
         {
-            var path = GetMemberPath(expression.Body);
-            return _columns.FirstOrDefault(x => x.GridColumn.FieldName == path);
+            return GetColumn(GetMemberPath(expression.Body));
         }
 
-        public GridColumnBinder GetColumn(GridColumn column)
+        /// <summary>The grid column bound to this field (null if none is).</summary>
+        public GridColumn GetColumn(string fieldName)
         {
-            return _columns.FirstOrDefault(x => x.GridColumn == column);
+            var binder = _columns.FirstOrDefault(x => x.GridColumn.FieldName == fieldName);
+            return binder != null ? binder.GridColumn : GridView.Columns.ColumnByFieldName(fieldName);
+        }
+
+        /// <summary>A narrow, editable check-box column (selecting rows by a bool property); not searched.</summary>
+        public GridColumnBinder NewCheckedColumn<T, TValue>(Expression<Func<T, TValue>> expression)
+        {
+            var binder = CreateColumn(GridColumnType.BooleanCheckbox, string.Empty, 30, expression);
+            binder.GridColumn.ColumnEdit = new RepositoryItemCheckEdit();
+            binder.GridColumn.OptionsColumn.AllowEdit = true;
+            binder.GridColumn.OptionsColumn.ReadOnly = false;
+            return binder.SetFixedWidth().Search(false);
         }
 
         /// <summary>Rows show when this rule says so (the search words are not applied).</summary>

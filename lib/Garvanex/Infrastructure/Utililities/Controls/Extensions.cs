@@ -35,6 +35,16 @@ namespace Garvanex.Infrastructure.Utililities.Controls
             return control;
         }
 
+        /// <summary>
+        /// Holds back the control's layout until the returned object is disposed; then, with performLayout, lays it out
+        /// once.
+        /// </summary>
+        public static IDisposable NoLayout(this Control control, bool performLayout = true)
+        {
+            control.SuspendLayout();
+            return new LayoutSuspension(control, performLayout);
+        }
+
         /// <summary>Puts the control in the middle of its parent.</summary>
         public static void Center(this Control control)
         {
@@ -76,6 +86,25 @@ namespace Garvanex.Infrastructure.Utililities.Controls
                 if (c == control) return true;
             }
             return false;
+        }
+    
+        private sealed class LayoutSuspension : IDisposable
+        {
+            private Control _control;
+            private readonly bool _performLayout;
+
+            public LayoutSuspension(Control control, bool performLayout)
+            {
+                _control = control;
+                _performLayout = performLayout;
+            }
+
+            public void Dispose()
+            {
+                if (_control == null) return;
+                _control.ResumeLayout(_performLayout);
+                _control = null;
+            }
         }
     }
 }
