@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
 using Garvanex.Controls.Helpers.StyleControllers;
 
 namespace Garvanex.Controls.Helpers
@@ -25,6 +27,13 @@ namespace Garvanex.Controls.Helpers
                     return Controllers;
                 }
             }
+        }
+
+        /// <summary>An image combo box that shows its items' images and texts and can only pick from them.</summary>
+        public static void DefaultUi(this RepositoryItemImageComboBox properties)
+        {
+            properties.TextEditStyle = TextEditStyles.DisableTextEditor;
+            properties.NullText = string.Empty;
         }
 
         private static StyleController Create(Style style)

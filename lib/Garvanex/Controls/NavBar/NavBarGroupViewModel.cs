@@ -10,6 +10,7 @@ namespace Garvanex.Controls.NavBar
         private string _text;
         private Image _image;
         private bool _isVisible = true;
+        private Color? _foreColor;
 
         public object Value
         {
@@ -33,6 +34,13 @@ namespace Garvanex.Controls.NavBar
         {
             get { return _isVisible; }
             set { SetProperty(ref _isVisible, value, "IsVisible"); }
+        }
+
+        /// <summary>The caption colour, or null for the bar's own.</summary>
+        public Color? ForeColor
+        {
+            get { return _foreColor; }
+            set { SetProperty(ref _foreColor, value, "ForeColor"); }
         }
     }
 }

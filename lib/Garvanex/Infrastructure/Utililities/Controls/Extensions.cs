@@ -1,38 +1,16 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Garvanex.Controls.Helpers;
 
 namespace Garvanex.Infrastructure.Utililities.Controls
 {
-    /// <summary>Helpers for WinForms controls: style, scaling, centring, thread-safe calls, and enum display names.</summary>
+    /// <summary>Helpers for WinForms controls: layout suspension, centring, thread-safe calls, and enum display names.</summary>
     public static class Extensions
     {
         /// <summary>The display name of an enum value (its [Display] or [Description] text, else its name).</summary>
         public static string GetEnumDisplayName(Enum value)
         {
             return EnumExt.GetEnumDisplayName(value);
-        }
-
-        /// <summary>Gives the control the look of its style kind and style controller now.</summary>
-        public static T ApplyControlStyle<T>(this T control) where T : Control, IGarvanexControl
-        {
-            Garvanex.Controls.Helpers.ControlStyles.Apply(control, control.GarvanexControlProperties);
-            return control;
-        }
-
-        /// <summary>
-        /// Scales a control made in code as the container was scaled from its design font (6x13 dialog units), so it
-        /// matches the controls the designer placed.
-        /// </summary>
-        public static T ScaleToContainer<T>(this T control, ContainerControl container) where T : Control
-        {
-            var current = container.CurrentAutoScaleDimensions;
-            var design = container.AutoScaleDimensions;
-            if (design.Width <= 0 || design.Height <= 0 || current.Width <= 0 || current.Height <= 0) return control;
-            var factor = new SizeF(current.Width / design.Width, current.Height / design.Height);
-            if (Math.Abs(factor.Width - 1) > 0.01 || Math.Abs(factor.Height - 1) > 0.01) control.Scale(factor);
-            return control;
         }
 
         /// <summary>
