@@ -14,6 +14,16 @@ namespace Garvanex.Controls.Helpers
         private ControlStyleKind _controlStyle;
         private Style _uiStyleConrtollerStyle;
 
+        public GarvanexControlProperties()
+        {
+        }
+
+        /// <summary>Settings whose every change is applied to this control at once.</summary>
+        public GarvanexControlProperties(System.Windows.Forms.Control owner)
+        {
+            Changed += (s, e) => ControlStyles.Apply(owner, this);
+        }
+
         public event EventHandler Changed;
 
         [DefaultValue(typeof(ControlStyleKind), "Auto")]

@@ -93,6 +93,36 @@ namespace Garvanex.Controls.Grids.Heplers
             return NewColumn(type, caption, width, unboundType);
         }
 
+        /// <summary>An unbound column with this field name (its values come from CustomUnboundColumnData).</summary>
+        public GridColumnBinder NewColumn(GridColumnType type, string caption, int width, UnboundColumnType unboundType, string fieldName)
+        {
+            var binder = NewColumn(type, caption, width, unboundType);
+            binder.GridColumn.FieldName = fieldName;
+            return binder;
+        }
+
+        /// <summary>A column bound to this field of the row items.</summary>
+        public GridColumnBinder NewColumn(GridColumnType type, string caption, int width, string fieldName)
+        {
+            var column = new GarvanexGridColumn { Caption = caption ?? string.Empty, Width = width, Visible = true, FieldName = fieldName };
+            return new GridColumnBinder(column, type, null);
+        }
+
+        /// <summary>A column showing this property of the row items, filled by the binder as an unbound column of the given type.</summary>
+        public GridColumnBinder NewColumn<T, TValue>(GridColumnType type, string caption, int width, UnboundColumnType unboundType, Expression<Func<T, TValue>> expression)
+        {
+            var getter = expression.Compile();
+            var column = new GarvanexGridColumn
+            {
+                Caption = caption ?? string.Empty,
+                Width = width,
+                Visible = true,
+                FieldName = (GetMemberPath(expression.Body) ?? "_unbound") + "_" + (_unboundCount++),
+                UnboundType = unboundType
+            };
+            return new GridColumnBinder(column, type, x => x is T ? (object)getter((T)x) : null);
+        }
+
         public GridColumnBinder NewColumn(GridColumnType type, string caption, int width, UnboundColumnType unboundType)
         {
             var column = new GarvanexGridColumn
@@ -114,6 +144,18 @@ namespace Garvanex.Controls.Grids.Heplers
         public GridColumnBinder NewTextColumn<T, TValue>(Expression<Func<T, TValue>> expression, string caption, int width)
         {
             return CreateColumn(GridColumnType.Text, caption, width, expression);
+        }
+
+        /// <summary>An empty column that takes the width the others leave over, taking none of the given user actions.</summary>
+        public GridColumnBinder NewFillerColumn(ColumnAllowEvents allowEvents, string name = "_filler")
+        {
+            var binder = NewFillerColumn(0, name);
+            if (allowEvents == ColumnAllowEvents.None)
+            {
+                binder.GridColumn.OptionsColumn.AllowSize = false;
+                binder.GridColumn.OptionsColumn.AllowMove = false;
+            }
+            return binder;
         }
 
         /// <summary>An empty column that takes the width the others leave over.</summary>
