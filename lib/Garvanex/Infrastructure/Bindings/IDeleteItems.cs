@@ -2,7 +2,7 @@ using System;
 
 namespace Garvanex.Infrastructure.Bindings
 {
-    /// <summary>A view model whose delete command asks its owner to delete items.</summary>
+    /// <summary>A view model whose rows the user can delete; Deleted names them.</summary>
     public interface IDeleteItems
     {
         event EventHandler<DeleteEventArgs> Deleted;
