@@ -43,6 +43,11 @@ namespace Garvanex.Infrastructure.Bindings
         /// Registers a property UpdateState watches. With <paramref name="isNotifyChanged"/> true
         /// PropertyChanged is raised only when the value moved; with false on every UpdateState.
         /// </summary>
+        protected void RegisterProperty<TValue>(Expression<Func<object, TValue>> property, bool isNotifyChanged = true)
+        {
+            RegisterProperty<object, TValue>(property, isNotifyChanged);
+        }
+
         protected void RegisterProperty<TViewModel, TValue>(Expression<Func<TViewModel, TValue>> property, bool isNotifyChanged = true)
         {
             var name = ReflectionHelpers.GetPropertyName(property);
@@ -72,6 +77,37 @@ namespace Garvanex.Infrastructure.Bindings
         /// Re-reads registered properties and commands and tells the views.
         /// </summary>
         public virtual void UpdateState()
+        {
+            // A property change raised here may lead back to UpdateState (a view model updating its state on every
+            // change): the inner call is not run inside the outer one but makes the outer one read everything once
+            // more (a few times at most, so properties notified on every update cannot loop forever).
+            if (_isUpdatingState)
+            {
+                _isUpdateRequested = true;
+                return;
+            }
+            _isUpdatingState = true;
+            try
+            {
+                var passes = 0;
+                do
+                {
+                    _isUpdateRequested = false;
+                    UpdateStateCore();
+                }
+                while (_isUpdateRequested && ++passes < 3);
+            }
+            finally
+            {
+                _isUpdatingState = false;
+                _isUpdateRequested = false;
+            }
+        }
+
+        private bool _isUpdatingState;
+        private bool _isUpdateRequested;
+
+        private void UpdateStateCore()
         {
             foreach (var property in _properties.ToArray())
             {
