@@ -2,8 +2,8 @@ using System.Runtime.CompilerServices;
 
 namespace Garvanex.Infrastructure.Bindings
 {
-    /// <summary>The plain view model: change notices, SetProperty naming the property it is called from.</summary>
-    public abstract class ViewModel : NotifyPropertyChangedBase
+    /// <summary>Base of simple view models: properties set through SetProperty notify their change.</summary>
+    public abstract class ViewModel : NotifyPropertyChangedBase, IViewModel
     {
         protected new bool SetProperty<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
         {

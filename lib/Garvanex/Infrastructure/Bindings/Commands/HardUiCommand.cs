@@ -3,11 +3,8 @@ using System.ComponentModel;
 
 namespace Garvanex.Infrastructure.Bindings.Commands
 {
-    /// <summary>
-    /// A HardCommand with the text its button or menu item shows; a change of the text is announced so the
-    /// control follows it.
-    /// </summary>
-    public class HardUiCommand : HardCommand, INotifyPropertyChanged
+    /// <summary>A command built from delegates (as HardCommand) that carries its button text.</summary>
+    public class HardUiCommand : HardCommand, IUiCommand, IRaiseCanExecuteChanged
     {
         private string _text;
 
@@ -26,9 +23,14 @@ namespace Garvanex.Infrastructure.Bindings.Commands
             {
                 if (_text == value) return;
                 _text = value;
-                var handler = PropertyChanged;
-                if (handler != null) handler(this, new PropertyChangedEventArgs("Text"));
+                OnPropertyChanged("Text");
             }
+        }
+
+        protected void OnPropertyChanged(string propertyName)
+        {
+            var handler = PropertyChanged;
+            if (handler != null) handler(this, new PropertyChangedEventArgs(propertyName));
         }
     }
 }
