@@ -2,6 +2,7 @@ using CentralServer;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
+using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.DetailViews.EventCondition;
 using Garvanex.Views;
 

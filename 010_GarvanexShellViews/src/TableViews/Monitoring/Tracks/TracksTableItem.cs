@@ -1,6 +1,6 @@
 using System;
 using CentralServer;
-using Garvanex.Migration.Entities;
+using Garvanex.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.Tracks 
