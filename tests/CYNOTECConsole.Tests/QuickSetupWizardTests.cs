@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Garvanex.Infrastructure.Bindings;
+using Garvanex.Shell.Properties;
+using Garvanex.Shell.Views.Wizards.InitialSetup;
+using Xunit;
+
+namespace CYNOTECConsole.Tests
+{
+    /// <summary>
+    /// The quick setup wizard's stepping (WizardViewModel with its WizardStepViewModels): each press of the
+    /// next-step button runs the current step, a completed step moves the wizard on, a step that fails or is
+    /// cancelled asks whether to go on without it, and after the last step the button starts the wizard over.
+    /// </summary>
+    [Collection("central server")]
+    public class QuickSetupWizardTests
+    {
+        /// <summary>A wizard whose steps run the given delegates (the licence wizards fill the same list).</summary>
+        private class StepsWizard : WizardViewModel
+        {
+            public StepsWizard(params Func<WizardStepViewModel, WizardStepResult>[] steps)
+            {
+                int i = 0;
+                WizardViewModelSteps = steps.Select(x => new WizardStepViewModel(this)
+                {
+                    Caption = "Step " + ++i,
+                    DefaultDescription = "Not run",
+                    ActionDescription = "Run step " + i,
+                    ExecuteDelegate = x,
+                }).ToList();
+            }
+        }
+
+        private static T AnsweringQuestions<T>(DialogResult answer, List<string> asked, Func<T> action)
+        {
+            EventHandler<DialogUtils.DialogShowingEventArgs> handler = (s, e) =>
+            {
+                asked.Add(e.Form.Text);
+                e.Form.DialogResult = answer;
+                e.Cancel = true;
+            };
+            DialogUtils.DialogShowing += handler;
+            try
+            {
+                return action();
+            }
+            finally
+            {
+                DialogUtils.DialogShowing -= handler;
+            }
+        }
+
+        [Fact]
+        public void StepsRunInOrderAndTheWizardStartsOverAfterTheLast()
+        {
+            var ran = new List<int>();
+            var wizard = new StepsWizard(
+                s => { ran.Add(1); return WizardStepResult.Completed("2 devices"); },
+                s => { ran.Add(2); return WizardStepResult.Completed(); });
+            wizard.Start();
+            var steps = wizard.Steps.ToList();
+            Assert.Equal("Run step 1", wizard.CurrentStepActionDescription);
+            Assert.All(steps, x => Assert.Equal("Not run", x.Description));
+
+            wizard.ExecuteNextStepCommand.Execute(null);
+            Assert.True(steps[0].IsCompleted);
+            Assert.False(steps[1].IsCompleted);
+            Assert.Equal("Run step 2", wizard.CurrentStepActionDescription);
+
+            wizard.ExecuteNextStepCommand.Execute(null);
+            Assert.Equal(new[] { 1, 2 }, ran);
+            Assert.True(steps[1].IsCompleted);
+            Assert.Equal(Resources.WizardViewModel_SetIndex_CurrentStepDescription, wizard.CurrentStepActionDescription);
+            Assert.Equal(Resources.WizardViewModel_SetIndex_ExitText, wizard.ExitCommandText);
+
+            // Past the last step the same button starts over: every step is reset and nothing runs.
+            wizard.ExecuteNextStepCommand.Execute(null);
+            Assert.Equal(new[] { 1, 2 }, ran);
+            Assert.All(steps, x => Assert.False(x.IsCompleted));
+            Assert.Equal("Run step 1", wizard.CurrentStepActionDescription);
+        }
+
+        [Fact]
+        public void AFailedStepStaysUnlessTheUserChoosesToGoOn()
+        {
+            int runs = 0;
+            var wizard = new StepsWizard(s => { runs++; return WizardStepResult.Failed(); }, s => WizardStepResult.Completed());
+            wizard.Start();
+            var steps = wizard.Steps.ToList();
+            var asked = new List<string>();
+
+            AnsweringQuestions(DialogResult.No, asked, () => { wizard.ExecuteNextStepCommand.Execute(null); return 0; });
+            Assert.Single(asked);
+            Assert.False(steps[0].IsCompleted);
+            Assert.Equal("Run step 1", wizard.CurrentStepActionDescription);
+
+            // The same step runs again; this time the user goes on without it.
+            AnsweringQuestions(DialogResult.Yes, asked, () => { wizard.ExecuteNextStepCommand.Execute(null); return 0; });
+            Assert.Equal(2, runs);
+            Assert.False(steps[0].IsCompleted);
+            Assert.Equal("Run step 2", wizard.CurrentStepActionDescription);
+        }
+
+        [Fact]
+        public void ABackedOutStepAsksNothingAndKeepsItsDefaultDescription()
+        {
+            var wizard = new StepsWizard(s => WizardStepResult.Default());
+            wizard.Start();
+            var asked = new List<string>();
+
+            AnsweringQuestions(DialogResult.Yes, asked, () => { wizard.ExecuteNextStepCommand.Execute(null); return 0; });
+            var step = wizard.Steps.Single();
+            Assert.Empty(asked);
+            Assert.False(step.IsCompleted);
+            Assert.Equal("Not run", step.Description);
+            Assert.Equal("Run step 1", wizard.CurrentStepActionDescription);
+        }
+    }
+}
