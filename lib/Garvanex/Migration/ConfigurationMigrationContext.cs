@@ -2,11 +2,11 @@ using Garvanex.Data;
 
 namespace Garvanex.Migration
 {
-    /// <summary>An import of another server's configuration database (a configuration backup file).</summary>
+    /// <summary>A migration from another server's configuration file.</summary>
     public class ConfigurationMigrationContext : MigrationContext
     {
-        public ConfigurationMigrationContext(EntitySet targetSet)
-            : base(targetSet)
+        public ConfigurationMigrationContext(EntitySet targetData)
+            : base(targetData)
         {
         }
     }

@@ -1,14 +1,12 @@
-using System.Collections.Generic;
-using CentralServer;
+using Garvanex.Data;
 
 namespace Garvanex.Migration
 {
-    /// <summary>Where an imported configuration comes from: its objects, and the target server its server stands for.</summary>
+    /// <summary>Where the objects of a migration come from, and the server they go to.</summary>
     public interface IConfigurationDataProvider
     {
-        IEnumerable<ICSObject> GetObjects();
+        EntitySet EntitySet { get; }
 
-        /// <summary>The server of the target configuration the imported server's objects go to (0 for none).</summary>
         int TargetServerId { get; }
     }
 }

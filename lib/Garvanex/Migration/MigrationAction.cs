@@ -1,15 +1,14 @@
 namespace Garvanex.Migration
 {
-    /// <summary>What importing one object does.</summary>
     public enum MigrationAction
     {
-        /// <summary>The object is created on the target server, with a new id.</summary>
+        /// <summary>The target has no such object: it is created.</summary>
         Create,
 
-        /// <summary>The target already has such an object (same kind and title); it is left as it is.</summary>
-        Skip,
+        /// <summary>The target has an object of that kind and title already: it is left as it is.</summary>
+        Exists,
 
-        /// <summary>The object stands for something the target has in another form (the source server is the target server).</summary>
-        Map,
+        /// <summary>The object is not migrated (built-in objects, the source server).</summary>
+        Skip
     }
 }

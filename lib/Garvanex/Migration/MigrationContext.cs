@@ -6,20 +6,31 @@ using Garvanex.Data;
 namespace Garvanex.Migration
 {
     /// <summary>
-    /// An import into the configuration of the connected server: the target configuration (a copy of the
-    /// session's cache, so previews change nothing), the kinds of objects imported, where new ids come from and how
-    /// the objects are sent to the server.
+    /// What a migration works with: the session it writes to, a copy of the session's data, the id generator of
+    /// new objects, the write path (UpdateObjects) and the kinds of objects it moves, in the order they are
+    /// created (parents first).
     /// </summary>
     public abstract class MigrationContext
     {
-        private MigrationManager _migrationManager;
-
-        protected MigrationContext(EntitySet targetSet)
+        private static readonly global::CentralServer.CSObjectTypes[] MigratedKinds =
         {
-            TargetSet = targetSet ?? new EntitySet();
+            global::CentralServer.CSObjectTypes.Organization,
+            global::CentralServer.CSObjectTypes.UserGroup,
+            global::CentralServer.CSObjectTypes.User,
+            global::CentralServer.CSObjectTypes.Device,
+            global::CentralServer.CSObjectTypes.DeviceChannel
+        };
+
+        protected MigrationContext(EntitySet targetData)
+        {
+            TargetData = targetData;
+            CSObjectTypes = MigratedKinds;
+            MigrationManager = new MigrationManager(this);
         }
 
-        public EntitySet TargetSet { get; private set; }
+        public EntitySet TargetData { get; internal set; }
+
+        public IList<CSObjectTypes> CSObjectTypes { get; protected set; }
 
         public Session Session { get; set; }
 
@@ -29,35 +40,12 @@ namespace Garvanex.Migration
 
         public Func<UpdateRequest, UpdateResult> UpdateObjects { get; set; }
 
-        public MigrationManager MigrationManager
-        {
-            get { return _migrationManager ?? (_migrationManager = new MigrationManager(this)); }
-        }
+        public MigrationManager MigrationManager { get; private set; }
 
-        /// <summary>The kinds imported, in the order they are created (an object after those it refers to).</summary>
-        public virtual IEnumerable<CSObjectTypes> CSObjectTypes
-        {
-            get
-            {
-                return new[]
-                {
-                    global::CentralServer.CSObjectTypes.Server,
-                    global::CentralServer.CSObjectTypes.Organization,
-                    global::CentralServer.CSObjectTypes.UserGroup,
-                    global::CentralServer.CSObjectTypes.User,
-                    global::CentralServer.CSObjectTypes.Device,
-                    global::CentralServer.CSObjectTypes.DeviceChannel,
-                    global::CentralServer.CSObjectTypes.Event,
-                    global::CentralServer.CSObjectTypes.Action,
-                    global::CentralServer.CSObjectTypes.EventActionRule,
-                };
-            }
-        }
-
-        /// <summary>Raised for every resource before it is created.</summary>
+        /// <summary>Raised for each resource before it is created on the target.</summary>
         public event EventHandler<ResourceEventArgs> InitializingResource;
 
-        protected internal virtual void OnInitializingResource(IResource resource)
+        internal void OnInitializingResource(IResource resource)
         {
             var handler = InitializingResource;
             if (handler != null) handler(this, new ResourceEventArgs(resource));

@@ -1,25 +1,26 @@
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Garvanex.Migration
 {
-    /// <summary>The objects of an import, in the order they are created (an object after those it refers to).</summary>
+    /// <summary>The objects of one migration and what is done with each.</summary>
     public class MigrationData
     {
-        private readonly List<MigrationObject> _migrations = new List<MigrationObject>();
-
-        public IEnumerable<MigrationObject> GetMigrations()
-        {
-            return _migrations;
-        }
-
-        public void Add(MigrationObject migration)
-        {
-            _migrations.Add(migration);
-        }
+        private readonly List<MigrationItem> _items = new List<MigrationItem>();
 
         public void Clear()
         {
-            _migrations.Clear();
+            _items.Clear();
+        }
+
+        public void Add(MigrationItem item)
+        {
+            _items.Add(item);
+        }
+
+        public IEnumerable<MigrationItem> GetMigrations()
+        {
+            return _items.ToList();
         }
     }
 }

@@ -1,162 +1,134 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using CentralServer;
 using Garvanex.Data;
+using Garvanex.Migration.Properties;
 
 namespace Garvanex.Migration
 {
     /// <summary>
-    /// Works out and carries out an import: reads the imported objects (Fill) and the target configuration
-    /// (FillServerData), decides for each object whether it is created or already there (Inititalize, which fills
-    /// the context's MigrationData), and sends the objects to create to the server (Migrate2). Created objects get
-    /// new ids, and their references to other imported objects follow them; the imported server stands for the
-    /// provider's target server.
+    /// Moves objects from a source configuration to the session's server: Fill takes the source, FillServerData
+    /// reads what the server has, Inititalize decides per object (create, already there, skip), Migrate2 creates
+    /// the selected objects in one update, with new ids and their parents pointed at the new objects (devices
+    /// of the source server go to the target server).
     /// </summary>
     public class MigrationManager
     {
         private readonly MigrationContext _context;
-        private readonly List<ICSObject> _sourceObjects = new List<ICSObject>();
-        private readonly Dictionary<Type, List<ICSObject>> _targetObjects = new Dictionary<Type, List<ICSObject>>();
-        private readonly Dictionary<int, int> _idMap = new Dictionary<int, int>();
-        private IConfigurationDataProvider _provider;
+        private EntitySet _source;
+        private int _targetServerId;
 
         public MigrationManager(MigrationContext context)
         {
             _context = context;
         }
 
-        /// <summary>Takes the imported objects of the kinds the context imports.</summary>
         public void Fill(IConfigurationDataProvider provider)
         {
-            _provider = provider;
-            var kinds = new HashSet<Type>(_context.CSObjectTypes.Select(x => x.GetObjectType()).Where(x => x != null));
-            _sourceObjects.Clear();
-            _sourceObjects.AddRange(provider.GetObjects().Where(x => x != null && kinds.Any(k => k.IsInstanceOfType(x))));
+            Fill(provider.EntitySet, provider.TargetServerId);
         }
 
-        /// <summary>Takes the target configuration's objects of the kinds imported.</summary>
+        public void Fill(EntitySet source, int targetServerId)
+        {
+            _source = source;
+            _targetServerId = targetServerId;
+        }
+
+        /// <summary>Reads the target server's objects of the migrated kinds afresh.</summary>
         public void FillServerData()
         {
-            _targetObjects.Clear();
-            foreach (var type in _context.CSObjectTypes.Select(x => x.GetObjectType()).Where(x => x != null).Distinct())
-            {
-                var map = _context.TargetSet[type];
-                _targetObjects[type] = map == null ? new List<ICSObject>() : map.Objects.ToList();
-            }
+            _context.TargetData = _context.Session.DataReader.GetData(_context.CSObjectTypes);
         }
 
-        /// <summary>Decides what happens to each imported object; the result is the context's MigrationData.</summary>
         public void Inititalize()
         {
-            if (_context.MigrationData == null)
-                _context.MigrationData = new MigrationData();
             var data = _context.MigrationData;
             data.Clear();
-            _idMap.Clear();
-
-            var created = new List<ICSObject>();
-            var done = new HashSet<ICSObject>();
-            foreach (var type in _context.CSObjectTypes.Select(x => x.GetObjectType()).Where(x => x != null).Distinct())
+            foreach (var kind in _context.CSObjectTypes)
             {
-                foreach (var source in _sourceObjects.Where(x => type.IsInstanceOfType(x) && done.Add(x)).ToList())
+                var type = kind.GetObjectType();
+                var sourceMap = type != null ? _source[type] : null;
+                if (sourceMap == null)
+                    continue;
+                var targetMap = _context.TargetData[type];
+                var targetTitles = new HashSet<string>(
+                    (targetMap != null ? targetMap.Objects : Enumerable.Empty<ICSObject>()).OfType<IResource>().Select(x => x.Title ?? string.Empty),
+                    StringComparer.CurrentCultureIgnoreCase);
+                foreach (var value in sourceMap.Objects.OrderBy(x => x.Id))
                 {
-                    if (source is Server)
-                    {
-                        var targetServer = GetTargets(type).FirstOrDefault(x => x.Id == _provider.TargetServerId);
-                        if (targetServer != null)
-                        {
-                            _idMap[source.Id] = targetServer.Id;
-                            data.Add(new MigrationObject(source, MigrationAction.Map, targetServer));
-                        }
-                        continue;
-                    }
-
-                    var existing = FindExisting(type, source);
-                    if (existing != null)
-                    {
-                        _idMap[source.Id] = existing.Id;
-                        data.Add(new MigrationObject(source, MigrationAction.Skip, existing));
-                        continue;
-                    }
-
-                    var copy = (ICSObject)source.Clone();
-                    copy.Id = _context.IdGenerator != null ? _context.IdGenerator.GetNextId() : -(created.Count + 1);
-                    _idMap[source.Id] = copy.Id;
-                    created.Add(copy);
-                    data.Add(new MigrationObject(source, MigrationAction.Create, copy));
+                    var resource = value as IResource;
+                    if (resource != null && resource.IsSystemObject)
+                        data.Add(new MigrationItem(value, MigrationAction.Skip) { IsVisible = false });
+                    else if (resource != null && targetTitles.Contains(resource.Title ?? string.Empty))
+                        data.Add(new MigrationItem(value, MigrationAction.Exists));
+                    else
+                        data.Add(new MigrationItem(value, MigrationAction.Create));
                 }
             }
-
-            foreach (var copy in created)
-            {
-                RemapReferences(copy);
-                var resource = copy as IResource;
-                if (resource != null)
-                    _context.OnInitializingResource(resource);
-            }
         }
 
-        /// <summary>One line per kind: how many objects are created and how many are there already.</summary>
+        /// <summary>What the migration will do, one line per kind of object.</summary>
         public IEnumerable<string> GetMessages()
         {
-            var data = _context.MigrationData;
-            if (data == null)
-                yield break;
-            foreach (var group in data.GetMigrations().Where(x => x.IsVisible).GroupBy(x => x.ObjectType))
-            {
-                var create = group.Count(x => x.Action == MigrationAction.Create && x.IsSelected);
-                var skip = group.Count(x => x.Action == MigrationAction.Skip);
-                yield return string.Format("{0}: {1} new, {2} already present", group.Key, create, skip);
-            }
+            return _context.MigrationData.GetMigrations()
+                .Where(x => x.IsSelected && x.Action == MigrationAction.Create)
+                .GroupBy(x => x.ObjectType)
+                .Select(x => string.Format(Resources.MigrationManager_Message_Format, new CsObjectInfo(x.Key).Name, x.Count()))
+                .ToList();
         }
 
-        /// <summary>Creates the selected objects on the server in one request. Returns whether the server took them.</summary>
+        /// <summary>Creates the selected objects; false when nothing was selected or the server refused the update.</summary>
         public bool Migrate2()
         {
-            var data = _context.MigrationData;
-            if (data == null)
+            var items = _context.MigrationData.GetMigrations()
+                .Where(x => x.IsSelected && x.Action == MigrationAction.Create)
+                .ToList();
+            if (items.Count == 0)
                 return false;
+            var sourceServers = new HashSet<int>(_source[typeof(Server)] != null ? _source[typeof(Server)].Objects.Select(x => x.Id) : Enumerable.Empty<int>());
+            var newIds = new Dictionary<int, int>();
+            foreach (var item in items)
+                newIds[item.Source.Id] = _context.IdGenerator.GetNextId();
             var request = new UpdateRequest();
-            foreach (var migration in data.GetMigrations().Where(x => x.Action == MigrationAction.Create && x.IsSelected))
-                request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Create, migration.Target));
-            if (request.UpdateRequestObjects.Count == 0)
-                return true;
-            if (_context.UpdateObjects == null)
-                return false;
-            var result = _context.UpdateObjects(request);
-            return result != null && result.ErrorCode == 0;
-        }
-
-        private IEnumerable<ICSObject> GetTargets(Type type)
-        {
-            List<ICSObject> objects;
-            return _targetObjects.TryGetValue(type, out objects) ? objects : Enumerable.Empty<ICSObject>();
-        }
-
-        /// <summary>A target object of the same kind and title (resources only).</summary>
-        private ICSObject FindExisting(Type type, ICSObject source)
-        {
-            var resource = source as IResource;
-            if (resource == null || string.IsNullOrEmpty(resource.Title))
-                return null;
-            return GetTargets(type).OfType<IResource>()
-                .FirstOrDefault(x => x.GetType() == source.GetType() && string.Equals(x.Title, resource.Title, StringComparison.CurrentCultureIgnoreCase));
-        }
-
-        /// <summary>Ids of imported objects held by the copy (ParentId, ServerId...) are replaced by the ids they got.</summary>
-        private void RemapReferences(ICSObject copy)
-        {
-            foreach (var property in copy.GetType().GetProperties())
+            foreach (var item in items)
             {
-                if (property.PropertyType != typeof(int) || property.Name == "Id" || !property.Name.EndsWith("Id", StringComparison.Ordinal)
-                    || !property.CanRead || !property.CanWrite || property.GetIndexParameters().Length > 0)
-                    continue;
-                var value = (int)property.GetValue(copy, null);
-                int mapped;
-                if (value != 0 && _idMap.TryGetValue(value, out mapped) && mapped != value)
-                    property.SetValue(copy, mapped, null);
+                var value = (ICSObject)item.Source.Clone();
+                value.Id = newIds[item.Source.Id];
+                Remap(value, "ParentId", newIds, sourceServers);
+                Remap(value, "ServerId", newIds, sourceServers);
+                var resource = value as IResource;
+                if (resource != null)
+                    _context.OnInitializingResource(resource);
+                request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.AddCSObject, value));
             }
+            var result = _context.UpdateObjects(request);
+            if (result == null || result.ErrorCode != 0)
+                return false;
+            _context.Session.DataReader.Refresh(_context.CSObjectTypes);
+            return true;
+        }
+
+        /// <summary>Points a reference at the new object made from its source, or at the target server for the source server.</summary>
+        private void Remap(ICSObject value, string propertyName, IDictionary<int, int> newIds, ICollection<int> sourceServers)
+        {
+            var property = value.GetType().GetProperty(propertyName, BindingFlags.Public | BindingFlags.Instance);
+            if (property == null || property.PropertyType != typeof(int) || !property.CanWrite)
+                return;
+            var id = (int)property.GetValue(value, null);
+            int newId;
+            if (newIds.TryGetValue(id, out newId))
+                property.SetValue(value, newId, null);
+            else if (sourceServers.Contains(id) || (propertyName == "ServerId" && id != 0))
+                property.SetValue(value, _targetServerId, null);
+            else if (id != 0 && !ExistsOnTarget(id))
+                property.SetValue(value, 0, null);
+        }
+
+        private bool ExistsOnTarget(int id)
+        {
+            return _context.TargetData.Types.Any(t => _context.TargetData[t].Objects.Any(x => x.Id == id));
         }
     }
 }

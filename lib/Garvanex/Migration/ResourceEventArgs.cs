@@ -3,7 +3,7 @@ using CentralServer;
 
 namespace Garvanex.Migration
 {
-    /// <summary>A resource about to be imported; handlers may still change it (its parent server...).</summary>
+    /// <summary>A resource about to be created by a migration; handlers may still change it.</summary>
     public class ResourceEventArgs : EventArgs
     {
         public ResourceEventArgs(IResource resource)

@@ -1,64 +1,51 @@
-using System;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.Globalization;
+using System.IO;
 using System.Linq;
-using System.Xml.Linq;
+using System.Runtime.Serialization;
 using CentralServer;
 using Garvanex.Data;
-using Garvanex.Migration.SourceDataProviders.Db;
 
 namespace Garvanex.Migration
 {
-    /// <summary>Imports that run without a preview.</summary>
+    /// <summary>Configuration exchange in XML: a list of the model's objects, each element naming its type.</summary>
     public static class Tools
     {
-        /// <summary>
-        /// Imports the configuration written in an XML file: one element per object, named after its kind
-        /// (Device, DeviceChannel...), its properties as attributes (invariant culture). The objects the target
-        /// does not have yet are created on the connected server.
-        /// </summary>
-        public static bool ImportConfgigurationFromXml(string fileName, XmlMigrationContext context)
+        /// <summary>Creates on the context's server the objects of an exported configuration that it does not have.</summary>
+        public static bool ImportConfgigurationFromXml(string fileName, MigrationContext context)
         {
-            var document = XDocument.Load(fileName);
-            var entitySet = new EntitySet();
-            foreach (var element in document.Root.Elements())
-            {
-                CSObjectTypes kind;
-                if (!Enum.TryParse(element.Name.LocalName, out kind))
-                    continue;
-                var type = kind.GetObjectType();
-                if (type == null)
-                    continue;
-                var csObject = (ICSObject)Activator.CreateInstance(type);
-                foreach (var attribute in element.Attributes())
-                {
-                    var property = type.GetProperty(attribute.Name.LocalName);
-                    if (property == null || !property.CanWrite)
-                        continue;
-                    var converter = TypeDescriptor.GetConverter(property.PropertyType);
-                    property.SetValue(csObject, converter.ConvertFromString(null, CultureInfo.InvariantCulture, attribute.Value), null);
-                }
-                var map = entitySet[type];
-                if (map == null)
-                {
-                    map = new CsObjectInfo(kind).CreateEntityMap();
-                    entitySet.Add(type, map);
-                }
-                map.Set(csObject);
-            }
+            var source = ReadConfiguration(fileName);
+            var manager = context.MigrationManager;
+            manager.Fill(source, context.Session.Server != null ? context.Session.Server.Id : 0);
+            manager.FillServerData();
+            manager.Inititalize();
+            return manager.Migrate2();
+        }
 
-            var provider = new StandaloneConfigurationDataProvider(context)
+        /// <summary>Writes objects to an XML file that ImportConfgigurationFromXml reads.</summary>
+        public static void ExportConfigurationToXml(string fileName, IEnumerable<ICSObject> objects)
+        {
+            using (var stream = File.Create(fileName))
+                CreateSerializer().WriteObject(stream, objects.Cast<object>().ToList());
+        }
+
+        public static EntitySet ReadConfiguration(string fileName)
+        {
+            List<object> objects;
+            using (var stream = File.OpenRead(fileName))
+                objects = (List<object>)CreateSerializer().ReadObject(stream);
+            var set = ServerDataExtensions.CreateEntitySet();
+            foreach (var value in objects.OfType<ICSObject>())
             {
-                EntitySet = entitySet,
-                TargetServerId = context.Session != null && context.Session.Server != null ? context.Session.Server.Id : 0,
-            };
-            if (context.MigrationData == null)
-                context.MigrationData = new MigrationData();
-            context.MigrationManager.Fill(provider);
-            context.MigrationManager.FillServerData();
-            context.MigrationManager.Inititalize();
-            return context.MigrationManager.Migrate2();
+                var map = set[value.GetType()];
+                if (map != null) map.Set(value);
+            }
+            return set;
+        }
+
+        private static DataContractSerializer CreateSerializer()
+        {
+            var knownTypes = CsObjectInfo.All.Select(x => x.Type).Where(x => x != null).Distinct().ToList();
+            return new DataContractSerializer(typeof(List<object>), knownTypes);
         }
     }
 }

@@ -2,11 +2,11 @@ using Garvanex.Data;
 
 namespace Garvanex.Migration
 {
-    /// <summary>An import of a configuration written as XML (Tools.ImportConfgigurationFromXml).</summary>
+    /// <summary>A migration from a configuration exported to XML.</summary>
     public class XmlMigrationContext : MigrationContext
     {
-        public XmlMigrationContext(EntitySet targetSet)
-            : base(targetSet)
+        public XmlMigrationContext(EntitySet targetData)
+            : base(targetData)
         {
         }
     }

@@ -1,61 +1,52 @@
-using Garvanex.Migration.Properties;
+using Garvanex.Data;
 using Garvanex.Views.Grids;
 
 namespace Garvanex.Migration.Views
 {
-    /// <summary>A row of the import preview: one imported object, what importing it does, and whether it is imported.</summary>
+    /// <summary>A row of the import list: one source object, whether to import it and what happens to it.</summary>
     public class MigrationObjectGridItem : ValidatableGridItem
     {
-        private readonly MigrationObject _migration;
+        private bool _isSelected;
 
-        public MigrationObjectGridItem(MigrationObject migration)
-            : base((object)null)
+        public MigrationObjectGridItem(MigrationItem migration)
+            : base(null)
         {
-            _migration = migration;
+            Migration = migration;
+            _isSelected = migration.IsSelected;
         }
 
-        public MigrationObject Migration
-        {
-            get { return _migration; }
-        }
+        public MigrationItem Migration { get; private set; }
 
-        /// <summary>Only objects to create can be left out.</summary>
+        /// <summary>Only objects the target does not have can be imported.</summary>
         public bool IsSelected
         {
-            get { return _migration.IsSelected; }
+            get { return _isSelected; }
             set
             {
-                if (_migration.Action != MigrationAction.Create || _migration.IsSelected == value)
-                    return;
-                _migration.IsSelected = value;
-                RaisePropertyChanged("IsSelected");
+                if (Migration.Action != MigrationAction.Create) value = false;
+                if (SetProperty(ref _isSelected, value, "IsSelected"))
+                    Migration.IsSelected = value;
             }
         }
 
-        public string TypeName
+        public ImageType ImageType
         {
-            get { return _migration.ObjectType.ToString(); }
+            get { return Migration.Source.GetImageType(); }
         }
 
         public string Title
         {
-            get { return _migration.Title; }
+            get { return Migration.Title; }
         }
 
-        public string ActionText
+        public string Kind
         {
-            get
-            {
-                switch (_migration.Action)
-                {
-                    case MigrationAction.Create:
-                        return Resources.MigrationAction_Create;
-                    case MigrationAction.Skip:
-                        return Resources.MigrationAction_Skip;
-                    default:
-                        return Resources.MigrationAction_Map;
-                }
-            }
+            get { return new CsObjectInfo(Migration.ObjectType).Name; }
+        }
+
+        public MigrationAction Action
+        {
+            get { return Migration.Action; }
         }
     }
 }

@@ -1,35 +1,45 @@
 using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.XtraGrid.Views.Grid;
+using Garvanex.Controls;
 using Garvanex.Controls.Controls;
+using Garvanex.Controls.Grids.CustomGrid;
 using Garvanex.Controls.Grids.Heplers;
 using Garvanex.Infrastructure.Bindings;
-using Garvanex.Migration.Properties;
-using Garvanex.Views.Grids;
 
 namespace Garvanex.Migration.Views
 {
-    /// <summary>The import preview: a grid of the imported objects (tick, kind, name, action) above OK and Cancel.</summary>
-    public class MigrationObjectsView : TableView, IDialogView
+    /// <summary>The import list: a tick, the icon, title and kind of each object, and what happens to it.</summary>
+    public class MigrationObjectsView : GarvanexXtraView, IDialogView
     {
+        private readonly GarvanexGridControl _grid;
+        private readonly GarvanexGridView _gridView;
+        private readonly GridViewBinder _binder;
+        private readonly GridViewHandler _handler;
         private readonly GarvanexSimpleButton _ok;
         private readonly GarvanexSimpleButton _cancel;
 
         public MigrationObjectsView()
         {
             ViewModelType = typeof(MigrationObjectsViewModel);
-            _ok = new GarvanexSimpleButton { Text = Resources.MigrationObjectsView_Ok, AutoSize = true };
-            _cancel = new GarvanexSimpleButton { Text = Resources.MigrationObjectsView_Cancel, AutoSize = true };
+            _grid = new GarvanexGridControl { Dock = DockStyle.Fill };
+            _gridView = new GarvanexGridView(_grid);
+            _grid.MainView = _gridView;
+            _binder = new GridViewBinder(_gridView)
+                .AddColumn(c => c.NewColumn(GridColumnType.BooleanCheckbox, string.Empty, 30, (MigrationObjectGridItem x) => x.IsSelected))
+                .AddColumn(c => c.NewColumn((MigrationObjectGridItem x) => x.ImageType, GridColumnType.Image, null, 30).AllowHtmlDraw(UiGlobals.ImageStore16.ImageCollection))
+                .AddColumn(c => c.NewColumn("Title", 250, (MigrationObjectGridItem x) => x.Title))
+                .AddColumn(c => c.NewColumn("Kind", 150, (MigrationObjectGridItem x) => x.Kind))
+                .AddColumn(c => c.NewColumn("Action", 100, (MigrationObjectGridItem x) => x.Action));
+            _handler = new GridViewHandler(_gridView);
+            _ok = new GarvanexSimpleButton { Text = "OK", AutoSize = true };
+            _cancel = new GarvanexSimpleButton { Text = "Cancel", AutoSize = true };
             var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, AutoSize = true };
             buttons.Controls.Add(_cancel);
             buttons.Controls.Add(_ok);
+            Controls.Add(_grid);
             Controls.Add(buttons);
             Size = new Size(640, 420);
-
-            GridViewBinder
-                .AddColumn(c => c.NewColumn<MigrationObjectGridItem, bool>(GridColumnType.Check, Resources.MigrationObjectsView_SelectedColumn_Caption, 60, x => x.IsSelected))
-                .AddColumn(c => c.NewColumn<MigrationObjectGridItem, string>(Resources.MigrationObjectsView_TypeColumn_Caption, 120, x => x.TypeName))
-                .AddColumn(c => c.NewColumn<MigrationObjectGridItem, string>(Resources.MigrationObjectsView_TitleColumn_Caption, 250, x => x.Title))
-                .AddColumn(c => c.NewColumn<MigrationObjectGridItem, string>(Resources.MigrationObjectsView_ActionColumn_Caption, 150, x => x.ActionText));
         }
 
         private MigrationObjectsViewModel MigrationObjectsViewModel
@@ -54,17 +64,17 @@ namespace Garvanex.Migration.Views
 
         protected override void BindViewModel()
         {
-            // The grid shows the grid view model's rows; the dialog's own commands drive the buttons.
-            var dialogViewModel = MigrationObjectsViewModel;
-            _grid.DataSource = dialogViewModel.GridViewModel.ItemsSource;
-            ControlBindings.AddCommandBinding(_ok, dialogViewModel.OkCommand);
-            ControlBindings.AddCommandBinding(_cancel, dialogViewModel.CancelCommand);
+            base.BindViewModel();
+            _handler.DataSource = MigrationObjectsViewModel.GridViewModel.Items;
+            ControlBindings.AddCommandBinding(_ok, MigrationObjectsViewModel.OkCommand);
+            ControlBindings.AddCommandBinding(_cancel, MigrationObjectsViewModel.CancelCommand);
         }
 
         protected override void UnbindViewModel()
         {
-            _grid.DataSource = null;
+            _handler.DataSource = null;
             ControlBindings.Clear();
+            base.UnbindViewModel();
         }
     }
 }

@@ -5,24 +5,24 @@ using Garvanex.Migration.Properties;
 
 namespace Garvanex.Migration.Views
 {
-    /// <summary>
-    /// The import preview dialog: the objects and what importing each does. OK runs the import (OkDelegate) and
-    /// closes the dialog when it succeeded; Cancel closes it without importing.
-    /// </summary>
+    /// <summary>The import list dialog: OK runs OkDelegate and closes when it succeeds.</summary>
     public class MigrationObjectsViewModel : DialogViewModel
     {
         public MigrationObjectsViewModel(MigrationObjectsGridViewModel gridViewModel)
         {
             GridViewModel = gridViewModel;
             Caption = Resources.MigrationObjectsViewModel_Caption;
-            Result = new ViewDialogResult(false);
-            RegisterCommand(OkCommand = new HardCommand(ExecuteOkCommand));
-            RegisterCommand(CancelCommand = new HardCommand(() => Close(false)));
+            var ok = new HardCommand(ExecuteOkCommand);
+            OkCommand = ok;
+            RegisterCommand(ok);
+            var cancel = new HardCommand(() => Close(false));
+            CancelCommand = cancel;
+            RegisterCommand(cancel);
         }
 
         public MigrationObjectsGridViewModel GridViewModel { get; private set; }
 
-        /// <summary>Runs the import; false keeps the dialog open.</summary>
+        /// <summary>Does the import; true when it succeeded.</summary>
         public Func<bool> OkDelegate { get; set; }
 
         public ICommand OkCommand { get; private set; }

@@ -1,32 +1,20 @@
-using System.Collections.Generic;
-using System.Linq;
-using CentralServer;
 using Garvanex.Data;
 
 namespace Garvanex.Migration.SourceDataProviders.Db
 {
-    /// <summary>
-    /// The objects of a configuration read from a standalone server's configuration database, given as an entity
-    /// set, and the target server that the database's server stands for.
-    /// </summary>
+    /// <summary>The objects read from another server's configuration file, for one migration context.</summary>
     public class StandaloneConfigurationDataProvider : IConfigurationDataProvider
     {
-        private readonly MigrationContext _context;
-
         public StandaloneConfigurationDataProvider(MigrationContext context)
         {
-            _context = context;
+            Context = context;
         }
+
+        public MigrationContext Context { get; private set; }
 
         public EntitySet EntitySet { get; set; }
 
+        /// <summary>The server of the target that takes the source server's devices.</summary>
         public int TargetServerId { get; set; }
-
-        public IEnumerable<ICSObject> GetObjects()
-        {
-            if (EntitySet == null)
-                return Enumerable.Empty<ICSObject>();
-            return EntitySet.Values.SelectMany(x => x.Objects).ToList();
-        }
     }
 }
