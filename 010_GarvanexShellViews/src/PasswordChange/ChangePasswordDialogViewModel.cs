@@ -1,7 +1,6 @@
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Properties;
 using System.Drawing;
 
 namespace Garvanex.Shell.Views.PasswordChange

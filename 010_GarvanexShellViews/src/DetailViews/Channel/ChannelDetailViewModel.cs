@@ -13,7 +13,6 @@ using Garvanex.Infrastructure.Validation;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
 using DataAnnotationsValidationResult = System.ComponentModel.DataAnnotations.ValidationResult;
 

@@ -13,7 +13,6 @@ using Garvanex.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Helpers.Rendering;
-using Garvanex.Shell.Properties;
 using SharpDX;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel

@@ -13,7 +13,6 @@ using Garvanex.Controls.Layouts;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Properties;
 using DevExpress.Data;
 using DevExpress.Office.Utils;
 using DevExpress.Utils.Menu;

@@ -11,7 +11,6 @@ using Garvanex.Infrastructure.Utililities;
 using Garvanex.Infrastructure.Validation;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
 
 namespace Garvanex.Shell.Views.DetailViews.User

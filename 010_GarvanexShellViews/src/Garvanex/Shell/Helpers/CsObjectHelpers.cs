@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Properties;
 using CentralServer;
 using System;
 

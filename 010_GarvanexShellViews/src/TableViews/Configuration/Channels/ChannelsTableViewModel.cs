@@ -6,7 +6,6 @@ using CentralServerClient;
 using Garvanex.Data;
 using Garvanex.Infrastructure.Annotations;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.BulkEdit.Channel;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews;

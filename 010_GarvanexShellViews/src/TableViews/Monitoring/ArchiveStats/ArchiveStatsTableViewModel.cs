@@ -9,7 +9,6 @@ using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Properties;
 using CentralServer;
 using System.Windows.Forms;
 using CentralServer.ArchiveStatistic;

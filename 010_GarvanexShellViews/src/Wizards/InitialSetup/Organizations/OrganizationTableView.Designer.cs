@@ -11,7 +11,6 @@ using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.Wizards.InitialSetup.Organizations
 {

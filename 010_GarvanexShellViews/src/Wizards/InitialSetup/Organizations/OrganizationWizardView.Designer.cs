@@ -7,7 +7,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using Garvanex.Controls.Layouts;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.Wizards.InitialSetup.Organizations
 {
