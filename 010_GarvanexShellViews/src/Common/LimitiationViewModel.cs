@@ -10,8 +10,8 @@ namespace Garvanex.Shell.Views.Common {
         public LimitiationViewModel(string caption, string content) {
 
             // register properties
-            this.RegisterProperty(x => x.Caption);
-            this.RegisterProperty(x => x.Content);
+            this.RegisterProperty((LimitiationViewModel x) => x.Caption);
+            this.RegisterProperty((LimitiationViewModel x) => x.Content);
 
             // register commands
             this.RegisterCommand(this.ManageLicenseCommand = new HardCommand(ExecuteManageLicenseCommand, CanExecuteManageLicenseCommand));

@@ -21,11 +21,11 @@ namespace Garvanex.Shell.Views.MainView.About
 		{
 			Caption = Resources.AboutViewModel_About.ToUi();
 
-			RegisterProperty(x => x.Program);
-			RegisterProperty(x => x.Version);
-			RegisterProperty(x => x.License);
-			RegisterProperty(x => x.Copyright);
-			RegisterProperty(x => x.Legal);
+			RegisterProperty((AboutViewModel x) => x.Program);
+			RegisterProperty((AboutViewModel x) => x.Version);
+			RegisterProperty((AboutViewModel x) => x.License);
+			RegisterProperty((AboutViewModel x) => x.Copyright);
+			RegisterProperty((AboutViewModel x) => x.Legal);
 
             var manageCommand = new HardCommand(ExecuteManageLicenseCommand, CanExecuteManageLicenseCommand);
 			RegisterCommand(ManageLicenseCommand = manageCommand);

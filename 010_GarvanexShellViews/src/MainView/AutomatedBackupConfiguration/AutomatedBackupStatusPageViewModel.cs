@@ -16,9 +16,9 @@ namespace Garvanex.Shell.Views.MainView.AutomatedBackupConfiguration
 		public AutomatedBackupStatusPageViewModel(AutomatedBackupConfigurationViewModel parent)
 		{
 			Parent = parent;
-			RegisterProperty(x => x.LastTime, false);
-			RegisterProperty(x => x.NextTime, false);
-			RegisterProperty(x => x.LastError, false);
+			RegisterProperty((AutomatedBackupStatusPageViewModel x) => x.LastTime, false);
+			RegisterProperty((AutomatedBackupStatusPageViewModel x) => x.NextTime, false);
+			RegisterProperty((AutomatedBackupStatusPageViewModel x) => x.LastError, false);
 		}
 
 		public AutomatedBackupConfigurationViewModel Parent { get; private set; }

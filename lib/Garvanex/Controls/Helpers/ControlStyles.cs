@@ -1,3 +1,4 @@
+using Garvanex.Controls.Controls;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

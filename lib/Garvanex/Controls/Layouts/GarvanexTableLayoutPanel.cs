@@ -1,3 +1,4 @@
+using Garvanex.Controls.Controls;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Garvanex.Controls.Helpers;

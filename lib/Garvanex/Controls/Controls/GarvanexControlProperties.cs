@@ -1,8 +1,9 @@
 using System;
 using System.ComponentModel;
+using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Helpers.StyleControllers;
 
-namespace Garvanex.Controls.Helpers
+namespace Garvanex.Controls.Controls
 {
     /// <summary>
     /// The style settings every Garvanex control carries: its role in the style sheet and the style controller it
