@@ -77,5 +77,21 @@ namespace Garvanex.Infrastructure.Validation
             }
             return host.IndexOf(':') < 0 && host.IsValidHostName();
         }
+
+        /// <summary>A value from minimum to maximum, both included.</summary>
+        public static bool IsInRange(this int value, int minimum, int maximum)
+        {
+            return value >= minimum && value <= maximum;
+        }
+
+        public static bool IsInRange(this int? value, int minimum, int maximum)
+        {
+            return value.HasValue && value.Value.IsInRange(minimum, maximum);
+        }
+
+        public static bool IsInRange(this double value, double minimum, double maximum)
+        {
+            return value >= minimum && value <= maximum;
+        }
     }
 }
