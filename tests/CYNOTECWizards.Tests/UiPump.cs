@@ -30,6 +30,20 @@ namespace CYNOTECWizards.Tests
             SetSynchronizationContext(this);
             _answer = (s, e) =>
             {
+                var view = e.Form as ViewDialog;
+                var dialogView = view != null ? view.Control as IDialogView : null;
+                if (dialogView != null && dialogView.DialogViewModel != null)
+                {
+                    // A progress dialog: runs the posted work, as its modal loop would, until
+                    // its view model closes it.
+                    var closed = false;
+                    EventHandler<ClosedEventArgs> onClosed = (o, a) => closed = true;
+                    dialogView.DialogViewModel.Closed += onClosed;
+                    Pump(() => closed, 60000);
+                    dialogView.DialogViewModel.Closed -= onClosed;
+                    e.Cancel = true;
+                    return;
+                }
                 var message = e.Form as MessageDialog;
                 if (message != null) Messages.Add(message.Message + " " + message.Information);
                 e.Form.DialogResult = answer;
