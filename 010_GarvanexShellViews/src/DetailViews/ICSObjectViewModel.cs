@@ -6,7 +6,6 @@ namespace Garvanex.Shell.Views.DetailViews {
     using Garvanex.Infrastructure.Bindings;
     using Garvanex.Infrastructure.Bindings.Commands;
     using Garvanex.Infrastructure.Utililities;
-    using Garvanex.Shell.Presenters.Model;
 
     /// <summary>
     /// ViewModel диалога подтверждения внесения изменений для объекта Центрального Сервера.
@@ -94,6 +93,7 @@ namespace Garvanex.Shell.Views.DetailViews {
     /// </summary>
     public enum PageViewType {
         None = 0,
+        Unknown = None,
         Details,
         UserResources,
         UserResources2,
@@ -145,6 +145,7 @@ namespace Garvanex.Shell.Views.DetailViews {
         /// Pages for rule events start here.
         /// </summary>
         UnknownEvent,
+        GenericEvent,
         DigitalInputEvent,
         VcaEvent,
         ExternalServiceEvent,

@@ -1,8 +1,8 @@
 using CentralServer;
-using Garvanex.Controls.Grid;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
+using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.DetailViews.EventCondition;
 using Garvanex.Views;
 

@@ -6,10 +6,6 @@ using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
-using Garvanex.Shell.Views.RelationViews.Common;
-using Garvanex.Shell.Views.RelationViews.Common.Grid;
-using Garvanex.Shell.Views.RelationViews.Common.TimeRangeSelectorViews;
-using Garvanex.Shell.Views.RelationViews.Support;
 using System;
 
 namespace Garvanex.Shell.Views.TableViews
@@ -20,7 +16,7 @@ namespace Garvanex.Shell.Views.TableViews
         /// Every action starts as a toolbar button of type Other with Group -1. Callers change
         /// these through the setters after construction.
         /// </summary>
-        public UserAction(Action execute, Func<bool> canExecute = null, string text = null) : base(execute, canExecute, text)
+        public UserAction(System.Action execute, Func<bool> canExecute = null, string text = null) : base(execute, canExecute, text)
         {
             BindingOption = BindingOptions.ToolbarButton;
             ActionType = UserActionType.Other;

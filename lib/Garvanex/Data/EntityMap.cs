@@ -6,7 +6,7 @@ using CentralServer;
 namespace Garvanex.Data
 {
     /// <summary>Objects of type T by id.</summary>
-    public class EntityMap<T> : Dictionary<int, T>, IEntityMap where T : ICSObject
+    public class EntityMap<T> : SortedDictionary<int, T>, IEntityMap where T : ICSObject
     {
         public EntityMap()
         {
@@ -28,6 +28,11 @@ namespace Garvanex.Data
             get { return Values.Cast<ICSObject>(); }
         }
 
+        System.Collections.IEnumerable IEntityMap.Values
+        {
+            get { return Values; }
+        }
+
         public void Set(ICSObject value)
         {
             this[value.Id] = (T)value;
@@ -38,19 +43,13 @@ namespace Garvanex.Data
             return new EntityMap<T>(Values.Select(x => (T)x.Clone()));
         }
 
-        public void Update(CSObjectTypes objectType, UpdateResult result)
+        public void Update(CSObjectTypes objectType, ObjectResult result)
         {
+            Clear();
             if (result == null)
                 return;
-            foreach (var pair in result.Map)
-            {
-                T value;
-                if (pair.Key == pair.Value || !TryGetValue(pair.Key, out value) || value.ObjectType != objectType)
-                    continue;
-                Remove(pair.Key);
-                value.Id = pair.Value;
-                this[pair.Value] = value;
-            }
+            foreach (var value in result.Objects.Where(x => x.ObjectType == objectType).OfType<T>())
+                this[value.Id] = value;
         }
     }
 }

@@ -13,13 +13,16 @@ namespace Garvanex.Data
 
         IEnumerable<ICSObject> Objects { get; }
 
+        /// <summary>The objects, typed as the map's own type.</summary>
+        System.Collections.IEnumerable Values { get; }
+
         void Set(ICSObject value);
 
         bool Remove(int id);
 
         IEntityMap Copy();
 
-        /// <summary>Applies the ids the server gave to the objects created by an update (UpdateResult.Map).</summary>
-        void Update(CSObjectTypes objectType, UpdateResult result);
+        /// <summary>Takes the objects of objectType that result holds, in place of those the map had.</summary>
+        void Update(CSObjectTypes objectType, ObjectResult result);
     }
 }

@@ -4,14 +4,12 @@ using System.Linq;
 using System.Windows.Forms;
 using CentralServer;
 using CentralServerClient;
-using Garvanex.D2D.Common;
 using Garvanex.Data;
 using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Infrastructure.Validation;
-using Garvanex.Infrastructure.X.RuleViolations;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
@@ -145,7 +143,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action {
 		void UpdateActions() {
 			using(Garvanex.Infrastructure.Bindings.Helpers.SuspendListChangedEvents(_actions, andReset: true)) {
 				_actions.Clear();
-				var item = Globals.CurrentSession.DataReader.GetCachedEntity<ExternalService>((int)ExternalServiceProperty.Value);
+				var item = Globals.CurrentSession.DataReader.GetCachedEntity<global::CentralServer.ExternalService>((int)ExternalServiceProperty.Value);
 				// An unknown or unset service leaves the list empty.
 				if(item == null) return;
 

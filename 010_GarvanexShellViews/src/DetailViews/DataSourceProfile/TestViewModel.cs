@@ -1,11 +1,8 @@
 using System.ComponentModel;
-using Garvanex.Controls.Forms;
 using Garvanex.Controls.Grids.Heplers;
 using Garvanex.Controls.Helpers;
 using Garvanex.Infrastructure;
 using CentralServer;
-using Garvanex.Data.Client;
-using Garvanex.Data.Models;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Validation;
 using Garvanex.Views.Grids;

@@ -76,7 +76,11 @@ namespace Garvanex.Controls.UserControls
             ViewCaption,
             WithStepStepView,
             Wizard,
-            WizardStep
+            WizardStep,
+            FocusedView,
+            LiveView,
+            NoSelector,
+            NoSelectorNoHeader
         }
 
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -85,6 +89,14 @@ namespace Garvanex.Controls.UserControls
         /// <summary>Where a view puts its own buttons.</summary>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public FlowLayoutPanel ControlPanel { get; private set; }
+
+        /// <summary>Whether the panel of buttons on the right of the header is shown.</summary>
+        [DefaultValue(true)]
+        public bool IsButtonPanelVisible
+        {
+            get { return ControlPanel.Visible; }
+            set { ControlPanel.Visible = value; }
+        }
 
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public GarvanexSearchControl SearchControl { get; private set; }

@@ -1,16 +1,15 @@
+using Garvanex.Infrastructure.Tools;
+
 namespace Garvanex.Data.Formatters
 {
-    /// <summary>
-    /// An image type as the HTML image tag of the product's labels and grids (&lt;image=Name&gt;),
-    /// which draws the icon of that name from the control's image collection.
-    /// </summary>
+    /// <summary>An ImageType as the HTML image tag of its icon, for grid cells that draw HTML.</summary>
     public class ImageTypeToHtmlStringFormatter : FormatterBase
     {
         public override string Format(string format, object arg)
         {
-            if (arg == null)
-                return string.Empty;
-            return "<image=" + arg + ">";
+            if (arg is ImageType)
+                return DxHtmlTools.AppendImageTag(string.Empty, (ImageType)arg);
+            return ToText(arg);
         }
     }
 }

@@ -2,14 +2,13 @@ using System.ComponentModel;
 using System.Drawing;
 using Garvanex.Controls.CustomRepositoryItem.Generic;
 using Garvanex.Controls.Grids.CustomPropertyGrid;
-using Garvanex.Controls.UiGlobals;
+using UiGlobals = Garvanex.Controls.UiGlobals;
 using Garvanex.D2D;
 using Garvanex.D2D.Maps;
 using Garvanex.D2D.Maps.ImageMap;
 using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Services;
 using Garvanex.Shell.Views.DetailViews.Map.Editors;
 using CentralServer;
 using MapItem = CentralServer.MapItem;
@@ -23,7 +22,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
 	/// Type to represent <see cref="Garvanex.D2D.Maps.UserButton"/> objects on an image map. Wraps
 	/// <see cref="Garvanex.D2D.Maps.UserButton"/> and implements the IGarvanexMapObject interface so it can be saved to the server.
 	/// </summary>
-	public class GarvanexUserButton : UserButton, IGarvanexMapObject
+	public class GarvanexUserButton : D2D.Maps.UserButton, IGarvanexMapObject
 	{
 		/// <summary>
 		/// Initializes a new instance of the GarvanexUserButton class.
@@ -90,7 +89,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
 
 			// The count includes this button only if it is already in the map data; with three
 			// buttons present and this one not yet added, the number is 4.
-			int definedCount = data.GetAllItems().OfType<UserButton>().Count() + 1;
+			int definedCount = data.GetAllItems().OfType<D2D.Maps.UserButton>().Count() + 1;
 			DefaultTitle = string.Format(Resources.GarvanexMapData_UserButton_DefaultTitle_Format, definedCount);
 			// Same title rule as the LinkedResourceId setter, applied without going through it so
 			// MapItem is not written back.

@@ -6,12 +6,9 @@ using CentralServer;
 using Garvanex.Controls.BaseUserControls;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Layouts;
-using Garvanex.Controls.Translation;
 using Garvanex.Controls.UserControls;
-using Garvanex.Shell.DefaultPage;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.ViewModels.Shared.GroupDetail;
 
 namespace Garvanex.Shell.Views.DetailViews.Shared.GroupDetail
 {

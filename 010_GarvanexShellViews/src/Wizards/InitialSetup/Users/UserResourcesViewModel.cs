@@ -4,14 +4,12 @@ using System.ComponentModel;
 using System.Linq;
 using CentralServer;
 using CentralServer.BuiltIn;
-using Garvanex.ComponentModel.Extensions;
 using Garvanex.Data.Local;
 using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Extensions;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Shell.Views.DetailViews.Shared.Permissions;
-using Garvanex.Shell.Views.Wizards.InitialSetup.Common;
 
 namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users
 {

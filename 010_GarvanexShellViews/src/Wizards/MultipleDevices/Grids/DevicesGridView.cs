@@ -8,8 +8,7 @@ using DevExpress.XtraEditors.DXErrorProvider;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Views.Grids;
 using Garvanex.Controls.Grids.Heplers;
-using Garvanex.Controls.UiGlobals;
-using Garvanex.Controls.Buttons;
+using static Garvanex.Controls.UiGlobals;
 using DevExpress.XtraEditors;
 
 namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Grids

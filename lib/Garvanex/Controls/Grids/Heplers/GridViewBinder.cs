@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using DevExpress.Data;
+using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
@@ -92,6 +93,36 @@ namespace Garvanex.Controls.Grids.Heplers
             return NewColumn(type, caption, width, unboundType);
         }
 
+        /// <summary>An unbound column with this field name (its values come from CustomUnboundColumnData).</summary>
+        public GridColumnBinder NewColumn(GridColumnType type, string caption, int width, UnboundColumnType unboundType, string fieldName)
+        {
+            var binder = NewColumn(type, caption, width, unboundType);
+            binder.GridColumn.FieldName = fieldName;
+            return binder;
+        }
+
+        /// <summary>A column bound to this field of the row items.</summary>
+        public GridColumnBinder NewColumn(GridColumnType type, string caption, int width, string fieldName)
+        {
+            var column = new GarvanexGridColumn { Caption = caption ?? string.Empty, Width = width, Visible = true, FieldName = fieldName };
+            return new GridColumnBinder(column, type, null);
+        }
+
+        /// <summary>A column showing this property of the row items, filled by the binder as an unbound column of the given type.</summary>
+        public GridColumnBinder NewColumn<T, TValue>(GridColumnType type, string caption, int width, UnboundColumnType unboundType, Expression<Func<T, TValue>> expression)
+        {
+            var getter = expression.Compile();
+            var column = new GarvanexGridColumn
+            {
+                Caption = caption ?? string.Empty,
+                Width = width,
+                Visible = true,
+                FieldName = (GetMemberPath(expression.Body) ?? "_unbound") + "_" + (_unboundCount++),
+                UnboundType = unboundType
+            };
+            return new GridColumnBinder(column, type, x => x is T ? (object)getter((T)x) : null);
+        }
+
         public GridColumnBinder NewColumn(GridColumnType type, string caption, int width, UnboundColumnType unboundType)
         {
             var column = new GarvanexGridColumn
@@ -108,6 +139,23 @@ namespace Garvanex.Controls.Grids.Heplers
         public GridColumnBinder NewTextColumn<T, TValue>(string caption, int width, Expression<Func<T, TValue>> expression)
         {
             return CreateColumn(GridColumnType.Text, caption, width, expression);
+        }
+
+        public GridColumnBinder NewTextColumn<T, TValue>(Expression<Func<T, TValue>> expression, string caption, int width)
+        {
+            return CreateColumn(GridColumnType.Text, caption, width, expression);
+        }
+
+        /// <summary>An empty column that takes the width the others leave over, taking none of the given user actions.</summary>
+        public GridColumnBinder NewFillerColumn(ColumnAllowEvents allowEvents, string name = "_filler")
+        {
+            var binder = NewFillerColumn(0, name);
+            if (allowEvents == ColumnAllowEvents.None)
+            {
+                binder.GridColumn.OptionsColumn.AllowSize = false;
+                binder.GridColumn.OptionsColumn.AllowMove = false;
+            }
+            return binder;
         }
 
         /// <summary>An empty column that takes the width the others leave over.</summary>
@@ -136,16 +184,27 @@ namespace Garvanex.Controls.Grids.Heplers
             return binder;
         }
 
-        /// <summary>The binder of the column showing this property.</summary>
-        public GridColumnBinder GetColumn<T, TValue>(Expression<Func<T, TValue>> expression)
+        /// <summary>The grid column showing this property (null if none does).</summary>
+        public GridColumn GetColumn<T, TValue>(Expression<Func<T, TValue>> expression)
         {
-            var path = GetMemberPath(expression.Body);
-            return _columns.FirstOrDefault(x => x.GridColumn.FieldName == path);
+            return GetColumn(GetMemberPath(expression.Body));
         }
 
-        public GridColumnBinder GetColumn(GridColumn column)
+        /// <summary>The grid column bound to this field (null if none is).</summary>
+        public GridColumn GetColumn(string fieldName)
         {
-            return _columns.FirstOrDefault(x => x.GridColumn == column);
+            var binder = _columns.FirstOrDefault(x => x.GridColumn.FieldName == fieldName);
+            return binder != null ? binder.GridColumn : GridView.Columns.ColumnByFieldName(fieldName);
+        }
+
+        /// <summary>A narrow, editable check-box column (selecting rows by a bool property); not searched.</summary>
+        public GridColumnBinder NewCheckedColumn<T, TValue>(Expression<Func<T, TValue>> expression)
+        {
+            var binder = CreateColumn(GridColumnType.BooleanCheckbox, string.Empty, 30, expression);
+            binder.GridColumn.ColumnEdit = new RepositoryItemCheckEdit();
+            binder.GridColumn.OptionsColumn.AllowEdit = true;
+            binder.GridColumn.OptionsColumn.ReadOnly = false;
+            return binder.SetFixedWidth().Search(false);
         }
 
         /// <summary>Rows show when this rule says so (the search words are not applied).</summary>
