@@ -8,7 +8,7 @@ using CentralServer;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Grids.Heplers;
 using Garvanex.Controls.Helpers;
-using static Garvanex.Controls.UiGlobals;
+using Garvanex.Controls;
 using Garvanex.Data;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;

@@ -1,5 +1,5 @@
 using CentralServer;
-using static Garvanex.Shell.Data.ServerModelHelpers;
+using Garvanex.Shell.Data;
 using Garvanex.Shell.Views.DetailViews.Shared.Groups;
 
 namespace Garvanex.Shell.Views.DetailViews.GenericGroup

@@ -1,7 +1,7 @@
 using CentralServer;
 
 using Garvanex.Infrastructure.Bindings.Commands;
-using static Garvanex.Shell.Data.ServerModelHelpers;
+using Garvanex.Shell.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.UserGroupLdap
 {

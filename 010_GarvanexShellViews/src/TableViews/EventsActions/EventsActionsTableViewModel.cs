@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
+using Garvanex.Controls;
 using Garvanex.Infrastructure;
 using Garvanex.Infrastructure.Extensions;
 using Garvanex.Shell.Data;

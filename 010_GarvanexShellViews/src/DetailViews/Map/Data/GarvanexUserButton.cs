@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Drawing;
 using Garvanex.Controls.CustomRepositoryItem.Generic;
 using Garvanex.Controls.Grids.CustomPropertyGrid;
-using static Garvanex.Controls.UiGlobals;
+using Garvanex.Controls;
 using Garvanex.D2D;
 using Garvanex.D2D.Maps;
 using Garvanex.D2D.Maps.ImageMap;

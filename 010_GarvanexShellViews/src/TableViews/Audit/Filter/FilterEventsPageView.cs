@@ -32,7 +32,7 @@ namespace Garvanex.Shell.Views.TableViews.Audit.Filter
         {
             base.OnLoad(e);
 
-            _garvanexCaptionLabel.StyleController = Controls.Helpers.Ui.StyleControllers[StyleControllers.Style.LabelDark];
+            _garvanexCaptionLabel.StyleController = Garvanex.Controls.Helpers.Ui.StyleControllers[StyleControllers.Style.LabelDark];
 
             // The designer stops here, before binding touches the view model's lookups.
             if (DesignMode)

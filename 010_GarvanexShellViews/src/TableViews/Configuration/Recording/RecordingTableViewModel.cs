@@ -3,7 +3,7 @@ using System.Linq;
 using CentralServer;
 using Garvanex.Data;
 using Garvanex.Infrastructure.Annotations;
-using static Garvanex.Shell.Data.ServerModelHelpers;
+using Garvanex.Shell.Data;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews;
 using RecordingConfig = CentralServer.RecordingConfig;

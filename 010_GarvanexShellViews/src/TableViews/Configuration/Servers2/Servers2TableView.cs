@@ -1,7 +1,7 @@
 namespace Garvanex.Shell.Views.TableViews.Configuration.Servers2
 {
     using Garvanex.Controls.Grids.Heplers;
-    using static Garvanex.Controls.UiGlobals;
+    using Garvanex.Controls;
     using Garvanex.Infrastructure.Utililities;
 
     //------------------------------------------------------------------------------

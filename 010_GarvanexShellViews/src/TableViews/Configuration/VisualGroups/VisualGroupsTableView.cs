@@ -1,7 +1,7 @@
 namespace Garvanex.Shell.Views.TableViews.Configuration.VisualGroups
 {
     using Garvanex.Controls.Grids.Heplers;
-    using static Garvanex.Controls.UiGlobals;
+    using Garvanex.Controls;
     using Garvanex.Infrastructure.Bindings;
     using Garvanex.Infrastructure.Utililities;
     using Garvanex.Infrastructure.Utililities.Controls;

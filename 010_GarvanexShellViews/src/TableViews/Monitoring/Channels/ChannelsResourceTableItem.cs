@@ -60,7 +60,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Channels
                     VideoLostDurationString = Resources.ChannelsTableItem_Duration_No_video;
                 }
 
-                TableItemStatus = channelStatus.ConfigurationUpdateResult == 0 ? TableItemStatus.Connected : TableItemStatus.NotConnected;
+                TableItemStatus = channelStatus.ConfigurationUpdateResult == 0 ? TableItemStatus.Success : TableItemStatus.Critical;
  
                 // Recording counts as activated if any recording stream has a nonzero status; with
                 // no streams it is not activated.
@@ -83,7 +83,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Channels
                 {
                     // An enabled channel without a status is Disconnected when it has no parent,
                     // otherwise Unknown.
-                    TableItemStatus = channel.ParentId == 0 ? TableItemStatus.Disconnected : TableItemStatus.Unknown;
+                    TableItemStatus = channel.ParentId == 0 ? TableItemStatus.Critical : TableItemStatus.Unknown;
                 }
                 else
                 {

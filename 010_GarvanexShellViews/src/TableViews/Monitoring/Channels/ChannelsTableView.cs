@@ -51,7 +51,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Channels
                     c =>
                         c.NewTextColumn<ChannelsResourceTableItem, TableItemStatus>(Garvanex.Shell.Properties.Resources.ChannelsTableView_Monitoring_TableItemStatusColumn_Caption,
                             100, x => x.TableItemStatus)
-                            .FormatWith(Controls.UiGlobals.FormaterCollection.EnumDisplayNameFormatter))
+                            .FormatWith(Garvanex.Controls.UiGlobals.FormaterCollection.EnumDisplayNameFormatter))
                 .AddColumn(
                     c =>
                         c.NewTextColumn<ChannelsResourceTableItem, int>(Garvanex.Shell.Properties.Resources.ChannelsTableView_Monitoring_ServerTitleColumn_Caption,
@@ -70,7 +70,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Channels
                         c.NewColumn<ChannelsResourceTableItem, int?>(Garvanex.Shell.Properties.Resources.ChannelsTableView_Monitoring_OrganizationTitleColumn_Caption,
                             200, x => x.OrganizationId)
                             .FormatWith(Garvanex.Shell.Globals.Formatters.ResourceDisplayNameFormatter)
-                            .CompareWith(Controls.UiGlobals.Comparers.DefaultStringComparer)
+                            .CompareWith(Garvanex.Controls.UiGlobals.Comparers.DefaultStringComparer)
                             .Do(x => x.GridColumn.Visible = !Globals.CurrentSession.IsOrganizationMode && Globals.Features.Contains(Feature.Organizations)))
                 .AddColumn(
                     c =>
@@ -116,16 +116,16 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Channels
                 .AddColumn(
                     c =>
                         c.NewColumn<ChannelsResourceTableItem, string>(Garvanex.Shell.Properties.Resources.ChannelsTableView_Monitoring_RecordingStatusColumn_Caption, 200, x => x.RecordingStatus)
-                            .CompareWith(Controls.UiGlobals.Comparers.DefaultStringComparer))
+                            .CompareWith(Garvanex.Controls.UiGlobals.Comparers.DefaultStringComparer))
                 .AddColumn(
                     c =>
                         c.NewTextColumn<ChannelsResourceTableItem, int?>(Garvanex.Shell.Properties.Resources.ChannelsTableView_Monitoring_RecordingErrorColumn_Caption, 200, x => x.RecordingError)
-                            .CompareWith(Controls.UiGlobals.Comparers.DefaultStringComparer)
+                            .CompareWith(Garvanex.Controls.UiGlobals.Comparers.DefaultStringComparer)
                             .FormatWith(Globals.Formatters.ResultFormatter))
                 .AddColumn(
                     c =>
                         c.NewColumn<ChannelsResourceTableItem, string>(Garvanex.Shell.Properties.Resources.ChannelsTableView_Monitoring_Informtion_Caption, 200, x => x.Information)
-                            .CompareWith(Controls.UiGlobals.Comparers.DefaultStringComparer));
+                            .CompareWith(Garvanex.Controls.UiGlobals.Comparers.DefaultStringComparer));
         }
     }
 }

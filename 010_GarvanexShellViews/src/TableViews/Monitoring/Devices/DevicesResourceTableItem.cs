@@ -40,13 +40,13 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Devices
 						deviceStatus.ConfigurationUpdateResult.FormatWith(Globals.Formatters.HexFormatter));
 				}
 
-				TableItemStatus = deviceStatus.ConfigurationUpdateResult == CentralServer.CfgUpdResultCode.OK ? Monitoring.TableItemStatus.NoErrors : Monitoring.TableItemStatus.Warning;
+				TableItemStatus = deviceStatus.ConfigurationUpdateResult == CentralServer.CfgUpdResultCode.OK ? TableItemStatus.Success : TableItemStatus.Critical;
 			}
 			else
 			{
 				// With no device status, a configured device (ParentId not 0) is Invalid, and an
 				// unconfigured one is Unknown.
-				TableItemStatus = device.ParentId != 0 ? Monitoring.TableItemStatus.Invalid : Monitoring.TableItemStatus.Unknown;
+				TableItemStatus = device.ParentId != 0 ? TableItemStatus.Critical : TableItemStatus.Unknown;
 			}
 		}
 

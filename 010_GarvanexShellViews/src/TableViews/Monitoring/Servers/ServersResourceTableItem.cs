@@ -37,7 +37,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Servers
 
                 // Any one of the three results failing marks the whole row as Error.
                 this.TableItemStatus = IsConnected && IsSynchronized && IsConfigurationUpdated ?
-                                      TableItemStatus.OK : TableItemStatus.Error;
+                                      TableItemStatus.Success : TableItemStatus.Critical;
 
                 this.Connection = status.ConnectionResult.IsSuccess() ?
                                   Garvanex.Shell.Properties.Resources.ServersTableItem_Connected :

@@ -35,7 +35,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Tracks
         }
         // Critical if the configuration update failed, the status has no entry for this stream
         // type, or a recording error is present.
-        TableItemStatus = channelStatus.ConfigurationUpdateResult != 0 || (recordingStreamStatus == null || RecordingError.HasValue) ? TableItemStatus.Critical : TableItemStatus.Normal;
+        TableItemStatus = channelStatus.ConfigurationUpdateResult != 0 || (recordingStreamStatus == null || RecordingError.HasValue) ? TableItemStatus.Critical : TableItemStatus.Success;
       }
       else
         TableItemStatus = channel.ParentId == 0 ? TableItemStatus.Disabled : TableItemStatus.Unknown;
