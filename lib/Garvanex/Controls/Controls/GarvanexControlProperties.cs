@@ -19,10 +19,11 @@ namespace Garvanex.Controls.Controls
         {
         }
 
-        /// <summary>Settings whose every change is applied to this control at once.</summary>
+        /// <summary>Settings applied to <paramref name="owner"/> whenever they change.</summary>
         public GarvanexControlProperties(System.Windows.Forms.Control owner)
         {
-            Changed += (s, e) => ControlStyles.Apply(owner, this);
+            if (owner != null)
+                Changed += (s, e) => ControlStyles.Apply(owner, this);
         }
 
         public event EventHandler Changed;

@@ -43,18 +43,22 @@ namespace Garvanex.Controls.Controls
             }
         }
 
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-        public new RepositoryItemIconTextEdit Properties
-        {
-            get { return (RepositoryItemIconTextEdit)base.Properties; }
-        }
-
-        /// <summary>The icon shown beside the text (Properties.Image).</summary>
+        /// <summary>The icon beside the text (Properties.Image).</summary>
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public Image Image
         {
             get { return Properties.Image; }
-            set { Properties.Image = value; }
+            set
+            {
+                Properties.Image = value;
+                UpdateIcon();
+            }
+        }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public new RepositoryItemIconTextEdit Properties
+        {
+            get { return (RepositoryItemIconTextEdit)base.Properties; }
         }
 
         protected override RepositoryItem CreateRepositoryItem()
