@@ -52,6 +52,16 @@ namespace Garvanex.Views
             }
         }
 
+        /// <summary>
+        /// Whether the wrapper is the whole content of a dialog (its header is the form's header) or a page inside
+        /// another view (false).
+        /// </summary>
+        public bool IsFormWrapper
+        {
+            get { return _header.IsFormHeader; }
+            set { _header.IsFormHeader = value; }
+        }
+
         /// <summary>The header's text; empty hides the header unless the mode asks for it.</summary>
         public string Caption
         {

@@ -29,9 +29,34 @@ namespace Garvanex.Infrastructure.Bindings
 
         public event EventHandler StateChanged;
 
-        protected void RegisterCommand(ICommand command)
+        /// <summary>Adds a command NotifyCommands refreshes; returns it.</summary>
+        protected T RegisterCommand<T>(T command) where T : ICommand
         {
             if (command != null && !_commands.Contains(command)) _commands.Add(command);
+            return command;
+        }
+
+        /// <summary>Announces every registered property whose value moved, and refreshes the commands.</summary>
+        public void NotifyProperties()
+        {
+            UpdateState();
+        }
+
+        /// <summary>Registers a property of this view model named by x => Property.</summary>
+        protected void RegisterProperty<TValue>(Expression<Func<object, TValue>> property, bool isNotifyChanged = true)
+        {
+            var name = ReflectionHelpers.GetPropertyName(property);
+            var getter = property.Compile();
+            var self = this;
+            var registered = new RegisteredProperty
+            {
+                Name = name,
+                Getter = () => getter(self),
+                IsNotifyChanged = isNotifyChanged,
+            };
+            registered.Value = SafeGet(registered.Getter);
+            _properties.RemoveAll(x => x.Name == name);
+            _properties.Add(registered);
         }
 
         protected IEnumerable<ICommand> Commands

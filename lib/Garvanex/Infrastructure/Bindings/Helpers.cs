@@ -49,7 +49,7 @@ namespace Garvanex.Infrastructure.Bindings
         /// Stops the list's change notices until the returned object is disposed; then raises one
         /// Reset notice when <paramref name="reset"/> is true.
         /// </summary>
-        public static IDisposable SuspendListChangedEvents<T>(BindingList<T> list, bool reset)
+        public static IDisposable SuspendListChangedEvents<T>(this BindingList<T> list, bool reset = true)
         {
             return new ListChangedSuspension<T>(list, reset);
         }

@@ -98,12 +98,18 @@ namespace Garvanex.Infrastructure.Bindings
         /// Stores the value and raises PropertyChanged when it differs from the field. Returns
         /// whether it changed.
         /// </summary>
-        protected bool SetProperty<T>(ref T field, T value, string propertyName)
+        protected bool SetProperty<T>(ref T field, T value, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             if (EqualityComparer<T>.Default.Equals(field, value)) return false;
             field = value;
             OnPropertyChanged(propertyName);
             return true;
+        }
+
+        /// <summary>SetProperty under the name of the property it is called from.</summary>
+        protected bool SetField<T>(ref T field, T value, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
+        {
+            return SetProperty(ref field, value, propertyName);
         }
 
         protected bool SetProperty<T>(ref T field, T value, Expression<Func<T>> property)

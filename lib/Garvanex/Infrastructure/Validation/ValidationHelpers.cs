@@ -43,6 +43,35 @@ namespace Garvanex.Infrastructure.Validation
         /// An IP address, or a DNS host name of dot-separated labels of letters, digits and
         /// hyphens (at most 255 characters).
         /// </summary>
+        /// <summary>A port written as digits (1 to 65535).</summary>
+        public static bool IsValidPort(this string value)
+        {
+            int port;
+            return !string.IsNullOrWhiteSpace(value)
+                && int.TryParse(value.Trim(), System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out port)
+                && port.IsValidPort();
+        }
+
+        /// <summary>An IPv4 address in dotted form (four numbers 0 to 255).</summary>
+        public static bool IsValidIpAddress(this string value)
+        {
+            if (string.IsNullOrWhiteSpace(value)) return false;
+            var parts = value.Trim().Split('.');
+            if (parts.Length != 4) return false;
+            foreach (var part in parts)
+            {
+                int number;
+                if (part.Length == 0 || part.Length > 3 || !int.TryParse(part, System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out number) || number > 255)
+                    return false;
+            }
+            return true;
+        }
+
+        public static bool IsInRange(int value, int minimum, int maximum)
+        {
+            return value >= minimum && value <= maximum;
+        }
+
         public static bool IsValidHostName(this string value)
         {
             if (string.IsNullOrWhiteSpace(value)) return false;

@@ -67,12 +67,6 @@ namespace Garvanex.Views.Grids
             OnPropertyChanged(propertyName);
         }
 
-        /// <summary>Announces every registered property whose value moved, and refreshes the commands.</summary>
-        public void NotifyProperties()
-        {
-            UpdateState();
-        }
-
         /// <summary>
         /// For a value kept elsewhere (the server object the row shows): writes it when it differs and announces
         /// the row's property.

@@ -7,6 +7,9 @@ namespace Garvanex.Infrastructure.Bindings.AggregatedProperties
     {
         bool IsChanged { get; }
 
+        /// <summary>False while the property shows no value (the objects read disagree).</summary>
+        bool IsValue { get; }
+
         string DisplayName { get; }
 
         /// <summary>Back to the value last read.</summary>

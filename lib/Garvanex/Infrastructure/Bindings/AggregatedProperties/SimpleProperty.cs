@@ -31,6 +31,12 @@ namespace Garvanex.Infrastructure.Bindings.AggregatedProperties
             }
         }
 
+        /// <summary>A single object always gives a value.</summary>
+        public bool IsValue
+        {
+            get { return true; }
+        }
+
         public bool IsChanged
         {
             get { return !EqualityComparer<T>.Default.Equals(_value, _readValue); }

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Garvanex.Controls.BaseUserControls;
 using Garvanex.Controls.Helpers;
-using static Garvanex.Controls.UiGlobals;
+using Garvanex.Controls;
 using Garvanex.Infrastructure;
 using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Bindings;

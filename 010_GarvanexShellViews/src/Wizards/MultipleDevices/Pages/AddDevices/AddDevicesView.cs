@@ -5,7 +5,7 @@ using Garvanex.Controls.Grids.Heplers;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Controls.Grids.CustomGrid;
 using Garvanex.Controls.Helpers;
-using static Garvanex.Controls.UiGlobals;
+using Garvanex.Controls;
 using Garvanex.Controls.Controls;
 using CentralServer;
 using DevExpress.XtraGrid.Views.Base;
