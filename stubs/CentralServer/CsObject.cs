@@ -9,13 +9,6 @@ namespace CentralServer
     {
         public int Id { get; set; }
 
-        /// <summary>Objects not yet stored carry an id of zero or below (temporary client ids).</summary>
-        [JsonIgnore]
-        public bool IsNew
-        {
-            get { return Id <= 0; }
-        }
-
         [JsonIgnore]
         public abstract CSObjectTypes ObjectType { get; }
 
@@ -26,7 +19,7 @@ namespace CentralServer
 
         public UpdateRequestObject ToUpdateRequestObject()
         {
-            return new UpdateRequestObject(IsNew ? RequestOperationType.New : RequestOperationType.Update, this);
+            return new UpdateRequestObject(this.IsNew() ? RequestOperationType.New : RequestOperationType.Update, this);
         }
 
         public UpdateRequestObject ToDeleteRequestObject()

@@ -5,8 +5,6 @@ namespace CentralServer
     {
         int Id { get; set; }
 
-        bool IsNew { get; }
-
         CSObjectTypes ObjectType { get; }
 
         object Clone();

@@ -16,7 +16,7 @@ namespace CentralServer
         public void UpdateObjects(IEnumerable<ICSObject> objects)
         {
             foreach (var csObject in objects)
-                UpdateRequestObjects.Add(new UpdateRequestObject(csObject.IsNew ? RequestOperationType.New : RequestOperationType.Update, csObject));
+                UpdateRequestObjects.Add(new UpdateRequestObject(csObject.IsNew() ? RequestOperationType.New : RequestOperationType.Update, csObject));
         }
     }
 }
