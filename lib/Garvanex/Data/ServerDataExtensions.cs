@@ -55,6 +55,12 @@ namespace Garvanex.Data
             return new CsObjectInfo(objectType).ImageType;
         }
 
+        /// <summary>The icon of a resource type: that of its object kind.</summary>
+        public static ImageType GetImageType(this ResourceType resourceType)
+        {
+            return new CsObjectInfo(resourceType.ToCSObjectTypes()).ImageType;
+        }
+
         public static bool IsCentral(this Server server)
         {
             return server != null && server.Roles.HasFlag(ServerRoles.Central);

@@ -70,7 +70,7 @@ namespace Garvanex.Infrastructure.Bindings
             OnValueChanged();
         }
 
-        public new void AddValidationRule<TProperty, TOwner>(Expression<Func<TProperty>> property, Func<TOwner> owner, Func<TOwner, bool> rule, Func<TOwner, string> message)
+        public new void AddValidationRule<TOwner, TProperty>(Expression<Func<TProperty>> property, Func<TOwner> owner, Func<TOwner, bool> rule, Func<TOwner, string> message)
         {
             base.AddValidationRule(property, owner, rule, message);
         }

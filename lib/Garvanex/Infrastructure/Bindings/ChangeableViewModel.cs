@@ -38,7 +38,7 @@ namespace Garvanex.Infrastructure.Bindings
         /// Adds a rule: <paramref name="rule"/> says whether the owner's value is valid;
         /// <paramref name="message"/> gives the text shown beside the property otherwise.
         /// </summary>
-        protected void AddValidationRule<TProperty, TOwner>(Expression<Func<TProperty>> property, Func<TOwner> owner, Func<TOwner, bool> rule, Func<TOwner, string> message)
+        protected void AddValidationRule<TOwner, TProperty>(Expression<Func<TProperty>> property, Func<TOwner> owner, Func<TOwner, bool> rule, Func<TOwner, string> message)
         {
             var name = ReflectionHelpers.GetPropertyName(property);
             _rules.Add(new ValidationRule
@@ -161,7 +161,7 @@ namespace Garvanex.Infrastructure.Bindings
         }
 
         /// <summary>Adds a test IsChanged asks.</summary>
-        protected void RegisterGetIsChangedDelegate(Func<bool> isChanged)
+        protected void RegisterGetIsChangedDelegate(Func<bool> isChanged, int order = 0)
         {
             _isChangedDelegates.Add(isChanged);
         }

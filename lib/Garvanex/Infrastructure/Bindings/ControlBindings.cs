@@ -126,6 +126,16 @@ namespace Garvanex.Infrastructure.Bindings
         }
 
         /// <summary>
+        /// Runs <paramref name="action"/> now and whenever the trigger fires (an event of a control).
+        /// </summary>
+        public ControlBindings AddActionBinding<TView>(TView view, EventTrigger trigger, Action<TView, EventTrigger> action)
+        {
+            trigger.Triggered += (s, e) => action(view, trigger);
+            action(view, trigger);
+            return Register(trigger);
+        }
+
+        /// <summary>
         /// Runs <paramref name="action"/> with the target and the property's value now and
         /// whenever it changes.
         /// </summary>

@@ -107,6 +107,17 @@ namespace Garvanex.Infrastructure.Bindings
             }
         }
 
+        /// <summary>
+        /// A question explained by an info (its caption titles the dialog, its heading and text stand under the
+        /// question): Yes or No, and Cancel too when <paramref name="isCancellable"/>.
+        /// </summary>
+        public static DialogResult ShowQuestion(string question, bool isCancellable, Garvanex.Views.GarvanexSimpleInfoViewModel info)
+        {
+            var text = info == null ? null : string.IsNullOrEmpty(info.Heading) ? info.Text : info.Heading + System.Environment.NewLine + info.Text;
+            return ShowMessage(question, text, info != null ? info.Caption : null,
+                isCancellable ? MessageBoxButtons.YesNoCancel : MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+        }
+
         /// <summary>A message with a caption, a header line and a text below it.</summary>
         public static DialogResult ShowMessageBox2(string caption, string header, string text,
             MessageBoxButtons buttons, MessageBoxIcon icon)

@@ -10,7 +10,7 @@ namespace Garvanex.Infrastructure.Bindings
             IsSuccess = isSuccess;
         }
 
-        public bool IsSuccess { get; internal set; }
+        public bool IsSuccess { get; set; }
 
         /// <summary>Back to the unanswered state (not a success), for a dialog shown again.</summary>
         public void Reset()

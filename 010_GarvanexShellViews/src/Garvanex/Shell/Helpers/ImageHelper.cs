@@ -19,7 +19,7 @@ namespace Garvanex.Shell.Helpers
         /// Возвращает изображение заданного типа размерами 16х16.
         /// </summary>
         /// <returns>Изображение из <see cref="ImageStore16"/>.</returns>
-        public static Image GetImage16(ImageType imageType)
+        public static Image GetImage16(this ImageType imageType)
         {
             // Checking Contains first turns an unregistered image type into null rather than an
             // indexer lookup failure.
@@ -60,7 +60,7 @@ namespace Garvanex.Shell.Helpers
         /// Возвращает изображение заданного типа размерами 32х32.
         /// </summary>
         /// <returns>Изображение из <see cref="ImageStore32"/>.</returns>
-        public static Image GetImage32(ImageType imageType)
+        public static Image GetImage32(this ImageType imageType)
         {
             // As with the 16x16 store, an unknown type yields null.
             if (!UiGlobals.ImageStore32.Contains(imageType))
