@@ -29,6 +29,9 @@ namespace Garvanex.Infrastructure.Bindings
 
         public event EventHandler StateChanged;
 
+        /// <summary>Raised when UpdateState starts, before the registered properties are read again.</summary>
+        public event EventHandler Updating;
+
         /// <summary>Adds a command NotifyCommands refreshes; returns it.</summary>
         protected T RegisterCommand<T>(T command) where T : ICommand
         {
@@ -98,6 +101,8 @@ namespace Garvanex.Infrastructure.Bindings
         /// </summary>
         public virtual void UpdateState()
         {
+            var updating = Updating;
+            if (updating != null) updating(this, EventArgs.Empty);
             // A property change raised here may lead back to UpdateState (a view model updating its state on every
             // change): the inner call is not run inside the outer one but makes the outer one read everything once
             // more (a few times at most, so properties notified on every update cannot loop forever).
@@ -157,7 +162,7 @@ namespace Garvanex.Infrastructure.Bindings
         /// Like SetProperty, and refreshes the state (commands, registered properties) when the
         /// value changed.
         /// </summary>
-        protected bool SetProperty2<T>(ref T field, T value, string propertyName)
+        protected bool SetProperty2<T>(ref T field, T value, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             if (!SetProperty(ref field, value, propertyName)) return false;
             UpdateState();

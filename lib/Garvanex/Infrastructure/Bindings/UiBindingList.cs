@@ -21,6 +21,23 @@ namespace Garvanex.Infrastructure.Bindings
         /// <summary>
         /// Replaces the items with <paramref name="items"/> (or empties the list).
         /// </summary>
+        /// <summary>Adds the items with one Reset notice.</summary>
+        public void AddRange(IEnumerable<T> items)
+        {
+            var raise = RaiseListChangedEvents;
+            RaiseListChangedEvents = false;
+            try
+            {
+                foreach (var item in items)
+                    Add(item);
+            }
+            finally
+            {
+                RaiseListChangedEvents = raise;
+            }
+            if (raise) ResetBindings();
+        }
+
         public void Reset(IEnumerable<T> items = null)
         {
             var raise = RaiseListChangedEvents;

@@ -23,16 +23,14 @@ namespace Garvanex.Views.Grids
         public GridViewModel(BindingList<T> items)
         {
             Items = items ?? new BindingList<T>();
+            ItemsSource = new System.Windows.Forms.BindingSource(Items, null);
             Items.ListChanged += Items_ListChanged;
         }
 
         public BindingList<T> Items { get; private set; }
 
-        /// <summary>The list the grid shows (the rows).</summary>
-        public BindingList<T> ItemsSource
-        {
-            get { return Items; }
-        }
+        /// <summary>The list the grid shows: the rows, through a binding source.</summary>
+        public System.Windows.Forms.BindingSource ItemsSource { get; private set; }
 
         public virtual T Current
         {

@@ -33,7 +33,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.UserGroups
             CanceCommand = new HardCommand(ExecuteCancelCommmand);
             RegisterCommand(CanceCommand);
 
-            RegisterProperty(x => x.IsNew);
+            RegisterProperty((UserGroupEditorViewModel x) => x.IsNew);
             ValidateOnStateChange = true;
         }
 

@@ -6,6 +6,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.UserGroups
 {
     using System.Windows.Forms;
     using Garvanex.Controls.Grids.Heplers;
+    using Garvanex.Controls.Helpers;
 
     /// <summary>
     /// View used to list user groups in a grid.
@@ -168,7 +169,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.UserGroups
             // 
             // _delete
             // 
-            this._delete.Image = global::Images.icon_16_delete;
+            this._delete.Image = global::Garvanex.Shell.Properties.Images.icon_16_delete;
             this._delete.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.GridControl;
             this._delete.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Delete;
             this._delete.DialogResult = System.Windows.Forms.DialogResult.None;
@@ -191,7 +192,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.UserGroups
             resources.ApplyResources(this._create, "_create");
             this._create.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.GridControl;
             this._create.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Add;
-            this._create.Image = global::Images.icon_16_add;
+            this._create.Image = global::Garvanex.Shell.Properties.Images.icon_16_add;
             this._create.ImageLocation = DevExpress.XtraEditors.ImageLocation.TopCenter;
             this._create.Name = "_create";
             // 

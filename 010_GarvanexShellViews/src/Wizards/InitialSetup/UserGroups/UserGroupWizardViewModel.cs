@@ -1,5 +1,6 @@
 using System.Drawing;
 
+using Garvanex.Controls;
 using Garvanex.Controls.NavBar;
 using Garvanex.Data.Local;
 using Garvanex.Infrastructure.Bindings;

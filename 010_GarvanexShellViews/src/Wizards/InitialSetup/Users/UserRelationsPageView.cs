@@ -82,7 +82,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users
 
         private void InitializeComponent()
         {
-            this._listView = new Garvanex.Shell.Views.Wizards.InitialSetup.Users.ListView();
+            this._listView = new Garvanex.Shell.Views.Wizards.InitialSetup.ListView();
             this.garvanexSplitterControl1 = new Garvanex.Controls.Controls.GarvanexSplitterControl();
             this._header = new Garvanex.Controls.UserControls.GarvanexViewHeaderControl();
             this._resourcesView = new Garvanex.Shell.Views.Common.ResourceSelectorView();
@@ -144,7 +144,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users
         }
 
         private System.ComponentModel.IContainer components;
-        private ListView _listView;
+        private InitialSetup.ListView _listView;
         private GarvanexSplitterControl garvanexSplitterControl1;
         private Garvanex.Controls.UserControls.GarvanexViewHeaderControl _header;
         private Garvanex.Shell.Views.Common.ResourceSelectorView _resourcesView;
