@@ -19,7 +19,7 @@ namespace CentralServer
 
         public Guid ServerGuid { get; set; }
 
-        public Guid Key { get; set; }
+        public string Key { get; set; }
 
         public ServerSyncMode SyncMode { get; set; }
 

@@ -818,7 +818,7 @@ namespace CentralServer.Hosting
                 if (server != null)
                 {
                     server.ServerGuid = serverGuid;
-                    server.Key = serverGuid;
+                    server.Key = serverGuid.ToString();
                     server.Title = name;
                 }
                 SetPorts(port, null, null, null);

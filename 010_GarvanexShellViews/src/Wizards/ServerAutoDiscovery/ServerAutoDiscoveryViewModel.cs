@@ -179,13 +179,13 @@ namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery
 			Result = new ServerAutoDiscoveryResult();
 			Caption = Resources.ServerAutoDiscoveryViewModel_Caption;
 			_foundServers = new BindingList<FoundServer>();
-			ICommand iCommand = (OkCommand = new HardCommand(new Action(ExecuteOkCommand), new Func<bool>(CanExecuteOkCommand)));
+			ICommand iCommand = (OkCommand = new HardCommand(new System.Action(ExecuteOkCommand), new Func<bool>(CanExecuteOkCommand)));
 			RegisterCommand(iCommand);
-			ICommand iCommand2 = (CancelCommand = new HardCommand(new Action(ExecuteCancelCommand), new Func<bool>(CanExecuteCancelCommand)));
+			ICommand iCommand2 = (CancelCommand = new HardCommand(new System.Action(ExecuteCancelCommand), new Func<bool>(CanExecuteCancelCommand)));
 			RegisterCommand(iCommand2);
-			ICommand iCommand3 = (StartScanCommand = new HardCommand(new Action(ExecuteStartScanCommand), new Func<bool>(CanExecuteStartScanCommand)));
+			ICommand iCommand3 = (StartScanCommand = new HardCommand(new System.Action(ExecuteStartScanCommand), new Func<bool>(CanExecuteStartScanCommand)));
 			RegisterCommand(iCommand3);
-			ICommand iCommand4 = (CancelScanCommand = new HardCommand(new Action(ExecuteCancelScanCommand), new Func<bool>(CanExecuteCancelScanCommand)));
+			ICommand iCommand4 = (CancelScanCommand = new HardCommand(new System.Action(ExecuteCancelScanCommand), new Func<bool>(CanExecuteCancelScanCommand)));
 			RegisterCommand(iCommand4);
 			_foundServers.ListChanged += _devices_ListChanged;
 			Closed += ServerAutoDiscoveryViewModel_Cancelled;
@@ -194,7 +194,7 @@ namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery
 			ObjectResult objects = Globals.CurrentSession.DataManager.GetObjects(new ObjectRequestEx
 			{
 				ObjectTypes = { CSObjectTypes.Connection },
-				Resources = { (IResource)Globals.CurrentSession.DataReader.GetCachedItem<Resource>(((Resource)Globals.CurrentSession.Server).Id) }
+				Resources = { (IResource)Globals.CurrentSession.DataReader.GetCachedItem<Resource>(((IResource)Globals.CurrentSession.Server).Id) }
 			});
 			Connection connection = objects.GetCsObjects<Connection>().FirstOrDefault();
 			if (connection != null)

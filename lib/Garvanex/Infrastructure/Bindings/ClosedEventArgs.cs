@@ -13,5 +13,11 @@ namespace Garvanex.Infrastructure.Bindings
         }
 
         public ViewDialogResult Result { get; private set; }
+
+        /// <summary>Whether the dialog was closed accepted (OK).</summary>
+        public bool IsAccepted
+        {
+            get { return Result != null && Result.IsSuccess; }
+        }
     }
 }

@@ -60,6 +60,12 @@ namespace Garvanex.Shell.Helpers
         /// Возвращает изображение заданного типа размерами 32х32.
         /// </summary>
         /// <returns>Изображение из <see cref="ImageStore32"/>.</returns>
+        /// <summary>The resource's 16-pixel icon; the default image type's when there is no resource.</summary>
+        public static Image GetIcon(this IResource resource, ImageType defaultImageType)
+        {
+            return resource.GetImage16(defaultImageType);
+        }
+
         public static Image GetImage32(this ImageType imageType)
         {
             // As with the 16x16 store, an unknown type yields null.
