@@ -91,6 +91,11 @@ namespace Garvanex.Data
             lock (_sync) return _cache.Copy();
         }
 
+        public EntitySet CopyFromCache(params CSObjectTypes[] objectTypes)
+        {
+            return CopyFromCache((IEnumerable<CSObjectTypes>)objectTypes);
+        }
+
         /// <summary>A copy of the cached kinds listed (empty maps for kinds not cached).</summary>
         public EntitySet CopyFromCache(IEnumerable<CSObjectTypes> objectTypes)
         {

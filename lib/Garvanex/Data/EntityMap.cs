@@ -38,6 +38,11 @@ namespace Garvanex.Data
             this[value.Id] = (T)value;
         }
 
+        /// <summary>The map is sorted by id and lookups by value scan it, so there is nothing to build.</summary>
+        public void CreateIndices()
+        {
+        }
+
         public IEntityMap Copy()
         {
             return new EntityMap<T>(Values.Select(x => (T)x.Clone()));

@@ -22,6 +22,9 @@ namespace Garvanex.Data
 
         IEntityMap Copy();
 
+        /// <summary>Prepares the map for lookups by value (title uniqueness checks) over many objects.</summary>
+        void CreateIndices();
+
         /// <summary>Takes the objects of objectType that result holds, in place of those the map had.</summary>
         void Update(CSObjectTypes objectType, ObjectResult result);
     }

@@ -244,7 +244,7 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery
 		/// </summary>
 		public void OnProgress(int percent, List<NetworkDevicesSearchDevice> list)
 		{
-			Helpers.Send(_synchronizationContext, () =>
+			Infrastructure.Bindings.Helpers.Send(_synchronizationContext, () =>
 			 {
 				 try
 				 {
@@ -262,7 +262,7 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery
 
 		public void OnComplete(int errorCode, List<NetworkDevicesSearchDevice> list)
 		{
-			Helpers.Send(_synchronizationContext, () =>
+			Infrastructure.Bindings.Helpers.Send(_synchronizationContext, () =>
 			 {
 				 try
 				 {

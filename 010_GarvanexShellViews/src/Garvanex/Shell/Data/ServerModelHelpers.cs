@@ -651,6 +651,11 @@ namespace Garvanex.Shell.Data
         /// here. Requested kinds without an entry are skipped silently, and an empty request gives
         /// an empty set.
         /// </summary>
+        public static EntitySet CreateEntitySet(params CSObjectTypes[] objectTypeses)
+        {
+            return CreateEntitySet((IEnumerable<CSObjectTypes>)objectTypeses);
+        }
+
         public static EntitySet CreateEntitySet(IEnumerable<CSObjectTypes> objectTypeses)
         {
             var entitySet = new EntitySet();
