@@ -29,9 +29,37 @@ namespace Garvanex.Infrastructure.Bindings
 
         public event EventHandler StateChanged;
 
-        protected void RegisterCommand(ICommand command)
+        /// <summary>Raised when UpdateState starts, before the registered properties are read again.</summary>
+        public event EventHandler Updating;
+
+        /// <summary>Adds a command NotifyCommands refreshes; returns it.</summary>
+        protected T RegisterCommand<T>(T command) where T : ICommand
         {
             if (command != null && !_commands.Contains(command)) _commands.Add(command);
+            return command;
+        }
+
+        /// <summary>Announces every registered property whose value moved, and refreshes the commands.</summary>
+        public void NotifyProperties()
+        {
+            UpdateState();
+        }
+
+        /// <summary>Registers a property of this view model named by x => Property.</summary>
+        protected void RegisterProperty<TValue>(Expression<Func<object, TValue>> property, bool isNotifyChanged = true)
+        {
+            var name = ReflectionHelpers.GetPropertyName(property);
+            var getter = property.Compile();
+            var self = this;
+            var registered = new RegisteredProperty
+            {
+                Name = name,
+                Getter = () => getter(self),
+                IsNotifyChanged = isNotifyChanged,
+            };
+            registered.Value = SafeGet(registered.Getter);
+            _properties.RemoveAll(x => x.Name == name);
+            _properties.Add(registered);
         }
 
         protected IEnumerable<ICommand> Commands
@@ -43,11 +71,6 @@ namespace Garvanex.Infrastructure.Bindings
         /// Registers a property UpdateState watches. With <paramref name="isNotifyChanged"/> true
         /// PropertyChanged is raised only when the value moved; with false on every UpdateState.
         /// </summary>
-        protected void RegisterProperty<TValue>(Expression<Func<object, TValue>> property, bool isNotifyChanged = true)
-        {
-            RegisterProperty<object, TValue>(property, isNotifyChanged);
-        }
-
         protected void RegisterProperty<TViewModel, TValue>(Expression<Func<TViewModel, TValue>> property, bool isNotifyChanged = true)
         {
             var name = ReflectionHelpers.GetPropertyName(property);
@@ -78,6 +101,8 @@ namespace Garvanex.Infrastructure.Bindings
         /// </summary>
         public virtual void UpdateState()
         {
+            var updating = Updating;
+            if (updating != null) updating(this, EventArgs.Empty);
             // A property change raised here may lead back to UpdateState (a view model updating its state on every
             // change): the inner call is not run inside the outer one but makes the outer one read everything once
             // more (a few times at most, so properties notified on every update cannot loop forever).
