@@ -1,11 +1,11 @@
 using System;
+using System.Runtime.InteropServices;
 using System.Drawing;
 using System.Windows.Forms;
-using Garvanex.Controls.Helpers;
 
 namespace Garvanex.Infrastructure.Utililities.Controls
 {
-    /// <summary>Helpers for WinForms controls: style, scaling, centring, thread-safe calls, and enum display names.</summary>
+    /// <summary>Helpers for WinForms controls: layout suspension, centring, thread-safe calls, and enum display names.</summary>
     public static class Extensions
     {
         /// <summary>The display name of an enum value (its [Display] or [Description] text, else its name).</summary>
@@ -14,25 +14,14 @@ namespace Garvanex.Infrastructure.Utililities.Controls
             return EnumExt.GetEnumDisplayName(value);
         }
 
-        /// <summary>Gives the control the look of its style kind and style controller now.</summary>
-        public static T ApplyControlStyle<T>(this T control) where T : Control, IGarvanexControl
-        {
-            Garvanex.Controls.Helpers.ControlStyles.Apply(control, control.GarvanexControlProperties);
-            return control;
-        }
-
         /// <summary>
-        /// Scales a control made in code as the container was scaled from its design font (6x13 dialog units), so it
-        /// matches the controls the designer placed.
+        /// Holds back the control's layout until the returned object is disposed; then, with performLayout, lays it out
+        /// once.
         /// </summary>
-        public static T ScaleToContainer<T>(this T control, ContainerControl container) where T : Control
+        public static IDisposable NoLayout(this Control control, bool performLayout = true)
         {
-            var current = container.CurrentAutoScaleDimensions;
-            var design = container.AutoScaleDimensions;
-            if (design.Width <= 0 || design.Height <= 0 || current.Width <= 0 || current.Height <= 0) return control;
-            var factor = new SizeF(current.Width / design.Width, current.Height / design.Height);
-            if (Math.Abs(factor.Width - 1) > 0.01 || Math.Abs(factor.Height - 1) > 0.01) control.Scale(factor);
-            return control;
+            control.SuspendLayout();
+            return new LayoutSuspension(control, performLayout);
         }
 
         /// <summary>Puts the control in the middle of its parent.</summary>
@@ -76,6 +65,80 @@ namespace Garvanex.Infrastructure.Utililities.Controls
                 if (c == control) return true;
             }
             return false;
+        }
+    
+        private sealed class LayoutSuspension : IDisposable
+        {
+            private Control _control;
+            private readonly bool _performLayout;
+
+            public LayoutSuspension(Control control, bool performLayout)
+            {
+                _control = control;
+                _performLayout = performLayout;
+            }
+
+            public void Dispose()
+            {
+                if (_control == null) return;
+                _control.ResumeLayout(_performLayout);
+                _control = null;
+            }
+        }
+    
+        private const int WM_SETREDRAW = 0x000B;
+
+        [DllImport("user32.dll")]
+        private static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
+
+        /// <summary>
+        /// Stops layout and painting of the control until the returned object is disposed; then
+        /// lays it out and repaints it once.
+        /// </summary>
+        public static IDisposable NoRedraw(this Control control)
+        {
+            return new RedrawSuspension(control);
+        }
+
+        private sealed class RedrawSuspension : IDisposable
+        {
+            private readonly Control _control;
+            private readonly bool _redrawStopped;
+            private bool _disposed;
+
+            public RedrawSuspension(Control control)
+            {
+                _control = control;
+                control.SuspendLayout();
+                _redrawStopped = SetRedraw(control, false);
+            }
+
+            public void Dispose()
+            {
+                if (_disposed) return;
+                _disposed = true;
+                if (_redrawStopped) SetRedraw(_control, true);
+                _control.ResumeLayout(true);
+                _control.Invalidate(true);
+            }
+
+            /// <summary>
+            /// Sends WM_SETREDRAW where the platform has it (Windows); elsewhere only layout is
+            /// held back.
+            /// </summary>
+            private static bool SetRedraw(Control control, bool redraw)
+            {
+                if (!control.IsHandleCreated || Environment.OSVersion.Platform != PlatformID.Win32NT) return false;
+                try
+                {
+                    SendMessage(control.Handle, WM_SETREDRAW, new IntPtr(redraw ? 1 : 0), IntPtr.Zero);
+                    return true;
+                }
+                catch (Exception)
+                {
+                    return false;
+                }
+            }
         }
     }
 }
