@@ -11,7 +11,7 @@ namespace CentralServer
 
         public string Description { get; set; }
 
-        public string Vendors { get; set; }
+        public List<string> Vendors { get; set; } = new List<string>();
 
         public List<NetworkDevicesSearchDeviceModel> Models { get; set; } = new List<NetworkDevicesSearchDeviceModel>();
     }

@@ -7,6 +7,7 @@ using CentralServer;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Helpers;
 using Garvanex.Infrastructure.Extensions;
+using Garvanex.Infrastructure.Utililities;
 using Garvanex.Infrastructure.Utililities.Controls;
 using System;
 

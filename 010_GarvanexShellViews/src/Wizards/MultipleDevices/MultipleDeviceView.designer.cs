@@ -78,7 +78,7 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices
                             ViewHeaderControlMode = GarvanexViewHeaderControl.ViewHeaderControlMode.AddWizardMode,
 							IsFormWrapper = false
                         },
-                        Image = Helpers.ImageHelper.GetImage16(Garvanex.Shell.ImageType.AddButton),
+                        Image = Helpers.ImageHelper.GetImage16(Garvanex.ImageType.AddButton),
                         Text = Resources.MultipleDeviceViewType_AddDevices_Text
                     }},
                 {MultipleDeviceViewType.DeviceParameters,
@@ -94,7 +94,7 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices
                             ViewHeaderControlMode = GarvanexViewHeaderControl.ViewHeaderControlMode.StepWizardMode,
 							IsFormWrapper = false
                         },
-                        Image = Helpers.ImageHelper.GetImage16(Garvanex.Shell.ImageType.NodeList),
+                        Image = Helpers.ImageHelper.GetImage16(Garvanex.ImageType.NodeList),
                         Text = Resources.MultipleDeviceView_DeviceParameters_Text,
                         IsEnabledDelegate = () => ViewModel.Devices.Count > 0,
                         IsVisibleDelegate = () => ViewModel.Devices.Count > 0

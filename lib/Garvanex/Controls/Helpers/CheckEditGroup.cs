@@ -33,6 +33,12 @@ namespace Garvanex.Controls.Helpers
             }
         }
 
+        /// <summary>Adds a check box standing for no particular value.</summary>
+        public void Add(CheckEdit checkEdit)
+        {
+            Add(checkEdit, default(T));
+        }
+
         public void Add(CheckEdit checkEdit, T value)
         {
             if (checkEdit == null) throw new ArgumentNullException("checkEdit");

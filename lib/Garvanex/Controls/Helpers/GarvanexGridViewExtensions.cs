@@ -86,7 +86,7 @@ namespace Garvanex.Controls.Helpers
             return view;
         }
 
-        public static T RowAutoHeight<T>(this T view, bool autoHeight) where T : GridView
+        public static T RowAutoHeight<T>(this T view, bool autoHeight = true) where T : GridView
         {
             view.OptionsView.RowAutoHeight = autoHeight;
             return view;

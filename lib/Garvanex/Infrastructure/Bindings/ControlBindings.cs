@@ -50,6 +50,16 @@ namespace Garvanex.Infrastructure.Bindings
         }
 
         /// <summary>
+        /// Two-way binding of a control property to a value held apart (an ObservableProperty shared by several
+        /// bindings).
+        /// </summary>
+        public BindingBase AddBinding<TControl, TControlValue>(
+            TControl control, Expression<Func<TControl, TControlValue>> controlProperty, ObservableProperty property)
+        {
+            return AddBinding(control, controlProperty, property, x => x.Value, DataSourceUpdateMode.OnPropertyChanged);
+        }
+
+        /// <summary>
         /// Two-way binding with converters in both directions.
         /// </summary>
         public BindingBase AddBinding<TControl, TControlValue, TViewModel, TValue>(

@@ -12,7 +12,7 @@ namespace Garvanex.Shell.Helpers
         /// A blank or whitespace device title falls back to the model title. The index is formatted
         /// in only when addIndex is true.
         /// </summary>
-        public static string ComposeDeviceChannelTitle(string modelTitle, string deviceTitle, int index, bool addIndex)
+        public static string ComposeDeviceChannelTitle(this string modelTitle, string deviceTitle, int index, bool addIndex)
         {
             return (!addIndex) ?
                 string.Format(Resources.CsObjectHelpers_ComposeDeviceChannelTitle_NotIndex_Format, !string.IsNullOrWhiteSpace(deviceTitle) ? deviceTitle : modelTitle) :

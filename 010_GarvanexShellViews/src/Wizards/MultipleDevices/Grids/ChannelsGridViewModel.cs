@@ -16,7 +16,7 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Grids
   /// </summary>
   public class ChannelsGridViewModel : GridViewModel<ChannelsGridItem>
   {
-    private readonly HardCommand _deleteCommand;
+    private readonly ICommand _deleteCommand;
     private readonly Validator<ChannelsGridItem> _validator;
 
     #region Construction and Destruction

@@ -94,6 +94,26 @@ namespace Garvanex.Controls.Grids.CustomGrid
             return false;
         }
 
+        /// <summary>Moves the focus to the first row whose item reports an error of at least the given kind (IDXDataErrorInfo).</summary>
+        public bool FocusOnFirstError(DevExpress.XtraEditors.DXErrorProvider.ErrorType errorType)
+        {
+            for (var index = 0; index < RowCount; index++)
+            {
+                var handle = GetVisibleRowHandle(index);
+                var item = GetRow(handle) as DevExpress.XtraEditors.DXErrorProvider.IDXDataErrorInfo;
+                if (item == null)
+                    continue;
+                var info = new DevExpress.XtraEditors.DXErrorProvider.ErrorInfo();
+                item.GetError(info);
+                if (!string.IsNullOrEmpty(info.ErrorText) && info.ErrorType >= errorType)
+                {
+                    FocusedRowHandle = handle;
+                    return true;
+                }
+            }
+            return FocusOnFirstError();
+        }
+
         /// <summary>Holds back row updates until the returned object is disposed (then the rows are built once).</summary>
         public IDisposable BegindDataUpdate()
         {

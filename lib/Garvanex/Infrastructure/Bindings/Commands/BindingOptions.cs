@@ -61,5 +61,6 @@ namespace Garvanex.Infrastructure.Bindings.Commands
         ViewModelChanging = 1L << 35,
         Left = 1L << 36,
         MyCustomValue = 1L << 37,
+        DisableControlIfCommandCannotBeExecuted = 1L << 38,
     }
 }

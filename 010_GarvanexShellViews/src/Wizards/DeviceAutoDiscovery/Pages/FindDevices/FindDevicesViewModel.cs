@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Linq;
 using Quanelin.DomainResources;
 using Garvanex.Controls;
+using Garvanex.Data;
 using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
