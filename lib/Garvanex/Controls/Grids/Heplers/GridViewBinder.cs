@@ -87,14 +87,6 @@ namespace Garvanex.Controls.Grids.Heplers
             return CreateColumn(type, caption, width, expression);
         }
 
-        /// <summary>A column of the values the expression computes from each row (an unbound column of that type).</summary>
-        public GridColumnBinder NewColumn<T, TValue>(GridColumnType type, string caption, int width, UnboundColumnType unboundType, Expression<Func<T, TValue>> expression)
-        {
-            var column = CreateColumn(type, caption, width, expression);
-            column.GridColumn.UnboundType = unboundType;
-            return column;
-        }
-
         /// <summary>An unbound column: its values come from the grid's CustomUnboundColumnData handlers.</summary>
         public GridColumnBinder NewColumn<TValue>(GridColumnType type, string caption, int width, UnboundColumnType unboundType)
         {
