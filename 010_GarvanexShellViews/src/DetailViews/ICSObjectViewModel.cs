@@ -54,7 +54,7 @@ namespace Garvanex.Shell.Views.DetailViews {
         /// The reload argument says whether the object is read back after the changes are applied.
         /// The result tells the caller whether applying went through.
         /// </summary>
-        bool ApplyChanges(bool reload);
+        bool ApplyChanges(bool reload = true);
     }
 
     /// <summary>

@@ -15,7 +15,7 @@ namespace Garvanex.Views
     public class ViewWrapper : GarvanexXtraView, IDialogView
     {
         private readonly GarvanexViewHeaderControl _header;
-        private Control _view;
+        private IView _view;
         private HeaderMode _viewHeaderControlMode = HeaderMode.Default;
 
         public ViewWrapper()
@@ -27,7 +27,7 @@ namespace Garvanex.Views
 
         /// <summary>The wrapped view; it fills the place under the header.</summary>
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public Control View
+        public IView View
         {
             get { return _view; }
             set
@@ -37,16 +37,18 @@ namespace Garvanex.Views
                     return;
                 }
                 SuspendLayout();
-                if (_view != null)
+                var old = _view as Control;
+                if (old != null)
                 {
-                    Controls.Remove(_view);
+                    Controls.Remove(old);
                 }
                 _view = value;
-                if (_view != null)
+                var control = _view as Control;
+                if (control != null)
                 {
-                    _view.Dock = DockStyle.Fill;
-                    Controls.Add(_view);
-                    _view.BringToFront();
+                    control.Dock = DockStyle.Fill;
+                    Controls.Add(control);
+                    control.BringToFront();
                 }
                 ResumeLayout(true);
             }
@@ -89,12 +91,12 @@ namespace Garvanex.Views
         {
             get
             {
-                var view = _view as IView;
+                var view = _view;
                 return view != null ? view.ViewModel : base.ViewModel;
             }
             set
             {
-                var view = _view as IView;
+                var view = _view;
                 if (view != null)
                 {
                     view.ViewModel = value;

@@ -125,6 +125,16 @@ namespace Garvanex.Infrastructure.Bindings
         /// <summary>
         /// Starts tracking a field (or any value); returns the tracker for GetHasChanges.
         /// </summary>
+        /// <summary>Tracks a field of <paramref name="owner"/> (a view model and one of its fields).</summary>
+        protected object TrackChanges<TOwner, T>(TOwner owner, Expression<Func<TOwner, T>> value)
+        {
+            var getter = value.Compile();
+            var tracker = new ChangeTracker { Getter = () => getter(owner) };
+            tracker.Reset();
+            _trackers.Add(tracker);
+            return tracker;
+        }
+
         protected object TrackChanges<T>(Expression<Func<T>> value)
         {
             var getter = value.Compile();

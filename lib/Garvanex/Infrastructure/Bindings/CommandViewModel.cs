@@ -162,6 +162,26 @@ namespace Garvanex.Infrastructure.Bindings
         /// Like SetProperty, and refreshes the state (commands, registered properties) when the
         /// value changed.
         /// </summary>
+        /// <summary>Sets a value through its getter and setter (such as a field of a data object) and tells the views.</summary>
+        protected bool SetProperty2<T>(Func<T> getter, Action<T> setter, T value, string propertyName)
+        {
+            if (EqualityComparer<T>.Default.Equals(getter(), value)) return false;
+            setter(value);
+            OnPropertyChanged(propertyName);
+            UpdateState();
+            return true;
+        }
+
+        protected bool SetProperty2<T>(Func<T> getter, Action<T> setter, T value, Expression<Func<T>> property)
+        {
+            return SetProperty2(getter, setter, value, ReflectionHelpers.GetPropertyName(property));
+        }
+
+        protected bool SetProperty2<T>(ref T field, T value, Expression<Func<object, T>> property)
+        {
+            return SetProperty2(ref field, value, ReflectionHelpers.GetPropertyName(property));
+        }
+
         protected bool SetProperty2<T>(ref T field, T value, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             if (!SetProperty(ref field, value, propertyName)) return false;

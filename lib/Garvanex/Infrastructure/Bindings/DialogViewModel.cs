@@ -7,7 +7,7 @@ namespace Garvanex.Infrastructure.Bindings
     /// A view model shown in a dialog: its caption is the window title, Close ends the dialog
     /// (after the Closing handlers agreed) and Result keeps how it ended.
     /// </summary>
-    public abstract class DialogViewModel : ChangeableViewModel, IDialogViewModel
+    public class DialogViewModel : ChangeableViewModel, IDialogViewModel
     {
         private string _caption;
         private bool _canClose = true;
@@ -32,8 +32,11 @@ namespace Garvanex.Infrastructure.Bindings
         /// </summary>
         public virtual Bitmap IconBitmap
         {
-            get { return null; }
+            get { return _iconBitmap; }
+            set { _iconBitmap = value; }
         }
+
+        private Bitmap _iconBitmap;
 
         public ViewDialogResult Result { get; protected set; }
 
