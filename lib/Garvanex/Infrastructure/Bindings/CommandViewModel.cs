@@ -182,6 +182,12 @@ namespace Garvanex.Infrastructure.Bindings
             return SetProperty2(ref field, value, ReflectionHelpers.GetPropertyName(property));
         }
 
+        /// <summary>SetProperty2 under the name of the property it is called from.</summary>
+        protected bool SetField2<T>(ref T field, T value, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
+        {
+            return SetProperty2(ref field, value, propertyName);
+        }
+
         protected bool SetProperty2<T>(ref T field, T value, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             if (!SetProperty(ref field, value, propertyName)) return false;
