@@ -1247,7 +1247,7 @@ namespace Garvanex.Shell.Views.Common
         /// The predicate filters every resource the reader returns, so it must check the type
         /// itself. This is the shared path for selectors that pick by resource type.
         /// </summary>
-        public static bool SelectAddableResource(ref IResource resource, string caption, string tableCaption, Func<IResource, bool> resourcePredicate, IResource defaultResource, List<ResourceType> newResourceTypes, bool isNewAvailable, IList<CSObjectTypes> getTypes, ResourceContext context)
+        public static bool SelectAddableResource(ref IResource resource, string caption, string tableCaption, Func<IResource, bool> resourcePredicate, IResource defaultResource, List<ResourceType> newResourceTypes = null, bool isNewAvailable = false, IList<CSObjectTypes> getTypes = null, ResourceContext context = null)
         {
             // With getTypes set, the given types and script parameters are refreshed on every
             // read, and the cache is then filtered. Without getTypes, the resources are fetched

@@ -34,6 +34,7 @@ using Garvanex.Shell.Views.DetailViews.User;
 using Garvanex.Shell.Views.DetailViews.UserButton;
 using Garvanex.Shell.Views.DetailViews.UserGroupLdap;
 using Garvanex.Shell.Views.DetailViews.VideoWall;
+using Garvanex.Shell.Views.DocumentViews;
 using ResourceType = CentralServer.ResourceType;
 
 namespace Garvanex.Shell.Data
