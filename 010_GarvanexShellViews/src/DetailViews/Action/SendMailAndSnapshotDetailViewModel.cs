@@ -15,7 +15,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 
         protected override MailAttachmentModes? FixedAttachmentMode
         {
-            get { return MailAttachmentModes.Snapshot; }
+            get { return CentralServer.MailAttachmentModes.Snapshot; }
         }
     }
 }

@@ -19,7 +19,7 @@ namespace Garvanex.Shell.Views.DetailViews.DataSource
                 new NavBarGroupViewModel
                     {
                         Image = ImageHelper.GetImage16(ImageType.DataSource),
-                        Text = ServerModelHelpers.GetCsObjectInfo(CSObjectTypes.DataSource).Name
+                        Text = Data.ServerModelHelpers.GetCsObjectInfo(CSObjectTypes.DataSource).Name
                     });
 
             Items.Add(

@@ -1,5 +1,6 @@
 using CentralServer;
 using Garvanex.Infrastructure.Bindings;
+using Garvanex.Views;
 using Garvanex.Shell.Views.DetailViews.Shared.Groups;
 
 namespace Garvanex.Shell.Views.DetailViews.GenericGroup

@@ -20,7 +20,7 @@ namespace Garvanex.Shell.Views.DetailViews.Layout
                 new ViewInfo
                 {
                     Text = Resources.LayoutView_Text,
-                    Image = Helpers.ImageHelper.GetImage16(ImageType.Detail),
+                    Image = Shell.Helpers.ImageHelper.GetImage16(ImageType.Detail),
                     Activator = () => new ViewWrapper
                     {
                         View = new LayoutDetailView(),
