@@ -63,6 +63,7 @@ namespace Garvanex.Shell.Views.DetailViews {
     /// </summary>
     public interface IGarvanexPageViewModel : IViewModel, IErrorSource, IChangeable {
         bool IsValid { get; }
+        Garvanex.Infrastructure.Validation.ValidationResult LastValidationResult { get; }
         event EventHandler StateChanged;
         bool Validate();
         void SetParent(IGarvanexObjectViewModel viewModel);

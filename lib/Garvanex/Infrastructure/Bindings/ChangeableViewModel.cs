@@ -82,8 +82,22 @@ namespace Garvanex.Infrastructure.Bindings
             var areSubModelsValid = true;
             foreach (var subModel in SubModels)
                 areSubModelsValid &= subModel.Validate();
-            return _errors.Count == 0 && areSubModelsValid;
+            var isValid = _errors.Count == 0 && areSubModelsValid;
+            LastValidationResult = new Garvanex.Infrastructure.Validation.ValidationResult(isValid,
+                _errors.Select(x => new Garvanex.Infrastructure.Validation.ValidationError(x.Key, x.Value))
+                    .Concat(SubModels.Where(x => x.LastValidationResult != null).SelectMany(x => x.LastValidationResult.ValidationErrors))
+                    .ToList());
+            return isValid;
         }
+
+        /// <summary>The outcome of the last Validate: whether it held and the errors of the fields (and parts).</summary>
+        public Garvanex.Infrastructure.Validation.ValidationResult LastValidationResult
+        {
+            get { return _lastValidationResult ?? (_lastValidationResult = new Garvanex.Infrastructure.Validation.ValidationResult(true, new Garvanex.Infrastructure.Validation.ValidationError[0])); }
+            private set { _lastValidationResult = value; }
+        }
+
+        private Garvanex.Infrastructure.Validation.ValidationResult _lastValidationResult;
 
         /// <summary>
         /// The messages of the last Validate, by property name.
