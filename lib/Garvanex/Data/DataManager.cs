@@ -63,6 +63,12 @@ namespace Garvanex.Data
             return Task.Run(() => session.GetObjects(request));
         }
 
+        /// <summary>The audit records the filter selects; limitExceeded tells that the server cut the list at the filter's limit.</summary>
+        public System.Collections.Generic.List<CentralServer.Audit.AuditRecord> GetAuditRecords(CentralServer.Audit.AuditJournalFilter filter, out bool limitExceeded)
+        {
+            return GetSession().GetAuditRecords(filter, out limitExceeded);
+        }
+
         public UpdateResult UpdateObjects(UpdateRequest request)
         {
             var result = GetSession().UpdateObjects(request);

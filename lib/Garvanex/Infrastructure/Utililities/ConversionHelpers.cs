@@ -29,7 +29,7 @@ namespace Garvanex.Infrastructure.Utililities
         /// <summary>A time the server could not give.</summary>
         public static readonly DateTime InvalidTime = DateTime.MinValue;
 
-        public static DateTime FromAODate(double date)
+        public static DateTime FromAODate(this double date)
         {
             try
             {
