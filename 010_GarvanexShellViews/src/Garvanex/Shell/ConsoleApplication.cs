@@ -94,9 +94,9 @@ namespace Garvanex.Shell {
 
           if (doStart) {
             var session = Globals.CurrentSession;
-            Helpers.Post(Globals.SynchronizationContext, () => CheckForUpdates(session));
+            Garvanex.Infrastructure.Bindings.Helpers.Post(Globals.SynchronizationContext, () => CheckForUpdates(session));
 
-            Helpers.Post(
+            Garvanex.Infrastructure.Bindings.Helpers.Post(
               Globals.SynchronizationContext, 
               () => {
                 try {
@@ -318,7 +318,7 @@ namespace Garvanex.Shell {
       _stateChanged = true;
       try {
         if (_viewDialog.IsHandleCreated)
-          _viewDialog.BeginInvoke((Action)(() => _viewDialog.Close()));
+          _viewDialog.BeginInvoke((System.Action)(() => _viewDialog.Close()));
       }
       catch { }
     }
@@ -363,7 +363,7 @@ namespace Garvanex.Shell {
     static bool _isDebug;
     ReconnectingViewModel _reconnectingViewModel;
     void CurrentSession_Disconnected(object sender, EventArgs e) {
-      Helpers.Post(Globals.SynchronizationContext, () => {
+      Garvanex.Infrastructure.Bindings.Helpers.Post(Globals.SynchronizationContext, () => {
         if (_reconnectingViewModel == null) {
           _reconnectingViewModel = new ReconnectingViewModel(Globals.CurrentSession.Connection);
           var view = new ReconnectingView { ViewModel = _reconnectingViewModel };
@@ -379,7 +379,7 @@ namespace Garvanex.Shell {
     }
 
     void CurrentSession_Connected(object sender, EventArgs e) {
-      Helpers.Post(Globals.SynchronizationContext, () => {
+      Garvanex.Infrastructure.Bindings.Helpers.Post(Globals.SynchronizationContext, () => {
         if (_reconnectingViewModel != null) _reconnectingViewModel.Close(true);
       });
     }

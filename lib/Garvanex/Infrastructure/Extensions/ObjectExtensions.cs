@@ -13,5 +13,12 @@ namespace Garvanex.Infrastructure.Extensions
         {
             return source == null ? defaultValue : getter(source);
         }
+
+        /// <summary>The attributes of type T on the object's class (and, with inherit, its base classes).</summary>
+        public static T[] GetClassAttributes<T>(this object source, bool inherit = true) where T : Attribute
+        {
+            if (source == null) return new T[0];
+            return (T[])source.GetType().GetCustomAttributes(typeof(T), inherit);
+        }
     }
 }

@@ -41,5 +41,26 @@ namespace Garvanex.Infrastructure.Utililities
         {
             return GetRegistryValue(hive, keyName, valueName, RegistryView.Default, defaultValue);
         }
+
+        /// <summary>The version cut to its first <paramref name="fieldCount"/> parts (missing parts count as 0), so versions compare on those parts only.</summary>
+        public static Version NewVersion(Version version, int fieldCount)
+        {
+            if (version == null) return null;
+            var parts = new[] { version.Major, version.Minor, Math.Max(version.Build, 0), Math.Max(version.Revision, 0) };
+            switch (fieldCount)
+            {
+                case 1: return new Version(parts[0], 0);
+                case 2: return new Version(parts[0], parts[1]);
+                case 3: return new Version(parts[0], parts[1], parts[2]);
+                default: return new Version(parts[0], parts[1], parts[2], parts[3]);
+            }
+        }
+
+        /// <summary>A version given as text ("5.2.1.7"), cut to its first parts; null when the text is no version.</summary>
+        public static Version NewVersion(string version, int fieldCount)
+        {
+            Version parsed;
+            return Version.TryParse(version, out parsed) ? NewVersion(parsed, fieldCount) : null;
+        }
     }
 }

@@ -1,6 +1,6 @@
 using System;
 
-namespace Garvanex.Infrastructure.Utililities
+namespace Garvanex
 {
     /// <summary>
     /// Conversions of values the server sends into what the interface shows.

@@ -5,7 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 
-namespace Garvanex.Infrastructure.Localization
+namespace Garvanex.Infrastructure.Utililities
 {
     /// <summary>
     /// The UI language the user chose, kept in a small file in the user's application data
