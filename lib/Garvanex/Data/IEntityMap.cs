@@ -18,6 +18,9 @@ namespace Garvanex.Data
 
         void Set(ICSObject value);
 
+        /// <summary>Adds value under id (an object not yet on the server keeps its client id).</summary>
+        void AddObject(int id, ICSObject value);
+
         bool Remove(int id);
 
         IEntityMap Copy();

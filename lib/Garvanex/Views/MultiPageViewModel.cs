@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -51,9 +52,14 @@ namespace Garvanex.Views
             get { return _activeItemIndex >= 0 && _activeItemIndex < _pages.Count ? _pages[_activeItemIndex] : null; }
         }
 
+        /// <summary>Raised when Load starts, before the pages load (the dialog reads its data here).</summary>
+        public event EventHandler Loading;
+
         /// <summary>Reads every page, then takes the state as unchanged.</summary>
         public virtual void Load()
         {
+            var loading = Loading;
+            if (loading != null) loading(this, EventArgs.Empty);
             foreach (var page in _pages.ToList())
                 page.Load();
             ResetChanges();

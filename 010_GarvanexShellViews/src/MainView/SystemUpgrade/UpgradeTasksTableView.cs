@@ -43,7 +43,7 @@ namespace Garvanex.Shell.Views.MainView.SystemUpgrade
 					c =>
 						c.NewColumn<UpgradeTaskGridItem, int>(Garvanex.Shell.Properties.Resources.UpgradeTasksTableView_IdColumn, 75, x => x.Id)
 						 .FormatWith(Globals.Formatters.IdFormatter)
-						 .Do(x => x.GridColumn.Visible = Settings.Default.ShowIds))
+						 .Do(x => x.GridColumn.Visible = global::Garvanex.Shell.Properties.Settings.Default.ShowIds))
 				.AddColumn(
 					c =>
 						c.NewColumn<UpgradeTaskGridItem, string>(Garvanex.Shell.Properties.Resources.UpgradeTasksTableView_TitleColumn,200, x => x.Title)

@@ -45,8 +45,11 @@ namespace Garvanex.Infrastructure.Bindings
             get { return Application.ProductName; }
         }
 
-        public static DialogResult ShowError(string text, string information = null, string caption = null)
+        /// <summary>An error; with a title, the title is the header line and the text goes below it.</summary>
+        public static DialogResult ShowError(string text, string information = null, string caption = null, string title = null)
         {
+            if (title != null)
+                return ShowMessage(title, information == null ? text : text + System.Environment.NewLine + information, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
             return ShowMessage(text, information, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
@@ -162,11 +165,12 @@ namespace Garvanex.Infrastructure.Bindings
         /// <summary>
         /// Shows <paramref name="view"/> in a dialog window and returns how it ended.
         /// </summary>
-        public static ViewDialogResult ShowDialogView(Control view, bool showInTaskbar = false,
+        /// <summary>Shows a view (a control, or an IView that is one) in a dialog window and returns how it ended.</summary>
+        public static ViewDialogResult ShowDialogView(object view, bool showInTaskbar = false,
             FormStartPosition startPosition = FormStartPosition.CenterParent, Screen screen = null,
             FormWindowState windowState = FormWindowState.Normal)
         {
-            using (var dialog = CreateDialog(view, showInTaskbar, startPosition))
+            using (var dialog = CreateDialog((Control)view, showInTaskbar, startPosition))
             {
                 dialog.TargetScreen = screen;
                 dialog.WindowState = windowState;

@@ -140,5 +140,11 @@ namespace Garvanex.Infrastructure.Utililities.Controls
                 }
             }
         }
+
+        /// <summary>A sequence holding just this item (the current row handed to a selection).</summary>
+        public static System.Collections.Generic.IEnumerable<T> AsEnumerable<T>(this T item)
+        {
+            yield return item;
+        }
     }
 }
