@@ -94,5 +94,21 @@ namespace CYNOTECWizards.Tests
                 Assert.Equal("Unable to determine product type.", vm.FailureReason);
             }
         }
+
+        [Fact]
+        public void InternetHostIsRequiredOnlyForLanInternetConnections()
+        {
+            using (new LocalServer("GlobalScanningServer", isConfigured: false))
+            {
+                var vm = new ServerSetupWizardViewModel { ConnectionType = ConnectionType.Internet };
+                Assert.True(vm.Validate());
+
+                vm.ConnectionType = ConnectionType.LanInternet;
+                Assert.False(vm.Validate());
+
+                vm.InternetIp = "cameras.example.org";
+                Assert.True(vm.Validate());
+            }
+        }
     }
 }

@@ -18,6 +18,7 @@ namespace CYNOTECWizards.Tests
         private readonly Thread _thread;
         private readonly SynchronizationContext _previous;
         private readonly EventHandler<DialogUtils.DialogShowingEventArgs> _answer;
+        private readonly bool _autoInstall;
 
         /// <param name="answer">
         /// The answer to every dialog the code shows: a DialogResult for messages; a view dialog
@@ -27,6 +28,9 @@ namespace CYNOTECWizards.Tests
         {
             _thread = Thread.CurrentThread;
             _previous = Current;
+            // Windows made during the test must not replace this context with their own.
+            _autoInstall = WindowsFormsSynchronizationContext.AutoInstall;
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             SetSynchronizationContext(this);
             _answer = (s, e) =>
             {
@@ -103,6 +107,7 @@ namespace CYNOTECWizards.Tests
         {
             DialogUtils.DialogShowing -= _answer;
             SetSynchronizationContext(_previous);
+            WindowsFormsSynchronizationContext.AutoInstall = _autoInstall;
         }
     }
 }

@@ -29,6 +29,12 @@ namespace CYNOTECWizards.Tests
             throw new System.MissingFieldException(owner.GetType().Name, name);
         }
 
+        public WizardViewTests()
+        {
+            // As the program does before it shows a window (string table, formatters, icon).
+            Garvanex.BootStrapper.ConfigureUi();
+        }
+
         private static Control Page(Control dialogView)
         {
             Assert.Single(dialogView.Controls);
@@ -95,6 +101,51 @@ namespace CYNOTECWizards.Tests
 
                 Assert.Equal(ServerSetupWizardStepViewKind.ServerSetup, vm.StepKind);
                 Assert.NotNull(((System.ComponentModel.IDataErrorInfo)vm)["Port"]);
+            }
+        }
+
+        [Fact]
+        public void OfflineFailedPageNamesTheRefusedFile()
+        {
+            using (var local = new LocalServer("SYS_PT_DEMO"))
+            using (var ui = new UiPump())
+            using (var dialog = new ViewDialog { Control = new LicenseActivationWizardDialogView { ViewModel = new LicenseActivationWizardViewModel() } })
+            {
+                dialog.Show();
+                var view = (LicenseActivationWizardDialogView)dialog.Control;
+                var vm = view.LicenseActivationWizardViewModel;
+                var file = System.IO.Path.Combine(local.Folder, "other.lic");
+                System.IO.File.WriteAllBytes(file, new byte[] { 1 });
+                vm.ActivationType = ActivationType.ActivateOffline;
+                vm.NextCommand.Execute(null);
+                vm.LicenseFilePath = file;
+
+                vm.ActivateCommand.Execute(null);
+
+                ui.Pump(() => vm.StepKind == ActivationWizardStepViewKind.ActivateOfflineFailed);
+                Assert.Equal(ActivationWizardStepViewKind.ActivateOfflineFailed, vm.StepKind);
+                Assert.Equal(file, Field<Control>(Page(view), "_licenseFilename").Text);
+            }
+        }
+
+        [Fact]
+        public void RestoreFailedPageReportsARestore()
+        {
+            using (new LocalServer("LocalSiteServer"))
+            using (new UiPump())
+            using (var dialog = new ViewDialog { Control = new BackupRestoreDialogView { ViewModel = new BackupRestoreViewModel() } })
+            {
+                dialog.Show();
+                var view = (BackupRestoreDialogView)dialog.Control;
+                var vm = (BackupRestoreViewModel)view.ViewModel;
+
+                vm.FlowKind = FlowKind.Restore;
+                vm.NextCommand.Execute(null);
+                vm.ErrorCode = unchecked((int)0x8136001C);
+                vm.Restart(FlowKind.RestoreFailed);
+
+                Assert.IsType<RestoreFailedView>(Page(view));
+                Assert.StartsWith("The restore failed", Field<Control>(Page(view), "_description").Text);
             }
         }
     }

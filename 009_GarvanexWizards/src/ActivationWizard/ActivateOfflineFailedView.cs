@@ -35,7 +35,7 @@ namespace Garvanex.Wizards.ActivationWizard
             ControlBindings.AddOneWayBinding(_header, x => x.Text, LicenseActivationWizardViewModel, x => x.Step,
                 stepNumber => ActivationWizardStepViewHelper.GetStepCaption(stepNumber, GetStepName()));
 
-            ControlBindings.AddBinding(_licenseFilename, x => x.Text, LicenseActivationWizardViewModel, x => x.LicenseKey,
+            ControlBindings.AddBinding(_licenseFilename, x => x.Text, LicenseActivationWizardViewModel, x => x.LicenseFilePath,
                 DataSourceUpdateMode.OnPropertyChanged);
 
             ControlBindings.AddCommandBinding(_exit, LicenseActivationWizardViewModel.ExitCommand);

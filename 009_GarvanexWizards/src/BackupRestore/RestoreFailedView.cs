@@ -33,7 +33,7 @@ namespace Garvanex.Wizards.BackupRestore
 			// Recomputed on every ErrorCode change, using the result formatter inside the resource
 			// format.
 			ControlBindings.AddBinding(_description, _description => _description.Text, BackupRestoreViewModel, x => x.ErrorCode,
-				x => string.Format(Resources.BackupFailedViewl_Backup_failed_format, x.FormatWith(UiGlobals.FormaterCollection.ResultFormatter)));
+				x => string.Format(Resources.RestoreFailedView_Restore_failed_format, x.FormatWith(UiGlobals.FormaterCollection.ResultFormatter)));
 		}
 	}
 }

@@ -805,6 +805,15 @@ namespace Garvanex.Wizards.Properties {
         }
 
         /// <summary>
+        ///   Looks up a localized string similar to The restore failed: {0}.
+        /// </summary>
+        public static string RestoreFailedView_Restore_failed_format {
+            get {
+                return ResourceManager.GetString("RestoreFailedView_Restore_failed_format", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Looks up a localized string similar to Audit column name.
         /// </summary>
         public static string RestorePointesTableView_AuditColumnName {

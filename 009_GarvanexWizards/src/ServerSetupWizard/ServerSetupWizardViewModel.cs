@@ -159,13 +159,13 @@ namespace Garvanex.Wizards.ServerSetupWizard
         );
 
       // A host name is required only on first setup of a product with a connection, and only when
-      // Internet is the chosen type.
+      // Lan/Internet is the chosen type (the type whose page shows the field and whose setup uses it).
       AddValidationRule
         (
           () => InternetIp,
           () => this,
           x => x.StepKind != ServerSetupWizardStepViewKind.ServerSetup || IsConfigured || !HasConnection ||
-               ConnectionType != ConnectionType.Internet
+               ConnectionType != ConnectionType.LanInternet
                || x.InternetIp != null && x.InternetIp.IsValidHostName(),
           _ => Resources.ServerSetupWizardViewModel_ValidationRule_InternetIp_IsInvalid
         );

@@ -15,5 +15,18 @@ namespace Garvanex.Controls.Layouts
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public GarvanexControlProperties GarvanexControlProperties { get; private set; }
+
+        /// <summary>
+        /// Every row and column has a style (AutoSize where none was given), so code may adjust the
+        /// style of any row or column of the table.
+        /// </summary>
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            while (RowStyles.Count < RowCount)
+                RowStyles.Add(new RowStyle(SizeType.AutoSize));
+            while (ColumnStyles.Count < ColumnCount)
+                ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
+            base.OnLayout(levent);
+        }
     }
 }
