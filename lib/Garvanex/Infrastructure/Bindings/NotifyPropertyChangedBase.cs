@@ -106,6 +106,12 @@ namespace Garvanex.Infrastructure.Bindings
             return true;
         }
 
+        /// <summary>SetProperty under the name of the property it is called from.</summary>
+        protected bool SetField<T>(ref T field, T value, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
+        {
+            return SetProperty(ref field, value, propertyName);
+        }
+
         protected bool SetProperty<T>(ref T field, T value, Expression<Func<T>> property)
         {
             return SetProperty(ref field, value, ReflectionHelpers.GetPropertyName(property));
