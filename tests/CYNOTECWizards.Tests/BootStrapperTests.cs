@@ -87,5 +87,34 @@ namespace CYNOTECWizards.Tests
                 Assert.Equal(before, InformationHelper.GetServerLocalConfig().Port);
             }
         }
+
+        [Fact]
+        public void QuietResetReinitialisesTheServer()
+        {
+            using (new LocalServer("LocalSiteServer"))
+            {
+                var before = System.Text.Encoding.UTF8.GetString(InformationHelper.GetAdditionalInformation());
+
+                Assert.Equal(0, Main("/configureserver", "/quiet", "/reset"));
+
+                var after = System.Text.Encoding.UTF8.GetString(InformationHelper.GetAdditionalInformation());
+                Assert.NotEqual((string)Newtonsoft.Json.Linq.JObject.Parse(before)["ServerGuid"], (string)Newtonsoft.Json.Linq.JObject.Parse(after)["ServerGuid"]);
+            }
+        }
+
+        [Fact]
+        public void UpgradeWithUiShowsTheProgressDialogUntilItIsDone()
+        {
+            using (new LocalServer("LocalSiteServer", databaseVersion: 60))
+            using (var ui = new UiPump())
+            {
+                Garvanex.BootStrapper.ConfigureUi();
+
+                Garvanex.Wizards.Infrastructure.Tools.ServerManager.Upgrade(true);
+
+                Assert.IsType<Garvanex.Wizards.Infrastructure.Tools.ServerManagerView>(Assert.Single(ui.Windows));
+                Assert.False(InformationHelper.IsUpgradeConfigurationDBRequired());
+            }
+        }
     }
 }

@@ -36,6 +36,7 @@ namespace CYNOTECWizards.Tests
             {
                 var view = e.Form as ViewDialog;
                 var dialogView = view != null ? view.Control as IDialogView : null;
+                if (view != null) Windows.Add(view.Control);
                 if (dialogView != null && dialogView.DialogViewModel != null)
                 {
                     // A progress dialog: runs the posted work, as its modal loop would, until
@@ -55,6 +56,9 @@ namespace CYNOTECWizards.Tests
             };
             DialogUtils.DialogShowing += _answer;
         }
+
+        /// <summary>The views of the dialog windows the code showed.</summary>
+        public System.Collections.Generic.List<Control> Windows { get; } = new System.Collections.Generic.List<Control>();
 
         /// <summary>The texts of the messages the code showed.</summary>
         public System.Collections.Generic.List<string> Messages { get; } = new System.Collections.Generic.List<string>();
