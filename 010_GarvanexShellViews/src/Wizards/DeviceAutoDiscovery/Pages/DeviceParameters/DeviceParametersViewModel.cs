@@ -288,7 +288,7 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Pages.DeviceParameter
             // A temporary Server carrying only the current id preselects the entry in the server
             // picker; automatic mode is offered, the no-recording mode is not.
             IResource server = new Server {Id = this.ServerProperty.Value};
-            if (Shell.Views.Common.Utils.SelectServerForDevice(ref server, showAutoMode: true, showNoRecordingMode: false))
+            if (Shell.Views.Common.Utils.SelectServerForDevice(ref server, true, false))
                 this.ServerProperty.Value = server.Id;
         }
 
