@@ -18,8 +18,8 @@ namespace Garvanex.Views
 
         public MultiPageViewModel()
         {
-            Groups = new List<INavBarGroup>();
-            Items = new List<INavBarItem>();
+            Groups = new List<NavBarGroupViewModel>();
+            Items = new List<NavBarItemViewModel>();
             _pages.CollectionChanged += (s, e) =>
             {
                 if (e.NewItems == null) return;
@@ -31,9 +31,9 @@ namespace Garvanex.Views
             };
         }
 
-        public IList<INavBarGroup> Groups { get; private set; }
+        public IList<NavBarGroupViewModel> Groups { get; private set; }
 
-        public IList<INavBarItem> Items { get; private set; }
+        public IList<NavBarItemViewModel> Items { get; private set; }
 
         public IList<PageViewModel> Pages
         {

@@ -19,6 +19,12 @@ namespace Garvanex.Shell.Views.BulkEdit.Channel
     /// </summary>
     public class Channel : DetailPageView
     {
+        /// <summary>The page's view model (the view model of the ViewModelType set in the constructor).</summary>
+        private new ChannelDetailViewModel ViewModel
+        {
+            get { return (ChannelDetailViewModel)base.ViewModel; }
+        }
+
         public Channel()
         {
             InitializeComponent();

@@ -223,7 +223,7 @@ namespace Garvanex.Shell.Views.BulkEdit.Channel
             // An empty storage field starts the picker at 0. That is also a valid storage id, per
             // the icon rule in the constructor.
             var selected = EdgestreamStorageId.HasValue ? (int)EdgestreamStorageId.Value : 0;
-            if (Views.Common.Utils.SelectServerStorageId(ref selected, _resourceContext))
+            if (Views.Common.Utils.SelectServerStorageId(ref selected, _resourceContext, false, false))
             {
                 EdgestreamStorageId.Value = selected;
             }
@@ -272,7 +272,7 @@ namespace Garvanex.Shell.Views.BulkEdit.Channel
         void ExecuteSelectStorageCommand()
         {
             var selected = MainstreamStorageId.HasValue ? (int)MainstreamStorageId.Value : 0;
-            if (Views.Common.Utils.SelectServerStorageId(ref selected, _resourceContext))
+            if (Views.Common.Utils.SelectServerStorageId(ref selected, _resourceContext, false, false))
             {
                 MainstreamStorageId.Value = selected;
             }
@@ -288,7 +288,7 @@ namespace Garvanex.Shell.Views.BulkEdit.Channel
         void ExecuteSelectSubstreamStorageCommand()
         {
             var selected = SubstreamStorageId.HasValue ? (int)SubstreamStorageId.Value : 0;
-            if (Views.Common.Utils.SelectServerStorageId(ref selected, _resourceContext))
+            if (Views.Common.Utils.SelectServerStorageId(ref selected, _resourceContext, false, false))
             {
                 SubstreamStorageId.Value = selected;
             }

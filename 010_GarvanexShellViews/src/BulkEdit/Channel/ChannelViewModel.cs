@@ -95,7 +95,7 @@ namespace Garvanex.Shell.Views.BulkEdit.Channel
                 _bulkDataHelper.UpdateObjects(SaveBulkData);
                 // Runs after the clones are edited so the check sees the new values; returning
                 // false keeps the dialog open with nothing sent.
-                if (!Utils.CheckMotionDetection(_bulkDataHelper.Channels, Globals.CurrentSession.DataReader.GetCachedData<Device>(), SaveBulkData.RecordingGroupId.HasValue, SaveBulkData.SubstreamRecordingGroupId.HasValue)) return false;
+                if (!Utils.CheckMotionDetection(_bulkDataHelper.Channels, Globals.CurrentSession.DataReader.GetCachedData<global::CentralServer.Device>(), SaveBulkData.RecordingGroupId.HasValue, SaveBulkData.SubstreamRecordingGroupId.HasValue)) return false;
                 if (DialogUtils.ShowConfirmation(
                                     Garvanex.Shell.Properties.Resources.ChannelViewModel_SaveObject_ConfirmationQuestion,
                                     Garvanex.Shell.Properties.Resources.ChannelViewModel_SaveObject_ConfirmationInfo,

@@ -11,6 +11,12 @@ namespace Garvanex.Shell.Views.BulkEdit.Channel
 {
     public partial class MotionDetector : DetailPageView
     {
+        /// <summary>The page's view model (the view model of the ViewModelType set in the constructor).</summary>
+        private new MotionDetectorDetailViewModel ViewModel
+        {
+            get { return (MotionDetectorDetailViewModel)base.ViewModel; }
+        }
+
         /// <summary>
         /// Initializes a new instance of the <see cref="MotionDetector" /> class.
         /// </summary>

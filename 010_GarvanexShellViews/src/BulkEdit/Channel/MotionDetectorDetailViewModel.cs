@@ -6,6 +6,8 @@ namespace Garvanex.Shell.Views.BulkEdit.Channel
 
     using Garvanex.Data.Localization;
     using Garvanex.Infrastructure.Bindings;
+    using Garvanex.Infrastructure.Extensions;
+    using Garvanex.Shell.Views.Common;
     using Garvanex.Infrastructure.Utililities;
     using Garvanex.Views;
 

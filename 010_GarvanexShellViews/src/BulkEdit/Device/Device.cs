@@ -7,6 +7,12 @@ namespace Garvanex.Shell.Views.BulkEdit.Device
 {
     public partial class Device : DetailPageView
     {
+        /// <summary>The page's view model (the view model of the ViewModelType set in the constructor).</summary>
+        private new DeviceDetailViewModel ViewModel
+        {
+            get { return (DeviceDetailViewModel)base.ViewModel; }
+        }
+
         public Device()
         {
             InitializeComponent();

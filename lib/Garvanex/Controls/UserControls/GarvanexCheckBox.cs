@@ -7,7 +7,7 @@ using DevExpress.XtraEditors.Repository;
 namespace Garvanex.Controls.UserControls
 {
     /// <summary>A check box with its own caption and an optional description below it.</summary>
-    public class GarvanexCheckBox : GarvanexEditBox
+    public class GarvanexCheckBox : GarvanexEditBox, BaseUserControls.DetailedCheckbox
     {
         private readonly GarvanexCheckEdit _checkEdit;
 

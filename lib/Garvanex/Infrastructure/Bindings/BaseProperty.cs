@@ -13,6 +13,7 @@ namespace Garvanex.Infrastructure.Bindings
         private object _value;
         private object _resetValue;
         private bool _isReadOnly;
+        private bool _isEditable = true;
 
         public BaseProperty()
             : this(null)
@@ -48,6 +49,18 @@ namespace Garvanex.Infrastructure.Bindings
         public bool IsChanged
         {
             get { return !Equals(_value, _resetValue); }
+        }
+
+        /// <summary>Whether the field can be edited at all (its editor is enabled).</summary>
+        public bool IsEditable
+        {
+            get { return _isEditable; }
+            set
+            {
+                if (_isEditable == value) return;
+                _isEditable = value;
+                OnPropertyChanged("IsEditable");
+            }
         }
 
         public bool IsReadnly

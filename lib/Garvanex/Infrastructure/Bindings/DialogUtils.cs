@@ -79,6 +79,16 @@ namespace Garvanex.Infrastructure.Bindings
         }
 
         /// <summary>
+        /// A confirmation known by an id (a GUID naming the question among the program's dialogs). The question
+        /// is asked every time: this dialog offers no "do not ask again" answer to remember under the id.
+        /// </summary>
+        public static DialogResult ShowConfirmation(string question, string information, string caption,
+            MessageBoxIcon icon, string dialogId)
+        {
+            return ShowConfirmation(question, information, caption, icon, (IWin32Window)null);
+        }
+
+        /// <summary>
         /// Asks whether changes are saved before going on: Yes, No or Cancel.
         /// </summary>
         public static DialogResult ShowApplyChanges()

@@ -10,6 +10,12 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Repository {
 	public class RepositoryItem : Component, ISupportInitialize {
+		/// <summary>Whether the editor shows a changed value in the changed-field colour (the Garvanex editors' option).</summary>
+		public bool UseChangedBackColor { get; set; }
+
+		/// <summary>Whether the editor sizes its height to its content.</summary>
+		public bool AutoSize { get; set; }
+
 		private bool _readOnly;
 		private bool _autoHeight = true;
 		private string _nullText = string.Empty;
