@@ -9,9 +9,9 @@ namespace Garvanex.Views
     /// </summary>
     public class PageViewModel : ChangeableViewModel
     {
-        private INavBarItem _navBarItem;
+        private NavBarItemViewModel _navBarItem;
 
-        public INavBarItem NavBarItem
+        public NavBarItemViewModel NavBarItem
         {
             get { return _navBarItem; }
             set { SetProperty(ref _navBarItem, value, "NavBarItem"); }

@@ -1,22 +1,23 @@
 using System.ComponentModel;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
+using Garvanex.Controls.Controls;
 
 namespace Garvanex.Controls.UserControls
 {
     /// <summary>A captioned text field.</summary>
     public class GarvanexTextBox : GarvanexEditBox
     {
-        private readonly TextEdit _textEdit;
+        private readonly GarvanexTextEdit _textEdit;
 
         public GarvanexTextBox()
         {
-            _textEdit = new TextEdit();
+            _textEdit = new GarvanexTextEdit();
             SetEditor(_textEdit);
         }
 
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public TextEdit TextEdit
+        public GarvanexTextEdit TextEdit
         {
             get { return _textEdit; }
         }

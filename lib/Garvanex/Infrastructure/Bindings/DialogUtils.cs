@@ -71,21 +71,15 @@ namespace Garvanex.Infrastructure.Bindings
         /// <summary>
         /// A Yes/No confirmation of an action; closing the window counts as No.
         /// </summary>
+        /// <remarks>
+        /// <paramref name="dialogId"/> names the question among the program's dialogs (a GUID); the question is
+        /// asked every time, as this dialog offers no "do not ask again" answer to remember under it.
+        /// </remarks>
         public static DialogResult ShowConfirmation(string question, string information, string caption,
-            MessageBoxIcon icon = MessageBoxIcon.Question, IWin32Window owner = null)
+            MessageBoxIcon icon = MessageBoxIcon.Question, string dialogId = null)
         {
-            var result = ShowMessage(question, information, caption, MessageBoxButtons.YesNo, icon, owner);
+            var result = ShowMessage(question, information, caption, MessageBoxButtons.YesNo, icon, null);
             return result == DialogResult.Yes ? DialogResult.Yes : DialogResult.No;
-        }
-
-        /// <summary>
-        /// A confirmation known by an id (a GUID naming the question among the program's dialogs). The question
-        /// is asked every time: this dialog offers no "do not ask again" answer to remember under the id.
-        /// </summary>
-        public static DialogResult ShowConfirmation(string question, string information, string caption,
-            MessageBoxIcon icon, string dialogId)
-        {
-            return ShowConfirmation(question, information, caption, icon, (IWin32Window)null);
         }
 
         /// <summary>
