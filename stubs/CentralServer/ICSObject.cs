@@ -5,6 +5,8 @@ namespace CentralServer
     {
         int Id { get; set; }
 
+        bool IsNew();
+
         CSObjectTypes ObjectType { get; }
 
         object Clone();

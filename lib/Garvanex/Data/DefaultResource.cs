@@ -7,7 +7,7 @@ namespace Garvanex.Data
     {
         private readonly CSObjectTypes _objectType;
 
-        public DefaultResource(CSObjectTypes objectType, ResourceType type, string title, int id)
+        public DefaultResource(CSObjectTypes objectType, ResourceType type, string title, int id = 0)
         {
             _objectType = objectType;
             Type = type;
@@ -17,9 +17,9 @@ namespace Garvanex.Data
 
         public int Id { get; set; }
 
-        public bool IsNew
+        public bool IsNew()
         {
-            get { return false; }
+            return false;
         }
 
         public CSObjectTypes ObjectType

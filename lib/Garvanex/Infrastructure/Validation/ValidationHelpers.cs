@@ -67,11 +67,6 @@ namespace Garvanex.Infrastructure.Validation
             return true;
         }
 
-        public static bool IsInRange(int value, int minimum, int maximum)
-        {
-            return value >= minimum && value <= maximum;
-        }
-
         public static bool IsValidHostName(this string value)
         {
             if (string.IsNullOrWhiteSpace(value)) return false;
@@ -105,6 +100,22 @@ namespace Garvanex.Infrastructure.Validation
                 return IPAddress.TryParse(host.Substring(1, host.Length - 2), out address);
             }
             return host.IndexOf(':') < 0 && host.IsValidHostName();
+        }
+
+        /// <summary>A value from minimum to maximum, both included.</summary>
+        public static bool IsInRange(this int value, int minimum, int maximum)
+        {
+            return value >= minimum && value <= maximum;
+        }
+
+        public static bool IsInRange(this int? value, int minimum, int maximum)
+        {
+            return value.HasValue && value.Value.IsInRange(minimum, maximum);
+        }
+
+        public static bool IsInRange(this double value, double minimum, double maximum)
+        {
+            return value >= minimum && value <= maximum;
         }
     }
 }

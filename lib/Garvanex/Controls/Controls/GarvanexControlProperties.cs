@@ -1,8 +1,9 @@
 using System;
 using System.ComponentModel;
+using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Helpers.StyleControllers;
 
-namespace Garvanex.Controls.Helpers
+namespace Garvanex.Controls.Controls
 {
     /// <summary>
     /// The style settings every Garvanex control carries: its role in the style sheet and the style controller it
@@ -18,10 +19,11 @@ namespace Garvanex.Controls.Helpers
         {
         }
 
-        /// <summary>Settings whose every change is applied to this control at once.</summary>
+        /// <summary>Settings applied to <paramref name="owner"/> whenever they change.</summary>
         public GarvanexControlProperties(System.Windows.Forms.Control owner)
         {
-            Changed += (s, e) => ControlStyles.Apply(owner, this);
+            if (owner != null)
+                Changed += (s, e) => ControlStyles.Apply(owner, this);
         }
 
         public event EventHandler Changed;
