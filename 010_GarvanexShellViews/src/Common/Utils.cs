@@ -761,12 +761,6 @@ namespace Garvanex.Shell.Views.Common
                                          null);
         }
 
-        /// <summary>The name shown for an enum value (its display name, else its name).</summary>
-        public static string GetDisplayName(System.Enum value)
-        {
-            return Garvanex.Infrastructure.Utililities.EnumExt.GetEnumDisplayName(value);
-        }
-
         public static bool SelectAction(ActionTypes actionType, CsObjectDataSet dataSet, ref IResource resource)
         {
             return SelectAddableResource(ref resource,

@@ -7,7 +7,6 @@ namespace Garvanex.Shell.Views.BulkEdit.Channel
     using Garvanex.Data.Localization;
     using Garvanex.Infrastructure.Bindings;
     using Garvanex.Infrastructure.Extensions;
-    using Garvanex.Shell.Views.Common;
     using Garvanex.Infrastructure.Utililities;
     using Garvanex.Views;
 

@@ -40,6 +40,12 @@ namespace Garvanex.Infrastructure.Bindings
             return Owner.AddBinding(control, controlProperty, viewModel, viewModelProperty, converter);
         }
 
+        /// <summary>Keeps a helper (error provider, informer...) with the bindings of the same owner.</summary>
+        public ControlBindings Register(IDisposable disposable)
+        {
+            return Owner.Register(disposable);
+        }
+
         public BindingBase AddOneWayBinding<TControl, TControlValue, TViewModel, TValue>(TControl control, Expression<Func<TControl, TControlValue>> controlProperty, TViewModel viewModel, Expression<Func<TViewModel, TValue>> viewModelProperty, bool includeNullValues = true)
         {
             return Owner.AddOneWayBinding(control, controlProperty, viewModel, viewModelProperty, includeNullValues);
