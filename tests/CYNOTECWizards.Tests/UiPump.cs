@@ -18,6 +18,7 @@ namespace CYNOTECWizards.Tests
         private readonly Thread _thread;
         private readonly SynchronizationContext _previous;
         private readonly EventHandler<DialogUtils.DialogShowingEventArgs> _answer;
+        private readonly bool _autoInstall;
 
         /// <param name="answer">
         /// The answer to every dialog the code shows: a DialogResult for messages; a view dialog
@@ -27,11 +28,15 @@ namespace CYNOTECWizards.Tests
         {
             _thread = Thread.CurrentThread;
             _previous = Current;
+            // Windows made during the test must not replace this context with their own.
+            _autoInstall = WindowsFormsSynchronizationContext.AutoInstall;
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             SetSynchronizationContext(this);
             _answer = (s, e) =>
             {
                 var view = e.Form as ViewDialog;
                 var dialogView = view != null ? view.Control as IDialogView : null;
+                if (view != null) Windows.Add(view.Control);
                 if (dialogView != null && dialogView.DialogViewModel != null)
                 {
                     // A progress dialog: runs the posted work, as its modal loop would, until
@@ -51,6 +56,9 @@ namespace CYNOTECWizards.Tests
             };
             DialogUtils.DialogShowing += _answer;
         }
+
+        /// <summary>The views of the dialog windows the code showed.</summary>
+        public System.Collections.Generic.List<Control> Windows { get; } = new System.Collections.Generic.List<Control>();
 
         /// <summary>The texts of the messages the code showed.</summary>
         public System.Collections.Generic.List<string> Messages { get; } = new System.Collections.Generic.List<string>();
@@ -103,6 +111,7 @@ namespace CYNOTECWizards.Tests
         {
             DialogUtils.DialogShowing -= _answer;
             SetSynchronizationContext(_previous);
+            WindowsFormsSynchronizationContext.AutoInstall = _autoInstall;
         }
     }
 }
