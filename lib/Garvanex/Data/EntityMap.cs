@@ -33,6 +33,11 @@ namespace Garvanex.Data
             get { return Values; }
         }
 
+        public void AddObject(int id, ICSObject value)
+        {
+            Add(id, (T)value);
+        }
+
         public void Set(ICSObject value)
         {
             this[value.Id] = (T)value;

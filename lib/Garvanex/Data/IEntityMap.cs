@@ -18,6 +18,9 @@ namespace Garvanex.Data
 
         void Set(ICSObject value);
 
+        /// <summary>Adds the object under the id.</summary>
+        void AddObject(int id, ICSObject value);
+
         bool Remove(int id);
 
         IEntityMap Copy();
