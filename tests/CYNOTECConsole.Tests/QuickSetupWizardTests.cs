@@ -119,3 +119,55 @@ namespace CYNOTECConsole.Tests
         }
     }
 }
+
+namespace CYNOTECConsole.Tests
+{
+    using CentralServer;
+    using Garvanex.Shell.Views.Wizards.InitialSetup.Organizations;
+
+    /// <summary>
+    /// The organizations step's editor (OrganizationEditorViewModel over an OrganizationTableItem): the typed
+    /// title reaches the organization only through Apply, a blank title is refused, Cancel keeps the item as it was.
+    /// </summary>
+    public class OrganizationEditorTests
+    {
+        [Fact]
+        public void ApplyWritesTheTitleAndABlankTitleIsRefused()
+        {
+            var item = new OrganizationTableItem(new Organization { Id = -1, Title = "Head office" }) { IsNew = true };
+            var editor = new OrganizationEditorViewModel { TableItem = item };
+            var saved = 0;
+            var refused = 0;
+            editor.Saved += (s, e) => saved++;
+            editor.ValidationErrorRaised += (s, e) => refused++;
+            Assert.Equal("Head office", editor.Title);
+
+            editor.Title = "   ";
+            editor.ApplyCommand.Execute(null);
+            Assert.Equal(0, saved);
+            Assert.Equal(1, refused);
+            Assert.Equal("Head office", item.Organization.Title);
+
+            editor.Title = "Branch";
+            Assert.True(editor.TitleProperty.IsChanged);
+            editor.ApplyCommand.Execute(null);
+            Assert.Equal(1, saved);
+            Assert.Equal("Branch", item.Organization.Title);
+            Assert.False(editor.TitleProperty.IsChanged);
+        }
+
+        [Fact]
+        public void CancelLeavesTheItemAsItWas()
+        {
+            var item = new OrganizationTableItem(new Organization { Id = -1, Title = "Head office" });
+            var editor = new OrganizationEditorViewModel { TableItem = item };
+            OrganizationTableItem cancelled = null;
+            editor.Cancelled += (s, e) => cancelled = e.Item;
+
+            editor.Title = "Branch";
+            editor.CanceCommand.Execute(null);
+            Assert.Same(item, cancelled);
+            Assert.Equal("Head office", item.Organization.Title);
+        }
+    }
+}
