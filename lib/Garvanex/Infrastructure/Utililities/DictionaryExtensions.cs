@@ -7,6 +7,13 @@ namespace Garvanex.Infrastructure.Utililities
         /// <summary>
         /// Copies every entry of <paramref name="source"/> in; an existing key gets the new value.
         /// </summary>
+        /// <summary>The value under the key, or the default when the key is not there.</summary>
+        public static TValue GetValueOrDefault<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key, TValue defaultValue = default(TValue))
+        {
+            TValue value;
+            return dictionary != null && key != null && dictionary.TryGetValue(key, out value) ? value : defaultValue;
+        }
+
         public static void AddFrom<TKey, TValue>(this IDictionary<TKey, TValue> target, IEnumerable<KeyValuePair<TKey, TValue>> source)
         {
             if (source == null) return;
