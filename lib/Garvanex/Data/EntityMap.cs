@@ -43,11 +43,6 @@ namespace Garvanex.Data
             this[value.Id] = (T)value;
         }
 
-        public void AddObject(int id, ICSObject value)
-        {
-            Add(id, (T)value);
-        }
-
         /// <summary>The map is sorted by id and lookups by value scan it, so there is nothing to build.</summary>
         public void CreateIndices()
         {
