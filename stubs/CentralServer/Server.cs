@@ -49,11 +49,11 @@ namespace CentralServer
         public int WatchdogGraceInterval { get; set; }
         public double WatchdogMaintenanceRestartFromTime { get; set; }
         public double WatchdogMaintenanceRestartToTime { get; set; }
-        public int WatchdogPoolNonpagedMBytesThreshold { get; set; }
-        public int WatchdogProcessPrivateBytesRatioThreshold { get; set; }
-        public int WatchdogProcessVirtualMBytesThreshold { get; set; }
+        public double WatchdogPoolNonpagedMBytesThreshold { get; set; }
+        public double WatchdogProcessPrivateBytesRatioThreshold { get; set; }
+        public double WatchdogProcessVirtualMBytesThreshold { get; set; }
         public int WatchdogRebootFailureCount { get; set; }
         public int WatchdogRebootInterval { get; set; }
-        public int WatchdogUsedCommitedBytesRatioThreshold { get; set; }
+        public double WatchdogUsedCommitedBytesRatioThreshold { get; set; }
     }
 }

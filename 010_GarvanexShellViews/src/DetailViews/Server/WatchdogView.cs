@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace Garvanex.Shell.Views.DetailViews.Server
 {
-    public partial class WatchdogView : Garvanex.Shell.Views.DetailPageView
+    public partial class WatchdogView : DetailPageView
     {
         #region Fields
         /// <summary>
