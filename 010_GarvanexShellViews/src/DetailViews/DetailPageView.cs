@@ -23,6 +23,18 @@ namespace Garvanex.Shell.Views.DetailViews
 			Panel.Location = new Point(0, 0);
 		}
 
-		public virtual object ViewModel { get; set; }
+		public virtual object ViewModel
+		{
+			get { return _viewModel; }
+			set
+			{
+				if (ReferenceEquals(_viewModel, value)) return;
+				OnViewModelUnbinding(_viewModel);
+				_viewModel = value;
+				OnViewModelBinding(_viewModel);
+			}
+		}
+
+		private object _viewModel;
 	}
 }

@@ -1,5 +1,8 @@
+using System;
 using System.ComponentModel;
+using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using Garvanex.Controls.UserControls;
 using Garvanex.Controls.Helpers;
 using Garvanex.Infrastructure.Bindings;
 
@@ -25,6 +28,49 @@ namespace Garvanex.Controls.Controls
         public ControlBindings ControlBindings
         {
             get { return _controlBindings; }
+        }
+
+        /// <summary>The type a view model set on this control must have (or derive from).</summary>
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Type ViewModelType { get; set; }
+
+        /// <summary>Raised after a view model was set, for the control to bind to it.</summary>
+        public event EventHandler ViewModelBinding;
+
+        /// <summary>Raised before the view model is replaced, for the control to drop its bindings.</summary>
+        public event EventHandler ViewModelUnbinding;
+
+        /// <summary>Checks a view model against <see cref="ViewModelType"/> and tells the control it is being set.</summary>
+        protected void OnViewModelBinding(object viewModel)
+        {
+            if (viewModel != null && ViewModelType != null && !ViewModelType.IsInstanceOfType(viewModel))
+                throw new ArgumentException(string.Format("{0} expects a view model of type {1}, not {2}",
+                    GetType().Name, ViewModelType.FullName, viewModel.GetType().FullName));
+            var handler = ViewModelBinding;
+            if (viewModel != null && handler != null) handler(this, EventArgs.Empty);
+        }
+
+        protected void OnViewModelUnbinding(object viewModel)
+        {
+            var handler = ViewModelUnbinding;
+            if (viewModel != null && handler != null) handler(this, EventArgs.Empty);
+        }
+
+        private GarvanexViewHeaderControl _header;
+
+        /// <summary>The header (caption) at the top of the control; made when first asked for.</summary>
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public GarvanexViewHeaderControl Header
+        {
+            get
+            {
+                if (_header == null)
+                {
+                    _header = new GarvanexViewHeaderControl { Dock = DockStyle.Top, Name = "Header" };
+                    Controls.Add(_header);
+                }
+                return _header;
+            }
         }
 
         protected override void Dispose(bool disposing)
