@@ -12,5 +12,8 @@ namespace CentralServer
         public UserDescriptionRequestModes UserDescriptionRequestMode { get; set; }
 
         public string Encode() { return ParameterHelper.Serialize(this); }
+
+        /// <summary>Writes this data as the parameters of an action or event.</summary>
+        public void Encode(ICSObject target) { ParameterHelper.Encode(this, target); }
     }
 }

@@ -113,6 +113,15 @@ namespace Garvanex.Infrastructure.Bindings
         /// </summary>
         public IDictionary<string, string> FieldNames { get; set; }
 
+        /// <summary>The caption the view shows for a property (see <see cref="FieldNames"/>), or the property's name.</summary>
+        public string GetFieldName(string propertyName)
+        {
+            string name;
+            return propertyName != null && FieldNames != null && FieldNames.TryGetValue(propertyName, out name) && !string.IsNullOrEmpty(name)
+                ? name
+                : propertyName;
+        }
+
         /// <summary>
         /// Tells the views that an action was refused because values are invalid.
         /// </summary>
