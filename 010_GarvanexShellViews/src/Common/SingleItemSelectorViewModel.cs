@@ -16,7 +16,7 @@ namespace Garvanex.Shell.Views.Common {
 
 		protected void RefreshData() {
 			// Refilling with events suspended avoids one list-change notification per added item.
-			using (Helpers.SuspendListChangedEvents(Items, true)) {
+			using (Garvanex.Infrastructure.Bindings.Helpers.SuspendListChangedEvents(Items, true)) {
 				Items.Clear();
 				foreach(T item in _getObjectsDelegate()) {
 					Items.Add(item);

@@ -47,6 +47,12 @@ namespace Garvanex.Infrastructure.Utililities
             return CultureInfo.CurrentUICulture;
         }
 
+        /// <summary>Stores the culture of the given LCID as the one to start with.</summary>
+        public static void SetPreferredCultureInfo(int lcid)
+        {
+            SetPreferredCultureInfo(CultureInfo.GetCultureInfo(lcid));
+        }
+
         public static void SetPreferredCultureInfo(CultureInfo culture)
         {
             Directory.CreateDirectory(ConfigurationDirectory);

@@ -115,7 +115,7 @@ namespace Garvanex.Shell.Helpers
         /// Same lookup rules as GetResourceDisplayTitle, but a found resource gives its bare Title,
         /// never with the id appended.
         /// </summary>
-        public static string GetResourceDisplayTitleNoId<T>(IDictionary<int, T> resources, int id, string @default, string missing) where T : IResource
+        public static string GetResourceDisplayTitleNoId<T>(this IDictionary<int, T> resources, int id, string @default, string missing) where T : IResource
         {
             if (id == 0)
             {
