@@ -6,6 +6,7 @@ namespace Garvanex.Shell.Views.BulkEdit.Channel
 
     using Garvanex.Data.Localization;
     using Garvanex.Infrastructure.Bindings;
+    using Garvanex.Infrastructure.Extensions;
     using Garvanex.Infrastructure.Utililities;
     using Garvanex.Views;
 
