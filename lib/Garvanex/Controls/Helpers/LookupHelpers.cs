@@ -14,7 +14,7 @@ namespace Garvanex.Controls.Helpers
         /// <summary>
         /// A plain list: no header, footer or grid lines, searching only inside the popup.
         /// </summary>
-        public static void DefaultUi(RepositoryItemLookUpEdit properties)
+        public static void DefaultUi(this RepositoryItemLookUpEdit properties)
         {
             properties.ShowHeader = false;
             properties.ShowFooter = false;

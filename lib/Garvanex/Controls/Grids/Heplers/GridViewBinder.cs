@@ -82,6 +82,15 @@ namespace Garvanex.Controls.Grids.Heplers
             return NewColumn(type, caption, width, expression);
         }
 
+        /// <summary>A column whose caption is the icon of this image type.</summary>
+        public GridColumnBinder NewColumn<T, TValue>(ImageType captionImage, Expression<Func<T, TValue>> expression, int width)
+        {
+            var binder = CreateColumn(GridColumnType.ImageType, string.Empty, width, expression);
+            var images = UiGlobals.ImageStore16;
+            if (images != null && images.Contains(captionImage)) binder.GridColumn.AppearanceHeader.Image = images[captionImage];
+            return binder;
+        }
+
         public GridColumnBinder NewColumn<T, TValue>(GridColumnType type, string caption = null, int width = 100, Expression<Func<T, TValue>> expression = null)
         {
             return CreateColumn(type, caption, width, expression);
