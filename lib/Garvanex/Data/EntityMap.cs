@@ -33,14 +33,14 @@ namespace Garvanex.Data
             get { return Values; }
         }
 
-        public void Set(ICSObject value)
-        {
-            this[value.Id] = (T)value;
-        }
-
         public void AddObject(int id, ICSObject value)
         {
             Add(id, (T)value);
+        }
+
+        public void Set(ICSObject value)
+        {
+            this[value.Id] = (T)value;
         }
 
         /// <summary>The map is sorted by id and lookups by value scan it, so there is nothing to build.</summary>
