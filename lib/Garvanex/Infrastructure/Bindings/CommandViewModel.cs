@@ -39,6 +39,12 @@ namespace Garvanex.Infrastructure.Bindings
             return command;
         }
 
+        /// <summary>Stops refreshing a command (one that is replaced or no longer offered).</summary>
+        protected void UnregisterCommand(ICommand command)
+        {
+            _commands.Remove(command);
+        }
+
         /// <summary>Announces every registered property whose value moved, and refreshes the commands.</summary>
         public void NotifyProperties()
         {

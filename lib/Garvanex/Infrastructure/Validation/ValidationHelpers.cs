@@ -117,5 +117,45 @@ namespace Garvanex.Infrastructure.Validation
         {
             return value >= minimum && value <= maximum;
         }
+
+        /// <summary>
+        /// A login name: 1 to 64 characters without leading or trailing spaces, control characters
+        /// or any of \ / : * ? " &lt; &gt; | [ ] = , + ;
+        /// </summary>
+        public static bool IsValidUserName(string value)
+        {
+            if (string.IsNullOrEmpty(value) || value.Length > 64 || value.Trim() != value) return false;
+            foreach (var c in value)
+                if (char.IsControl(c) || "\\/:*?\"<>|[]=,+;".IndexOf(c) >= 0) return false;
+            return true;
+        }
+
+        /// <summary>
+        /// An IPv4 address with its network: "192.168.1.0/24" (prefix length 0 to 32) or
+        /// "192.168.1.0/255.255.255.0" (a mask of leading one bits).
+        /// </summary>
+        public static bool IsValidIpWithMask(string value)
+        {
+            if (string.IsNullOrWhiteSpace(value)) return false;
+            var parts = value.Trim().Split('/');
+            if (parts.Length != 2 || !parts[0].IsValidIpAddress()) return false;
+            int prefix;
+            if (int.TryParse(parts[1], System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out prefix))
+                return prefix >= 0 && prefix <= 32;
+            if (!parts[1].IsValidIpAddress()) return false;
+            uint mask = 0;
+            foreach (var octet in parts[1].Split('.'))
+                mask = (mask << 8) | uint.Parse(octet, System.Globalization.CultureInfo.InvariantCulture);
+            // The mask's bits are ones followed only by zeros.
+            return (~mask & (~mask + 1)) == 0;
+        }
+
+        /// <summary>An e-mail address whose domain has at least two labels (user@example.org).</summary>
+        public static bool IsValidEmailRequireDomain(string value)
+        {
+            if (!IsValidEmail(value)) return false;
+            var domain = value.Trim().Substring(value.Trim().IndexOf('@') + 1);
+            return domain.IndexOf('.') > 0 && !domain.EndsWith(".", StringComparison.Ordinal);
+        }
     }
 }
