@@ -18,15 +18,15 @@ namespace Garvanex.Controls.Layouts
         public GarvanexControlProperties GarvanexControlProperties { get; private set; }
 
         /// <summary>
-        /// Every row and column has a style (AutoSize where none was given), so code may adjust the
-        /// style of any row or column of the table.
+        /// Every row and column has a style (AutoSize where none was given, with a share of 100 for
+        /// when code switches it to Percent), so code may adjust the style of any row or column.
         /// </summary>
         protected override void OnLayout(LayoutEventArgs levent)
         {
             while (RowStyles.Count < RowCount)
-                RowStyles.Add(new RowStyle(SizeType.AutoSize));
+                RowStyles.Add(new RowStyle(SizeType.AutoSize, 100F));
             while (ColumnStyles.Count < ColumnCount)
-                ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
+                ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize, 100F));
             base.OnLayout(levent);
         }
     }
