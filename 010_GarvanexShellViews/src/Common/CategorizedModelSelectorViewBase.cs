@@ -27,10 +27,10 @@ namespace Garvanex.Shell.Views.Common
                 Resources.GridColumn_Caption_Empty, 16, UnboundColumnType.Object))
                 .AddColumn(c => c.NewColumn<CategorizedDeviceModel, string>(GridColumnType.ReadOnly,
                 Resources.CategorizedModelSelectorViewBase_GridColumn_Vendor, 200, UnboundColumnType.String,
-                x => x.DeviceModel.Vendor).CompareWith(Controls.UiGlobals.Comparers.DefaultStringComparer))
+                x => x.DeviceModel.Vendor).CompareWith(Garvanex.Controls.UiGlobals.Comparers.DefaultStringComparer))
                 .AddColumn(c => c.NewColumn<CategorizedDeviceModel, string>(GridColumnType.ReadOnly,
                 Resources.CategorizedModelSelectorViewBase_GridColumn_Model, 200, UnboundColumnType.String,
-                x => x.DeviceModel.Title).CompareWith(Controls.UiGlobals.Comparers.DefaultStringComparer))
+                x => x.DeviceModel.Title).CompareWith(Garvanex.Controls.UiGlobals.Comparers.DefaultStringComparer))
                 .AddColumn(c => _categoryColumn = c.NewColumn<CategorizedDeviceModel, CategorizedDeviceModel.Categories>(GridColumnType.ReadOnly,
                 Resources.CategorizedModelSelectorViewBase_GridColumn_Category, 200, UnboundColumnType.String,
                 x => x.Category));

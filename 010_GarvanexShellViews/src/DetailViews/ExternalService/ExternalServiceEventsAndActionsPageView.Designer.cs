@@ -96,7 +96,7 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService
 			resources.ApplyResources(this._verticalLine, "_verticalLine");
 			this._verticalLine.LineWidth = 1;
 			this._verticalLine.Name = "_verticalLine";
-			this._verticalLine.Orientation = Controls.Editors.Orientation.Vertical;
+			this._verticalLine.Orientation = Garvanex.Controls.Editors.Orientation.Vertical;
 			this._table.SetRowSpan(this._verticalLine, 2);
 			// 
 			// _eventsHeading
