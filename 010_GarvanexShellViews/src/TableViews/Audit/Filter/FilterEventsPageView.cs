@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using Garvanex.Controls.Helpers;
+using StyleControllers = Garvanex.Controls.Helpers.StyleControllers;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell.Properties;
 

@@ -3,6 +3,7 @@ namespace Garvanex.Shell.Views.TableViews.Audit.Filter
     using System;
     using Garvanex.Controls.Controls;
     using Garvanex.Controls.Helpers;
+    using StyleControllers = Garvanex.Controls.Helpers.StyleControllers;
     using Garvanex.Controls.Shapes;
     using Garvanex.Controls.UserControls;
     using Garvanex.Infrastructure.Bindings;

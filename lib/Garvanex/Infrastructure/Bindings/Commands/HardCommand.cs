@@ -4,12 +4,12 @@ namespace Garvanex.Infrastructure.Bindings.Commands
 {
     /// <summary>
     /// A command built from delegates: an action to run and an optional check that tells whether
-    /// it may run. Execute does nothing while the check says no.
+    /// it may run (both may take the command's parameter). Execute does nothing while the check says no.
     /// </summary>
     public class HardCommand : ICommand
     {
-        private readonly Action _execute;
-        private readonly Func<bool> _canExecute;
+        private readonly Action<object> _execute;
+        private readonly Func<object, bool> _canExecute;
 
         public HardCommand(Action execute)
             : this(execute, null)
@@ -17,6 +17,18 @@ namespace Garvanex.Infrastructure.Bindings.Commands
         }
 
         public HardCommand(Action execute, Func<bool> canExecute)
+        {
+            if (execute == null) throw new ArgumentNullException("execute");
+            _execute = x => execute();
+            if (canExecute != null) _canExecute = x => canExecute();
+        }
+
+        public HardCommand(Action<object> execute)
+            : this(execute, null)
+        {
+        }
+
+        public HardCommand(Action<object> execute, Func<object, bool> canExecute)
         {
             if (execute == null) throw new ArgumentNullException("execute");
             _execute = execute;
@@ -27,13 +39,13 @@ namespace Garvanex.Infrastructure.Bindings.Commands
 
         public bool CanExecute(object parameter)
         {
-            return _canExecute == null || _canExecute();
+            return _canExecute == null || _canExecute(parameter);
         }
 
         public void Execute(object parameter)
         {
             if (!CanExecute(parameter)) return;
-            _execute();
+            _execute(parameter);
         }
 
         public void RaiseCanExecuteChanged()
