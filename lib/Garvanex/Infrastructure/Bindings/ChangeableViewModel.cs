@@ -38,7 +38,7 @@ namespace Garvanex.Infrastructure.Bindings
         /// Adds a rule: <paramref name="rule"/> says whether the owner's value is valid;
         /// <paramref name="message"/> gives the text shown beside the property otherwise.
         /// </summary>
-        protected void AddValidationRule<TOwner, TProperty>(Expression<Func<TProperty>> property, Func<TOwner> owner, Func<TOwner, bool> rule, Func<TOwner, string> message)
+        public void AddValidationRule<TOwner, TProperty>(Expression<Func<TProperty>> property, Func<TOwner> owner, Func<TOwner, bool> rule, Func<TOwner, string> message)
         {
             var name = ReflectionHelpers.GetPropertyName(property);
             _rules.Add(new ValidationRule
