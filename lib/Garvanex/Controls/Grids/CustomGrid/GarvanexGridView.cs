@@ -136,7 +136,8 @@ namespace Garvanex.Controls.Grids.CustomGrid
         /// <summary>Writes the visible rows, as shown, to a CSV file (UTF-8, a header line of the column captions).</summary>
         public void ExportToCsv(string path)
         {
-            var columns = VisibleColumns.Where(c => !string.IsNullOrEmpty(c.GetCaption()) || c.UnboundType == DevExpress.Data.UnboundColumnType.Bound).ToList();
+            var columns = VisibleColumns.Where(c => c.OptionsColumn.Printable != DefaultBoolean.False && c.OptionsColumn.ShowCaption
+                                                    && !(c is GarvanexAutoFillGridColumn && ((GarvanexAutoFillGridColumn)c).IsAutoFill)).ToList();
             var separator = CultureInfo.CurrentCulture.TextInfo.ListSeparator;
             var text = new StringBuilder();
             text.AppendLine(string.Join(separator, columns.Select(c => Quote(c.GetCaption(), separator))));

@@ -182,6 +182,7 @@ namespace Garvanex.Controls.Grids.Heplers
             };
             column.OptionsColumn.AllowSort = false;
             column.OptionsColumn.AllowEdit = false;
+            column.OptionsColumn.ShowCaption = false;
             return new GridColumnBinder(column, GridColumnType.Blank, x => null).Search(false);
         }
 
