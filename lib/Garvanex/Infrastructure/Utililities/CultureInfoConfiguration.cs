@@ -5,7 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 
-namespace Garvanex.Infrastructure.Localization
+namespace Garvanex.Infrastructure.Utililities
 {
     /// <summary>
     /// The UI language the user chose, kept in a small file in the user's application data
@@ -45,6 +45,12 @@ namespace Garvanex.Infrastructure.Localization
             {
             }
             return CultureInfo.CurrentUICulture;
+        }
+
+        /// <summary>Stores the culture of the given LCID as the one to start with.</summary>
+        public static void SetPreferredCultureInfo(int lcid)
+        {
+            SetPreferredCultureInfo(CultureInfo.GetCultureInfo(lcid));
         }
 
         public static void SetPreferredCultureInfo(CultureInfo culture)
