@@ -14,6 +14,14 @@ namespace Garvanex.Infrastructure.Utililities
             return dictionary != null && key != null && dictionary.TryGetValue(key, out value) ? value : defaultValue;
         }
 
+        /// <summary>The value under the key passed through <paramref name="convert"/>, or null when the key is not there.</summary>
+        public static TResult? GetValueOrDefault<TKey, TValue, TResult>(this IDictionary<TKey, TValue> dictionary, TKey key, System.Func<TValue, TResult> convert)
+            where TResult : struct
+        {
+            TValue value;
+            return dictionary != null && key != null && dictionary.TryGetValue(key, out value) ? convert(value) : (TResult?)null;
+        }
+
         public static void AddFrom<TKey, TValue>(this IDictionary<TKey, TValue> target, IEnumerable<KeyValuePair<TKey, TValue>> source)
         {
             if (source == null) return;

@@ -9,9 +9,9 @@ namespace Garvanex.Infrastructure.Utililities.Controls
     public static class Extensions
     {
         /// <summary>The display name of an enum value (its [Display] or [Description] text, else its name).</summary>
-        public static string GetEnumDisplayName(Enum value)
+        public static string GetEnumDisplayName<T>(this T value) where T : struct, Enum
         {
-            return EnumExt.GetEnumDisplayName(value);
+            return EnumExt.GetEnumDisplayName((Enum)(object)value);
         }
 
         /// <summary>
