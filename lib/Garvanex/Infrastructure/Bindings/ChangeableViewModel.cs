@@ -113,6 +113,28 @@ namespace Garvanex.Infrastructure.Bindings
         /// </summary>
         public IDictionary<string, string> FieldNames { get; set; }
 
+        /// <summary>Whether the view model checks its rules by itself after each change of a property.</summary>
+        public ValidationType Validation { get; set; }
+
+        protected override void OnPropertyChanged(string propertyName)
+        {
+            base.OnPropertyChanged(propertyName);
+            if (Validation != ValidationType.None && !_isValidatingOnChange)
+            {
+                _isValidatingOnChange = true;
+                try
+                {
+                    Validate();
+                }
+                finally
+                {
+                    _isValidatingOnChange = false;
+                }
+            }
+        }
+
+        private bool _isValidatingOnChange;
+
         /// <summary>The caption the view shows for a property (see <see cref="FieldNames"/>), or the property's name.</summary>
         public string GetFieldName(string propertyName)
         {

@@ -172,13 +172,14 @@ namespace Garvanex.Infrastructure.Bindings
         /// <summary>Shows a view (a control, or an IView that is one) in a dialog window and returns how it ended.</summary>
         public static ViewDialogResult ShowDialogView(object view, bool showInTaskbar = false,
             FormStartPosition startPosition = FormStartPosition.CenterParent, Screen screen = null,
-            FormWindowState windowState = FormWindowState.Normal)
+            FormWindowState windowState = FormWindowState.Normal, bool parentOwned = false)
         {
             using (var dialog = CreateDialog((Control)view, showInTaskbar, startPosition))
             {
                 dialog.TargetScreen = screen;
                 dialog.WindowState = windowState;
-                ShowDialog(dialog);
+                // A parent-owned dialog stays above the window it was opened from.
+                ShowDialog(dialog, parentOwned ? Form.ActiveForm : null);
                 return dialog.Result ?? new ViewDialogResult(dialog.DialogResult == DialogResult.OK);
             }
         }
