@@ -44,8 +44,8 @@ namespace Garvanex.Shell.Views.DetailViews.Action {
 
         public HighlightOnMapActionDetailViewModel() : base(ActionTypes.HightlightOnMap,
             Infrastructure.Validation.UseOption.Optional) {
-            RegisterProperty(x => x.MapTitle);
-            RegisterProperty(x => x.MapImage);
+            RegisterProperty((HighlightOnMapActionDetailViewModel x) => x.MapTitle);
+            RegisterProperty((HighlightOnMapActionDetailViewModel x) => x.MapImage);
             RegisterCommand(ChangeVideoWallCommand = new HardCommand(ExecuteChangeMapCommand));
 
             // The rule is keyed on MapTitle, so its error shows at the map field, but it checks

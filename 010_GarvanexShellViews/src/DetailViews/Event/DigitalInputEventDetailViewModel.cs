@@ -55,9 +55,9 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             GetObjectDataCommand = new HardCommand(ExecuteGetObjectDataCommand,
                                                    CanExecuteGetObjectDataCommand).RegisterCommand(this);
 
-            this.RegisterProperty(x => x.IsInputEditable, false);
-            this.RegisterProperty(x => x.HasServer, false);
-            this.RegisterProperty(x => x.IsModeEditable, false);
+            this.RegisterProperty((DigitalInputEventDetailViewModel x) => x.IsInputEditable, false);
+            this.RegisterProperty((DigitalInputEventDetailViewModel x) => x.HasServer, false);
+            this.RegisterProperty((DigitalInputEventDetailViewModel x) => x.IsModeEditable, false);
 
             // Changes are tracked through _data, so _data must be set (by Load) before any tracked
             // value is read.

@@ -35,8 +35,8 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 			TrackChanges(() => _source);
 			TrackChanges(() => ViewTitle);
 
-			RegisterProperty(x => x.SourceImage, false);
-			RegisterProperty(x => x.SourcetTitle, false);
+			RegisterProperty((EventDetailViewModel x) => x.SourceImage, false);
+			RegisterProperty((EventDetailViewModel x) => x.SourcetTitle, false);
 
 			// Validation Rules
 			AddValidationRule(() => EventType, () => this, x => x.EventType != null, x => Resources.EventDetailViewModel_EventTtypeField_Error);

@@ -38,9 +38,9 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 
         public ExternalServciceEventDetailViewModel() : base(EventTypes.ExternalService, UseOption.Required)
         {
-            RegisterProperty(x => x.GroupImage, false);
-            RegisterProperty(x => x.GroupTitle, false);
-            RegisterProperty(x => x.EventTitle, false);
+            RegisterProperty((ExternalServciceEventDetailViewModel x) => x.GroupImage, false);
+            RegisterProperty((ExternalServciceEventDetailViewModel x) => x.GroupTitle, false);
+            RegisterProperty((ExternalServciceEventDetailViewModel x) => x.EventTitle, false);
 
             ChangeGroupCommand = new HardCommand(ExecuteChangeGroupCommand, CanExecuteChangeGroupCommand);
             RegisterCommand(ChangeGroupCommand);
@@ -148,7 +148,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             // service cache are skipped.
             foreach (Relation relation in relations.Where(x => x.ChildId == Source.Id).Distinct(new CSObjectComparer<Relation>()))
             {
-              if (serviceCache.TryGetValue(relation.ParentId, out ExternalService service))
+              if (serviceCache.TryGetValue(relation.ParentId, out global::CentralServer.ExternalService service))
                 {
                     _channelServices.Add(service);
 
@@ -156,7 +156,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
                     // but offers no group.
                     if (service.ParentId != 0)
                     {
-                        if (groupCache.TryGetValue(service.ParentId, out ExternalServiceGroup group))
+                        if (groupCache.TryGetValue(service.ParentId, out global::CentralServer.ExternalServiceGroup group))
                         {
                             _channelServiceGroups.Add(group);
                         }

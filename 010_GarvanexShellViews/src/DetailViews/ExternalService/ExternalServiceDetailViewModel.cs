@@ -28,8 +28,8 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService
         x => !string.IsNullOrWhiteSpace(x.Title),
         x => Resources.ExternalServiceDetailViewModel_TitleField_Error);
 
-      RegisterProperty(x => x.ExternalServiceGroupName);
-      RegisterProperty(x => x.ExternalServiceGroupImage);
+      RegisterProperty((ExternalServiceDetailViewModel x) => x.ExternalServiceGroupName);
+      RegisterProperty((ExternalServiceDetailViewModel x) => x.ExternalServiceGroupImage);
 
       RegisterCommand(SelectExternalServiceGroupCommand = new HardCommand(ExecuteSelectExternalServiceGroupCommand, CanExecuteSelectExternalServiceGroupCommand));
 

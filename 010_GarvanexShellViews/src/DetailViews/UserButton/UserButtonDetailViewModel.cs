@@ -29,9 +29,9 @@ namespace Garvanex.Shell.Views.DetailViews.UserButton
             RegisterCommand(result);
             // Registers these read-only properties so they are raised for refresh, since they are
             // computed from other fields.
-            RegisterProperty(x => x.IsNew);
-            RegisterProperty(x => x.OrganizationName);
-            RegisterProperty(x => x.OrganizationImage);
+            RegisterProperty((UserButtonDetailViewModel x) => x.IsNew);
+            RegisterProperty((UserButtonDetailViewModel x) => x.OrganizationName);
+            RegisterProperty((UserButtonDetailViewModel x) => x.OrganizationImage);
         }
 
         public ICommand ChangeOrganizationCommand { get; private set; }
