@@ -196,5 +196,10 @@ namespace Garvanex.Controls.Helpers.StyleControllers
         CommandButtonLarge,
         FormCaption,
         BodyStyle,
+        LinkButton,
+        Margin,
+        MidiumSized,
+        SmallButton,
+        Secondary,
     }
 }
