@@ -20,6 +20,12 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 	/// </summary>
 	public abstract class EventDetailViewModel : TitleProviderResourcePageViewModel, ICSObjectPageViewModel
 	{
+		/// <summary>The event dialog this page belongs to (it knows the event kinds offered).</summary>
+		public EventViewModel EventManager
+		{
+			get { return ParentViewModel as EventViewModel; }
+		}
+
 		#region Init / Setup
 
 		/// <summary>

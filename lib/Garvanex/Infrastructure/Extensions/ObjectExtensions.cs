@@ -5,10 +5,16 @@ namespace Garvanex.Infrastructure.Extensions
     public static class ObjectExtensions
     {
         /// <summary>
-        /// Null-safe member access: <c>x.Get(y =&gt; y.Name)</c> is null (or
-        /// <paramref name="defaultValue"/>) when x is null.
+        /// Null-safe member access: <c>x.Get(y =&gt; y.Name)</c> is null (or the given default) when x is null. This
+        /// form has no optional parameter, so it can stand in an expression tree.
         /// </summary>
-        public static TResult Get<T, TResult>(this T source, Func<T, TResult> getter, TResult defaultValue = default(TResult))
+        public static TResult Get<T, TResult>(this T source, Func<T, TResult> getter)
+            where T : class
+        {
+            return Get(source, getter, default(TResult));
+        }
+
+        public static TResult Get<T, TResult>(this T source, Func<T, TResult> getter, TResult defaultValue)
             where T : class
         {
             return source == null ? defaultValue : getter(source);

@@ -12,6 +12,7 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Permissions {
     public interface IPermissionsViewModel : ICommandViewModel {
         IResource SelectedResource { get; set; }
         event EventHandler SelectedResourceChanged;
+        event EventHandler StateChanged;
 
         BindingList<IResource> Resources { get; }
         BindingList<ILookupEntry> Verbs { get; }
