@@ -60,7 +60,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             // A new action offers KnownNewActionTypes and an existing one offers KnownActionTypes.
             // The items are added before the EditValue binding so the bound type has a matching
             // entry to select.
-            IEnumerable<ActionTypes> types = MyViewModel.IsNew ? MyViewModel.ParentViewModel.KnownNewActionTypes : MyViewModel.ParentViewModel.KnownActionTypes;
+            IEnumerable<ActionTypes> types = MyViewModel.IsNew ? ((ActionViewModel)MyViewModel.ParentViewModel).KnownNewActionTypes : ((ActionViewModel)MyViewModel.ParentViewModel).KnownActionTypes;
             foreach (ActionTypes type in types)
             {
                 _actionType.ImageComboBoxEdit.Properties.Items.Add(new ImageComboBoxItem(Utils.GetDisplayName(type), type, -1));
