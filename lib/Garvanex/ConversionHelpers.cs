@@ -82,22 +82,22 @@ namespace Garvanex
         /// A time within a repeating period (a day, a week) as seconds from its start: the server counts in UTC,
         /// the interface in local time; the result stays within the period.
         /// </summary>
-        public static int FromServerToUiSeconds(int serverSeconds, int period)
+        public static int FromServerToUiSeconds(this int serverSeconds, int period)
         {
             return Wrap(serverSeconds + UtcOffsetSeconds(), period);
         }
 
-        public static double FromServerToUiSeconds(double serverSeconds, int period)
+        public static double FromServerToUiSeconds(this double serverSeconds, int period)
         {
             return Wrap(serverSeconds + UtcOffsetSeconds(), period);
         }
 
-        public static int FromUiToServerSeconds(int uiSeconds, int period)
+        public static int FromUiToServerSeconds(this int uiSeconds, int period)
         {
             return Wrap(uiSeconds - UtcOffsetSeconds(), period);
         }
 
-        public static double FromUiToServerSeconds(double uiSeconds, int period)
+        public static double FromUiToServerSeconds(this double uiSeconds, int period)
         {
             return Wrap(uiSeconds - UtcOffsetSeconds(), period);
         }

@@ -201,5 +201,7 @@ namespace Garvanex.Controls.Helpers.StyleControllers
         MidiumSized,
         SmallButton,
         Secondary,
+        Note,
+        TextInput,
     }
 }
