@@ -51,6 +51,25 @@ namespace Garvanex.Infrastructure.Bindings
             UpdateState();
         }
 
+        /// <summary>
+        /// Announces the registered properties: with <paramref name="onlyChanged"/> false every one of them (a part of
+        /// the model changed from outside), otherwise those whose value moved.
+        /// </summary>
+        public void NotifyProperties(bool onlyChanged)
+        {
+            if (onlyChanged)
+            {
+                UpdateState();
+                return;
+            }
+            foreach (var property in _properties.ToArray())
+            {
+                property.Value = SafeGet(property.Getter);
+                OnPropertyChanged(property.Name);
+            }
+            NotifyCommands();
+        }
+
         /// <summary>Registers a property of this view model named by x => Property.</summary>
         protected void RegisterProperty<TValue>(Expression<Func<object, TValue>> property, bool isNotifyChanged = true)
         {
