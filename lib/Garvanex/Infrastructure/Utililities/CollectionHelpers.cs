@@ -114,5 +114,24 @@ namespace Garvanex.Infrastructure.Utililities
             var comparable = a as IComparable;
             return comparable != null && b != null && a.GetType() == b.GetType() && comparable.CompareTo(b) == 0;
         }
+
+        /// <summary>The position of the first item that matches, or -1.</summary>
+        public static int IndexOfFirst<T>(this IEnumerable<T> items, Func<T, bool> predicate)
+        {
+            var index = 0;
+            foreach (var item in items)
+            {
+                if (predicate(item)) return index;
+                index++;
+            }
+            return -1;
+        }
+
+        /// <summary>The items of @new that old lacks (added) and those of old that @new lacks (removed).</summary>
+        public static void Compare<T>(this IList<T> old, IList<T> @new, out IList<T> added, out IList<T> removed)
+        {
+            IList<T> unchanged;
+            Compare(old, @new, out added, out removed, out unchanged);
+        }
     }
 }

@@ -8,8 +8,8 @@ namespace Garvanex.Infrastructure.Bindings.Commands
     /// </summary>
     public class HardCommand : ICommand
     {
-        private readonly Action _execute;
-        private readonly Func<bool> _canExecute;
+        private readonly Action<object> _execute;
+        private readonly Func<object, bool> _canExecute;
 
         public HardCommand(Action execute)
             : this(execute, null)
@@ -17,6 +17,14 @@ namespace Garvanex.Infrastructure.Bindings.Commands
         }
 
         public HardCommand(Action execute, Func<bool> canExecute)
+        {
+            if (execute == null) throw new ArgumentNullException("execute");
+            _execute = p => execute();
+            _canExecute = canExecute == null ? (Func<object, bool>)null : p => canExecute();
+        }
+
+        /// <summary>A command whose actions take the parameter it is executed with.</summary>
+        public HardCommand(Action<object> execute, Func<object, bool> canExecute = null)
         {
             if (execute == null) throw new ArgumentNullException("execute");
             _execute = execute;
@@ -27,13 +35,13 @@ namespace Garvanex.Infrastructure.Bindings.Commands
 
         public bool CanExecute(object parameter)
         {
-            return _canExecute == null || _canExecute();
+            return _canExecute == null || _canExecute(parameter);
         }
 
         public void Execute(object parameter)
         {
             if (!CanExecute(parameter)) return;
-            _execute();
+            _execute(parameter);
         }
 
         public void RaiseCanExecuteChanged()
