@@ -63,6 +63,17 @@ namespace Garvanex.Data
             return Task.Run(() => session.GetObjects(request));
         }
 
+        /// <summary>The object as the server has it now (null when the server no longer has it).</summary>
+        public T LoadObject<T>(T csObject) where T : ICSObject
+        {
+            var request = new ObjectRequestEx();
+            request.ObjectTypes.Add(csObject.ObjectType);
+            foreach (var value in GetObjects(request).GetCsObjects<T>())
+                if (value.Id == csObject.Id)
+                    return value;
+            return default(T);
+        }
+
         /// <summary>The audit records the filter selects; limitExceeded tells that the server cut the list at the filter's limit.</summary>
         public System.Collections.Generic.List<CentralServer.Audit.AuditRecord> GetAuditRecords(CentralServer.Audit.AuditJournalFilter filter, out bool limitExceeded)
         {
