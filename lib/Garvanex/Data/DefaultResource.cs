@@ -3,7 +3,7 @@ using CentralServer;
 namespace Garvanex.Data
 {
     /// <summary>A resource the client makes up itself, such as the "none" choice of a picker (id 0).</summary>
-    public class DefaultResource : IResource
+    public class DefaultResource : IResource, ICsObjectSurrogate
     {
         private readonly CSObjectTypes _objectType;
 
@@ -36,6 +36,12 @@ namespace Garvanex.Data
         public bool IsSystemObject
         {
             get { return true; }
+        }
+
+        /// <summary>The "none" choice (id 0) is the default one.</summary>
+        public bool IsDefault
+        {
+            get { return Id == 0; }
         }
 
         public object Clone()

@@ -17,7 +17,7 @@ namespace Garvanex.Infrastructure.Bindings
     /// "&lt;Property&gt;Changed" event. Command bindings execute a command on a click and keep the
     /// control's Enabled (or Visible) in step with CanExecute. Clear removes every binding.
     /// </summary>
-    public class ControlBindings
+    public class ControlBindings : ComponentBindings
     {
         private readonly List<IDisposable> _bindings = new List<IDisposable>();
 
@@ -208,7 +208,7 @@ namespace Garvanex.Infrastructure.Bindings
         /// <summary>
         /// Removes every binding and disposes the registered helpers.
         /// </summary>
-        public void Clear()
+        public override void Clear()
         {
             var bindings = _bindings.ToArray();
             _bindings.Clear();
