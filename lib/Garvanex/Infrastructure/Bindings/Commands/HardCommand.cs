@@ -4,7 +4,7 @@ namespace Garvanex.Infrastructure.Bindings.Commands
 {
     /// <summary>
     /// A command built from delegates: an action to run and an optional check that tells whether
-    /// it may run (both may take the command's parameter). Execute does nothing while the check says no.
+    /// it may run. Execute does nothing while the check says no.
     /// </summary>
     public class HardCommand : ICommand
     {
@@ -19,16 +19,12 @@ namespace Garvanex.Infrastructure.Bindings.Commands
         public HardCommand(Action execute, Func<bool> canExecute)
         {
             if (execute == null) throw new ArgumentNullException("execute");
-            _execute = x => execute();
-            if (canExecute != null) _canExecute = x => canExecute();
+            _execute = p => execute();
+            _canExecute = canExecute == null ? (Func<object, bool>)null : p => canExecute();
         }
 
-        public HardCommand(Action<object> execute)
-            : this(execute, null)
-        {
-        }
-
-        public HardCommand(Action<object> execute, Func<object, bool> canExecute)
+        /// <summary>A command whose actions take the parameter it is executed with.</summary>
+        public HardCommand(Action<object> execute, Func<object, bool> canExecute = null)
         {
             if (execute == null) throw new ArgumentNullException("execute");
             _execute = execute;
