@@ -33,12 +33,6 @@ namespace Garvanex.Infrastructure.Bindings
         public event EventHandler Updating;
 
         /// <summary>Adds a command NotifyCommands refreshes; returns it.</summary>
-        /// <summary>Stops UpdateState from refreshing the command.</summary>
-        protected void UnregisterCommand(ICommand command)
-        {
-            _commands.Remove(command);
-        }
-
         protected T RegisterCommand<T>(T command) where T : ICommand
         {
             if (command != null && !_commands.Contains(command)) _commands.Add(command);
