@@ -38,6 +38,12 @@ namespace Garvanex.Data
             get { return true; }
         }
 
+        /// <summary>A made-up choice has no icon of its own.</summary>
+        public bool ShowIcon
+        {
+            get { return false; }
+        }
+
         /// <summary>The "none" choice (id 0) is the default one.</summary>
         public bool IsDefault
         {

@@ -6,5 +6,8 @@ namespace Garvanex.Data
     public interface ICsObjectSurrogate : ICSObject
     {
         bool IsDefault { get; }
+
+        /// <summary>Whether a list shows the surrogate's icon.</summary>
+        bool ShowIcon { get; }
     }
 }

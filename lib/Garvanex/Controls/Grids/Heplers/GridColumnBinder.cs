@@ -74,6 +74,12 @@ namespace Garvanex.Controls.Grids.Heplers
             return FormatValue(Formatter, value);
         }
 
+        /// <summary>Shows each value as format gives it.</summary>
+        public GridColumnBinder FormatWith(Func<object, string> format)
+        {
+            return FormatWith(new Garvanex.Infrastructure.Tools.Formatters.UniversalDelegateFormatter((f, value) => format(value)));
+        }
+
         public GridColumnBinder FormatWith(IFormatProvider formatter)
         {
             return FormatWith(formatter, null);

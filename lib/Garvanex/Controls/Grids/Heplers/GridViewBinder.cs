@@ -91,6 +91,12 @@ namespace Garvanex.Controls.Grids.Heplers
             return binder;
         }
 
+        /// <summary>A column without a caption showing getter's value.</summary>
+        public GridColumnBinder NewColumn<T, TValue>(GridColumnType type, int width, Expression<Func<T, TValue>> getter)
+        {
+            return NewColumn(type, null, width, getter);
+        }
+
         public GridColumnBinder NewColumn<T, TValue>(GridColumnType type, string caption = null, int width = 100, Expression<Func<T, TValue>> expression = null)
         {
             return CreateColumn(type, caption, width, expression);
