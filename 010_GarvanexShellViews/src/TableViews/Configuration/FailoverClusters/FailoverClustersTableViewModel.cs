@@ -44,7 +44,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.FailoverClusters
 		}
 		protected void ExecuteCreateFailoverClusterCommand()
 		{
-			var result = Common.Utils.CreateResource<FailoverCluster>();
+			var result = Common.Utils.CreateResource<FailoverCluster>(null);
 			ProcessResult(result);
 		}
 		public override IList<FailoverClustersTableItem> GetResourceData()

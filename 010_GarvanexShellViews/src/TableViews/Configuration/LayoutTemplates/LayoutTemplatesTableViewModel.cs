@@ -22,7 +22,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.LayoutTemplates
 		}
 		protected void ExecuteCreateLayoutTemplateCommand()
 		{
-			var result = Common.Utils.CreateResource<LayoutTemplate>();
+			var result = Common.Utils.CreateResource<LayoutTemplate>(null);
 			ProcessResult(result);
 		}
 		public override IList<LayoutTemplatesTableItem> GetResourceData()

@@ -101,7 +101,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Networks
 
 			// The chosen network is passed so the servers view can show only that network's
 			// servers.
-			ChangeView(ViewType.Servers, data);
+			ChangeView(ViewType.Servers, new[] { data });
 		}
 	}
 }

@@ -66,7 +66,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Servers2
                 !x.Server.IsFailoverNode());
 
             CS.IResource resource = null;
-            if (!Utils.SelectFailoverServer(FailoverClusterId, out resource))
+            if (!Utils.SelectFailoverServer(FailoverClusterId, ref resource))
             {
                 return;
             }
@@ -99,7 +99,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Servers2
             CS.IResource resource = null;
             // Only servers that are not yet in a failover cluster are offered, so a server cannot
             // be moved out of another cluster from here.
-            if (!Utils.SelectServerNoFailoverCluster(out resource))
+            if (!Utils.SelectServerNoFailoverCluster(ref resource))
             {
                 return;
             }
