@@ -10,6 +10,7 @@ using Garvanex.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
+using Garvanex.Shell.Views.DetailViews;
 using DevExpress.XtraGrid.Columns;
 using Garvanex.Controls;
 
