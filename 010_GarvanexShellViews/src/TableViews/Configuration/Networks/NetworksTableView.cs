@@ -10,6 +10,7 @@ using Garvanex.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
+using Garvanex.Shell.Views.DetailViews;
 using DevExpress.XtraGrid.Columns;
 using Garvanex.Controls;
 
@@ -101,7 +102,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Networks
 
 			// The chosen network is passed so the servers view can show only that network's
 			// servers.
-			ChangeView(ViewType.Servers, data);
+			ChangeView(ViewType.Servers, new[] { data });
 		}
 	}
 }
