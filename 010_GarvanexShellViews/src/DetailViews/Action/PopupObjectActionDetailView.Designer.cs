@@ -22,7 +22,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action {
 
         private void InitializeComponent()
         {
-            System.Resources.ComponentResourceManager resources = new System.Resources.ComponentResourceManager(typeof(Garvanex.Shell.Views.DetailViews.Action.PopupObjectActionDetailView));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Garvanex.Shell.Views.DetailViews.Action.PopupObjectActionDetailView));
             this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
             this._screenIndex = new Garvanex.Controls.UserControls.GarvanexLookupEditBox();
             this._videoWall = new Garvanex.Controls.UserControls.GarvanexIconEditBox();

@@ -289,6 +289,20 @@ namespace Garvanex.Infrastructure.Bindings
         }
 
         /// <summary>Sets a sub-model field; with isTrack true the new value counts as a sub-model.</summary>
+        /// <summary>Sets a sub-model field that counts as a sub-model, under the caller's name.</summary>
+        protected bool SetSubmodel<T>(ref T field, T value, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null) where T : class
+        {
+            return SetSubmodel(ref field, value, true, propertyName);
+        }
+
+        /// <summary>Runs the rules of one property; true when they hold.</summary>
+        protected bool ValidateProperty<TViewModel, TValue>(Expression<Func<TViewModel, TValue>> property)
+        {
+            var name = ReflectionHelpers.GetPropertyName(property);
+            Validate();
+            return !_errors.ContainsKey(name);
+        }
+
         protected bool SetSubmodel<T>(ref T field, T value, bool isTrack, string propertyName) where T : class
         {
             if (ReferenceEquals(field, value))

@@ -6,6 +6,9 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Repository {
 	public class RepositoryItemLookUpEdit : RepositoryItemLookUpEditBase {
+		/// <summary>The text shown for a value that is not among the rows.</summary>
+		public string NotInListText { get; set; }
+
 		public RepositoryItemLookUpEdit() {
 			Columns = new LookUpColumnInfoCollection();
 		}
