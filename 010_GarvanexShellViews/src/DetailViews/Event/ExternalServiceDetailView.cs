@@ -12,6 +12,7 @@ using System.Drawing;
 using CentralServer;
 using Garvanex.Data.Localization;
 using Garvanex.Infrastructure.Bindings;
+using Garvanex.Infrastructure.Bindings.Commands;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using CentralServer;
