@@ -8,6 +8,9 @@ namespace ViewPortRendering
     {
         public bool MaintainAspectRatio { get; private set; }
 
+        /// <summary>Whether the areas where motion is detected are drawn over the video.</summary>
+        public bool MotionDrawing { get; set; }
+
         public void SetMaintainAspectRatio(bool value)
         {
             MaintainAspectRatio = value;
