@@ -1017,7 +1017,7 @@ namespace Garvanex.Shell.Views.Common
             return true;
         }
 
-        public static bool AssignRecordingConfigId(IList<DeviceChannel> channels, int recordingConfigId)
+        public static bool AssignRecordingConfigId(this IList<DeviceChannel> channels, int recordingConfigId)
         {
             // The new config id is set before the motion check, because the check reads each
             // channel's config through RecordingGroupId.
@@ -1046,7 +1046,7 @@ namespace Garvanex.Shell.Views.Common
             return updateResult != null && updateResult.ErrorCode == 0;
         }
 
-        public static bool AssignSubstreamRecordingConfigId(IList<DeviceChannel> channels, int recordingConfigId)
+        public static bool AssignSubstreamRecordingConfigId(this IList<DeviceChannel> channels, int recordingConfigId)
         {
             foreach (DeviceChannel channel in channels)
             {
@@ -1073,7 +1073,7 @@ namespace Garvanex.Shell.Views.Common
             return updateResult != null && updateResult.ErrorCode == 0;
         }
 
-        public static bool UpdateEnabled(IList<DeviceChannel> channels, bool enabled)
+        public static bool UpdateEnabled(this IList<DeviceChannel> channels, bool enabled)
         {
             foreach (DeviceChannel channel in channels)
             {

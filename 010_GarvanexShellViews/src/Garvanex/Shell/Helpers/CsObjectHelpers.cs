@@ -54,7 +54,7 @@ namespace Garvanex.Shell.Helpers
                     GetPauseModeShortString(pauseMode));
         }
 
-        public static string GetResourceDisplayTitle<T>(IDictionary<int, T> resources,
+        public static string GetResourceDisplayTitle<T>(this IDictionary<int, T> resources,
         int id, string @default, string missing) where T : IResource
         {
             if (id == 0)
@@ -145,7 +145,7 @@ namespace Garvanex.Shell.Helpers
         /// The id is appended only when it is non-zero and the ShowIds setting is on. Otherwise the
         /// title is returned unchanged, even if null.
         /// </summary>
-        public static string ComposeTitleWithId(int id, string title)
+        public static string ComposeTitleWithId(this int id, string title)
         {
             if (id != 0 && Settings.Default.ShowIds)
             {
