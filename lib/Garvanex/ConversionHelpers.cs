@@ -41,18 +41,24 @@ namespace Garvanex
             }
         }
 
+        /// <summary>A time the server sends as a number (an OLE automation date), as a DateTime.</summary>
+        public static DateTime DoubleToDate(this double date)
+        {
+            return date.FromAODate();
+        }
+
         public static bool IsInvalidOrZero(this DateTime time)
         {
             return time == ZeroTime || time == InvalidTime || time == DateTime.MaxValue;
         }
 
-        public static DateTime? ConvertToNullIfInvalidOrZero(DateTime time)
+        public static DateTime? ConvertToNullIfInvalidOrZero(this DateTime time)
         {
             return time.IsInvalidOrZero() ? (DateTime?)null : time;
         }
 
         /// <summary>A server result code, null for success (0).</summary>
-        public static int? ConvertToNullableResult(int result)
+        public static int? ConvertToNullableResult(this int result)
         {
             return result == 0 ? (int?)null : result;
         }
