@@ -1,4 +1,4 @@
-namespace Garvanex.Infrastructure.Extensions
+namespace Garvanex.Infrastructure.Utililities
 {
     public static class StringExtensions
     {
