@@ -1,6 +1,7 @@
 #region Using Directives
 
 using CentralServer;
+using Garvanex.Infrastructure.Extensions;
 
 #endregion
 
