@@ -228,7 +228,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 			{
 				// Target is changed only when the dialog confirms, so cancelling keeps the current
 				// target.
-				if (Utils.SelectActionTarget(ref resource, _actionType, _targetUse, new ResourceContext() { DataSet = ((ICsObjectEditor) ParentViewModel).Context.DataSet }))
+				if (Utils.SelectActionTarget2(ref resource, _actionType, _targetUse, new ResourceContext() { DataSet = ((ICsObjectEditor) ParentViewModel).Context.DataSet }))
 					Target = resource;
 			}
 			else

@@ -119,5 +119,14 @@ namespace Garvanex.Shell.Properties {
                 return ResourceManager.GetString("UnknownActionDetailView_Description", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to (none).
+        /// </summary>
+        public static string None {
+            get {
+                return ResourceManager.GetString("None", resourceCulture);
+            }
+        }
     }
 }
