@@ -37,7 +37,7 @@ namespace Garvanex.Controls.Helpers
         /// <summary>
         /// Lets the popup show all rows, up to <paramref name="maximum"/>.
         /// </summary>
-        public static void UpdateRowCount(this RepositoryItemLookUpEdit properties, int maximum)
+        public static void UpdateRowCount(this RepositoryItemLookUpEdit properties, int maximum = 10)
         {
             var count = properties.GetRows().Count;
             properties.DropDownRows = System.Math.Max(1, System.Math.Min(count, maximum));
@@ -96,7 +96,7 @@ namespace Garvanex.Controls.Helpers
                 public string DisplayText { get; set; }
             }
 
-            public RepositoryItemLookUpEditManager HandleEmpty(object emptyValue, string text)
+            public RepositoryItemLookUpEditManager HandleEmpty(object emptyValue, string text = "")
             {
                 _emptyHandled = true;
                 _emptyValue = emptyValue;
