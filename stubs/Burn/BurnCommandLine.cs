@@ -32,6 +32,11 @@ namespace Burn
 		public IList<string> Variables { get; private set; }
 
 		/// <summary>
+		/// The log file given with /log, or null.
+		/// </summary>
+		public string LogFile { get; set; }
+
+		/// <summary>
 		/// The command line the application receives (the arguments the engine did not consume),
 		/// or null when there are none.
 		/// </summary>
@@ -42,18 +47,27 @@ namespace Burn
 
 		/// <summary>
 		/// Switches start with / or -: install, modify, repair, uninstall, quiet (q, s, silent),
-		/// passive, norestart, forcerestart, embedded, burn.related.upgrade. Anything holding '=' is a variable; any other
+		/// passive, norestart, forcerestart, embedded, burn.related.upgrade, log (followed by
+		/// the file). Anything holding '=' is a variable; any other
 		/// argument is rejected.
 		/// </summary>
 		public static BurnCommandLine Parse(IEnumerable<string> args)
 		{
 			var result = new BurnCommandLine();
-			foreach (var arg in args)
+			var list = args.ToList();
+			for (var i = 0; i < list.Count; i++)
 			{
+				var arg = list[i];
 				if (arg.StartsWith("/") || arg.StartsWith("-"))
 				{
 					switch (arg.Substring(1).ToLowerInvariant())
 					{
+						case "log":
+						case "l":
+							if (i + 1 >= list.Count)
+								throw new ArgumentException("The log switch needs a file name.");
+							result.LogFile = list[++i];
+							break;
 						case "install":
 							result.Action = LaunchAction.Install;
 							break;

@@ -63,6 +63,8 @@ namespace Burn
 			Variables.Set("WixBundleLog", logPath ?? string.Empty);
 			if (_registration != null && IsBundleInstalled && !string.IsNullOrEmpty(_registration.InstallFolder))
 				Variables.Set("INSTALLFOLDER", _registration.InstallFolder);
+
+			new Thread(EngineLoop) { Name = "Burn engine", IsBackground = true }.Start();
 		}
 
 		public VariableStore Variables { get; private set; }
@@ -131,9 +133,6 @@ namespace Burn
 		/// </summary>
 		public int Run(IBootstrapperApplication application)
 		{
-			var engineThread = new Thread(EngineLoop) { Name = "Burn engine", IsBackground = true };
-			engineThread.Start();
-
 			_application = application;
 			Log(LogLevel.Standard, string.Format("Burn stand-in: loaded {0}, action {1}, display {2}", _application.GetType().FullName, _commandLine.Action, _commandLine.Display));
 
@@ -151,6 +150,15 @@ namespace Burn
 		/// The command the application receives: action, display, restart mode, relation and the
 		/// arguments the engine did not consume.
 		/// </summary>
+		/// <summary>
+		/// The application whose callbacks the engine raises; Run sets it.
+		/// </summary>
+		public IBootstrapperApplication Application
+		{
+			get { return _application; }
+			set { _application = value; }
+		}
+
 		public Command CreateCommand()
 		{
 			object command = new Command();
@@ -646,7 +654,7 @@ namespace Burn
 			return S_OK;
 		}
 
-		public void EvaluateCondition(string wzCondition, ref bool pf)
+		public void EvaluateCondition(string wzCondition, out bool pf)
 		{
 			throw new NotSupportedException("Conditions are not evaluated by this engine.");
 		}
@@ -658,8 +666,6 @@ namespace Burn
 			{
 				if (!string.IsNullOrEmpty(LogPath))
 					File.AppendAllText(LogPath, line + Environment.NewLine);
-				if (level == LogLevel.Error)
-					Console.Error.WriteLine(line);
 			}
 		}
 
@@ -688,16 +694,20 @@ namespace Burn
 		public void SetVariableNumeric(string wzVariable, long llValue)
 		{
 			Variables.Set(wzVariable, llValue);
+			Log(LogLevel.Verbose, string.Format(CultureInfo.InvariantCulture, "Setting numeric variable '{0}' to value {1}", wzVariable, llValue));
 		}
 
 		public void SetVariableString(string wzVariable, IntPtr wzValue)
 		{
-			Variables.Set(wzVariable, wzValue == IntPtr.Zero ? null : Marshal.PtrToStringUni(wzValue));
+			var value = wzValue == IntPtr.Zero ? null : Marshal.PtrToStringUni(wzValue);
+			Variables.Set(wzVariable, value);
+			Log(LogLevel.Verbose, string.Format("Setting string variable '{0}' to value '{1}'", wzVariable, value));
 		}
 
 		public void SetVariableVersion(string wzVariable, long qwValue)
 		{
 			Variables.Set(wzVariable, VariableStore.LongToVersion(qwValue));
+			Log(LogLevel.Verbose, string.Format("Setting version variable '{0}' to value '{1}'", wzVariable, VariableStore.LongToVersion(qwValue)));
 		}
 
 		public void CloseSplashScreen()

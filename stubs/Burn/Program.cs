@@ -10,7 +10,7 @@ namespace Burn
 	{
 		/// <summary>
 		/// Usage: Burn.exe [/install | /modify | /repair | /uninstall] [/quiet | /passive]
-		/// [/norestart | /forcerestart] [NAME=value ...]. The engine state (the bundle registration)
+		/// [/norestart | /forcerestart] [/log file] [NAME=value ...]. The engine state (the bundle registration)
 		/// is kept in BURN_STATE_FOLDER, by default the bundle's folder under the local application
 		/// data "Package Cache".
 		/// </summary>
@@ -33,7 +33,7 @@ namespace Burn
 			var stateFolder = Environment.GetEnvironmentVariable("BURN_STATE_FOLDER");
 			if (string.IsNullOrEmpty(stateFolder))
 				stateFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Package Cache", manifest.BundleId);
-			var log = Path.Combine(Path.GetTempPath(), string.Format("{0}_{1:yyyyMMddHHmmss}.log", manifest.DisplayName.Replace(' ', '_'), DateTime.Now));
+			var log = commandLine.LogFile ?? Path.Combine(Path.GetTempPath(), string.Format("{0}_{1:yyyyMMddHHmmss}.log", manifest.DisplayName.Replace(' ', '_'), DateTime.Now));
 
 			var engine = new BurnEngine(manifest, commandLine, stateFolder, log);
 			Console.WriteLine("Log: " + log);

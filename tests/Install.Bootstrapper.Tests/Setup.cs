@@ -85,7 +85,7 @@ namespace Install.Bootstrapper.Tests
             {
                 if (_engine == null)
                 {
-                    _engine = new BurnEngine(BundleManifest.Load(AppFolder), BurnCommandLine.Parse(_args), StateFolder, Path.Combine(Root, "setup.log")) { StepDelay = 1 };
+                    _engine = new BurnEngine(BundleManifest.Load(AppFolder), BurnCommandLine.Parse(_args), StateFolder, LogFile) { StepDelay = 1 };
                     _engine.Variables.Set("PROGRAMDATAFOLDER", ProgramData);
                     _engine.Variables.Set("TARGETFOLDER", Programs);
                 }
@@ -95,7 +95,7 @@ namespace Install.Bootstrapper.Tests
 
         public string Log
         {
-            get { return File.Exists(Path.Combine(Root, "setup.log")) ? File.ReadAllText(Path.Combine(Root, "setup.log")) : string.Empty; }
+            get { return File.Exists(LogFile) ? File.ReadAllText(LogFile) : string.Empty; }
         }
 
         public BundleRegistration Registration
@@ -114,21 +114,60 @@ namespace Install.Bootstrapper.Tests
                 typeof(Microsoft.Tools.WindowsInstallerXml.Bootstrapper.Engine), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { Engine }, null);
             typeof(BootstrapperApplication).GetProperty("Engine").SetValue(application, engine);
             typeof(BootstrapperApplication).GetProperty("Command").SetValue(application, Engine.CreateCommand());
+            Engine.Application = application;
             return application;
         }
 
         /// <summary>
-        /// A whole run as the engine makes it: the application starts, works and quits; returns
-        /// its exit code.
+        /// A whole run of the setup program as the README starts it (mono Burn.exe ...), on this
+        /// setup's machine: its engine state, registry and program-data folder. Returns the exit
+        /// code the setup reported (the program prints it: a process exit status on Linux keeps
+        /// only its low 8 bits). Each run is its own process, as with the real engine.
         /// </summary>
-        public int Run<T>() where T : BootstrapperApplication, new()
+        public int Exec(params string[] args)
         {
-            return Engine.Run(Host<T>());
+            var arguments = new List<string> { Path.Combine(AppFolder, "Burn.exe"), "/log", LogFile };
+            arguments.AddRange(args);
+            if (!args.Any(x => x.StartsWith("PROGRAMDATAFOLDER=")))
+                arguments.Add("PROGRAMDATAFOLDER=" + ProgramData);
+            if (!args.Any(x => x.StartsWith("INSTALLFOLDER=")))
+                arguments.Add("INSTALLFOLDER=" + InstallFolder);
+
+            var start = new ProcessStartInfo("mono", string.Join(" ", arguments.Select(x => "\"" + x + "\"")))
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true
+            };
+            start.EnvironmentVariables["BURN_STATE_FOLDER"] = StateFolder;
+            start.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(Root, "registry");
+            using (var process = Process.Start(start))
+            {
+                var error = process.StandardError.ReadToEndAsync();
+                var output = process.StandardOutput.ReadToEnd();
+                if (!process.WaitForExit(120000))
+                {
+                    process.Kill();
+                    throw new TimeoutException("The setup did not end.");
+                }
+                var line = output.Split('\n').Select(x => x.Trim()).LastOrDefault(x => x.StartsWith("Exit code: "));
+                if (line == null)
+                    throw new InvalidOperationException("The setup reported no exit code: " + output + error.Result);
+                return int.Parse(line.Substring("Exit code: ".Length));
+            }
         }
 
-        public int Run()
+        /// <summary>
+        /// Where the silent runs install.
+        /// </summary>
+        public string InstallFolder
         {
-            return Run<CmsBootstrapperApplication>();
+            get { return Path.Combine(Programs, "Garvanex"); }
+        }
+
+        public string LogFile
+        {
+            get { return Path.Combine(Root, "setup.log"); }
         }
 
         /// <summary>

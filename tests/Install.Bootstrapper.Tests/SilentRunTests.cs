@@ -1,28 +1,29 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using Microsoft.Win32;
+using Burn;
 using Xunit;
-using static Install.Bootstrapper.Tests.Setup;
 
 namespace Install.Bootstrapper.Tests
 {
     /// <summary>
-    /// Whole runs as the engine makes them (the application's Run: command line, Work, exit code)
-    /// without the wizard: /quiet, NAME=value, and the exit codes the runs end with.
+    /// Whole runs of the setup program (the engine stand-in hosting the CMS setup) without the
+    /// wizard: /quiet, NAME=value, the embedded uninstall of an upgrade, and the exit codes the
+    /// runs end with.
     /// </summary>
     public class SilentRunTests
     {
         [Fact]
         public void QuietInstallInstallsAndExitsWithZero()
         {
-            using (var setup = new Setup("/quiet"))
+            using (var setup = new Setup())
             {
-                Assert.Equal(0, setup.Run());
+                Assert.Equal(0, setup.Exec("/quiet"));
 
-                Assert.NotNull(setup.Registration);
-                using (var key = Registry.LocalMachine.OpenSubKey(ProductKey))
-                    Assert.Equal("Garvanex CMS", key.GetValue("Edition"));
+                var registration = setup.Registration;
+                Assert.Equal(setup.InstallFolder, registration.InstallFolder);
+                Assert.Contains("core", registration.InstalledFeatures);
+                Assert.Contains("Server", registration.InstalledFeatures);
             }
         }
 
@@ -32,22 +33,21 @@ namespace Install.Bootstrapper.Tests
             using (var setup = new Setup())
             {
                 var folder = Path.Combine(setup.Root, "custom place");
-                using (var run = new Setup(setup, "/quiet", "INSTALLFOLDER=" + folder, "PACKAGETYPE=Recording"))
-                {
-                    Assert.Equal(0, run.Run());
 
-                    Assert.Equal(folder, run.Registration.InstallFolder);
-                    Assert.Equal("Central", run.Engine.Variables.Get("PACKAGETYPE"));
-                }
+                Assert.Equal(0, setup.Exec("/quiet", "INSTALLFOLDER=" + folder, "PACKAGETYPE=Recording"));
+
+                Assert.Equal(folder, setup.Registration.InstallFolder);
+                Assert.Contains("Set overridable variable (String) INSTALLFOLDER=" + folder, setup.Log);
+                Assert.Contains("Unable to set non overridable variable PACKAGETYPE", setup.Log);
             }
         }
 
         [Fact]
         public void AVariableGivenTwiceEndsTheRunWith1627()
         {
-            using (var setup = new Setup("/quiet", "LOCALE=1033", "LOCALE=1031"))
+            using (var setup = new Setup())
             {
-                Assert.Equal(1627, setup.Run());
+                Assert.Equal(1627, setup.Exec("/quiet", "LOCALE=1033", "LOCALE=1031"));
                 Assert.Null(setup.Registration);
             }
         }
@@ -55,29 +55,28 @@ namespace Install.Bootstrapper.Tests
         [Fact]
         public void QuietInstallOverANewerVersionExitsWithTheVersionError()
         {
-            using (var setup = new Setup("/quiet"))
+            using (var setup = new Setup())
             {
-                WriteInstalledProduct("Garvanex CMS", "Central", "9.0.0.0");
+                var newer = new BundleRegistration { BundleId = "{00000000-0000-0000-0000-000000000001}", PackageId = "CMSPackage", ProductCode = "{00000000-0000-0000-0000-000000000002}", PackageVersion = new Version(9, 0, 0, 0) };
+                newer.Save(setup.StateFolder);
 
-                Assert.Equal(1638, setup.Run());
-                Assert.Null(setup.Registration);
+                Assert.Equal(1638, setup.Exec("/quiet"));
+                Assert.Equal(new Version(9, 0, 0, 0), setup.Registration.PackageVersion);
             }
         }
 
         [Fact]
-        public void QuietUninstallOfAnUpgradedBundleKeepsLicenceAndConfiguration()
+        public void EmbeddedUninstallOfAnUpgradedBundleKeepsLicenceAndConfiguration()
         {
-            using (var setup = new Setup("/quiet"))
+            using (var setup = new Setup())
             {
-                Assert.Equal(0, setup.Run());
-                using (var run = new Setup(setup, "/uninstall", "/embedded", "-burn.related.upgrade"))
-                {
-                    Assert.Equal(0, run.Run());
+                Assert.Equal(0, setup.Exec("/quiet"));
 
-                    Assert.Null(run.Registration);
-                    Assert.Equal(1L, run.Engine.Variables.Get("KEEPLICENSE"));
-                    Assert.Equal(1L, run.Engine.Variables.Get("KEEPCONFIGURATION"));
-                }
+                Assert.Equal(0, setup.Exec("/uninstall", "/embedded", "-burn.related.upgrade"));
+
+                Assert.Null(setup.Registration);
+                Assert.Contains("Setting numeric variable 'KEEPLICENSE' to value 1", setup.Log);
+                Assert.Contains("Setting numeric variable 'KEEPCONFIGURATION' to value 1", setup.Log);
             }
         }
 
@@ -88,19 +87,15 @@ namespace Install.Bootstrapper.Tests
         {
             using (var setup = new Setup())
             {
-                var folder = Path.Combine(setup.Programs, "Garvanex");
-                Directory.CreateDirectory(folder);
-                var program = Path.Combine(folder, "server");
+                Directory.CreateDirectory(setup.InstallFolder);
+                var program = Path.Combine(setup.InstallFolder, "server");
                 File.Copy("/bin/sleep", program);
                 using (var process = Process.Start(new ProcessStartInfo(program, "60") { UseShellExecute = false }))
                 {
                     try
                     {
-                        using (var run = new Setup(setup, args))
-                        {
-                            Assert.Equal(exitCode, run.Run());
-                            Assert.Contains("PackageId=CMSPackage Files=server (Process Id: " + process.Id + ")", run.Log);
-                        }
+                        Assert.Equal(exitCode, setup.Exec(args));
+                        Assert.Contains("PackageId=CMSPackage Files=server (Process Id: " + process.Id + ")", setup.Log);
                     }
                     finally
                     {

@@ -157,7 +157,7 @@ namespace Install.Bootstrapper.Tests
         {
             using (var setup = new Setup())
             {
-                Assert.Equal(0, setup.Run());
+                Assert.Equal(0, setup.Exec("/quiet"));
                 using (var second = new Setup(setup, "/modify"))
                 {
                     var wizard = second.Wizard();
@@ -181,7 +181,7 @@ namespace Install.Bootstrapper.Tests
         {
             using (var setup = new Setup())
             {
-                Assert.Equal(0, setup.Run());
+                Assert.Equal(0, setup.Exec("/quiet"));
                 using (var second = new Setup(setup, "/uninstall"))
                 {
                     var wizard = second.Wizard();

@@ -13,5 +13,13 @@ namespace Garvanex.Infrastructure.Bindings
         }
 
         public ViewDialogResult Result { get; private set; }
+
+        /// <summary>
+        /// The dialog was closed by accepting it (Exit, OK), not by cancelling.
+        /// </summary>
+        public bool IsAccepted
+        {
+            get { return Result != null && Result; }
+        }
     }
 }

@@ -91,6 +91,51 @@ namespace Garvanex.Infrastructure.Bindings
         }
 
         /// <summary>
+        /// A message under a header: <paramref name="caption"/> titles the window,
+        /// <paramref name="header"/> is the message and <paramref name="text"/> its details.
+        /// </summary>
+        public static DialogResult ShowMessageBox(string caption, string header, string text, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
+        {
+            return ShowMessageBox(caption, header, text, buttons, icon, defaultButton, null, Garvanex.Controls.GarvanexMessageBoxViewModel.MessageBoxMode.Normal, null, false);
+        }
+
+        /// <summary>
+        /// As above, over <paramref name="owner"/>, with the buttons named by
+        /// <paramref name="buttonCaptions"/> (by the result each gives) where given.
+        /// </summary>
+        public static DialogResult ShowMessageBox(string caption, string header, string text, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton,
+            IWin32Window owner, Garvanex.Controls.GarvanexMessageBoxViewModel.MessageBoxMode mode, System.Collections.Generic.IDictionary<DialogResult, string> buttonCaptions, bool showInTaskbar)
+        {
+            using (var dialog = new MessageDialog(header, text, caption ?? DefaultCaption, buttons, icon))
+            {
+                dialog.ShowInTaskbar = showInTaskbar;
+                var dialogButtons = new System.Collections.Generic.List<Button>();
+                CollectButtons(dialog, dialogButtons);
+                foreach (var button in dialogButtons)
+                {
+                    string name;
+                    if (buttonCaptions != null && buttonCaptions.TryGetValue(button.DialogResult, out name))
+                        button.Text = name;
+                }
+                var index = defaultButton == MessageBoxDefaultButton.Button2 ? 1 : defaultButton == MessageBoxDefaultButton.Button3 ? 2 : 0;
+                if (index < dialogButtons.Count)
+                    dialog.AcceptButton = dialogButtons[index];
+                return ShowDialog(dialog, owner);
+            }
+        }
+
+        private static void CollectButtons(Control parent, System.Collections.Generic.List<Button> buttons)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                var button = control as Button;
+                if (button != null && button.DialogResult != DialogResult.None)
+                    buttons.Add(button);
+                CollectButtons(control, buttons);
+            }
+        }
+
+        /// <summary>
         /// Reports an unexpected error with its details; Abort asks to end the program, Ignore to
         /// go on.
         /// </summary>

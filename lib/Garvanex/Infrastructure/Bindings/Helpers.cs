@@ -43,5 +43,14 @@ namespace Garvanex.Infrastructure.Bindings
             }
             context.Post(_ => action(), null);
         }
+
+        /// <summary>
+        /// Stops the list's change notices until the returned object is disposed; with
+        /// <paramref name="reset"/> one Reset notice follows.
+        /// </summary>
+        public static IDisposable SuspendListChangedEvents<T>(this System.ComponentModel.BindingList<T> list, bool reset)
+        {
+            return new Garvanex.Infrastructure.Extensions.BindingListExtensions.Suspension<T>(list, reset);
+        }
     }
 }

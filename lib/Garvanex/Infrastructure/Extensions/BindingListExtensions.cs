@@ -11,18 +11,20 @@ namespace Garvanex.Infrastructure.Extensions
         /// </summary>
         public static IDisposable SuspendListChangedEvents<T>(this BindingList<T> list)
         {
-            return new Suspension<T>(list);
+            return new Suspension<T>(list, true);
         }
 
-        private sealed class Suspension<T> : IDisposable
+        internal sealed class Suspension<T> : IDisposable
         {
             private readonly BindingList<T> _list;
             private readonly bool _raise;
+            private readonly bool _reset;
             private bool _disposed;
 
-            public Suspension(BindingList<T> list)
+            public Suspension(BindingList<T> list, bool reset)
             {
                 _list = list;
+                _reset = reset;
                 _raise = list.RaiseListChangedEvents;
                 list.RaiseListChangedEvents = false;
             }
@@ -32,7 +34,7 @@ namespace Garvanex.Infrastructure.Extensions
                 if (_disposed) return;
                 _disposed = true;
                 _list.RaiseListChangedEvents = _raise;
-                if (_raise) _list.ResetBindings();
+                if (_raise && _reset) _list.ResetBindings();
             }
         }
     }

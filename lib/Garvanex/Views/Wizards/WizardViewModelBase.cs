@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Drawing;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 
@@ -13,9 +14,17 @@ namespace Garvanex.Views.Wizards
     /// closes the wizard when it has none; Exit closes it. DisplayStep is the step the dialog
     /// shows.
     /// </summary>
-    public abstract class WizardViewModelBase : DialogViewModel
+    /// <remarks>
+    /// A wizard is a dialog view model, but its dialog result stays behind the IDialogViewModel
+    /// interface: the setup wizard derived from it uses the name Result for the engine's answers.
+    /// </remarks>
+    public abstract class WizardViewModelBase : ChangeableViewModel, IDialogViewModel
     {
         protected readonly List<WizardStep> _steps = new List<WizardStep>();
+
+        private string _caption;
+        private bool _canClose = true;
+        private ViewDialogResult _result;
 
         private WizardStep _currentStep;
 
@@ -34,6 +43,63 @@ namespace Garvanex.Views.Wizards
 
             ExitCommand = new HardCommand(ExecuteExitCommand);
             RegisterCommand(ExitCommand);
+        }
+
+        public string Caption
+        {
+            get { return _caption; }
+            set { SetProperty(ref _caption, value, "Caption"); }
+        }
+
+        public bool CanClose
+        {
+            get { return _canClose; }
+            set { SetProperty(ref _canClose, value, "CanClose"); }
+        }
+
+        public virtual Bitmap IconBitmap
+        {
+            get { return null; }
+        }
+
+        ViewDialogResult IDialogViewModel.Result
+        {
+            get { return _result; }
+        }
+
+        public bool IsClosed { get; private set; }
+
+        public event EventHandler<ClosingEventArgs> Closing;
+
+        public event EventHandler<ClosedEventArgs> Closed;
+
+        public bool Close(bool isAccepted)
+        {
+            var closing = new ClosingEventArgs(isAccepted);
+            OnClosing(closing);
+            if (closing.Cancel) return false;
+
+            _result = new ViewDialogResult(isAccepted);
+            IsClosed = true;
+            OnClosed(new ClosedEventArgs(_result));
+            return true;
+        }
+
+        public bool Close()
+        {
+            return Close(false);
+        }
+
+        protected virtual void OnClosing(ClosingEventArgs e)
+        {
+            var handler = Closing;
+            if (handler != null) handler(this, e);
+        }
+
+        protected virtual void OnClosed(ClosedEventArgs e)
+        {
+            var handler = Closed;
+            if (handler != null) handler(this, e);
         }
 
         public ICommand NextCommand { get; protected set; }
