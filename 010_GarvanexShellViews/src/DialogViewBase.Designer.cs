@@ -6,11 +6,9 @@ namespace Garvanex.Shell.Views
 
     using Garvanex.Shell;
     using Garvanex.Infrastructure.Bindings;
-    using Garvanex.Infrastructure.Data;
     using Garvanex.Controls.Controls;
     using Garvanex.Data;
     using Garvanex.Controls;
-    using Garvanex.Controls.PropertyGrids;
     using Garvanex.Controls.Helpers;
 
 

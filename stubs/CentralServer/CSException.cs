@@ -61,6 +61,9 @@ namespace CentralServer
             { ServerErrors.DatabaseUpgradeRequired, "The configuration database must be upgraded." },
             { ServerErrors.InvalidFile, "The file is not a valid configuration or backup file." },
             { ServerErrors.NotLicensed, "The licence does not allow this operation." },
+            { ServerErrors.HostUnreachable, "The host did not answer." },
+            { ServerErrors.TooManySessions, "The user has reached the number of simultaneous logins the security policy allows." },
+            { ServerErrors.NotSupported, "The server does not offer this function." },
         };
     }
 }

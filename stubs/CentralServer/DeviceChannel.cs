@@ -58,14 +58,38 @@ namespace CentralServer
 
         public string PosOverlayConfig { get; set; }
 
-        public string GetMotionGrid()
+        public DewarpConfig GetDewarpConfig()
         {
-            return MotionGrid;
+            return ParameterHelper.Deserialize<DewarpConfig>(DewarpConfig);
         }
 
-        public void SetMotionGrid(string grid)
+        public void SetDewarpConfig(DewarpConfig config)
         {
-            MotionGrid = grid;
+            DewarpConfig = ParameterHelper.Serialize(config);
+        }
+
+        public PosOverlayConfig GetPosOverlayConfig()
+        {
+            return ParameterHelper.Deserialize<PosOverlayConfig>(PosOverlayConfig);
+        }
+
+        public void SetPosOverlayConfig(PosOverlayConfig config)
+        {
+            PosOverlayConfig = ParameterHelper.Serialize(config);
+        }
+
+        /// <summary>The stored motion grid; the default grid when none is stored (or its size does not fit its cells).</summary>
+        public CentralServer.MotionGrid GetMotionGrid()
+        {
+            var grid = string.IsNullOrWhiteSpace(MotionGrid) ? null : ParameterHelper.Deserialize<CentralServer.MotionGrid>(MotionGrid);
+            if (grid == null || grid.Width <= 0 || grid.Height <= 0 || grid.DataArray == null || grid.DataArray.Length != grid.Width * grid.Height)
+                return CentralServer.MotionGrid.CreateDefault();
+            return grid;
+        }
+
+        public void SetMotionGrid(CentralServer.MotionGrid grid)
+        {
+            MotionGrid = grid == null ? null : ParameterHelper.Serialize(grid);
         }
     }
 }

@@ -1,9 +1,7 @@
 using Garvanex.Controls.Helpers.StyleControllers;
-using Garvanex.Controls.UiSecurity;
 using Garvanex.Controls;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure;
-using Garvanex.Infrastructure.ViewModels;
 using Garvanex.Wizards.Properties;
 using Garvanex.Controls.Helpers;
 using System.Windows.Forms;

@@ -26,14 +26,14 @@ namespace Garvanex.Wizards.BackupRestore
 			// bindings.
 			base.BindViewModel();
 
-			ControlBindings.AddCommandBinding(_exit, BackupRestoreViewModel.ExitCommand, Infrastructure.Bindings.Commands.BindingOptions.CloseAlways);
+			ControlBindings.AddCommandBinding(_exit, BackupRestoreViewModel.ExitCommand, Garvanex.Infrastructure.Bindings.Commands.BindingOptions.CloseAlways);
 			// Both commands close the wizard, whether exiting or restarting.
-			ControlBindings.AddCommandBinding(_restart, BackupRestoreViewModel.RestartCommand, Infrastructure.Bindings.Commands.BindingOptions.CloseAlways);
+			ControlBindings.AddCommandBinding(_restart, BackupRestoreViewModel.RestartCommand, Garvanex.Infrastructure.Bindings.Commands.BindingOptions.CloseAlways);
 
 			// Recomputed on every ErrorCode change, using the result formatter inside the resource
 			// format.
 			ControlBindings.AddBinding(_description, _description => _description.Text, BackupRestoreViewModel, x => x.ErrorCode,
-				x => string.Format(Resources.BackupFailedViewl_Backup_failed_format, x.FormatWith(UiGlobals.FormaterCollection.ResultFormatter)));
+				x => string.Format(Resources.RestoreFailedView_Restore_failed_format, x.FormatWith(UiGlobals.FormaterCollection.ResultFormatter)));
 		}
 	}
 }

@@ -10,7 +10,6 @@ using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.CommandLine;
 using Garvanex.Infrastructure.Exceptions;
 using Garvanex.Infrastructure.Localization;
-using Garvanex.Infrastructure.Tools.Formatters;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Wizards.BackupRestore;
 using Garvanex.Wizards.ActivationWizard;
@@ -19,7 +18,6 @@ using Garvanex.Wizards.Infrastructure.Tools;
 using Garvanex.Wizards.MigrateArchivesWizard;
 using Garvanex.Wizards.ServerSetupWizard;
 using Ralsavel.Diagnostics;
-using Oem;
 using CentralServer;
 using System.ComponentModel;
 

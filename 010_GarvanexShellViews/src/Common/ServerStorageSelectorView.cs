@@ -1,12 +1,10 @@
 using CentralServer;
 using Garvanex.Controls.Grids.Heplers;
 using Garvanex.Controls.Helpers;
-using Garvanex.Controls.UiGlobals;
+using Garvanex.Controls;
 using Garvanex.Data;
 using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Dialogs;
 using Garvanex.Maps;
-using Garvanex.Shell.Properties.Editors;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.Common {

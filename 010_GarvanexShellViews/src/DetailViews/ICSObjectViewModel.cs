@@ -6,7 +6,6 @@ namespace Garvanex.Shell.Views.DetailViews {
     using Garvanex.Infrastructure.Bindings;
     using Garvanex.Infrastructure.Bindings.Commands;
     using Garvanex.Infrastructure.Utililities;
-    using Garvanex.Shell.Presenters.Model;
 
     /// <summary>
     /// ViewModel диалога подтверждения внесения изменений для объекта Центрального Сервера.
@@ -55,7 +54,7 @@ namespace Garvanex.Shell.Views.DetailViews {
         /// The reload argument says whether the object is read back after the changes are applied.
         /// The result tells the caller whether applying went through.
         /// </summary>
-        bool ApplyChanges(bool reload);
+        bool ApplyChanges(bool reload = true);
     }
 
     /// <summary>
@@ -64,6 +63,7 @@ namespace Garvanex.Shell.Views.DetailViews {
     /// </summary>
     public interface IGarvanexPageViewModel : IViewModel, IErrorSource, IChangeable {
         bool IsValid { get; }
+        Garvanex.Infrastructure.Validation.ValidationResult LastValidationResult { get; }
         event EventHandler StateChanged;
         bool Validate();
         void SetParent(IGarvanexObjectViewModel viewModel);
@@ -94,6 +94,7 @@ namespace Garvanex.Shell.Views.DetailViews {
     /// </summary>
     public enum PageViewType {
         None = 0,
+        Unknown = None,
         Details,
         UserResources,
         UserResources2,
@@ -145,6 +146,7 @@ namespace Garvanex.Shell.Views.DetailViews {
         /// Pages for rule events start here.
         /// </summary>
         UnknownEvent,
+        GenericEvent,
         DigitalInputEvent,
         VcaEvent,
         ExternalServiceEvent,

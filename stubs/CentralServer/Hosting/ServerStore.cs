@@ -44,6 +44,8 @@ namespace CentralServer.Hosting
             var store = new ServerStore(folder, state) { _seedFile = seedFile };
             if (!File.Exists(path))
                 store.Save();
+            else
+                store._loadedWriteTime = File.GetLastWriteTimeUtc(path);
             return store;
         }
 
@@ -68,7 +70,7 @@ namespace CentralServer.Hosting
         }
 
         /// <summary>
-        /// Seed format: { "LocalConfig": {...}, "License": {...}, "DeviceModels": [...],
+        /// Seed format: { "LocalConfig": {...}, "License": {...}, "DeviceModels": [...], "Settings": {...},
         /// "Objects": { "Server": [...], "User": [{ ..., "Password": "..." }], ... } }.
         /// Each key under Objects names a class of the CentralServer namespace.
         /// </summary>
@@ -81,6 +83,8 @@ namespace CentralServer.Hosting
             state.License = seed["License"] != null ? seed["License"].ToObject<License>() : NoPaidFeatures();
             if (seed["DeviceModels"] != null)
                 state.DeviceModels = seed["DeviceModels"].ToObject<List<DeviceModel>>();
+            if (seed["Settings"] != null)
+                state.Settings = seed["Settings"].ToObject<Dictionary<string, string>>();
             var objects = (JObject)seed["Objects"] ?? new JObject();
             foreach (var property in objects.Properties())
             {
@@ -114,24 +118,36 @@ namespace CentralServer.Hosting
             if (File.Exists(path))
                 File.Delete(path);
             File.Move(temp, path);
+            _loadedWriteTime = File.GetLastWriteTimeUtc(path);
         }
 
-        /// <summary>Writes the state file now (for backups of the data folder).</summary>
-        public void Flush()
-        {
-            lock (_sync)
-                Save();
-        }
+        DateTime _loadedWriteTime;
 
-        /// <summary>Reads the state file again (after a restore of the data folder).</summary>
-        public void Reload()
+        /// <summary>
+        /// Another process on this machine (the console and the wizards program share the data folder)
+        /// may have written the state: read it again when the file changed since this store read or wrote it.
+        /// </summary>
+        void ReloadIfChanged()
         {
-            lock (_sync)
+            var path = Path.Combine(_folder, StateFileName);
+            try
             {
-                var path = Path.Combine(_folder, StateFileName);
-                _state = File.Exists(path)
-                    ? JsonConvert.DeserializeObject<StoreState>(File.ReadAllText(path), CsObjectSerializer.Settings)
-                    : Seed(ReadSeedText(_seedFile));
+                if (!File.Exists(path))
+                    return;
+                var written = File.GetLastWriteTimeUtc(path);
+                if (written == _loadedWriteTime)
+                    return;
+                var state = JsonConvert.DeserializeObject<StoreState>(File.ReadAllText(path), CsObjectSerializer.Settings);
+                if (state != null)
+                    _state = state;
+                _loadedWriteTime = written;
+            }
+            catch (IOException)
+            {
+                // The other process is writing it; this store keeps what it has.
+            }
+            catch (JsonException)
+            {
             }
         }
 
@@ -146,6 +162,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 change(_state.LocalConfig);
                 Save();
             }
@@ -160,6 +177,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 _state.License = CsObjectSerializer.Copy(license);
                 Save();
             }
@@ -174,6 +192,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 string value;
                 return _state.Settings.TryGetValue(key, out value) ? value : null;
             }
@@ -183,6 +202,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 _state.Settings[key] = value;
                 Save();
             }
@@ -197,6 +217,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 userId = 0;
                 var user = _state.Objects.OfType<User>()
                     .FirstOrDefault(x => string.Equals(x.Title, userName, StringComparison.OrdinalIgnoreCase));
@@ -206,6 +227,8 @@ namespace CentralServer.Hosting
                 if (!user.Enabled)
                     return ServerErrors.AccountDisabled;
                 userId = user.Id;
+                AddAudit(userId, new[] { "Login " + user.Title }, "SystemEvents", "UserLoggedIn");
+                Save();
                 if (user.Flags.HasFlag(UserFlags.MustChangePassword))
                     return ServerErrors.PasswordChangeRequired;
                 var expiration = GetPolicies().PasswordExpirationPeriod;
@@ -221,6 +244,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 var user = CsObjectSerializer.Copy(_state.Objects.OfType<User>().FirstOrDefault(x => x.Id == userId));
                 if (user != null)
                 {
@@ -237,6 +261,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 var policies = _state.Objects.OfType<Policies>().FirstOrDefault();
                 return policies != null ? policies.GetUserPolicies() : new UserPolicies();
             }
@@ -253,6 +278,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 var user = _state.Objects.OfType<User>().FirstOrDefault(x => x.Id == userId);
                 PasswordRecord record;
                 if (user == null || !_state.Passwords.TryGetValue(userId, out record) || !record.Matches(oldPassword))
@@ -289,6 +315,7 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
+                ReloadIfChanged();
                 var result = new List<ICSObject>();
                 if (request.ObjectTypes.Count == 0)
                 {
@@ -325,13 +352,21 @@ namespace CentralServer.Hosting
         public T Find<T>(int id) where T : class, ICSObject
         {
             lock (_sync)
+            {
+                ReloadIfChanged();
+                ReloadIfChanged();
                 return CsObjectSerializer.Copy(_state.Objects.OfType<T>().FirstOrDefault(x => x.Id == id));
+            }
         }
 
         public IList<T> All<T>()
         {
             lock (_sync)
+            {
+                ReloadIfChanged();
+                ReloadIfChanged();
                 return CsObjectSerializer.Copy(_state.Objects.OfType<T>().ToList());
+            }
         }
 
         static ICSObject Strip(ICSObject csObject)
@@ -354,9 +389,27 @@ namespace CentralServer.Hosting
                     return _state.Objects.OfType<Relation>();
                 case CSObjectTypes.ResourceUser:
                     return _state.Objects.OfType<Permission>();
+                case CSObjectTypes.TimeZone:
+                    return SystemTimeZones();
                 default:
                     var aliased = ObjectTypeMap.Canonical(type);
                     return _state.Objects.Where(x => x.ObjectType == aliased);
+            }
+        }
+
+        /// <summary>The time zones of the server machine, numbered in the order the system lists them.</summary>
+        static IEnumerable<ICSObject> SystemTimeZones()
+        {
+            int id = 1;
+            foreach (var zone in TimeZoneInfo.GetSystemTimeZones())
+            {
+                yield return new TimeZone
+                {
+                    Id = id++,
+                    Title = zone.DisplayName,
+                    StandardName = zone.Id,
+                    BiasMinutes = (int)zone.BaseUtcOffset.TotalMinutes
+                };
             }
         }
 
@@ -395,6 +448,7 @@ namespace CentralServer.Hosting
             var result = new UpdateResult();
             lock (_sync)
             {
+                ReloadIfChanged();
                 var working = CsObjectSerializer.Copy(_state.Objects);
                 var passwords = new Dictionary<int, PasswordRecord>(_state.Passwords);
                 var nextId = _state.NextId;
@@ -414,6 +468,17 @@ namespace CentralServer.Hosting
                 foreach (var item in items)
                     RemapIds(item.Object, result.Map);
 
+                // Only administrators change the configuration.
+                if (items.Count > 0 && !IsAdministrator(userId))
+                {
+                    result.ErrorCode = ServerErrors.AccessDenied;
+                    result.ErrorMessage = CSException.GetErrorMessage(ServerErrors.AccessDenied);
+                    result.Cookie = items[0].Request.Cookie;
+                    result.Map.Clear();
+                    return result;
+                }
+
+                _pendingNextId = nextId;
                 foreach (var item in items)
                 {
                     int error;
@@ -428,10 +493,36 @@ namespace CentralServer.Hosting
                     }
                 }
 
+                // References are checked once the whole batch is applied, so its order does not matter.
+                foreach (var item in items.Where(x => IsDelete(x.Request.OperationType)))
+                {
+                    var id = item.Object.Id;
+                    if (working.Any(x => (x is Device && ((Device)x).ParentId == id) || (x is DeviceChannel && ((DeviceChannel)x).ParentId == id)))
+                    {
+                        result.ErrorCode = ServerErrors.InvalidArgument;
+                        result.ErrorMessage = "The object still has devices or channels; delete them with it.";
+                        result.Cookie = item.Request.Cookie;
+                        result.Map.Clear();
+                        return result;
+                    }
+                }
+                foreach (var item in items.Where(x => !IsDelete(x.Request.OperationType)))
+                {
+                    var message = CheckReferences(working, item.Object);
+                    if (message != null)
+                    {
+                        result.ErrorCode = ServerErrors.InvalidArgument;
+                        result.ErrorMessage = message;
+                        result.Cookie = item.Request.Cookie;
+                        result.Map.Clear();
+                        return result;
+                    }
+                }
+
                 _state.Objects = working;
                 _state.Passwords = passwords;
-                _state.NextId = nextId;
-                AddAudit(userId, items.Select(x => x.Request.OperationType + " " + x.Object.GetType().Name + " " + x.Object.Id));
+                _state.NextId = _pendingNextId;
+                AddAudit(userId, items.Select(x => x.Request.OperationType + " " + x.Object.GetType().Name + " " + x.Object.Id), "ConfigurationActions", "ConfigurationChanged");
                 Save();
             }
             System.Threading.ThreadPool.QueueUserWorkItem(_ =>
@@ -443,7 +534,7 @@ namespace CentralServer.Hosting
             return result;
         }
 
-        void AddAudit(int userId, IEnumerable<string> lines)
+        void AddAudit(int userId, IEnumerable<string> lines, string eventClass, string eventType)
         {
             var id = _state.Audit.Count == 0 ? 1 : _state.Audit.Max(x => x.Id) + 1;
             foreach (var line in lines)
@@ -454,8 +545,8 @@ namespace CentralServer.Hosting
                     Time = DateTime.Now,
                     ServerId = _state.LocalConfig.ServerId,
                     UserId = userId,
-                    Class = "ConfigurationActions",
-                    Event = "ConfigurationChanged",
+                    Class = eventClass,
+                    Event = eventType,
                     Text = line
                 });
             }
@@ -463,10 +554,24 @@ namespace CentralServer.Hosting
                 _state.Audit.RemoveRange(0, _state.Audit.Count - 5000);
         }
 
+        public void AddAudit(int userId, string text, int serverId)
+        {
+            lock (_sync)
+            {
+                ReloadIfChanged();
+                AddAudit(userId, new[] { text }, "OperatorActions", "EventTested");
+                Save();
+            }
+        }
+
         public IList<AuditRecordData> GetAudit()
         {
             lock (_sync)
+            {
+                ReloadIfChanged();
+                ReloadIfChanged();
                 return CsObjectSerializer.Copy(_state.Audit);
+            }
         }
 
         internal static bool IsCreate(RequestOperationType type)
@@ -501,6 +606,28 @@ namespace CentralServer.Hosting
             error = 0;
             message = null;
             var existing = working.FirstOrDefault(x => x.Id == csObject.Id && x.GetType() == csObject.GetType());
+
+            // A plain resource-table row stands for the stored resource with its id: deleting it deletes
+            // that resource, updating it renames it (title, organization).
+            var row = csObject as Resource;
+            if (row != null && !IsCreate(operation))
+            {
+                var target = working.FirstOrDefault(x => x.Id == row.Id && x is CsResource);
+                if (target == null)
+                {
+                    error = ServerErrors.ObjectNotFound;
+                    return false;
+                }
+                if (!IsDelete(operation))
+                {
+                    var renamed = (CsResource)CsObjectSerializer.Copy(target);
+                    renamed.Title = row.Title;
+                    renamed.OrganizationId = row.OrganizationId;
+                    return Apply(working, passwords, operation, renamed, out error, out message);
+                }
+                csObject = target;
+                existing = target;
+            }
 
             if (IsDelete(operation))
             {
@@ -556,6 +683,10 @@ namespace CentralServer.Hosting
                 message = "The relation joins objects that do not exist or cannot be joined.";
                 return false;
             }
+            // A relation that already exists is not stored twice.
+            if (relation != null && IsCreate(operation)
+                && working.OfType<Relation>().Any(x => x.ParentId == relation.ParentId && x.ChildId == relation.ChildId))
+                return true;
 
             var user = csObject as User;
             if (user != null)
@@ -579,6 +710,8 @@ namespace CentralServer.Hosting
                 user.Password = null;
             }
 
+            SyncParentRelation(working, csObject);
+
             if (existing != null)
             {
                 var existingResource = existing as IResource;
@@ -591,6 +724,58 @@ namespace CentralServer.Hosting
                 working.Add(csObject);
             }
             return true;
+        }
+
+        /// <summary>
+        /// A device's server and a channel's device are also its parent relation: the relation follows
+        /// ParentId (added when missing, moved when the parent changes).
+        /// </summary>
+        void SyncParentRelation(List<CsObject> working, CsObject csObject)
+        {
+            int parentId;
+            if (csObject is Device)
+                parentId = ((Device)csObject).ParentId;
+            else if (csObject is DeviceChannel)
+                parentId = ((DeviceChannel)csObject).ParentId;
+            else
+                return;
+            var parentType = csObject is Device ? typeof(Server) : typeof(Device);
+            working.RemoveAll(x => x is Relation && ((Relation)x).ChildId == csObject.Id
+                && ((Relation)x).ParentId != parentId
+                && working.Any(p => p.Id == ((Relation)x).ParentId && p.GetType() == parentType));
+            if (parentId > 0 && !working.OfType<Relation>().Any(x => x.ParentId == parentId && x.ChildId == csObject.Id))
+                working.Add(new Relation(parentId, csObject.Id) { Id = _pendingNextId++ });
+        }
+
+        int _pendingNextId;
+
+        /// <summary>Whether the user is in the built-in Administrators group.</summary>
+        bool IsAdministrator(int userId)
+        {
+            var groups = _state.Objects.OfType<Relation>().Where(x => x.ChildId == userId).Select(x => x.ParentId).ToList();
+            return _state.Objects.OfType<UserGroup>().Any(x => groups.Contains(x.Id) && x.IsSystemObject && x.Title == "Administrators");
+        }
+
+        /// <summary>Null when the objects an object names exist, else why not.</summary>
+        string CheckReferences(List<CsObject> working, CsObject csObject)
+        {
+            var device = csObject as Device;
+            if (device != null)
+            {
+                if (device.ParentId != 0 && !working.OfType<Server>().Any(x => x.Id == device.ParentId))
+                    return "The device's server does not exist.";
+                if (device.ModelId != 0 && !_state.DeviceModels.Any(x => x.Id == device.ModelId))
+                    return "The device model is not known to the server.";
+            }
+            var channel = csObject as DeviceChannel;
+            if (channel != null)
+            {
+                if (channel.ParentId != 0 && !working.OfType<Device>().Any(x => x.Id == channel.ParentId))
+                    return "The channel's device does not exist.";
+                if (channel.ServerId != 0 && !working.OfType<Server>().Any(x => x.Id == channel.ServerId))
+                    return "The channel's server does not exist.";
+            }
+            return null;
         }
 
         static UserPolicies GetPoliciesFrom(List<CsObject> working)
@@ -606,6 +791,174 @@ namespace CentralServer.Hosting
             if (parent == null || child == null || parent.Id == child.Id)
                 return false;
             return RelationTypes.Table.Any(x => x.Parent == parent.Type && x.Child == child.Type);
+        }
+
+        #endregion
+        #region Setup, backup and restore
+
+        /// <summary>Sets the database up for this server: new identity, port and name; resetData starts the objects from the seed again.</summary>
+        public void Initialize(Guid serverGuid, int port, string name, bool resetData)
+        {
+            lock (_sync)
+            {
+                ReloadIfChanged();
+                if (resetData)
+                {
+                    var fresh = Seed(ReadSeedText(_seedFile));
+                    fresh.License = _state.License;
+                    fresh.Audit = _state.Audit;
+                    _state = fresh;
+                }
+                _state.LocalConfig.ServerGuid = serverGuid;
+                _state.LocalConfig.Port = port;
+                _state.LocalConfig.Name = name;
+                _state.LocalConfig.IsConfigured = true;
+                _state.LocalConfig.DatabaseVersion = InformationHelper.CurrentDatabaseVersion;
+                var server = _state.Objects.OfType<Server>().FirstOrDefault(x => x.Id == _state.LocalConfig.ServerId);
+                if (server != null)
+                {
+                    server.ServerGuid = serverGuid;
+                    server.Key = serverGuid.ToString();
+                    server.Title = name;
+                }
+                SetPorts(port, null, null, null);
+                Save();
+            }
+        }
+
+        public void SetServerName(string name)
+        {
+            lock (_sync)
+            {
+                ReloadIfChanged();
+                _state.LocalConfig.Name = name;
+                var server = _state.Objects.OfType<Server>().FirstOrDefault(x => x.Id == _state.LocalConfig.ServerId);
+                if (server != null)
+                    server.Title = name;
+                Save();
+            }
+        }
+
+        public void UpdateConnectionPorts(int? cynotecPort, int? httpPort, int? cynotecPortPublic, int? httpPortPublic)
+        {
+            lock (_sync)
+            {
+                ReloadIfChanged();
+                SetPorts(cynotecPort, httpPort, cynotecPortPublic, httpPortPublic);
+                Save();
+            }
+        }
+
+        void SetPorts(int? cynotecPort, int? httpPort, int? cynotecPortPublic, int? httpPortPublic)
+        {
+            foreach (var connection in _state.Objects.OfType<Connection>().Where(x => x.ResourceId == _state.LocalConfig.ServerId))
+            {
+                if (cynotecPort.HasValue) connection.CynotecPort = cynotecPort.Value;
+                if (httpPort.HasValue) connection.HttpPort = httpPort.Value;
+                if (cynotecPortPublic.HasValue) connection.CynotecPortPublic = cynotecPortPublic.Value;
+                if (httpPortPublic.HasValue) connection.HttpPortPublic = httpPortPublic.Value;
+            }
+        }
+
+        /// <summary>Stores the local server's network (when named) and its connection in it.</summary>
+        public void SaveConnection(string networkName, string address, string publicAddress, int cynotecPort, int httpPort, int cynotecPortPublic, int httpPortPublic)
+        {
+            lock (_sync)
+            {
+                ReloadIfChanged();
+                var serverId = _state.LocalConfig.ServerId;
+                var connection = _state.Objects.OfType<Connection>().FirstOrDefault(x => x.ResourceId == serverId);
+                if (connection == null)
+                {
+                    connection = new Connection { Id = _state.NextId++, ResourceId = serverId };
+                    _state.Objects.Add(connection);
+                }
+                if (!string.IsNullOrEmpty(networkName))
+                {
+                    var network = _state.Objects.OfType<Network>().FirstOrDefault(x => x.Id == connection.NetworkId);
+                    if (network == null)
+                    {
+                        network = new Network { Id = _state.NextId++ };
+                        _state.Objects.Add(network);
+                        connection.NetworkId = network.Id;
+                    }
+                    network.Title = networkName;
+                    network.PublicIp = publicAddress;
+                }
+                connection.Address = string.IsNullOrEmpty(address) ? "localhost" : address;
+                connection.CynotecPort = cynotecPort;
+                connection.HttpPort = httpPort;
+                connection.CynotecPortPublic = cynotecPortPublic;
+                connection.HttpPortPublic = httpPortPublic;
+                _state.LocalConfig.Port = cynotecPort;
+                Save();
+            }
+        }
+
+        /// <summary>The configuration group of a backup: objects, password hashes and id counter.</summary>
+        public string ExportConfiguration()
+        {
+            lock (_sync)
+            {
+                ReloadIfChanged();
+                var configuration = new StoreState
+                {
+                    NextId = _state.NextId,
+                    Objects = _state.Objects,
+                    Passwords = _state.Passwords,
+                    DeviceModels = _state.DeviceModels,
+                    Settings = _state.Settings,
+                    LocalConfig = null,
+                    License = null,
+                    Audit = null
+                };
+                return JsonConvert.SerializeObject(configuration, CsObjectSerializer.Settings);
+            }
+        }
+
+        public string ExportAudit()
+        {
+            lock (_sync)
+            {
+                ReloadIfChanged();
+                ReloadIfChanged();
+                return JsonConvert.SerializeObject(_state.Audit, CsObjectSerializer.Settings);
+            }
+        }
+
+        /// <summary>Replaces the configuration and/or the audit journal (null leaves a group as it is).</summary>
+        public void Import(string configuration, string audit)
+        {
+            StoreState imported = null;
+            List<AuditRecordData> importedAudit = null;
+            try
+            {
+                if (configuration != null)
+                    imported = JsonConvert.DeserializeObject<StoreState>(configuration, CsObjectSerializer.Settings);
+                if (audit != null)
+                    importedAudit = JsonConvert.DeserializeObject<List<AuditRecordData>>(audit, CsObjectSerializer.Settings);
+            }
+            catch (JsonException)
+            {
+                throw new CSException(ServerErrors.InvalidFile);
+            }
+            lock (_sync)
+            {
+                ReloadIfChanged();
+                if (imported != null)
+                {
+                    _state.Objects = imported.Objects ?? new List<CsObject>();
+                    _state.Passwords = imported.Passwords ?? new Dictionary<int, PasswordRecord>();
+                    _state.NextId = imported.NextId;
+                    if (imported.DeviceModels != null)
+                        _state.DeviceModels = imported.DeviceModels;
+                    if (imported.Settings != null)
+                        _state.Settings = imported.Settings;
+                }
+                if (importedAudit != null)
+                    _state.Audit = importedAudit;
+                Save();
+            }
         }
 
         #endregion

@@ -3,6 +3,7 @@
 // StateChanged once per Connect/Abort/Disconnect; a dropped connection reconnects when AutoReconnect is
 // set. The server is in-process: a host that does not resolve to this machine fails with HostNotFound.
 using System;
+using System.Linq;
 using System.Threading;
 using CentralServer.Hosting;
 
@@ -62,6 +63,12 @@ namespace CentralServer.ServerConnection
         public int ServerId { get; private set; }
 
         public ConnectionModules Modules { get; private set; }
+
+        /// <summary>When the current login was made.</summary>
+        public DateTime StartTime { get; private set; }
+
+        /// <summary>What kind of client this connection is (sessions list).</summary>
+        public UserConnectionTypes ConnectionType { get; set; } = UserConnectionTypes.Console;
 
         public AdminSession AdminSession
         {
@@ -218,6 +225,16 @@ namespace CentralServer.ServerConnection
                     result = ServerErrors.ConnectionRefused;
                 if (result == 0)
                     result = server.Store.Authenticate(User, Password, out userId);
+                if (result == 0 || result == ServerErrors.PasswordChangeRequired)
+                {
+                    // A user's own limit of simultaneous logins (-1: none) comes first, then the server-wide one.
+                    var user = server.Store.GetUser(userId);
+                    var limit = user != null && user.Policies != null && user.Policies.NumberOfMultipleLogins > 0
+                        ? user.Policies.NumberOfMultipleLogins
+                        : server.Store.GetPolicies().NumberOfMultipleLogins;
+                    if (limit > 0 && server.Sessions.Count(x => x != this && x.UserId == userId) >= limit)
+                        result = ServerErrors.TooManySessions;
+                }
             }
             catch (CSException ex)
             {
@@ -248,6 +265,8 @@ namespace CentralServer.ServerConnection
                     _isConnected = true;
                     server.ConnectionsDropped -= OnConnectionsDropped;
                     server.ConnectionsDropped += OnConnectionsDropped;
+                    StartTime = DateTime.Now;
+                    server.AddSession(this);
                 }
                 else
                 {
@@ -260,7 +279,10 @@ namespace CentralServer.ServerConnection
         void SetDisconnected()
         {
             if (_server != null)
+            {
                 _server.ConnectionsDropped -= OnConnectionsDropped;
+                _server.RemoveSession(this);
+            }
             _server = null;
             _isConnected = false;
             UserId = 0;

@@ -6,8 +6,8 @@ namespace Garvanex.Shell.Views.BulkEdit.Channel
 
     using Garvanex.Data.Localization;
     using Garvanex.Infrastructure.Bindings;
+    using Garvanex.Infrastructure.Extensions;
     using Garvanex.Infrastructure.Utililities;
-    using Garvanex.Shell.Views.Device;
     using Garvanex.Views;
 
     /// <summary>

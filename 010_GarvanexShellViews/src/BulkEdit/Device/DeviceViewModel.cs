@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using CentralServer;
 using Garvanex.Controls.NavBar;
-using Garvanex.Infrastructure.Bindings.Validation;
 using Garvanex.Infrastructure.Extensions;
 using Garvanex.Infrastructure.Services;
 using Garvanex.Shell.Helpers;
@@ -15,7 +14,6 @@ using Garvanex.Views;
 using Garvanex.Data;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Infrastructure.Bindings;
-using Garvanex.Shell.Views.Domain;
 
 namespace Garvanex.Shell.Views.BulkEdit.Device
 {

@@ -6,8 +6,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
     using CentralServer;
     using Controls;
     using Controls.Helpers;
-    using Data.Localization;
-    using Infrastructure.ViewModel;
+    using Garvanex.Data.Localization;
     using Properties;
 
     /// <summary>

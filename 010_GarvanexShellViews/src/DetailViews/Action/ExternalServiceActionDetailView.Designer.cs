@@ -7,12 +7,11 @@ namespace Garvanex.Shell.Views.DetailViews.Action
     using CentralServer;
     using Garvanex.Controls.Controls;
     using Garvanex.Controls.Helpers;
-    using Garvanex.Controls.Helpers.LookupHelpers;
+    using static Garvanex.Controls.Helpers.LookupHelpers;
     using Garvanex.Controls.UserControls;
     using Garvanex.Data.Localization;
     using Garvanex.Infrastructure.Bindings;
     using Garvanex.Infrastructure.Utililities;
-    using Garvanex.Shell.Popups;
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Controls;
 

@@ -6,8 +6,6 @@ namespace Garvanex.Shell.Views.DetailViews.Action {
     using Garvanex.Shell.Helpers;
     using System;
     using System.Drawing;
-    using Garvanex.Shell.Views.Dialogs;
-    using Garvanex.Shell.Views.DataViews.Results.Support;
 
     /// <summary>
     /// The action's map choice is kept in _map. The "all maps" choice is a composite resource, not
@@ -46,8 +44,8 @@ namespace Garvanex.Shell.Views.DetailViews.Action {
 
         public HighlightOnMapActionDetailViewModel() : base(ActionTypes.HightlightOnMap,
             Infrastructure.Validation.UseOption.Optional) {
-            RegisterProperty(x => x.MapTitle);
-            RegisterProperty(x => x.MapImage);
+            RegisterProperty((HighlightOnMapActionDetailViewModel x) => x.MapTitle);
+            RegisterProperty((HighlightOnMapActionDetailViewModel x) => x.MapImage);
             RegisterCommand(ChangeVideoWallCommand = new HardCommand(ExecuteChangeMapCommand));
 
             // The rule is keyed on MapTitle, so its error shows at the map field, but it checks

@@ -1,11 +1,10 @@
 using CentralServer;
 using Garvanex.Controls.Grids.Heplers;
 using Garvanex.Controls.Helpers;
-using Garvanex.Controls.UiGlobals;
+using static Garvanex.Controls.UiGlobals;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Validation;
 using Garvanex.Views.Grids;
-using Garvanex.Data.Models;
 using DevExpress.XtraGrid;
 
 

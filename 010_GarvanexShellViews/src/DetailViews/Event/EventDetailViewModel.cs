@@ -6,13 +6,11 @@ using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Extensions;
 using Garvanex.Infrastructure.Validation;
-using Garvanex.Reports.ReportProvider;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views;
 using Garvanex.Shell.Views.Common;
 using CentralServer;
-using Garvanex.Reports.ReportProvider;
 
 
 namespace Garvanex.Shell.Views.DetailViews.Event
@@ -37,8 +35,8 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 			TrackChanges(() => _source);
 			TrackChanges(() => ViewTitle);
 
-			RegisterProperty(x => x.SourceImage, false);
-			RegisterProperty(x => x.SourcetTitle, false);
+			RegisterProperty((EventDetailViewModel x) => x.SourceImage, false);
+			RegisterProperty((EventDetailViewModel x) => x.SourcetTitle, false);
 
 			// Validation Rules
 			AddValidationRule(() => EventType, () => this, x => x.EventType != null, x => Resources.EventDetailViewModel_EventTtypeField_Error);

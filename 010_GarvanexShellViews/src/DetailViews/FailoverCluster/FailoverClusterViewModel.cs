@@ -1,6 +1,6 @@
 using CentralServer;
 
-using Garvanex.Globals;
+using static Garvanex.Shell.Globals;
 
 namespace Garvanex.Shell.Views.DetailViews.FailoverCluster
 {

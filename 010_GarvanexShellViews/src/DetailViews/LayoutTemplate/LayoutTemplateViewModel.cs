@@ -3,7 +3,7 @@ using System.Windows;
 
 using CentralServer;
 
-using Garvanex.Globals;
+using static Garvanex.Shell.Globals;
 
 namespace Garvanex.Shell.Views.DetailViews.LayoutTemplate
 {

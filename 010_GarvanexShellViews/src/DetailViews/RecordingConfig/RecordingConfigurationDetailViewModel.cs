@@ -2,7 +2,6 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingConfig
 {
   using Garvanex.Infrastructure.Annotations;
   using Garvanex.Infrastructure.Bindings.Commands;
-  using Garvanex.MvvmRules;
   using Garvanex.Shell.Helpers;
   using Garvanex.Shell.Properties;
   using Garvanex.Shell.Views.Common;
@@ -150,7 +149,7 @@ using CentralServer;
     public void Load(ICSObject resource, ObjectResult response)
     {
       _resource = resource;
-      var asRecordingConfiguration = (RecordingConfig)_resource;
+      var asRecordingConfiguration = (global::CentralServer.RecordingConfig)_resource;
 
       _title = asRecordingConfiguration.Title;
       _maxAmount = asRecordingConfiguration.MaxAmount;
@@ -189,7 +188,7 @@ using CentralServer;
     /// </summary>
     public void Save(ICSObject resource, UpdateRequest request)
     {
-      var asRecordingConfiguration = (RecordingConfig)resource;
+      var asRecordingConfiguration = (global::CentralServer.RecordingConfig)resource;
 
       asRecordingConfiguration.Title = Title;
       asRecordingConfiguration.MaxAmount = MaxAmount;

@@ -11,7 +11,7 @@ using Garvanex.Data.Local;
 using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Utililities.CollectionHelpers;
+using static Garvanex.Infrastructure.Utililities.CollectionHelpers;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Grids;
@@ -244,7 +244,7 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery
 		/// </summary>
 		public void OnProgress(int percent, List<NetworkDevicesSearchDevice> list)
 		{
-			Helpers.Send(_synchronizationContext, () =>
+			Infrastructure.Bindings.Helpers.Send(_synchronizationContext, () =>
 			 {
 				 try
 				 {
@@ -262,7 +262,7 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery
 
 		public void OnComplete(int errorCode, List<NetworkDevicesSearchDevice> list)
 		{
-			Helpers.Send(_synchronizationContext, () =>
+			Infrastructure.Bindings.Helpers.Send(_synchronizationContext, () =>
 			 {
 				 try
 				 {

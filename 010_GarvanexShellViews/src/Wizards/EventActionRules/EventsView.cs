@@ -60,7 +60,7 @@ namespace Garvanex.Shell.Views.Wizards.EventActionRules
 			.AddColumn(c => c.NewColumn<EventGridItem, string>(GridColumnType.Text, Properties.Resources.EventsView_EventsView_ResourceColumn_Caption, 200, x => x.ResourceHtml)
 				.AllowHtmlDraw(UiGlobals.ImageStore16.ImageCollection).SearchWith(Globals.Formatters.HtmlToPlainTextFormatter, null))
 			.AddColumn(c => c.NewColumn(GridColumnType.Text, string.Empty, 32, UnboundColumnType.String).SetFixedWidth().Search(false))
-			.AddColumn(c => c.NewColumn<EventGridItem, string>(GridColumnType.Text, Properties.Resources.EventsView_EventsView_ContentColumn_Caption, 200, x => x.Content)
+			.AddColumn(c => c.NewColumn<EventGridItem, string>(GridColumnType.Text, Properties.Resources.EventsView_EventsView_EventColumn_Caption, 200, x => x.Content)
 				.AllowHtmlDraw(UiGlobals.ImageStore16.ImageCollection));
 	
 
@@ -244,7 +244,7 @@ namespace Garvanex.Shell.Views.Wizards.EventActionRules
 			resources.ApplyResources(this._addButton, "_addButton");
 			this._addButton.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.CommandButton;
             this._addButton.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Enabled;
-			this._addButton.Image = global::Garvanex.Shell.Images.icon_16_add;
+			this._addButton.Image = global::Garvanex.Shell.Properties.Images.icon_16_add;
 			this._addButton.Name = "_addButton";
 			this._addButton.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
 			// 

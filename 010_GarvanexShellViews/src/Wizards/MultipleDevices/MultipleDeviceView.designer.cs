@@ -36,7 +36,7 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices
             _gridViewInfos = new Dictionary<MultipleDeviceGridViewType, ViewInfo>
             {
                 {
-                    MultipleDeviceGridViewType.Devices, new ViewInfo
+                    MultipleDeviceGridViewType.Device, new ViewInfo
                     {
                         Activator = () =>
                         {
@@ -50,7 +50,7 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices
                     }
                 },
                 {
-                    MultipleDeviceGridViewType.Channels, new ViewInfo
+                    MultipleDeviceGridViewType.Channel, new ViewInfo
                     {
                         Activator = () =>
                         {
@@ -78,10 +78,10 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices
                             ViewHeaderControlMode = GarvanexViewHeaderControl.ViewHeaderControlMode.AddWizardMode,
 							IsFormWrapper = false
                         },
-                        Image = Helpers.ImageHelper.GetImage16(Garvanex.Shell.ImageType.AddButton),
+                        Image = Helpers.ImageHelper.GetImage16(Garvanex.ImageType.AddButton),
                         Text = Resources.MultipleDeviceViewType_AddDevices_Text
                     }},
-                {MultipleDeviceViewType.DeviceSettings,
+                {MultipleDeviceViewType.DeviceParameters,
                     new ViewInfo
                     {
                         Activator = () => new ViewWrapper
@@ -94,7 +94,7 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices
                             ViewHeaderControlMode = GarvanexViewHeaderControl.ViewHeaderControlMode.StepWizardMode,
 							IsFormWrapper = false
                         },
-                        Image = Helpers.ImageHelper.GetImage16(Garvanex.Shell.ImageType.NodeList),
+                        Image = Helpers.ImageHelper.GetImage16(Garvanex.ImageType.NodeList),
                         Text = Resources.MultipleDeviceView_DeviceParameters_Text,
                         IsEnabledDelegate = () => ViewModel.Devices.Count > 0,
                         IsVisibleDelegate = () => ViewModel.Devices.Count > 0

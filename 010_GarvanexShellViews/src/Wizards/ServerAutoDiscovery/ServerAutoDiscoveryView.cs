@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 using CentralServer;
 
-using Garvanex.CentralServer.Constants;
+using CentralServer;
 using Garvanex.Controls.Helpers.StyleControllers;
 using Garvanex.Controls.NavBar;
 using Garvanex.Controls.UserControls;
@@ -19,7 +19,7 @@ using Garvanex.Shell.Views.Wizards.ServerAutoDiscovery.Pages.ServerParameters;
 using Garvanex.Views;
 using Garvanex.Views.Grids;
 
-using Images = Garvanex.Shell.Helpers.Images;
+using Images = Garvanex.Shell.Properties.Images;
 using ServerAutoDiscoveryViewResources = Garvanex.Shell.Properties.Resources;
 using ViewHeaderControlMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode;
 
@@ -81,7 +81,7 @@ namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery
             _gridViewInfos = new Dictionary<ServerAutoDiscoveryGridViewType, ViewInfo>
             {
                 {
-                    ServerAutoDiscoveryGridViewType.FindServer,
+                    ServerAutoDiscoveryGridViewType.FoundServers,
                     new ViewInfo
                     {
                         Activator = () => new ViewWrapper

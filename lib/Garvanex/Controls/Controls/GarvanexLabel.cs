@@ -10,10 +10,33 @@ namespace Garvanex.Controls.Controls
         public GarvanexLabel()
         {
             GarvanexControlProperties = new GarvanexControlProperties();
-            GarvanexControlProperties.Changed += (s, e) => ControlStyles.Apply(this, GarvanexControlProperties);
+            GarvanexControlProperties.Changed += (s, e) => Helpers.ControlStyles.Apply(this, GarvanexControlProperties);
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public GarvanexControlProperties GarvanexControlProperties { get; private set; }
+
+        private StyleController _styleController;
+
+        /// <summary>The shared look (font, colours) the label takes; null keeps its own.</summary>
+        [DefaultValue(null)]
+        public StyleController StyleController
+        {
+            get { return _styleController; }
+            set
+            {
+                _styleController = value;
+                if (value == null) return;
+                if (value.Appearance.Font != null) Font = value.Appearance.Font;
+                if (!value.Appearance.ForeColor.IsEmpty) ForeColor = value.Appearance.ForeColor;
+            }
+        }
+
+        /// <summary>
+        /// Whether links in the label's HTML text open (in the system's browser or mail program)
+        /// when clicked.
+        /// </summary>
+        [DefaultValue(false)]
+        public bool OpenHyperlinks { get; set; }
     }
 }

@@ -14,12 +14,10 @@ namespace Garvanex.Infrastructure.Bindings
 
         public ViewDialogResult Result { get; private set; }
 
-        /// <summary>
-        /// The dialog was closed by accepting it (Exit, OK), not by cancelling.
-        /// </summary>
+        /// <summary>Whether the dialog was closed accepted (OK).</summary>
         public bool IsAccepted
         {
-            get { return Result != null && Result; }
+            get { return Result != null && Result.IsSuccess; }
         }
     }
 }

@@ -29,9 +29,43 @@ namespace Garvanex.Infrastructure.Bindings
 
         public event EventHandler StateChanged;
 
-        protected void RegisterCommand(ICommand command)
+        /// <summary>Raised when UpdateState starts, before the registered properties are read again.</summary>
+        public event EventHandler Updating;
+
+        /// <summary>Adds a command NotifyCommands refreshes; returns it.</summary>
+        protected T RegisterCommand<T>(T command) where T : ICommand
         {
             if (command != null && !_commands.Contains(command)) _commands.Add(command);
+            return command;
+        }
+
+        /// <summary>Stops refreshing a command (one that is replaced or no longer offered).</summary>
+        protected void UnregisterCommand(ICommand command)
+        {
+            _commands.Remove(command);
+        }
+
+        /// <summary>Announces every registered property whose value moved, and refreshes the commands.</summary>
+        public void NotifyProperties()
+        {
+            UpdateState();
+        }
+
+        /// <summary>Registers a property of this view model named by x => Property.</summary>
+        protected void RegisterProperty<TValue>(Expression<Func<object, TValue>> property, bool isNotifyChanged = true)
+        {
+            var name = ReflectionHelpers.GetPropertyName(property);
+            var getter = property.Compile();
+            var self = this;
+            var registered = new RegisteredProperty
+            {
+                Name = name,
+                Getter = () => getter(self),
+                IsNotifyChanged = isNotifyChanged,
+            };
+            registered.Value = SafeGet(registered.Getter);
+            _properties.RemoveAll(x => x.Name == name);
+            _properties.Add(registered);
         }
 
         protected IEnumerable<ICommand> Commands
@@ -73,6 +107,39 @@ namespace Garvanex.Infrastructure.Bindings
         /// </summary>
         public virtual void UpdateState()
         {
+            var updating = Updating;
+            if (updating != null) updating(this, EventArgs.Empty);
+            // A property change raised here may lead back to UpdateState (a view model updating its state on every
+            // change): the inner call is not run inside the outer one but makes the outer one read everything once
+            // more (a few times at most, so properties notified on every update cannot loop forever).
+            if (_isUpdatingState)
+            {
+                _isUpdateRequested = true;
+                return;
+            }
+            _isUpdatingState = true;
+            try
+            {
+                var passes = 0;
+                do
+                {
+                    _isUpdateRequested = false;
+                    UpdateStateCore();
+                }
+                while (_isUpdateRequested && ++passes < 3);
+            }
+            finally
+            {
+                _isUpdatingState = false;
+                _isUpdateRequested = false;
+            }
+        }
+
+        private bool _isUpdatingState;
+        private bool _isUpdateRequested;
+
+        private void UpdateStateCore()
+        {
             foreach (var property in _properties.ToArray())
             {
                 var value = SafeGet(property.Getter);
@@ -101,7 +168,33 @@ namespace Garvanex.Infrastructure.Bindings
         /// Like SetProperty, and refreshes the state (commands, registered properties) when the
         /// value changed.
         /// </summary>
-        protected bool SetProperty2<T>(ref T field, T value, string propertyName)
+        /// <summary>Sets a value through its getter and setter (such as a field of a data object) and tells the views.</summary>
+        protected bool SetProperty2<T>(Func<T> getter, Action<T> setter, T value, string propertyName)
+        {
+            if (EqualityComparer<T>.Default.Equals(getter(), value)) return false;
+            setter(value);
+            OnPropertyChanged(propertyName);
+            UpdateState();
+            return true;
+        }
+
+        protected bool SetProperty2<T>(Func<T> getter, Action<T> setter, T value, Expression<Func<T>> property)
+        {
+            return SetProperty2(getter, setter, value, ReflectionHelpers.GetPropertyName(property));
+        }
+
+        protected bool SetProperty2<T>(ref T field, T value, Expression<Func<object, T>> property)
+        {
+            return SetProperty2(ref field, value, ReflectionHelpers.GetPropertyName(property));
+        }
+
+        /// <summary>SetProperty2 under the name of the property it is called from.</summary>
+        protected bool SetField2<T>(ref T field, T value, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
+        {
+            return SetProperty2(ref field, value, propertyName);
+        }
+
+        protected bool SetProperty2<T>(ref T field, T value, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             if (!SetProperty(ref field, value, propertyName)) return false;
             UpdateState();

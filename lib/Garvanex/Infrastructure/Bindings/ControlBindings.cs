@@ -17,7 +17,7 @@ namespace Garvanex.Infrastructure.Bindings
     /// "&lt;Property&gt;Changed" event. Command bindings execute a command on a click and keep the
     /// control's Enabled (or Visible) in step with CanExecute. Clear removes every binding.
     /// </summary>
-    public class ControlBindings
+    public class ControlBindings : ComponentBindings
     {
         private readonly List<IDisposable> _bindings = new List<IDisposable>();
 
@@ -40,7 +40,7 @@ namespace Garvanex.Infrastructure.Bindings
         /// <summary>
         /// Two-way binding of a control property to a view-model property.
         /// </summary>
-        public ControlBindings AddBinding<TControl, TControlValue, TViewModel, TValue>(
+        public BindingBase AddBinding<TControl, TControlValue, TViewModel, TValue>(
             TControl control, Expression<Func<TControl, TControlValue>> controlProperty,
             TViewModel viewModel, Expression<Func<TViewModel, TValue>> viewModelProperty,
             DataSourceUpdateMode updateMode = DataSourceUpdateMode.OnValidation)
@@ -50,9 +50,19 @@ namespace Garvanex.Infrastructure.Bindings
         }
 
         /// <summary>
+        /// Two-way binding of a control property to a value held apart (an ObservableProperty shared by several
+        /// bindings).
+        /// </summary>
+        public BindingBase AddBinding<TControl, TControlValue>(
+            TControl control, Expression<Func<TControl, TControlValue>> controlProperty, ObservableProperty property)
+        {
+            return AddBinding(control, controlProperty, property, x => x.Value, DataSourceUpdateMode.OnPropertyChanged);
+        }
+
+        /// <summary>
         /// Two-way binding with converters in both directions.
         /// </summary>
-        public ControlBindings AddBinding<TControl, TControlValue, TViewModel, TValue>(
+        public BindingBase AddBinding<TControl, TControlValue, TViewModel, TValue>(
             TControl control, Expression<Func<TControl, TControlValue>> controlProperty,
             TViewModel viewModel, Expression<Func<TViewModel, TValue>> viewModelProperty,
             Func<TValue, TControlValue> toControl, Func<TControlValue, TValue> toViewModel)
@@ -64,33 +74,49 @@ namespace Garvanex.Infrastructure.Bindings
         }
 
         /// <summary>
-        /// One-way binding: the control shows the view-model value, converted when a converter
-        /// is given.
+        /// One-way binding computed from the view-model value: the control shows
+        /// <paramref name="converter"/>'s result.
         /// </summary>
-        public ControlBindings AddOneWayBinding<TControl, TControlValue, TViewModel, TValue>(
+        public BindingBase AddBinding<TControl, TControlValue, TViewModel, TValue, TResult>(
             TControl control, Expression<Func<TControl, TControlValue>> controlProperty,
             TViewModel viewModel, Expression<Func<TViewModel, TValue>> viewModelProperty,
-            Func<TValue, TControlValue> converter = null, bool formatting = true)
+            Func<TValue, TResult> converter)
         {
-            Func<object, object> toControl = null;
-            if (converter != null) toControl = x => converter((TValue)ChangeType(x, typeof(TValue)));
-            return Add(new PropertyBinding(control, ReflectionHelpers.GetPropertyPath(controlProperty),
-                viewModel, ReflectionHelpers.GetPropertyPath(viewModelProperty), toControl, null, false));
+            return AddOneWayBinding(control, controlProperty, viewModel, viewModelProperty, converter);
         }
 
-        public ControlBindings AddOneWayBinding<TControl, TControlValue, TViewModel, TValue>(
+        /// <summary>
+        /// One-way binding: the control shows the view-model value. With
+        /// <paramref name="includeNullValues"/> false a null value leaves the control as it is.
+        /// </summary>
+        public BindingBase AddOneWayBinding<TControl, TControlValue, TViewModel, TValue>(
             TControl control, Expression<Func<TControl, TControlValue>> controlProperty,
             TViewModel viewModel, Expression<Func<TViewModel, TValue>> viewModelProperty,
-            bool formatting)
+            bool includeNullValues = true)
         {
-            return AddOneWayBinding(control, controlProperty, viewModel, viewModelProperty, null, formatting);
+            return Add(new PropertyBinding(control, ReflectionHelpers.GetPropertyPath(controlProperty),
+                viewModel, ReflectionHelpers.GetPropertyPath(viewModelProperty), null, null, false, includeNullValues));
+        }
+
+        /// <summary>
+        /// One-way binding: the control shows <paramref name="converter"/>'s result for the
+        /// view-model value.
+        /// </summary>
+        public BindingBase AddOneWayBinding<TControl, TControlValue, TViewModel, TValue, TResult>(
+            TControl control, Expression<Func<TControl, TControlValue>> controlProperty,
+            TViewModel viewModel, Expression<Func<TViewModel, TValue>> viewModelProperty,
+            Func<TValue, TResult> converter, bool includeNullValues = true)
+        {
+            Func<object, object> toControl = x => converter((TValue)ChangeType(x, typeof(TValue)));
+            return Add(new PropertyBinding(control, ReflectionHelpers.GetPropertyPath(controlProperty),
+                viewModel, ReflectionHelpers.GetPropertyPath(viewModelProperty), toControl, null, false, includeNullValues));
         }
 
         /// <summary>
         /// Two-way binding between two objects that raise PropertyChanged (or
         /// "&lt;Property&gt;Changed"), e.g. a selection holder and a view model.
         /// </summary>
-        public ControlBindings AddNotifyPropertyChangedBinding<TSource, TSourceValue, TViewModel, TValue>(
+        public BindingBase AddNotifyPropertyChangedBinding<TSource, TSourceValue, TViewModel, TValue>(
             TSource source, Expression<Func<TSource, TSourceValue>> sourceProperty,
             TViewModel viewModel, Expression<Func<TViewModel, TValue>> viewModelProperty)
         {
@@ -101,7 +127,7 @@ namespace Garvanex.Infrastructure.Bindings
         /// <summary>
         /// Runs <paramref name="action"/> now and whenever the view-model property changes.
         /// </summary>
-        public ControlBindings AddActionBinding<TView, TViewModel, TValue>(
+        public BindingBase AddActionBinding<TView, TViewModel, TValue>(
             TView view, TViewModel viewModel, Expression<Func<TViewModel, TValue>> viewModelProperty,
             Action<TView, TViewModel> action)
         {
@@ -110,10 +136,20 @@ namespace Garvanex.Infrastructure.Bindings
         }
 
         /// <summary>
+        /// Runs <paramref name="action"/> now and whenever the trigger fires (an event of a control).
+        /// </summary>
+        public ControlBindings AddActionBinding<TView>(TView view, EventTrigger trigger, Action<TView, EventTrigger> action)
+        {
+            trigger.Triggered += (s, e) => action(view, trigger);
+            action(view, trigger);
+            return Register(trigger);
+        }
+
+        /// <summary>
         /// Runs <paramref name="action"/> with the target and the property's value now and
         /// whenever it changes.
         /// </summary>
-        public ControlBindings AddActionPropertyBinding<TTarget, TViewModel, TValue>(
+        public BindingBase AddActionPropertyBinding<TTarget, TViewModel, TValue>(
             TTarget target, TViewModel viewModel, Expression<Func<TViewModel, TValue>> viewModelProperty,
             Action<TTarget, TValue> action)
         {
@@ -125,20 +161,29 @@ namespace Garvanex.Infrastructure.Bindings
         /// <summary>
         /// A click on the control executes the command; Enabled (or Visible) follows CanExecute.
         /// </summary>
-        public ControlBindings AddCommandBinding(object control, ICommand command, BindingOptions options = BindingOptions.Default)
+        public UniversalCommandBinding AddCommandBinding(object control, ICommand command, BindingOptions options = BindingOptions.Default)
         {
             return Add(new CommandBinding(control, command, options, () => null));
         }
 
         /// <summary>
-        /// As AddCommandBinding, passing <paramref name="parameter"/> to the command.
+        /// As AddCommandBinding, passing <paramref name="parameter"/> (a value, or a Func&lt;object&gt; read at each
+        /// click) to the command.
         /// </summary>
-        public ControlBindings AddParameterizedCommandBinding(object control, ICommand command, object parameter)
+        public UniversalCommandBinding AddCommandBinding(object control, ICommand command, BindingOptions options, object parameter)
         {
-            return Add(new CommandBinding(control, command, BindingOptions.Default, () => Unwrap(parameter)));
+            return Add(new CommandBinding(control, command, options, () => Unwrap(parameter)));
         }
 
-        public ControlBindings AddParameterizedCommandBinding(object control, ICommand command, BindingOptions options, object parameter)
+        /// <summary>
+        /// As AddCommandBinding, passing <paramref name="parameter"/> to the command.
+        /// </summary>
+        public UniversalCommandBinding AddParameterizedCommandBinding(object control, ICommand command, object param)
+        {
+            return Add(new CommandBinding(control, command, BindingOptions.Default, () => Unwrap(param)));
+        }
+
+        public UniversalCommandBinding AddParameterizedCommandBinding(object control, ICommand command, BindingOptions options, object parameter)
         {
             return Add(new CommandBinding(control, command, options, () => Unwrap(parameter)));
         }
@@ -163,7 +208,7 @@ namespace Garvanex.Infrastructure.Bindings
         /// <summary>
         /// Removes every binding and disposes the registered helpers.
         /// </summary>
-        public void Clear()
+        public override void Clear()
         {
             var bindings = _bindings.ToArray();
             _bindings.Clear();
@@ -171,16 +216,19 @@ namespace Garvanex.Infrastructure.Bindings
                 binding.Dispose();
         }
 
-        private ControlBindings Add(IDisposable binding)
+        private T Add<T>(T binding) where T : BindingBase
         {
+            binding.Owner = this;
             _bindings.Add(binding);
-            return this;
+            return binding;
         }
 
         private static object Unwrap(object parameter)
         {
             var func = parameter as Func<object>;
-            return func != null ? func() : parameter;
+            if (func != null) return func();
+            var observable = parameter as ObservableProperty;
+            return observable != null ? observable.Value : parameter;
         }
 
         /// <summary>
@@ -345,7 +393,7 @@ namespace Garvanex.Infrastructure.Bindings
             action();
         }
 
-        private sealed class PropertyBinding : IDisposable
+        private sealed class PropertyBinding : BindingBase
         {
             private readonly PropertyPath _target;
             private readonly PropertyPath _source;
@@ -354,11 +402,13 @@ namespace Garvanex.Infrastructure.Bindings
             private readonly Func<object, object> _toSource;
             private readonly ChangeListener _sourceListener;
             private readonly ChangeListener _controlListener;
+            private readonly bool _includeNullValues;
             private bool _updating;
 
             public PropertyBinding(object control, string controlPath, object source, string sourcePath,
-                Func<object, object> toControl, Func<object, object> toSource, bool twoWay)
+                Func<object, object> toControl, Func<object, object> toSource, bool twoWay, bool includeNullValues = true)
             {
+                _includeNullValues = includeNullValues;
                 _control = control;
                 _target = new PropertyPath(control, controlPath);
                 _source = new PropertyPath(source, sourcePath);
@@ -381,6 +431,7 @@ namespace Garvanex.Infrastructure.Bindings
                 {
                     var value = _source.GetValue();
                     if (_toControl != null) value = _toControl(value);
+                    if (value == null && !_includeNullValues) return;
                     _target.SetValue(value);
                 }
                 catch (Exception ex)
@@ -422,14 +473,14 @@ namespace Garvanex.Infrastructure.Bindings
                     || inner is ArgumentException || inner is MissingMemberException || inner is NotSupportedException);
             }
 
-            public void Dispose()
+            protected override void DisposeCore()
             {
                 _sourceListener.Dispose();
                 if (_controlListener != null) _controlListener.Dispose();
             }
         }
 
-        private sealed class ActionBinding : IDisposable
+        private sealed class ActionBinding : BindingBase
         {
             private readonly ChangeListener _listener;
 
@@ -440,13 +491,13 @@ namespace Garvanex.Infrastructure.Bindings
                 action();
             }
 
-            public void Dispose()
+            protected override void DisposeCore()
             {
                 _listener.Dispose();
             }
         }
 
-        private sealed class CommandBinding : IDisposable
+        private sealed class CommandBinding : UniversalCommandBinding
         {
             private readonly object _control;
             private readonly ICommand _command;
@@ -456,6 +507,7 @@ namespace Garvanex.Infrastructure.Bindings
             private readonly Delegate _handler;
 
             public CommandBinding(object control, ICommand command, BindingOptions options, Func<object> parameter)
+                : base(control)
             {
                 _control = control;
                 _command = command;
@@ -513,6 +565,7 @@ namespace Garvanex.Infrastructure.Bindings
                 var enabled = !visible || (_options & BindingOptions.Enabled) != 0;
                 if (visible) SetBool("Visible", canExecute);
                 if (enabled) SetBool("Enabled", canExecute);
+                RaiseCallbacks();
             }
 
             private void SetBool(string name, bool value)
@@ -522,7 +575,7 @@ namespace Garvanex.Infrastructure.Bindings
                     property.SetValue(_control, value, null);
             }
 
-            public void Dispose()
+            protected override void DisposeCore()
             {
                 if (_command != null) _command.CanExecuteChanged -= Command_CanExecuteChanged;
                 if (_click != null && _handler != null) _click.RemoveEventHandler(_control, _handler);

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -44,8 +45,11 @@ namespace Garvanex.Infrastructure.Bindings
             get { return Application.ProductName; }
         }
 
-        public static DialogResult ShowError(string text, string information = null, string caption = null)
+        /// <summary>An error; with a title, the title is the header line and the text goes below it.</summary>
+        public static DialogResult ShowError(string text, string information = null, string caption = null, string title = null)
         {
+            if (title != null)
+                return ShowMessage(title, information == null ? text : text + System.Environment.NewLine + information, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
             return ShowMessage(text, information, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
@@ -70,10 +74,14 @@ namespace Garvanex.Infrastructure.Bindings
         /// <summary>
         /// A Yes/No confirmation of an action; closing the window counts as No.
         /// </summary>
+        /// <remarks>
+        /// <paramref name="dialogId"/> names the question among the program's dialogs (a GUID); the question is
+        /// asked every time, as this dialog offers no "do not ask again" answer to remember under it.
+        /// </remarks>
         public static DialogResult ShowConfirmation(string question, string information, string caption,
-            MessageBoxIcon icon = MessageBoxIcon.Question, IWin32Window owner = null)
+            MessageBoxIcon icon = MessageBoxIcon.Question, string dialogId = null)
         {
-            var result = ShowMessage(question, information, caption, MessageBoxButtons.YesNo, icon, owner);
+            var result = ShowMessage(question, information, caption, MessageBoxButtons.YesNo, icon, null);
             return result == DialogResult.Yes ? DialogResult.Yes : DialogResult.No;
         }
 
@@ -91,48 +99,54 @@ namespace Garvanex.Infrastructure.Bindings
         }
 
         /// <summary>
-        /// A message under a header: <paramref name="caption"/> titles the window,
-        /// <paramref name="header"/> is the message and <paramref name="text"/> its details.
+        /// A message with a caption, a header line and a text below it; buttonTexts renames buttons by their result.
         /// </summary>
-        public static DialogResult ShowMessageBox(string caption, string header, string text, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
-        {
-            return ShowMessageBox(caption, header, text, buttons, icon, defaultButton, null, Garvanex.Controls.GarvanexMessageBoxViewModel.MessageBoxMode.Normal, null, false);
-        }
-
-        /// <summary>
-        /// As above, over <paramref name="owner"/>, with the buttons named by
-        /// <paramref name="buttonCaptions"/> (by the result each gives) where given.
-        /// </summary>
-        public static DialogResult ShowMessageBox(string caption, string header, string text, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton,
-            IWin32Window owner, Garvanex.Controls.GarvanexMessageBoxViewModel.MessageBoxMode mode, System.Collections.Generic.IDictionary<DialogResult, string> buttonCaptions, bool showInTaskbar)
+        public static DialogResult ShowMessageBox(string caption, string header, string text,
+            MessageBoxButtons buttons = MessageBoxButtons.OK, MessageBoxIcon icon = MessageBoxIcon.None,
+            MessageBoxDefaultButton defaultButton = MessageBoxDefaultButton.Button1,
+            IDictionary<DialogResult, string> buttonTexts = null)
         {
             using (var dialog = new MessageDialog(header, text, caption ?? DefaultCaption, buttons, icon))
             {
+                dialog.SetButtonTexts(buttonTexts);
+                dialog.SetDefaultButton(defaultButton);
+                return ShowDialog(dialog);
+            }
+        }
+
+        /// <summary>
+        /// As above, over <paramref name="owner"/>, in the given mode and with the buttons renamed
+        /// by <paramref name="buttonTexts"/> (by the result each gives).
+        /// </summary>
+        public static DialogResult ShowMessageBox(string caption, string header, string text, MessageBoxButtons buttons, MessageBoxIcon icon,
+            MessageBoxDefaultButton defaultButton, IWin32Window owner, Garvanex.Controls.GarvanexMessageBoxViewModel.MessageBoxMode mode,
+            IDictionary<DialogResult, string> buttonTexts, bool showInTaskbar)
+        {
+            using (var dialog = new MessageDialog(header, text, caption ?? DefaultCaption, buttons, icon))
+            {
+                dialog.SetButtonTexts(buttonTexts);
+                dialog.SetDefaultButton(defaultButton);
                 dialog.ShowInTaskbar = showInTaskbar;
-                var dialogButtons = new System.Collections.Generic.List<Button>();
-                CollectButtons(dialog, dialogButtons);
-                foreach (var button in dialogButtons)
-                {
-                    string name;
-                    if (buttonCaptions != null && buttonCaptions.TryGetValue(button.DialogResult, out name))
-                        button.Text = name;
-                }
-                var index = defaultButton == MessageBoxDefaultButton.Button2 ? 1 : defaultButton == MessageBoxDefaultButton.Button3 ? 2 : 0;
-                if (index < dialogButtons.Count)
-                    dialog.AcceptButton = dialogButtons[index];
                 return ShowDialog(dialog, owner);
             }
         }
 
-        private static void CollectButtons(Control parent, System.Collections.Generic.List<Button> buttons)
+        /// <summary>
+        /// A question explained by an info (its caption titles the dialog, its heading and text stand under the
+        /// question): Yes or No, and Cancel too when <paramref name="isCancellable"/>.
+        /// </summary>
+        public static DialogResult ShowQuestion(string question, bool isCancellable, Garvanex.Views.GarvanexSimpleInfoViewModel info)
         {
-            foreach (Control control in parent.Controls)
-            {
-                var button = control as Button;
-                if (button != null && button.DialogResult != DialogResult.None)
-                    buttons.Add(button);
-                CollectButtons(control, buttons);
-            }
+            var text = info == null ? null : string.IsNullOrEmpty(info.Heading) ? info.Text : info.Heading + System.Environment.NewLine + info.Text;
+            return ShowMessage(question, text, info != null ? info.Caption : null,
+                isCancellable ? MessageBoxButtons.YesNoCancel : MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+        }
+
+        /// <summary>A message with a caption, a header line and a text below it.</summary>
+        public static DialogResult ShowMessageBox2(string caption, string header, string text,
+            MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            return ShowMessageBox(caption, header, text, buttons, icon);
         }
 
         /// <summary>
@@ -172,15 +186,17 @@ namespace Garvanex.Infrastructure.Bindings
         /// <summary>
         /// Shows <paramref name="view"/> in a dialog window and returns how it ended.
         /// </summary>
-        public static ViewDialogResult ShowDialogView(Control view, bool showInTaskbar = false,
+        /// <summary>Shows a view (a control, or an IView that is one) in a dialog window and returns how it ended.</summary>
+        public static ViewDialogResult ShowDialogView(object view, bool showInTaskbar = false,
             FormStartPosition startPosition = FormStartPosition.CenterParent, Screen screen = null,
-            FormWindowState windowState = FormWindowState.Normal)
+            FormWindowState windowState = FormWindowState.Normal, bool parentOwned = false)
         {
-            using (var dialog = CreateDialog(view, showInTaskbar, startPosition))
+            using (var dialog = CreateDialog((Control)view, showInTaskbar, startPosition))
             {
                 dialog.TargetScreen = screen;
                 dialog.WindowState = windowState;
-                ShowDialog(dialog);
+                // A parent-owned dialog stays above the window it was opened from.
+                ShowDialog(dialog, parentOwned ? Form.ActiveForm : null);
                 return dialog.Result ?? new ViewDialogResult(dialog.DialogResult == DialogResult.OK);
             }
         }

@@ -7,7 +7,7 @@ namespace Garvanex.Infrastructure.Bindings
     /// A view model shown in a dialog: its caption is the window title, Close ends the dialog
     /// (after the Closing handlers agreed) and Result keeps how it ended.
     /// </summary>
-    public abstract class DialogViewModel : ChangeableViewModel, IDialogViewModel
+    public class DialogViewModel : ChangeableViewModel, IDialogViewModel
     {
         private string _caption;
         private bool _canClose = true;
@@ -32,8 +32,11 @@ namespace Garvanex.Infrastructure.Bindings
         /// </summary>
         public virtual Bitmap IconBitmap
         {
-            get { return null; }
+            get { return _iconBitmap; }
+            set { _iconBitmap = value; }
         }
+
+        private Bitmap _iconBitmap;
 
         public ViewDialogResult Result { get; protected set; }
 
@@ -80,6 +83,22 @@ namespace Garvanex.Infrastructure.Bindings
         {
             var handler = Closed;
             if (handler != null) handler(this, e);
+        }
+
+        /// <summary>
+        /// Validates the dialog: its own rules, then what <see cref="OnValidate"/> adds (such as its pages).
+        /// </summary>
+        public override bool Validate()
+        {
+            var isValid = base.Validate();
+            var result = OnValidate();
+            return isValid && (result == null || result.IsValid);
+        }
+
+        /// <summary>What a dialog validates beyond its own rules; valid by default.</summary>
+        protected virtual Garvanex.Infrastructure.Validation.ValidationResult OnValidate()
+        {
+            return new Garvanex.Infrastructure.Validation.ValidationResult(true, new Garvanex.Infrastructure.Validation.ValidationError[0]);
         }
     }
 }

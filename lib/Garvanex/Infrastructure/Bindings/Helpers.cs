@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Threading;
 
 namespace Garvanex.Infrastructure.Bindings
@@ -43,14 +44,38 @@ namespace Garvanex.Infrastructure.Bindings
             }
             context.Post(_ => action(), null);
         }
-
+    
         /// <summary>
-        /// Stops the list's change notices until the returned object is disposed; with
-        /// <paramref name="reset"/> one Reset notice follows.
+        /// Stops the list's change notices until the returned object is disposed; then raises one
+        /// Reset notice when <paramref name="andReset"/> is true.
         /// </summary>
-        public static IDisposable SuspendListChangedEvents<T>(this System.ComponentModel.BindingList<T> list, bool reset)
+        public static IDisposable SuspendListChangedEvents<T>(this BindingList<T> list, bool andReset = true)
         {
-            return new Garvanex.Infrastructure.Extensions.BindingListExtensions.Suspension<T>(list, reset);
+            return new ListChangedSuspension<T>(list, andReset);
+        }
+
+        private sealed class ListChangedSuspension<T> : IDisposable
+        {
+            private readonly BindingList<T> _list;
+            private readonly bool _raise;
+            private readonly bool _reset;
+            private bool _disposed;
+
+            public ListChangedSuspension(BindingList<T> list, bool reset)
+            {
+                _list = list;
+                _reset = reset;
+                _raise = list.RaiseListChangedEvents;
+                list.RaiseListChangedEvents = false;
+            }
+
+            public void Dispose()
+            {
+                if (_disposed) return;
+                _disposed = true;
+                _list.RaiseListChangedEvents = _raise;
+                if (_raise && _reset) _list.ResetBindings();
+            }
         }
     }
 }

@@ -10,12 +10,20 @@ namespace Garvanex.Infrastructure.Bindings
     /// Base of every view model: raises PropertyChanged, and can hold change notices back while
     /// updates are suspended (they are raised together when updates resume).
     /// </summary>
-    public abstract class NotifyPropertyChangedBase : INotifyPropertyChanged
+    public abstract class NotifyPropertyChangedBase : INotifyPropertyChanged, IRaisePropertyChanged
     {
         private int _suspendCount;
         private readonly List<string> _pending = new List<string>();
 
+        private PropertyChangedNotifier _propertyChangedNotifier;
+
         public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>SetField for this view model's fields; the changes are announced as this view model's.</summary>
+        protected PropertyChangedNotifier PropertyChangedNotifier
+        {
+            get { return _propertyChangedNotifier ?? (_propertyChangedNotifier = new PropertyChangedNotifier(OnPropertyChanged)); }
+        }
 
         protected bool IsUpdatesSuspended
         {
@@ -68,7 +76,19 @@ namespace Garvanex.Infrastructure.Bindings
             OnPropertyChanged(ReflectionHelpers.GetPropertyName(property));
         }
 
-        private void RaisePropertyChanged(string propertyName)
+        /// <summary>
+        /// Lets a part of the view model (a child property) announce a change of its owner's property.
+        /// </summary>
+        internal void NotifyPropertyChanged(string propertyName)
+        {
+            OnPropertyChanged(propertyName);
+        }
+
+        /// <summary>
+        /// Raises PropertyChanged now (suspension not looked at); a view model can override it to react to every
+        /// change of its properties.
+        /// </summary>
+        public virtual void RaisePropertyChanged(string propertyName)
         {
             var handler = PropertyChanged;
             if (handler != null) handler(this, new PropertyChangedEventArgs(propertyName));
@@ -78,12 +98,18 @@ namespace Garvanex.Infrastructure.Bindings
         /// Stores the value and raises PropertyChanged when it differs from the field. Returns
         /// whether it changed.
         /// </summary>
-        protected bool SetProperty<T>(ref T field, T value, string propertyName)
+        protected bool SetProperty<T>(ref T field, T value, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             if (EqualityComparer<T>.Default.Equals(field, value)) return false;
             field = value;
             OnPropertyChanged(propertyName);
             return true;
+        }
+
+        /// <summary>SetProperty under the name of the property it is called from.</summary>
+        protected bool SetField<T>(ref T field, T value, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
+        {
+            return SetProperty(ref field, value, propertyName);
         }
 
         protected bool SetProperty<T>(ref T field, T value, Expression<Func<T>> property)

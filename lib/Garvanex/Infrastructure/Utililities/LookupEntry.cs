@@ -24,5 +24,16 @@ namespace Garvanex.Infrastructure.Utililities
 		{
 			return Text;
 		}
+
+		public override bool Equals(object obj)
+		{
+			var other = obj as LookupEntry<T>;
+			return other != null && System.Collections.Generic.EqualityComparer<T>.Default.Equals(Key, other.Key) && Text == other.Text;
+		}
+
+		public override int GetHashCode()
+		{
+			return Key == null ? 0 : System.Collections.Generic.EqualityComparer<T>.Default.GetHashCode(Key);
+		}
 	}
 }

@@ -11,16 +11,13 @@ using Garvanex.Controls.CustomRepositoryItem.Generic;
 using Garvanex.Shell.Views.DetailViews.Map.Editors;
 using Garvanex.Controls;
 using Garvanex.Controls.Helpers;
-using Garvanex.Controls.Grids.Reporting;
 using Garvanex.Shell.Properties;
 using GARVANEX = CentralServer;
-using Garvanex.Shell.Views.DetailViews.Map.Helpers;
 using SharpDX;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.D2D;
 using Garvanex.D2D.Maps.GeoMap;
 using Garvanex.D2D.Maps;
-using Garvanex.Data.Repository;
 using GeoMapData = Garvanex.D2D.Maps.GeoMap.MapData;
 
 namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
@@ -29,7 +26,7 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
     /// User button map object backed by a central server MapItem. It shares the MapItem instance
     /// when cloned.
     /// </summary>
-    public class GarvanexUserButton : UserButton, IGarvanexMapObject
+    public class GarvanexUserButton : D2D.Maps.UserButton, IGarvanexMapObject
     {
         #region  Constructors
 
@@ -86,7 +83,7 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
         public bool Initialize(GeoMapData data, GARVANEX.MapItem mapItem)
         {
             MapItem = mapItem;
-            int count = data.GetAllItems().OfType<UserButton>().Count() + 1;
+            int count = data.GetAllItems().OfType<D2D.Maps.UserButton>().Count() + 1;
             DefaultTitle = String.Format(Garvanex.Shell.Properties.Resources.GarvanexMapData_UserButton_DefaultTitle_Format, count);
             Title = mapItem.LinkedResourceId == 0 ? "" : Conversion.FormatWith(mapItem.LinkedResourceId, Globals.Formatters.ResourceDisplayNameFormatter);
 

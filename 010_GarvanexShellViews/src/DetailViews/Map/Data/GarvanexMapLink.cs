@@ -1,12 +1,10 @@
 using System.Linq;
 
-using Garvanex.Shell.Data.ServerModelHelpers;
+using static Garvanex.Shell.Data.ServerModelHelpers;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Views.Shared;
 
 using CentralServer;
 
-using Garvanex.Controls.Views;
 
 using Garvanex.D2D;
 using Garvanex.D2D.Maps;
@@ -18,7 +16,6 @@ using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.DetailViews.Map.Data
 {
-    using Core;
 
     /// <summary>
     /// Defines a means of navigating between two locations on the same map or different maps.

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Properties;
 using CentralServer;
 using System;
 
@@ -12,7 +11,7 @@ namespace Garvanex.Shell.Helpers
         /// A blank or whitespace device title falls back to the model title. The index is formatted
         /// in only when addIndex is true.
         /// </summary>
-        public static string ComposeDeviceChannelTitle(string modelTitle, string deviceTitle, int index, bool addIndex)
+        public static string ComposeDeviceChannelTitle(this string modelTitle, string deviceTitle, int index, bool addIndex)
         {
             return (!addIndex) ?
                 string.Format(Resources.CsObjectHelpers_ComposeDeviceChannelTitle_NotIndex_Format, !string.IsNullOrWhiteSpace(deviceTitle) ? deviceTitle : modelTitle) :
@@ -116,7 +115,7 @@ namespace Garvanex.Shell.Helpers
         /// Same lookup rules as GetResourceDisplayTitle, but a found resource gives its bare Title,
         /// never with the id appended.
         /// </summary>
-        public static string GetResourceDisplayTitleNoId<T>(IDictionary<int, T> resources, int id, string @default, string missing) where T : IResource
+        public static string GetResourceDisplayTitleNoId<T>(this IDictionary<int, T> resources, int id, string @default, string missing) where T : IResource
         {
             if (id == 0)
             {

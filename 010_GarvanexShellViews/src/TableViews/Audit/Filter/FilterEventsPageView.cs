@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using Garvanex.Controls.Helpers;
+using StyleControllers = Garvanex.Controls.Helpers.StyleControllers;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell.Properties;
 
@@ -32,7 +33,7 @@ namespace Garvanex.Shell.Views.TableViews.Audit.Filter
         {
             base.OnLoad(e);
 
-            _garvanexCaptionLabel.StyleController = Controls.Helpers.Ui.StyleControllers[StyleControllers.Style.LabelDark];
+            _garvanexCaptionLabel.StyleController = Garvanex.Controls.Helpers.Ui.StyleControllers[StyleControllers.Style.LabelDark];
 
             // The designer stops here, before binding touches the view model's lookups.
             if (DesignMode)

@@ -7,12 +7,12 @@ using Garvanex.Data;
 using Garvanex.Infrastructure;
 using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Extensions;
-using Garvanex.Maps;
 using Garvanex.Shell;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views;
 using Garvanex.Shell.Views.BulkEdit.Device;
+using Device = CentralServer.Device;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.TableViews;
@@ -246,7 +246,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Devices
             // is not known at this point.
             if (!CanAddDevices())
             {
-                DialogUtils.ShowWarning(Garvanex.Properties.Resources.DevicesTableViewModel_ExecuteCreateDeviceCommand_TooManyDevices);
+                DialogUtils.ShowWarning(Resources.DevicesTableViewModel_ExecuteCreateDeviceCommand_TooManyDevices);
                 return;
             }
 
@@ -261,7 +261,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Devices
         {
             if (!CanAddDevices())
             {
-                DialogUtils.ShowWarning(Garvanex.Properties.Resources.DevicesTableViewModel_ExecuteCreateDeviceCommand_TooManyDevices);
+                DialogUtils.ShowWarning(Resources.DevicesTableViewModel_ExecuteCreateDeviceCommand_TooManyDevices);
                 return;
             }
 
@@ -282,7 +282,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Devices
         {
             if (!CanAddDevices())
             {
-                DialogUtils.ShowWarning(Garvanex.Properties.Resources.DevicesTableViewModel_ExecuteCreateDeviceCommand_TooManyDevices);
+                DialogUtils.ShowWarning(Resources.DevicesTableViewModel_ExecuteCreateDeviceCommand_TooManyDevices);
                 return;
             }
 

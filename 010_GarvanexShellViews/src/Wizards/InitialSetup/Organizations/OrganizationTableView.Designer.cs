@@ -4,14 +4,12 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using Garvanex.Controls.Buttons;
 using Garvanex.Controls.Editors;
 using Garvanex.Controls.Grids.CustomGrid;
 using Garvanex.Controls.Grids.Heplers;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure.Bindings;
-using Garvanex.Shell.Properties;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.Wizards.InitialSetup.Organizations
@@ -104,7 +102,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.Organizations
             // 
             // _delete
             // 
-            this._delete.Image = global::Garvanex.Shell.Images.icon_16_delete;
+            this._delete.Image = global::Garvanex.Shell.Properties.Images.icon_16_delete;
             this._delete.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SimpleButton;
             this._delete.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ButtonLinkBlue;
             this._delete.DialogResult = System.Windows.Forms.DialogResult.None;
@@ -127,7 +125,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.Organizations
             resources.ApplyResources(this._create, "_create");
             this._create.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SimpleButton;
             this._create.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ButtonLinkCyan;
-            this._create.Image = global::Garvanex.Shell.Images.icon_16_add;
+            this._create.Image = global::Garvanex.Shell.Properties.Images.icon_16_add;
             this._create.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleLeft;
             this._create.Name = "_create";
             // 

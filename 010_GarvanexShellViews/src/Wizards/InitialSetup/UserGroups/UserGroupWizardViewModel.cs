@@ -1,5 +1,6 @@
 using System.Drawing;
 
+using Garvanex.Controls;
 using Garvanex.Controls.NavBar;
 using Garvanex.Data.Local;
 using Garvanex.Infrastructure.Bindings;
@@ -7,7 +8,6 @@ using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Views;
 using System.ComponentModel;
-using Garvanex.Data.Local.Schema;
 
 namespace Garvanex.Shell.Views.Wizards.InitialSetup.UserGroups
 {

@@ -1,0 +1,220 @@
+extern alias activationserver;
+using System;
+using System.IO;
+using ActivationServerHost = activationserver::ActivationServer.ActivationServerHost;
+using CentralServer;
+using Garvanex.Infrastructure.Exceptions;
+using Garvanex.Wizards.ActivationWizard;
+using Xunit;
+
+namespace CYNOTECWizards.Tests
+{
+    /// <summary>
+    /// The licence wizard (LicenseActivationWizardViewModel) on a demo installation without a
+    /// licence, against the activation server stand-in, which refuses every request.
+    /// </summary>
+    [Collection("Local server")]
+    public class LicenceWizardTests
+    {
+        private static void GoTo(LicenseActivationWizardViewModel vm, ActivationType type)
+        {
+            vm.ActivationType = type;
+            vm.NextCommand.Execute(null);
+        }
+
+        [Fact]
+        public void OnlineActivationIsRefusedAndTheFailedPageSaysWhy()
+        {
+            using (new LocalServer("SYS_PT_DEMO"))
+            using (var server = new ActivationServerHost())
+            using (var ui = new UiPump())
+            {
+                server.Start();
+                var vm = new LicenseActivationWizardViewModel();
+                Assert.Equal(ActivationWizardStepViewKind.StartActivation, vm.StepKind);
+
+                GoTo(vm, ActivationType.ActivateOnline);
+                Assert.Equal(ActivationWizardStepViewKind.ActivateOnlineEdit, vm.StepKind);
+                var key = Guid.NewGuid();
+                vm.LicenseKey = key.ToString();
+                vm.ActivateCommand.Execute(null);
+
+                Assert.True(ui.Pump(() => vm.StepKind == ActivationWizardStepViewKind.ActivateOnlineFailed));
+                Assert.Contains(activation.ActivationReply.GetErrorText(activation.RequestError.ActivationRefused), vm.FailureReason);
+                Assert.Equal(key, server.LastRequest.PuId);
+                Assert.Equal("ActivatePurchaseLicense", server.LastRequest.RequestType.ToString());
+                Assert.False(File.Exists(InformationHelper.GetLicenceFilePath()));
+            }
+        }
+
+        [Fact]
+        public void KeyThatIsNotAGuidIsNotSent()
+        {
+            using (new LocalServer("SYS_PT_DEMO"))
+            using (var server = new ActivationServerHost())
+            using (new UiPump())
+            {
+                server.Start();
+                var vm = new LicenseActivationWizardViewModel();
+                GoTo(vm, ActivationType.ActivateOnline);
+                vm.LicenseKey = "not-a-key";
+
+                vm.ActivateCommand.Execute(null);
+
+                Assert.Equal(ActivationWizardStepViewKind.ActivateOnlineEdit, vm.StepKind);
+                Assert.Equal(0, server.RequestCount);
+            }
+        }
+
+        [Fact]
+        public void OfflineImportOfAFileThatIsNoLicenceFails()
+        {
+            using (var local = new LocalServer("SYS_PT_DEMO"))
+            using (var ui = new UiPump())
+            {
+                var file = Path.Combine(local.Folder, "other.lic");
+                File.WriteAllBytes(file, new byte[] { 1, 2, 3 });
+                var vm = new LicenseActivationWizardViewModel();
+                GoTo(vm, ActivationType.ActivateOffline);
+                Assert.Equal(ActivationWizardStepViewKind.ActivateOfflineEdit, vm.StepKind);
+
+                vm.LicenseFilePath = file;
+                vm.ActivateCommand.Execute(null);
+
+                Assert.True(ui.Pump(() => vm.StepKind == ActivationWizardStepViewKind.ActivateOfflineFailed));
+                Assert.False(File.Exists(InformationHelper.GetLicenceFilePath()));
+            }
+        }
+
+        [Fact]
+        public void SystemDataForOfflineActivationIdentifiesThisServer()
+        {
+            using (new LocalServer("SYS_PT_DEMO"))
+            {
+                var data = System.Text.Encoding.UTF8.GetString(new LicenseActivationService().GenerateSystemData());
+
+                Assert.Contains("ServerGuid", data);
+            }
+        }
+
+        [Fact]
+        public void FreeFullHdRequestNeedsTheFormAndIsRefused()
+        {
+            using (new LocalServer("SYS_PT_DEMO"))
+            using (var server = new ActivationServerHost())
+            using (var ui = new UiPump())
+            {
+                server.Start();
+                var vm = new LicenseActivationWizardViewModel();
+                GoTo(vm, ActivationType.RequestFreeFulllHd);
+                Assert.Equal(ActivationWizardStepViewKind.RequestFreeFulllHdEdit, vm.StepKind);
+                Assert.False(vm.ActivateCommand.CanExecute(null));
+
+                var form = vm.RequestFormViewModel;
+                form.Firstname = "Ada";
+                form.LastName = "Lovelace";
+                form.Email = "not an address";
+                Assert.False(vm.ActivateCommand.CanExecute(null));
+                form.Email = "ada@example.org";
+                Assert.True(vm.ActivateCommand.CanExecute(null));
+
+                vm.ActivateCommand.Execute(null);
+
+                Assert.True(ui.Pump(() => vm.StepKind == ActivationWizardStepViewKind.RequestFreeFulllHdFailed));
+                Assert.Equal("ada@example.org", server.LastRequest.FreeFullHdRequestForm.Email);
+                Assert.Equal("RequestCynotecFreeFullHdLicense", server.LastRequest.RequestType.ToString());
+            }
+        }
+
+        [Fact]
+        public void VendorWithTheFreeOfferOpensOnTheRequestForm()
+        {
+            using (new LocalServer("SYS_PT_DEMO", vendor: "FINF"))
+            {
+                var vm = new LicenseActivationWizardViewModel();
+
+                Assert.Equal(ActivationWizardStepViewKind.RequestFreeFulllHdEdit, vm.StepKind);
+            }
+        }
+
+        [Fact]
+        public void EvaluationPageOnlyInforms()
+        {
+            using (new LocalServer("SYS_PT_DEMO"))
+            {
+                var vm = new LicenseActivationWizardViewModel();
+                GoTo(vm, ActivationType.RequestEvaluation);
+
+                Assert.Equal(ActivationWizardStepViewKind.RequestEvaluation, vm.StepKind);
+                Assert.False(vm.ActivateCommand.CanExecute(null));
+            }
+        }
+
+        /// <summary>The one licence the stand-in reads: a free licence shipped beside it.</summary>
+        private static string FreeLicenceFile
+        {
+            get { return Path.Combine(Path.GetDirectoryName(new Uri(typeof(InformationHelper).Assembly.CodeBase).LocalPath), "FreeLicense.lic"); }
+        }
+
+        private static void ImportOffline(LicenseActivationWizardViewModel vm, UiPump ui, string file)
+        {
+            GoTo(vm, ActivationType.ActivateOffline);
+            vm.LicenseFilePath = file;
+            vm.ActivateCommand.Execute(null);
+            Assert.True(ui.Pump(() => vm.StepKind != ActivationWizardStepViewKind.ActivateOfflineActivating));
+        }
+
+        [Fact]
+        public void ImportedLicenceIsManagedAndRemoved()
+        {
+            using (new LocalServer("SYS_PT_DEMO"))
+            using (var ui = new UiPump())
+            {
+                ImportOffline(new LicenseActivationWizardViewModel(), ui, FreeLicenceFile);
+                Assert.True(File.Exists(InformationHelper.GetLicenceFilePath()));
+
+                var vm = new LicenseActivationWizardViewModel();
+                Assert.Equal(ActivationWizardStepViewKind.ManageLicense, vm.StepKind);
+                Assert.Equal("Free", vm.Edition);
+                GoTo(vm, ActivationType.Remove);
+                Assert.Equal(ActivationWizardStepViewKind.RemoveOffline, vm.StepKind);
+                vm.ActivateCommand.Execute(null);
+
+                Assert.True(ui.Pump(() => vm.StepKind == ActivationWizardStepViewKind.RemoveOfflineRemoved));
+                Assert.False(File.Exists(InformationHelper.GetLicenceFilePath()));
+            }
+        }
+
+        [Fact]
+        public void AlteredLicenceFileIsRefused()
+        {
+            using (var local = new LocalServer("SYS_PT_DEMO"))
+            using (var ui = new UiPump())
+            {
+                var altered = Path.Combine(local.Folder, "altered.lic");
+                File.WriteAllText(altered, File.ReadAllText(FreeLicenceFile).Replace("ChannelCount=4", "ChannelCount=64"));
+                var vm = new LicenseActivationWizardViewModel();
+
+                ImportOffline(vm, ui, altered);
+
+                Assert.Equal(ActivationWizardStepViewKind.ActivateOfflineFailed, vm.StepKind);
+                Assert.False(File.Exists(InformationHelper.GetLicenceFilePath()));
+            }
+        }
+
+        [Fact]
+        public void QuickSetupIsOfferedOnlyForARunWithoutSwitchesAndClosesTheWizard()
+        {
+            using (new LocalServer("SYS_PT_DEMO"))
+            {
+                var vm = new LicenseActivationWizardViewModel();
+                Assert.False(vm.StartQuickSetupWizard.CanExecute(null));
+
+                vm.IsStartQuickSetupWizardVisible = true;
+                vm.StartQuickSetupWizard.Execute(null);
+
+                Assert.True(vm.IsClosed);
+            }
+        }
+    }
+}
