@@ -5,7 +5,7 @@ using Garvanex.Controls;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Layouts;
 using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Extensions;
+using Garvanex.Infrastructure.Utililities;
 using Install.Bootstrapper.Properties;
 using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
 

@@ -6,6 +6,7 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.Layouts;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
+using Garvanex.Infrastructure.Utililities;
 using Install.Bootstrapper.Properties;
 
 namespace Install.Bootstrapper.SetupWizard.Pages
