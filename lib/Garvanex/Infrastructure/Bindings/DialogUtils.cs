@@ -115,6 +115,23 @@ namespace Garvanex.Infrastructure.Bindings
         }
 
         /// <summary>
+        /// As above, over <paramref name="owner"/>, in the given mode and with the buttons renamed
+        /// by <paramref name="buttonTexts"/> (by the result each gives).
+        /// </summary>
+        public static DialogResult ShowMessageBox(string caption, string header, string text, MessageBoxButtons buttons, MessageBoxIcon icon,
+            MessageBoxDefaultButton defaultButton, IWin32Window owner, Garvanex.Controls.GarvanexMessageBoxViewModel.MessageBoxMode mode,
+            IDictionary<DialogResult, string> buttonTexts, bool showInTaskbar)
+        {
+            using (var dialog = new MessageDialog(header, text, caption ?? DefaultCaption, buttons, icon))
+            {
+                dialog.SetButtonTexts(buttonTexts);
+                dialog.SetDefaultButton(defaultButton);
+                dialog.ShowInTaskbar = showInTaskbar;
+                return ShowDialog(dialog, owner);
+            }
+        }
+
+        /// <summary>
         /// A question explained by an info (its caption titles the dialog, its heading and text stand under the
         /// question): Yes or No, and Cancel too when <paramref name="isCancellable"/>.
         /// </summary>
