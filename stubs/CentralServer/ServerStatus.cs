@@ -23,7 +23,7 @@ namespace CentralServer
 
         public int DatabaseVersion { get; set; }
 
-        public string ProductVersion { get; set; }
+        public System.Version ProductVersion { get; set; }
 
         public FailoverServerStatus FailoverStatus { get; set; }
 

@@ -11,11 +11,11 @@ namespace CentralServer
 
         public UserConnectionTypes ConnectionType { get; set; }
 
-        public string ProductVersion { get; set; }
+        public System.Version ProductVersion { get; set; }
 
         public string ProductVersionInfo { get; set; }
 
-        public double StartTime { get; set; }
+        public System.DateTime StartTime { get; set; }
 
         public PerformanceServerStatus PerformanceStatus { get; set; }
 
