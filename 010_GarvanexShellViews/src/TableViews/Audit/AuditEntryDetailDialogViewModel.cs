@@ -32,7 +32,7 @@ namespace Garvanex.Shell.Views.TableViews.Audit
         /// <remarks>
         /// Gets the sub category <see cref="Bitmap"/> to be used form the <see cref="ImageType"/> category search log description
         /// </remarks>
-        public override Bitmap IconBitmap { get { return ImageHelper.GetImage16(ImageType.LogEntry); } }
+        public override Bitmap IconBitmap { get { return (Bitmap)ImageHelper.GetImage16(ImageType.LogEntry); } }
 
         public AuditEntryDetailViewModel AuditEntryDetailViewModel { get; private set; }
 

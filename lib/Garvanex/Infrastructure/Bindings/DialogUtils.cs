@@ -72,6 +72,15 @@ namespace Garvanex.Infrastructure.Bindings
         }
 
         /// <summary>
+        /// A question answered Yes or No (or Cancel, when <paramref name="isCancellable"/>). <paramref name="dialogId"/>
+        /// names the question among the program's dialogs; it is asked every time.
+        /// </summary>
+        public static DialogResult ShowQuestion(string question, string information, string caption, bool isCancellable, string dialogId)
+        {
+            return ShowMessage(question, information, caption, isCancellable ? MessageBoxButtons.YesNoCancel : MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+        }
+
+        /// <summary>
         /// A Yes/No confirmation of an action; closing the window counts as No.
         /// </summary>
         /// <remarks>

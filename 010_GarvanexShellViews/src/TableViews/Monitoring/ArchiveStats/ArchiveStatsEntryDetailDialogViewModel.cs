@@ -31,7 +31,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats
         /// <remarks>
         /// Gets the sub category <see cref="Bitmap"/> to be used form the <see cref="ImageType"/> category ArchiveStats search log description
         /// </remarks>
-        public override Bitmap IconBitmap { get { return ImageHelper.GetImage16(ImageType.VideoChannel); } }
+        public override Bitmap IconBitmap { get { return (Bitmap)ImageHelper.GetImage16(ImageType.VideoChannel); } }
 
         public ArchiveStatsEntryDetailViewModel ArchiveStatsEntryDetailViewModel { get; private set; }
 
