@@ -135,6 +135,7 @@ namespace Garvanex
         Wizard,
         WorkstationAlert,
         freefullhd,
-        hiddenkey
+        hiddenkey,
+        utility_16x16
     }
 }

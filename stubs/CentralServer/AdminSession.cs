@@ -398,7 +398,7 @@ namespace CentralServer
                     ObjectId = server.Id,
                     ConnectionResult = local ? 0 : ServerErrors.HostUnreachable,
                     InstalationState = state,
-                    ProductVersion = local ? store.LocalConfig.ProductVersion : null,
+                    ProductVersion = local ? new Version(store.LocalConfig.ProductVersion) : null,
                 });
             }
             return status;
@@ -446,11 +446,23 @@ namespace CentralServer
             }
         }
 
-        /// <summary>Lens profiles the server offers for a dewarping type (its settings "Lenses.<type number>").</summary>
-        public List<string> GetLensList(DewarpTypes type)
+        /// <summary>Lens profiles the server offers for a dewarping type (its settings "Lenses.<type number>":
+        /// titles separated by ';', numbered from 1 in that order, or "id=title" entries).</summary>
+        public List<LensProfile> GetLensList(DewarpTypes type)
         {
             var text = Store.GetSetting("Lenses." + (int)type);
-            return text != null ? text.Split(';').ToList() : new List<string>();
+            var result = new List<LensProfile>();
+            if (string.IsNullOrEmpty(text)) return result;
+            foreach (var entry in text.Split(';'))
+            {
+                var eq = entry.IndexOf('=');
+                int id;
+                if (eq > 0 && int.TryParse(entry.Substring(0, eq), out id))
+                    result.Add(new LensProfile { Id = id, Title = entry.Substring(eq + 1) });
+                else
+                    result.Add(new LensProfile { Id = result.Count + 1, Title = entry });
+            }
+            return result;
         }
 
         DeviceModel ModelOf(DeviceChannel channel)
@@ -493,12 +505,13 @@ namespace CentralServer
         }
 
         /// <summary>The server's own property dialog of a channel: a native dialog the stand-in does not have.</summary>
-        public void ShowChannelProperties(IntPtr owner, string title, int channelId)
+        public void ShowChannelProperties(int owner, string title, int channelId)
         {
             throw new CSException(ServerErrors.NotSupported);
         }
 
-        public void ShowServerVcaLicenseProperties(int owner, string title, int serverId)
+        /// <summary>The server's own VCA license dialog (of the server this session is connected to); true when it was confirmed.</summary>
+        public bool ShowServerVcaLicenseProperties(int owner, string title)
         {
             throw new CSException(ServerErrors.NotSupported);
         }

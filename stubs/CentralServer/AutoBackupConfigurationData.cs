@@ -11,9 +11,9 @@ namespace CentralServer
 
         public double PreferredTime { get; set; }
 
-        public double LastTime { get; set; }
+        public System.DateTime LastTime { get; set; }
 
-        public double NextTime { get; set; }
+        public System.DateTime NextTime { get; set; }
 
         public int LastError { get; set; }
     }

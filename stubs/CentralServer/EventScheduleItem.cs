@@ -7,8 +7,9 @@ namespace CentralServer
 
         public int ResourceId { get; set; }
 
-        public double TimeFrom { get; set; }
+        /// <summary>Seconds since the start of the week (Sunday 00:00), server time.</summary>
+        public int TimeFrom { get; set; }
 
-        public double TimeTo { get; set; }
+        public int TimeTo { get; set; }
     }
 }

@@ -1,5 +1,6 @@
 // Stand-in for the central server client library's ExternalService: an external system events come from and actions go to.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace CentralServer
 {
@@ -17,8 +18,10 @@ namespace CentralServer
 
         public List<ExternalServiceEventData> Events { get; set; } = new List<ExternalServiceEventData>();
 
-        public List<ExternalServiceActionData> GetTargetActionList() { return CsObjectSerializer.Copy(Actions ?? new List<ExternalServiceActionData>()); }
+        /// <summary>The actions the service offers, as id and title.</summary>
+        public List<TitleIdPair> GetTargetActionList() { return (Actions ?? new List<ExternalServiceActionData>()).Select(x => new TitleIdPair { Id = x.Id, Title = x.Title }).ToList(); }
 
-        public List<ExternalServiceEventData> GetTargetEventList() { return CsObjectSerializer.Copy(Events ?? new List<ExternalServiceEventData>()); }
+        /// <summary>The events the service raises, as id and title.</summary>
+        public List<TitleIdPair> GetTargetEventList() { return (Events ?? new List<ExternalServiceEventData>()).Select(x => new TitleIdPair { Id = x.Id, Title = x.Title }).ToList(); }
     }
 }

@@ -19,9 +19,9 @@ namespace CentralServer
 
         public int ProductArchitecture { get; set; }
 
-        public string ProductVersion { get; set; }
+        public System.Version ProductVersion { get; set; }
 
-        public string TargetVersion { get; set; }
+        public System.Version TargetVersion { get; set; }
 
         public int Progress { get; set; }
 

@@ -9,6 +9,6 @@ namespace CentralServer
 
         public int TargetArhitecture { get; set; }
 
-        public string TargetVersion { get; set; }
+        public System.Version TargetVersion { get; set; }
     }
 }

@@ -9,8 +9,10 @@ namespace CentralServer
 
         public int RecordingProfileResourceId { get; set; }
 
-        public double Time { get; set; }
+        /// <summary>Seconds since the start of the week (Sunday 00:00), server time.</summary>
+        public int Time { get; set; }
 
-        public const double FieldTimeMax = 7.0;
+        /// <summary>The seconds of a week: Time lies below it.</summary>
+        public const int FieldTimeMax = 604800;
     }
 }

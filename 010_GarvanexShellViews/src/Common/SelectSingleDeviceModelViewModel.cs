@@ -25,6 +25,12 @@ namespace Garvanex.Shell.Views.Common
 
 	public class ModelSelectorViewModel : SingleItemSelectorViewModel<DeviceModel>
 	{
+		/// <summary>The models modelSelector accepts, with none preselected.</summary>
+		public ModelSelectorViewModel(Func<DeviceModel, bool> modelSelector)
+			: this(Guid.Empty, modelSelector)
+		{
+		}
+
 		/// <summary>
 		/// Lists only cached models accepted by modelSelector, sorted by vendor then title, with
 		/// current preselected.

@@ -23,6 +23,15 @@ namespace Garvanex.Shell.Views.Common {
     }
 
     public class ServerStorageSelectorViewModel : SingleItemSelectorViewModel<ServerStorage> {
+        /// <param name="isEditable">Offers edit and delete of the listed storages.</param>
+        public ServerStorageSelectorViewModel(bool isEditable, System.Func<System.Collections.Generic.IEnumerable<ServerStorage>> getItems)
+            : base(getItems) {
+            if (isEditable) {
+                EditCommand = new Garvanex.Infrastructure.Bindings.Commands.HardCommand(ExecuteEditCommand, CanExecuteEditCommand);
+                DeleteCommand = new Garvanex.Infrastructure.Bindings.Commands.HardCommand(ExecuteDeleteCommand, CanExecuteDeleteCommand);
+            }
+        }
+
         /// <summary>
         /// Without a selection, or for a system object, edit and delete are both disabled.
         /// </summary>

@@ -14,6 +14,22 @@ namespace Garvanex.Shell.Views.Common {
 			RefreshData();
 		}
 
+		/// <param name="updateFlags">The definitions refreshed before the list is read (kept for the caller; None: the cache as it is).</param>
+		public SingleItemSelectorViewModel(Func<IEnumerable<T>> getObjectsDelegate, UpdateDefinitionsFlags updateFlags)
+			: this(getObjectsDelegate) {
+			UpdateFlags = updateFlags;
+		}
+
+		/// <param name="currentKey">The key of the item the caller has now (Guid.Empty: none); the caller may still set Current.</param>
+		public SingleItemSelectorViewModel(Func<IEnumerable<T>> getObjectsDelegate, Guid currentKey, UpdateDefinitionsFlags updateFlags)
+			: this(getObjectsDelegate, updateFlags) {
+			CurrentKey = currentKey;
+		}
+
+		public UpdateDefinitionsFlags UpdateFlags { get; private set; }
+
+		public Guid CurrentKey { get; private set; }
+
 		protected void RefreshData() {
 			// Refilling with events suspended avoids one list-change notification per added item.
 			using (Garvanex.Infrastructure.Bindings.Helpers.SuspendListChangedEvents(Items, true)) {

@@ -112,7 +112,7 @@ namespace Garvanex.Shell.Views.Common
         /// null when the call threw a GarvanexException. Otherwise it returns the result, which may
         /// carry a nonzero ErrorCode.
         /// </summary>
-        public static UpdateResult UpdateObjects(UpdateRequest request)
+        public static UpdateResult UpdateObjects(this UpdateRequest request)
         {
             try
             {
@@ -257,7 +257,7 @@ namespace Garvanex.Shell.Views.Common
             return null;
         }
 
-        public static CsObjectViewDialogResult EditCSObject(ICSObject csObject, bool showInTaskbar = false, FormStartPosition formStartPosition = FormStartPosition.CenterParent, Screen screen = null)
+        public static CsObjectViewDialogResult EditCSObject(this ICSObject csObject, bool showInTaskbar = false, FormStartPosition formStartPosition = FormStartPosition.CenterParent, Screen screen = null)
         {
             ServerModelHelpers.CsObjectUiInfo info = ServerModelHelpers.GetCsObjectInfo(csObject.GetType());
             if (info.DefaultViewType != null)
@@ -369,7 +369,7 @@ namespace Garvanex.Shell.Views.Common
         }
 
         // Returns the main stream channels of a server, but not the targetChannel itself, nor any audio sources.
-        public static bool SelectChannelAudioSource(ref IResource resource, DeviceChannel targetChannel, bool allowNone, string caption = null)
+        public static bool SelectChannelAudioSource(ref IResource resource, DeviceChannel targetChannel, bool allowNone = true, string caption = null)
         {
 
             IEnumerable<IResource> GetAudioSourceCandidates()
@@ -702,7 +702,7 @@ namespace Garvanex.Shell.Views.Common
                                          null);
         }
 
-        public static bool SelectServerForDevice(ref IResource resource, bool allowNone, bool refresh)
+        public static bool SelectServerForDevice(ref IResource resource, bool allowNone = true, bool refresh = false)
         {
             // Failover nodes and redundant-archive servers cannot hold devices.
             Func<Server, bool> predicate = s => !s.IsFailoverNode() && !ServerHelpers.HasRole(s, ServerRoles.RedundantArchive);

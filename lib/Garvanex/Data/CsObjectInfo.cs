@@ -40,6 +40,15 @@ namespace Garvanex.Data
 
         public bool IsNewAllowed { get; set; }
 
+        /// <summary>The caption of the command that creates an object of the kind ("New " and the kind's name unless set).</summary>
+        public string NewItemCommandTitle
+        {
+            get { return _newItemCommandTitle ?? string.Format("New {0}", Name); }
+            set { _newItemCommandTitle = value; }
+        }
+
+        private string _newItemCommandTitle;
+
         public IEntityMap CreateEntityMap()
         {
             if (Type == null)

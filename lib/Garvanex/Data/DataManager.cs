@@ -17,7 +17,7 @@ namespace Garvanex.Data
         {
             _connection = connection;
             _adminSession = connection.AdminSession;
-            ConfigurationManager = _adminSession != null ? new ConfigurationManager(_adminSession) : null;
+            ConfigurationManager = _adminSession != null ? new ConfigurationManager(_adminSession, connection.Modules != null ? connection.Modules.Configuration : null) : null;
         }
 
         public ConfigurationManager ConfigurationManager { get; private set; }
@@ -64,10 +64,11 @@ namespace Garvanex.Data
         }
 
         /// <summary>The object as the server has it now (null when the server no longer has it).</summary>
-        public T LoadObject<T>(T csObject) where T : ICSObject
+        public T LoadObject<T>(ICSObject csObject) where T : ICSObject
         {
+            // The caller may hand a resource row (IResource) for the object; the kind asked for is T's.
             var request = new ObjectRequestEx();
-            request.ObjectTypes.Add(csObject.ObjectType);
+            request.ObjectTypes.Add(ServerDataExtensions.GetCsObjectType<T>());
             foreach (var value in GetObjects(request).GetCsObjects<T>())
                 if (value.Id == csObject.Id)
                     return value;

@@ -38,6 +38,12 @@ namespace Garvanex.Data
             return new CsObjectInfo(resourceType.ToCSObjectTypes());
         }
 
+        /// <summary>Whether the resource type is a group of resources (DeviceGroup, MapGroup, ...).</summary>
+        public static bool GetIsGroup(this ResourceType resourceType)
+        {
+            return resourceType.ToString().EndsWith("Group", StringComparison.Ordinal);
+        }
+
         /// <summary>The object kind of a resource type (the kind of the same name; Resource when there is none).</summary>
         public static CSObjectTypes ToCSObjectTypes(this ResourceType resourceType)
         {

@@ -31,7 +31,7 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalServiceGroup
             ViewInfos.Add(PageViewType.Details, new ViewInfo
             {
                 Text = Garvanex.Shell.Properties.Resources.ExternalServiceGroupView_Text,
-                Image = Garvanex.Shell.Helpers.ImageHelper.GetImage16(Garvanex.Shell.Helpers.ImageType.hiddenkey),
+                Image = Garvanex.Shell.Helpers.ImageHelper.GetImage16(Garvanex.ImageType.hiddenkey),
                 Activator = () => new ViewWrapper
                 {
                     View = new ExternalServiceGroupDetailView

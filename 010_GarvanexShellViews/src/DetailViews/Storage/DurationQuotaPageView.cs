@@ -233,7 +233,7 @@ namespace Garvanex.Shell.Views.DetailViews.Storage
     {
       Parent = parent;
       // The unit lookup offers only Days.
-      DateIntervals = new BindingList<Infrastructure.Utililities.LookupEntry<DateInterval>>(EnumHelpers.GetEnumValues<DateInterval>().Where(x => x == DateInterval.Days).ToLookupEntries().ToList());
+      DateIntervals = new BindingList<Infrastructure.Utililities.LookupEntry<DateInterval>>(Infrastructure.Utililities.EnumHelpers.GetEnumValues<DateInterval>().Where(x => x == DateInterval.Days).ToLookupEntries().ToList());
     }
 
     public StorageViewModel Parent { get; private set; }

@@ -41,13 +41,13 @@ namespace Garvanex.Controls.Controls
         public bool HandleNotInList { get; set; }
 
         /// <summary>Shows source (lookup entries) in the list, with the empty and not-in-list handling set.</summary>
-        public void BindLookupEditSource(System.Collections.IEnumerable source)
+        public LookupHelpers.RepositoryItemLookUpEditManager BindLookupEditSource(System.Collections.IEnumerable source)
         {
             if (_manager == null) _manager = new LookupHelpers.RepositoryItemLookUpEditManager(Properties);
             var text = Properties.NullText ?? string.Empty;
             if (HandleEmptyText) _manager.HandleEmpty(null, text);
             if (HandleNotInList) _manager.HandleNotInList(text);
-            _manager.BindLookupEditSource(source);
+            return _manager.BindLookupEditSource(source);
         }
 
         protected override void Dispose(bool disposing)

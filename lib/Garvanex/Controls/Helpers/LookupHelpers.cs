@@ -52,6 +52,14 @@ namespace Garvanex.Controls.Helpers
             manager.BindLookupEditSource(source);
             return manager;
         }
+
+        /// <summary>
+        /// The same with the source first (a lookup list binding itself to an editor).
+        /// </summary>
+        public static RepositoryItemLookUpEditManager BindLookupEditSource(this IEnumerable source, RepositoryItemLookUpEdit properties)
+        {
+            return properties.BindLookupEditSource(source);
+        }
     
 
         // Nested: callers name it LookupHelpers.RepositoryItemLookUpEditManager or import it with using static.
@@ -68,6 +76,7 @@ namespace Garvanex.Controls.Helpers
             private object _emptyValue;
             private string _emptyText;
             private string _notInListText;
+            private Func<object, string> _notInListTextOf;
 
             public RepositoryItemLookUpEditManager(RepositoryItemLookUpEdit properties)
             {
@@ -96,7 +105,7 @@ namespace Garvanex.Controls.Helpers
                 public string DisplayText { get; set; }
             }
 
-            public RepositoryItemLookUpEditManager HandleEmpty(object emptyValue, string text = "")
+            public RepositoryItemLookUpEditManager HandleEmpty(object emptyValue = null, string text = "")
             {
                 _emptyHandled = true;
                 _emptyValue = emptyValue;
@@ -108,6 +117,15 @@ namespace Garvanex.Controls.Helpers
             public RepositoryItemLookUpEditManager HandleNotInList(string text)
             {
                 _notInListText = text;
+                Apply();
+                return this;
+            }
+
+            /// <summary>A value the list does not hold shows the text <paramref name="textOf"/> makes of it.</summary>
+            /// <remarks>The trailing optional parameter leaves HandleNotInList(null) to the text overload.</remarks>
+            public RepositoryItemLookUpEditManager HandleNotInList(Func<object, string> textOf, bool perValue = true)
+            {
+                _notInListTextOf = textOf;
                 Apply();
                 return this;
             }
@@ -136,6 +154,7 @@ namespace Garvanex.Controls.Helpers
                         handler(this, e);
                         if (e.DisplayText != null) return e.DisplayText;
                     }
+                    if (_notInListTextOf != null) return _notInListTextOf(value) ?? string.Empty;
                     return _notInListText ?? string.Empty;
                 }
                 return _properties.GetDisplayText(value);
@@ -145,6 +164,7 @@ namespace Garvanex.Controls.Helpers
             {
                 _emptyHandled = false;
                 _notInListText = null;
+                _notInListTextOf = null;
                 _properties.NullText = _originalNullText;
             }
 

@@ -13,7 +13,7 @@ namespace Garvanex.Infrastructure.Bindings
     /// TrackChanges remembers fields whose current values GetHasChanges compares with the values
     /// taken at the last ResetChanges.
     /// </summary>
-    public abstract class ChangeableViewModel : CommandViewModel, IDataErrorInfo
+    public abstract class ChangeableViewModel : CommandViewModel, IDataErrorInfo, Garvanex.Infrastructure.Utililities.IChangeable
     {
         private readonly List<ValidationRule> _rules = new List<ValidationRule>();
         private readonly Dictionary<string, string> _errors = new Dictionary<string, string>();
@@ -39,6 +39,36 @@ namespace Garvanex.Infrastructure.Bindings
         /// <paramref name="message"/> gives the text shown beside the property otherwise.
         /// </summary>
         public void AddValidationRule<TOwner, TProperty>(Expression<Func<TProperty>> property, Func<TOwner> owner, Func<TOwner, bool> rule, Func<TOwner, string> message)
+        {
+            var name = ReflectionHelpers.GetPropertyName(property);
+            _rules.Add(new ValidationRule
+            {
+                PropertyName = name,
+                IsValid = () => rule(owner()),
+                Message = () => message(owner()),
+            });
+        }
+
+        /// <summary>
+        /// The same for rules written on the view model itself: <paramref name="owner"/> picks the object the rule
+        /// and message read from this view model (x =&gt; x). The picked object is dynamic, so the rule may name
+        /// the view model's own members.
+        /// </summary>
+        public void AddValidationRule<TProperty>(Expression<Func<TProperty>> property, Func<dynamic, dynamic> owner, Func<dynamic, bool> rule, Func<dynamic, string> message)
+        {
+            var name = ReflectionHelpers.GetPropertyName(property);
+            _rules.Add(new ValidationRule
+            {
+                PropertyName = name,
+                IsValid = () => rule(owner(this)),
+                Message = () => message(owner(this)),
+            });
+        }
+
+        /// <summary>
+        /// The same with the property named on the owner (a rule a property model keeps under its Text, say).
+        /// </summary>
+        public void AddValidationRule<TOwner, TProperty>(Expression<Func<TOwner, TProperty>> property, Func<TOwner> owner, Func<TOwner, bool> rule, Func<TOwner, string> message)
         {
             var name = ReflectionHelpers.GetPropertyName(property);
             _rules.Add(new ValidationRule
@@ -180,6 +210,20 @@ namespace Garvanex.Infrastructure.Bindings
             return tracker;
         }
 
+        /// <summary>Tracks a value whose changes <paramref name="comparer"/> judges (an object picked again is no change).</summary>
+        protected object TrackChanges<T>(Expression<Func<T>> value, IEqualityComparer<T> comparer)
+        {
+            var getter = value.Compile();
+            var tracker = new ChangeTracker
+            {
+                Getter = () => getter(),
+                AreEqual = (a, b) => comparer.Equals((T)a, (T)b),
+            };
+            tracker.Reset();
+            _trackers.Add(tracker);
+            return tracker;
+        }
+
         protected object TrackChanges<T>(Expression<Func<T>> value)
         {
             var getter = value.Compile();
@@ -213,6 +257,23 @@ namespace Garvanex.Infrastructure.Bindings
                     || _isChangedDelegates.Any(x => x())
                     || SubModels.Any(x => x.IsChanged);
             }
+        }
+
+        /// <summary>Whether UpdateState runs Validate first (errors show while the user types).</summary>
+        public bool ValidateOnStateChange { get; set; }
+
+        public override void UpdateState()
+        {
+            if (ValidateOnStateChange)
+                Validate();
+            base.UpdateState();
+        }
+
+        /// <summary>Asks IsChanged afresh and tells the views (after edits the view model was not told of).</summary>
+        public void DetectChanges()
+        {
+            OnPropertyChanged("IsChanged");
+            UpdateState();
         }
 
         /// <summary>Adds a test IsChanged asks.</summary>
@@ -303,6 +364,11 @@ namespace Garvanex.Infrastructure.Bindings
             return !_errors.ContainsKey(name);
         }
 
+        protected bool SetSubmodel<T>(ref T field, T value, bool isTrack, Expression<Func<T>> property) where T : class
+        {
+            return SetSubmodel(ref field, value, isTrack, ReflectionHelpers.GetPropertyName(property));
+        }
+
         protected bool SetSubmodel<T>(ref T field, T value, bool isTrack, string propertyName) where T : class
         {
             if (ReferenceEquals(field, value))
@@ -373,6 +439,8 @@ namespace Garvanex.Infrastructure.Bindings
         private class ChangeTracker
         {
             public Func<object> Getter;
+            /// <summary>Compares the original and current values (null: Equals).</summary>
+            public Func<object, object, bool> AreEqual;
             private object _original;
 
             public void Reset()
@@ -382,7 +450,7 @@ namespace Garvanex.Infrastructure.Bindings
 
             public bool HasChanges
             {
-                get { return !Equals(_original, Getter()); }
+                get { return AreEqual != null ? !AreEqual(_original, Getter()) : !Equals(_original, Getter()); }
             }
         }
     }

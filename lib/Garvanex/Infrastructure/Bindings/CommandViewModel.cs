@@ -32,6 +32,12 @@ namespace Garvanex.Infrastructure.Bindings
         /// <summary>Raised when UpdateState starts, before the registered properties are read again.</summary>
         public event EventHandler Updating;
 
+        // For CommandRegistration.RegisterCommand (a command registering itself with its view model).
+        internal T RegisterCommandOf<T>(T command) where T : ICommand
+        {
+            return RegisterCommand(command);
+        }
+
         /// <summary>Adds a command NotifyCommands refreshes; returns it.</summary>
         protected T RegisterCommand<T>(T command) where T : ICommand
         {
@@ -203,6 +209,11 @@ namespace Garvanex.Infrastructure.Bindings
         }
 
         protected bool SetProperty2<T>(ref T field, T value, Expression<Func<object, T>> property)
+        {
+            return SetProperty2(ref field, value, ReflectionHelpers.GetPropertyName(property));
+        }
+
+        protected bool SetProperty2<T>(ref T field, T value, Expression<Func<T>> property)
         {
             return SetProperty2(ref field, value, ReflectionHelpers.GetPropertyName(property));
         }

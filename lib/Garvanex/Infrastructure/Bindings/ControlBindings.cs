@@ -136,6 +136,26 @@ namespace Garvanex.Infrastructure.Bindings
         }
 
         /// <summary>
+        /// Runs <paramref name="action"/> now and whenever any property of the view model changes.
+        /// </summary>
+        public BindingBase AddActionBinding<TView, TViewModel>(TView view, TViewModel viewModel, Action<TView, TViewModel> action)
+            where TViewModel : System.ComponentModel.INotifyPropertyChanged
+        {
+            return Add(new AnyChangeActionBinding(view, viewModel, () => action(view, viewModel)));
+        }
+
+        /// <summary>
+        /// The same, handing <paramref name="model"/> (another object, or the view model again) to the action.
+        /// </summary>
+        public BindingBase AddActionBinding<TView, TViewModel, TValue, TModel>(
+            TView view, TViewModel viewModel, Expression<Func<TViewModel, TValue>> viewModelProperty,
+            TModel model, Action<TView, TModel> action)
+        {
+            return Add(new ActionBinding(view, viewModel, ReflectionHelpers.GetPropertyPath(viewModelProperty),
+                () => action(view, model)));
+        }
+
+        /// <summary>
         /// Runs <paramref name="action"/> now and whenever the trigger fires (an event of a control).
         /// </summary>
         public ControlBindings AddActionBinding<TView>(TView view, EventTrigger trigger, Action<TView, EventTrigger> action)
@@ -494,6 +514,25 @@ namespace Garvanex.Infrastructure.Bindings
             protected override void DisposeCore()
             {
                 _listener.Dispose();
+            }
+        }
+
+        private sealed class AnyChangeActionBinding : BindingBase
+        {
+            private readonly System.ComponentModel.INotifyPropertyChanged _viewModel;
+            private readonly System.ComponentModel.PropertyChangedEventHandler _handler;
+
+            public AnyChangeActionBinding(object view, System.ComponentModel.INotifyPropertyChanged viewModel, Action action)
+            {
+                _viewModel = viewModel;
+                _handler = (s, e) => OnUiThread(view, action);
+                if (_viewModel != null) _viewModel.PropertyChanged += _handler;
+                action();
+            }
+
+            protected override void DisposeCore()
+            {
+                if (_viewModel != null) _viewModel.PropertyChanged -= _handler;
             }
         }
 

@@ -63,6 +63,12 @@ namespace Garvanex.Infrastructure.Bindings
             return ShowMessage(text, information, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
+        /// <summary>An OK message with the given icon (a finished check that may have failed).</summary>
+        public static DialogResult ShowInformation(string text, string information, string caption, MessageBoxIcon icon)
+        {
+            return ShowMessage(text, information, caption, MessageBoxButtons.OK, icon);
+        }
+
         /// <summary>
         /// A Yes/No question; returns Yes or No.
         /// </summary>

@@ -41,6 +41,12 @@ namespace Garvanex.Infrastructure.Bindings
             return SetField(ref field, value, propertyName);
         }
 
+        /// <summary>As RaisePropertyChanged, for classes that derive from this one.</summary>
+        protected void OnPropertyChanged(string propertyName)
+        {
+            RaisePropertyChanged(propertyName);
+        }
+
         public virtual void RaisePropertyChanged(string propertyName)
         {
             if (_raise != null)

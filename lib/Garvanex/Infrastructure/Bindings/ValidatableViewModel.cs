@@ -6,14 +6,6 @@ namespace Garvanex.Infrastructure.Bindings
     /// </summary>
     public abstract class ValidatableViewModel : ChangeableViewModel
     {
-        /// <summary>Whether UpdateState runs Validate first.</summary>
-        public bool ValidateOnStateChange { get; set; }
-
-        public override void UpdateState()
-        {
-            if (ValidateOnStateChange)
-                Validate();
-            base.UpdateState();
-        }
+        // ValidateOnStateChange and its UpdateState are ChangeableViewModel's (detail view models set it too).
     }
 }

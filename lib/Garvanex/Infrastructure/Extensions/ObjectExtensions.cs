@@ -20,6 +20,22 @@ namespace Garvanex.Infrastructure.Extensions
             return source == null ? defaultValue : getter(source);
         }
 
+        /// <summary>Null-safe access to a value member: null when x is null, else the member's value.</summary>
+        public static TResult? GetNullable<T, TResult>(this T source, Func<T, TResult> getter)
+            where T : class
+            where TResult : struct
+        {
+            return source == null ? (TResult?)null : getter(source);
+        }
+
+        /// <summary>The same for a member read that may itself give null.</summary>
+        public static TResult? GetNullable<T, TResult>(this T source, Func<T, TResult?> getter)
+            where T : class
+            where TResult : struct
+        {
+            return source == null ? null : getter(source);
+        }
+
         /// <summary>The attributes of type T on the object's class (and, with inherit, its base classes).</summary>
         public static T[] GetClassAttributes<T>(this object source, bool inherit = true) where T : Attribute
         {

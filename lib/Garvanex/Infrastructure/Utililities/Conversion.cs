@@ -13,6 +13,13 @@ namespace Garvanex.Infrastructure.Utililities
             return formatter.Format(null, value, formatter);
         }
 
+        /// <summary>The same with a format string for the formatter (null: its default).</summary>
+        public static string FormatWith(this object value, IFormatter formatter, string format)
+        {
+            if (formatter == null) return value == null ? string.Empty : string.Format(format ?? "{0}", value);
+            return formatter.Format(format, value, formatter);
+        }
+
         /// <summary>A quantity in units of <paramref name="unit"/> (such as 1024*1024 for mega), with up to two decimals.</summary>
         public static string BinaryToString(long value, long unit)
         {

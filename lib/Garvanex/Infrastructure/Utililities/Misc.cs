@@ -5,6 +5,23 @@ namespace Garvanex.Infrastructure.Utililities
 {
     public static class Misc
     {
+        /// <summary><paramref name="length"/> characters drawn at random (cryptographically) from <paramref name="chars"/>.</summary>
+        public static string RandomString(int length, char[] chars)
+        {
+            if (chars == null || chars.Length == 0) throw new ArgumentException("No characters to draw from.", "chars");
+            var result = new char[length];
+            var bytes = new byte[4];
+            using (var generator = System.Security.Cryptography.RandomNumberGenerator.Create())
+            {
+                for (var i = 0; i < length; i++)
+                {
+                    generator.GetBytes(bytes);
+                    result[i] = chars[(int)(BitConverter.ToUInt32(bytes, 0) % (uint)chars.Length)];
+                }
+            }
+            return new string(result);
+        }
+
         /// <summary>
         /// Reads a registry value; returns <paramref name="defaultValue"/> when the key or value
         /// is missing or the registry cannot be read.

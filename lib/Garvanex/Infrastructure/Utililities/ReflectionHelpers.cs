@@ -26,6 +26,12 @@ namespace Garvanex.Infrastructure.Utililities
             return GetPropertyName((LambdaExpression)expression);
         }
 
+        /// <summary>The name of a property of <typeparamref name="T"/> (x => x.Name).</summary>
+        public static string GetPropertyName<T>(Expression<Func<T, object>> expression)
+        {
+            return GetPropertyName((LambdaExpression)expression);
+        }
+
         public static string GetPropertyName<TValue>(Expression<Func<TValue>> expression)
         {
             return GetPropertyName((LambdaExpression)expression);

@@ -606,7 +606,7 @@ namespace Garvanex.Shell.Data
         /// <summary>
         /// Throws KeyNotFoundException for a kind with no entry.
         /// </summary>
-        public static string GetCsObjectName(CSObjectTypes type)
+        public static string GetCsObjectName(this CSObjectTypes type)
         {
             return CsObjectInfosByCsObjectType[type].Name;
         }

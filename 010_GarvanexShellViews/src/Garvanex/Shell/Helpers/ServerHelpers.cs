@@ -32,6 +32,12 @@ namespace Garvanex.Shell.Helpers
             return false;
         }
 
+        /// <summary>The same for a call that returns nothing.</summary>
+        public static void Execute(int serverId, Action<AdminSession> action)
+        {
+            Execute<object>(serverId, x => { action(x); return null; });
+        }
+
         public static TResult Execute<TResult>(int serverId, Func<AdminSession, TResult> func)
         {
             // The current session's server is used directly. Any other id opens a connection that

@@ -20,6 +20,14 @@ namespace Garvanex.Infrastructure.Bindings.AggregatedProperties
             _getImage = getImage;
         }
 
+        /// <param name="defaultValue">The value while nothing was read (as for a new object).</param>
+        public ImageTextAggregatedProperty(IPropertyWrapper propertyWrapper, Func<T, string> getText, Func<T, Image> getImage, T defaultValue)
+            : base(propertyWrapper, defaultValue)
+        {
+            _getText = getText;
+            _getImage = getImage;
+        }
+
         public string Text
         {
             get { return IsValue && _getText != null ? _getText(Value) : null; }
