@@ -1,19 +1,30 @@
+using System;
 using System.Collections.Generic;
 using CentralServer;
 
 namespace Garvanex.Data
 {
-    /// <summary>CsObjectEqualityComparer for objects of one type: equal when they are the same kind of object with the same id.</summary>
-    public class CSObjectComparer<T> : IEqualityComparer<T> where T : ICSObject
+    /// <summary>The order of objects in lists: by title (resources), then by kind and id.</summary>
+    public class CSObjectComparer : IComparer<ICSObject>
     {
-        public bool Equals(T x, T y)
+        private static readonly CSObjectComparer DefaultComparer = new CSObjectComparer();
+
+        public static CSObjectComparer Default
         {
-            return CsObjectEqualityComparer.Default.Equals(x, y);
+            get { return DefaultComparer; }
         }
 
-        public int GetHashCode(T obj)
+        public int Compare(ICSObject x, ICSObject y)
         {
-            return CsObjectEqualityComparer.Default.GetHashCode(obj);
+            if (ReferenceEquals(x, y)) return 0;
+            if (x == null) return -1;
+            if (y == null) return 1;
+            var titleX = x is IResource ? ((IResource)x).Title : null;
+            var titleY = y is IResource ? ((IResource)y).Title : null;
+            var result = string.Compare(titleX, titleY, StringComparison.CurrentCultureIgnoreCase);
+            if (result != 0) return result;
+            result = x.ObjectType.CompareTo(y.ObjectType);
+            return result != 0 ? result : x.Id.CompareTo(y.Id);
         }
     }
 }

@@ -83,11 +83,6 @@ namespace Garvanex.Infrastructure.Bindings
             OnValueChanged();
         }
 
-        public new void AddValidationRule<TOwner, TProperty>(Expression<Func<TProperty>> property, Func<TOwner> owner, Func<TOwner, bool> rule, Func<TOwner, string> message)
-        {
-            base.AddValidationRule(property, owner, rule, message);
-        }
-
         /// <summary>The value as this property keeps it (an editor may hand over another type).</summary>
         protected virtual object Coerce(object value)
         {

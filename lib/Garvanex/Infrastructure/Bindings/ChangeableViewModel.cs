@@ -38,6 +38,18 @@ namespace Garvanex.Infrastructure.Bindings
         /// Adds a rule: <paramref name="rule"/> says whether the owner's value is valid;
         /// <paramref name="message"/> gives the text shown beside the property otherwise.
         /// </summary>
+        /// <summary>As AddValidationRule, with the property named on the owner (x => x.Text).</summary>
+        public void AddValidationRule<TOwner, TProperty>(Expression<Func<TOwner, TProperty>> property, Func<TOwner> owner, Func<TOwner, bool> rule, Func<TOwner, string> message)
+        {
+            var name = ReflectionHelpers.GetPropertyName(property);
+            _rules.Add(new ValidationRule
+            {
+                PropertyName = name,
+                IsValid = () => rule(owner()),
+                Message = () => message(owner()),
+            });
+        }
+
         public void AddValidationRule<TOwner, TProperty>(Expression<Func<TProperty>> property, Func<TOwner> owner, Func<TOwner, bool> rule, Func<TOwner, string> message)
         {
             var name = ReflectionHelpers.GetPropertyName(property);
@@ -196,6 +208,23 @@ namespace Garvanex.Infrastructure.Bindings
         {
             foreach (var tracker in _trackers) tracker.Reset();
             _trackedProperties = ReadTrackedProperties();
+        }
+
+        /// <summary>Whether UpdateState runs Validate first, so errors follow the values as they are typed.</summary>
+        public bool ValidateOnStateChange { get; set; }
+
+        public override void UpdateState()
+        {
+            if (ValidateOnStateChange)
+                Validate();
+            base.UpdateState();
+        }
+
+        /// <summary>Announces IsChanged again (after edits made around the bindings) and refreshes the state.</summary>
+        public void DetectChanges()
+        {
+            OnPropertyChanged("IsChanged");
+            UpdateState();
         }
 
         /// <summary>

@@ -136,6 +136,50 @@ namespace Garvanex.Infrastructure.Bindings
         }
 
         /// <summary>
+        /// Runs <paramref name="action"/> now and whenever any property of the view model changes.
+        /// </summary>
+        public ControlBindings AddActionBinding<TView, TViewModel>(TView view, TViewModel viewModel, Action<TView, TViewModel> action)
+        {
+            var notify = viewModel as System.ComponentModel.INotifyPropertyChanged;
+            if (notify != null)
+            {
+                System.ComponentModel.PropertyChangedEventHandler handler = (s, e) => action(view, viewModel);
+                notify.PropertyChanged += handler;
+                Register(new Unsubscriber(() => notify.PropertyChanged -= handler));
+            }
+            action(view, viewModel);
+            return this;
+        }
+
+        /// <summary>
+        /// Runs <paramref name="action"/> with the view and another view model now and whenever the source's
+        /// property changes.
+        /// </summary>
+        public BindingBase AddActionBinding<TView, TSource, TValue, TViewModel>(TView view, TSource source,
+            Expression<Func<TSource, TValue>> sourceProperty, TViewModel viewModel, Action<TView, TViewModel> action)
+        {
+            return Add(new ActionBinding(view, source, ReflectionHelpers.GetPropertyPath(sourceProperty),
+                () => action(view, viewModel)));
+        }
+
+        private sealed class Unsubscriber : IDisposable
+        {
+            private Action _unsubscribe;
+
+            public Unsubscriber(Action unsubscribe)
+            {
+                _unsubscribe = unsubscribe;
+            }
+
+            public void Dispose()
+            {
+                if (_unsubscribe == null) return;
+                _unsubscribe();
+                _unsubscribe = null;
+            }
+        }
+
+        /// <summary>
         /// Runs <paramref name="action"/> now and whenever the trigger fires (an event of a control).
         /// </summary>
         public ControlBindings AddActionBinding<TView>(TView view, EventTrigger trigger, Action<TView, EventTrigger> action)

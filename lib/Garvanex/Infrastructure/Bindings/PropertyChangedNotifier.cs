@@ -41,6 +41,11 @@ namespace Garvanex.Infrastructure.Bindings
             return SetField(ref field, value, propertyName);
         }
 
+        protected void OnPropertyChanged(string propertyName)
+        {
+            RaisePropertyChanged(propertyName);
+        }
+
         public virtual void RaisePropertyChanged(string propertyName)
         {
             if (_raise != null)

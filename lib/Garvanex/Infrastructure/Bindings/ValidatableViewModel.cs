@@ -1,19 +1,10 @@
 namespace Garvanex.Infrastructure.Bindings
 {
     /// <summary>
-    /// A view model with validation rules that can check them on every state refresh, so the errors shown follow
-    /// the values as they are typed.
+    /// A view model with validation rules that checks them on every state refresh (ValidateOnStateChange), so the
+    /// errors shown follow the values as they are typed.
     /// </summary>
     public abstract class ValidatableViewModel : ChangeableViewModel
     {
-        /// <summary>Whether UpdateState runs Validate first.</summary>
-        public bool ValidateOnStateChange { get; set; }
-
-        public override void UpdateState()
-        {
-            if (ValidateOnStateChange)
-                Validate();
-            base.UpdateState();
-        }
     }
 }

@@ -32,8 +32,9 @@ namespace Garvanex.Infrastructure.Utililities
         /// <summary>
         /// Sorts the items of two lists by key: those only in new are added, those only in old removed; of the
         /// pairs, those the update comparer finds equal are unchanged, the others updated (the new list's items).
+        /// Returns whether nothing was added, removed or updated.
         /// </summary>
-        public static void Compare<T>(IList<T> old, IList<T> @new, IEqualityComparer<T> keyEqualityComparer, IEqualityComparer<T> updateEqualityComparer,
+        public static bool Compare<T>(this IList<T> old, IList<T> @new, IEqualityComparer<T> keyEqualityComparer, IEqualityComparer<T> updateEqualityComparer,
             out IList<T> added, out IList<T> removed, out IList<T> updated, out IList<T> unchanged)
         {
             var oldByKey = old.ToDictionary(x => x, keyEqualityComparer);
@@ -52,6 +53,7 @@ namespace Garvanex.Infrastructure.Utililities
                     updated.Add(item);
             }
             removed = old.Where(x => !newKeys.Contains(x)).ToList();
+            return added.Count == 0 && removed.Count == 0 && updated.Count == 0;
         }
 
         /// <summary>The items only in new are added, those only in old removed, the others (new's) unchanged.</summary>

@@ -13,8 +13,8 @@ namespace Garvanex.Infrastructure.Bindings.AggregatedProperties
         private readonly Func<T, string> _getText;
         private readonly Func<T, Image> _getImage;
 
-        public ImageTextAggregatedProperty(IPropertyWrapper propertyWrapper, Func<T, string> getText, Func<T, Image> getImage = null)
-            : base(propertyWrapper)
+        public ImageTextAggregatedProperty(IPropertyWrapper propertyWrapper, Func<T, string> getText, Func<T, Image> getImage = null, T defaultValue = default(T))
+            : base(propertyWrapper, defaultValue)
         {
             _getText = getText;
             _getImage = getImage;

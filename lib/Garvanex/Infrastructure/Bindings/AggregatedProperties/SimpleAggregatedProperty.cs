@@ -79,6 +79,12 @@ namespace Garvanex.Infrastructure.Bindings.AggregatedProperties
             Reset();
         }
 
+        /// <summary>Reads the value of one object.</summary>
+        public void Read(object item)
+        {
+            Read(new[] { item });
+        }
+
         public void Reset()
         {
             _value = _readValue;
