@@ -3,17 +3,18 @@ using CentralServer;
 
 namespace Garvanex.Data
 {
-    /// <summary>CsObjectEqualityComparer for objects of one type: equal when they are the same kind of object with the same id.</summary>
-    public class CSObjectComparer<T> : IEqualityComparer<T> where T : ICSObject
+    /// <summary>The default order of server objects: by kind of object, then by id (null first).</summary>
+    public class CSObjectComparer : IComparer<ICSObject>
     {
-        public bool Equals(T x, T y)
-        {
-            return CsObjectEqualityComparer.Default.Equals(x, y);
-        }
+        public static readonly CSObjectComparer Default = new CSObjectComparer();
 
-        public int GetHashCode(T obj)
+        public int Compare(ICSObject x, ICSObject y)
         {
-            return CsObjectEqualityComparer.Default.GetHashCode(obj);
+            if (ReferenceEquals(x, y)) return 0;
+            if (x == null) return -1;
+            if (y == null) return 1;
+            var byType = x.ObjectType.CompareTo(y.ObjectType);
+            return byType != 0 ? byType : x.Id.CompareTo(y.Id);
         }
     }
 }
