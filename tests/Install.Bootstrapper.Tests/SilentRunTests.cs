@@ -7,9 +7,9 @@ using Xunit;
 namespace Install.Bootstrapper.Tests
 {
     /// <summary>
-    /// Whole runs of the setup program (the engine stand-in hosting the CMS setup) without the
-    /// wizard: /quiet, NAME=value, the embedded uninstall of an upgrade, and the exit codes the
-    /// runs end with.
+    /// Whole runs of the setup program (the engine stand-in hosting the CMS setup) as a user
+    /// starts it: /quiet, /passive (the wizard moving on by itself), NAME=value, the embedded
+    /// uninstall of an upgrade, and the exit codes the runs end with.
     /// </summary>
     public class SilentRunTests
     {
@@ -24,6 +24,18 @@ namespace Install.Bootstrapper.Tests
                 Assert.Equal(setup.InstallFolder, registration.InstallFolder);
                 Assert.Contains("core", registration.InstalledFeatures);
                 Assert.Contains("Server", registration.InstalledFeatures);
+            }
+        }
+
+        [Fact]
+        public void PassiveInstallShowsTheWizardMovingOnByItselfToTheEnd()
+        {
+            using (var setup = new Setup())
+            {
+                Assert.Equal(0, setup.Exec("/passive"));
+
+                Assert.NotNull(setup.Registration);
+                Assert.Contains("Bootstrapper_ApplyComplete: Status=0", setup.Log);
             }
         }
 
