@@ -74,7 +74,8 @@ namespace Install.Bootstrapper.SetupWizard.Pages
 			_caption.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Controls_TitleText;
 			_caption.Name = "_caption";
 
-			_description.AutoSize = true;
+			_description.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
+			_description.Dock = DockStyle.Fill;
 			_description.Name = "_description";
 
 			_panel.Controls.Add(_table);

@@ -76,7 +76,7 @@ namespace Install.Bootstrapper.SetupWizard.Pages
 
 			_accept.Name = "_accept";
 			_accept.Properties.Caption = Resources.LicenseAgreementPageView_Accept.ToUi();
-			_accept.Properties.AutoWidth = true;
+			_accept.Dock = DockStyle.Fill;
 
 			_panel.Controls.Add(_table);
 			HeaderCaption = Resources.LicenseAgreementPageView_HeaderCaption;

@@ -121,7 +121,8 @@ namespace Install.Bootstrapper.SetupWizard.Pages
 			_caption.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Controls_TitleText;
 			_caption.Name = "_caption";
 
-			_description.AutoSize = true;
+			_description.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
+			_description.Dock = DockStyle.Fill;
 			_description.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.TransparentControl;
 			_description.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.GarvanexLabel;
 			_description.Name = "_description";

@@ -138,8 +138,36 @@ namespace Garvanex.Infrastructure.Bindings
         private bool _isUpdatingState;
         private bool _isUpdateRequested;
 
+        private bool _attributePropertiesRegistered;
+
+        /// <summary>
+        /// Registers the properties marked [NotifyPropertyChanged]: UpdateState then tells their
+        /// changes, and every time for those marked false (they have no change notice of their own).
+        /// Properties registered by the view model itself keep their registration.
+        /// </summary>
+        private void RegisterAttributeProperties()
+        {
+            if (_attributePropertiesRegistered) return;
+            _attributePropertiesRegistered = true;
+            foreach (var info in GetType().GetProperties(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public))
+            {
+                var attribute = (NotifyPropertyChangedAttribute)Attribute.GetCustomAttribute(info, typeof(NotifyPropertyChangedAttribute), true);
+                if (attribute == null || info.GetIndexParameters().Length > 0 || _properties.Exists(x => x.Name == info.Name)) continue;
+                var property = info;
+                var registered = new RegisteredProperty
+                {
+                    Name = property.Name,
+                    Getter = () => property.GetValue(this, null),
+                    IsNotifyChanged = attribute.IsNotifyChanged,
+                };
+                registered.Value = SafeGet(registered.Getter);
+                _properties.Add(registered);
+            }
+        }
+
         private void UpdateStateCore()
         {
+            RegisterAttributeProperties();
             foreach (var property in _properties.ToArray())
             {
                 var value = SafeGet(property.Getter);
