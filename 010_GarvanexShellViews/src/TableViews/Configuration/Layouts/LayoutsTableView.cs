@@ -68,7 +68,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Layouts
 
             // Only a group-create action is registered here; no layout-create action is added in
             // this table.
-            Actions.Add(new UserAction(ExecuteCreateGroupCommand, null, CSObjectTypes.LayoutGroup.GetCsObjectInfo().NewItemCommandTitle)
+            Actions.Add(new UserAction(ExecuteCreateGroupCommand, null, ServerModelHelpers.GetCsObjectInfo(CSObjectTypes.LayoutGroup).NewItemCommandTitle)
             {
                 ActionType = UserActionType.Create,
             });

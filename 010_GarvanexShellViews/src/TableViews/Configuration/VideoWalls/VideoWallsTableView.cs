@@ -78,13 +78,13 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.VideoWalls
 
             // Create video wall is the default action, so it runs for the table's primary command.
             // Create group is a separate, non-default action.
-            Actions.Add(new UserAction(ExecuteCreateVideoWallCommand, null, CSObjectTypes.VideoWall.GetCsObjectInfo().NewItemCommandTitle)
+            Actions.Add(new UserAction(ExecuteCreateVideoWallCommand, null, ServerModelHelpers.GetCsObjectInfo(CSObjectTypes.VideoWall).NewItemCommandTitle)
             {
                 IsDefault = true,
                 ActionType = UserActionType.Create
             });
 
-            Actions.Add(new UserAction(ExecuteCreateGroupCommand, null, CSObjectTypes.VideoWallGroup.GetCsObjectInfo().NewItemCommandTitle)
+            Actions.Add(new UserAction(ExecuteCreateGroupCommand, null, ServerModelHelpers.GetCsObjectInfo(CSObjectTypes.VideoWallGroup).NewItemCommandTitle)
             {
                 ActionType = UserActionType.Create,
             });
