@@ -222,7 +222,7 @@ namespace CentralServer
                     ConnectionResult = isLocal ? 0 : ServerErrors.HostUnreachable,
                     ConnectionResultText = isLocal ? null : CSException.GetErrorMessage(ServerErrors.HostUnreachable),
                     DatabaseVersion = isLocal ? config.DatabaseVersion : -1,
-                    ProductVersion = isLocal ? config.ProductVersion : null,
+                    ProductVersion = isLocal ? new Version(config.ProductVersion) : null,
                     FailoverServerId = server.FailoverServerId,
                     FailoverClusterId = server.FailoverClusterId,
                     FailoverStatus = server.FailoverClusterId == 0 ? FailoverServerStatus.Unknown : FailoverServerStatus.Active,
@@ -273,9 +273,9 @@ namespace CentralServer
                     UserId = x.UserId,
                     RemoteAddress = "127.0.0.1",
                     ConnectionType = x.ConnectionType,
-                    ProductVersion = version,
+                    ProductVersion = new Version(version),
                     ProductVersionInfo = version,
-                    StartTime = x.StartTime.ToOADate(),
+                    StartTime = x.StartTime,
                     PerformanceStatus = new PerformanceServerStatus()
                 })
                 .ToList();
@@ -290,7 +290,7 @@ namespace CentralServer
                 .Select(x => new ArchiveStatistic.Server
                 {
                     Id = x.Id,
-                    UpdateTime = DateTime.Now.ToOADate(),
+                    UpdateTime = DateTime.Now,
                     Storages = x.Id == store.LocalConfig.ServerId
                         ? GetRecordingStorageConfig().Directories.Select(d => new ArchiveStatistic.Storage { Path = d.Path }).ToList()
                         : new List<ArchiveStatistic.Storage>()
@@ -398,7 +398,7 @@ namespace CentralServer
                     ObjectId = server.Id,
                     ConnectionResult = local ? 0 : ServerErrors.HostUnreachable,
                     InstalationState = state,
-                    ProductVersion = local ? store.LocalConfig.ProductVersion : null,
+                    ProductVersion = local ? new Version(store.LocalConfig.ProductVersion) : null,
                 });
             }
             return status;

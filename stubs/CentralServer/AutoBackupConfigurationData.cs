@@ -1,4 +1,5 @@
 // Stand-in for the central server client library's AutoBackupConfigurationData: the server's automatic configuration backup settings and last result.
+using System;
 namespace CentralServer
 {
     public class AutoBackupConfigurationData
@@ -11,9 +12,9 @@ namespace CentralServer
 
         public double PreferredTime { get; set; }
 
-        public double LastTime { get; set; }
+        public DateTime LastTime { get; set; }
 
-        public double NextTime { get; set; }
+        public DateTime NextTime { get; set; }
 
         public int LastError { get; set; }
     }

@@ -19,13 +19,13 @@ namespace CentralServer
 
         public double MainStreamFps { get; set; }
 
-        public string MainStreamVideoResolution { get; set; }
+        public System.Windows.Size? MainStreamVideoResolution { get; set; }
 
         public int SubStreamBitrate { get; set; }
 
         public double SubStreamFps { get; set; }
 
-        public string SubStreamVideoResolution { get; set; }
+        public System.Windows.Size? SubStreamVideoResolution { get; set; }
 
         public Dictionary<RecordingStreamTypes, RecordingStreamStatus> RecordingStreamStatuses { get; set; } = new Dictionary<RecordingStreamTypes, RecordingStreamStatus>();
     }

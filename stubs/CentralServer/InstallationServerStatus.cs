@@ -1,5 +1,6 @@
 // Stand-in for the central server client library's InstallationServerStatus: the remote installation
 // state of one server (connection, state, result, versions, progress).
+using System;
 namespace CentralServer
 {
     public class InstallationServerStatus
@@ -19,9 +20,9 @@ namespace CentralServer
 
         public int ProductArchitecture { get; set; }
 
-        public string ProductVersion { get; set; }
+        public Version ProductVersion { get; set; }
 
-        public string TargetVersion { get; set; }
+        public Version TargetVersion { get; set; }
 
         public int Progress { get; set; }
 

@@ -1,4 +1,5 @@
 // Stand-in for the central server client library's InstallationTaskRequest: a command for the remote installation task of one server.
+using System;
 namespace CentralServer
 {
     public class InstallationTaskRequest
@@ -9,6 +10,6 @@ namespace CentralServer
 
         public int TargetArhitecture { get; set; }
 
-        public string TargetVersion { get; set; }
+        public Version TargetVersion { get; set; }
     }
 }

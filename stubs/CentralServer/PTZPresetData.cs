@@ -3,7 +3,7 @@ namespace CentralServer
 {
     public class PTZPresetData
     {
-        public int Preset { get; set; }
+        public string Preset { get; set; }
 
         public string Title { get; set; }
 

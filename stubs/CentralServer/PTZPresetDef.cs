@@ -3,7 +3,7 @@ namespace CentralServer
 {
     public class PTZPresetDef
     {
-        public int Id { get; set; }
+        public string Id { get; set; }
 
         public string Title { get; set; }
     }

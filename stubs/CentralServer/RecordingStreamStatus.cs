@@ -5,7 +5,7 @@ namespace CentralServer
     {
         public int RecordingStatus { get; set; }
 
-        public int? RecordingError { get; set; }
+        public int RecordingError { get; set; }
 
         public string RecordingErrorText { get; set; }
 

@@ -1,6 +1,7 @@
 // Stand-in for the central server client library's ServerStatus: the live state of one server (connection, configuration and synchronization results, failover, channels, disks, performance).
 using System.Collections.Generic;
 
+using System;
 namespace CentralServer
 {
     public class ServerStatus
@@ -23,7 +24,7 @@ namespace CentralServer
 
         public int DatabaseVersion { get; set; }
 
-        public string ProductVersion { get; set; }
+        public Version ProductVersion { get; set; }
 
         public FailoverServerStatus FailoverStatus { get; set; }
 

@@ -12,11 +12,5 @@ namespace CentralServer
         }
 
         public List<UpdateRequestObject> UpdateRequestObjects { get; private set; }
-
-        public void UpdateObjects(IEnumerable<ICSObject> objects)
-        {
-            foreach (var csObject in objects)
-                UpdateRequestObjects.Add(new UpdateRequestObject(csObject.IsNew() ? RequestOperationType.New : RequestOperationType.Update, csObject));
-        }
     }
 }

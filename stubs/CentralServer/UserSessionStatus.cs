@@ -1,6 +1,7 @@
 // Stand-in for the central server client library's UserSessionStatus: one client session logged in to the server.
 using System.Collections.Generic;
 
+using System;
 namespace CentralServer
 {
     public class UserSessionStatus
@@ -11,11 +12,11 @@ namespace CentralServer
 
         public UserConnectionTypes ConnectionType { get; set; }
 
-        public string ProductVersion { get; set; }
+        public Version ProductVersion { get; set; }
 
         public string ProductVersionInfo { get; set; }
 
-        public double StartTime { get; set; }
+        public DateTime StartTime { get; set; }
 
         public PerformanceServerStatus PerformanceStatus { get; set; }
 

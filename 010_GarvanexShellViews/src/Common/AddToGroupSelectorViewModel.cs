@@ -5,12 +5,20 @@ using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Properties;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Garvanex.Shell.Views.Common
 {
     public class AddToGroupSelectorViewModel : MultipleGridSelectorViewModel<IResource>
     {
         private readonly IList<IResource> _targets;
+
+        /// <summary>Lists the groups that may hold resources of resourceType; OK adds the targets to the selected groups.</summary>
+        public AddToGroupSelectorViewModel(CSObjectTypes resourceType, IList<IResource> targets)
+            : base(() => Globals.CurrentSession.DataReader.GetData<Resource>().Values.Where(ServerModelHelpers.GetMembershipFunction(resourceType) ?? (x => false)))
+        {
+            _targets = targets;
+        }
 
         /// <summary>
         /// One Insert relation is added per pair of selected group and target. For example, 2

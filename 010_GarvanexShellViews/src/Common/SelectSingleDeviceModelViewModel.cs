@@ -29,6 +29,10 @@ namespace Garvanex.Shell.Views.Common
 		/// Lists only cached models accepted by modelSelector, sorted by vendor then title, with
 		/// current preselected.
 		/// </summary>
+		public ModelSelectorViewModel(Func<DeviceModel, bool> modelSelector) : this(Guid.Empty, modelSelector)
+		{
+		}
+
 		public ModelSelectorViewModel(Guid current, Func<DeviceModel, bool> modelSelector)
 			: base(() => Globals.CurrentSession.DataReader.GetCachedDataDirect<DeviceModel>().Values
 				.Where(modelSelector)

@@ -23,6 +23,14 @@ namespace Garvanex.Shell.Views.Common {
     }
 
     public class ServerStorageSelectorViewModel : SingleItemSelectorViewModel<ServerStorage> {
+        /// <summary>An editable selector offers edit and delete of the listed storages.</summary>
+        public ServerStorageSelectorViewModel(bool isEditable, System.Func<System.Collections.Generic.IEnumerable<ServerStorage>> getItems) : base(getItems) {
+            if (isEditable) {
+                EditCommand = new Garvanex.Infrastructure.Bindings.Commands.HardCommand(ExecuteEditCommand, CanExecuteEditCommand);
+                DeleteCommand = new Garvanex.Infrastructure.Bindings.Commands.HardCommand(ExecuteDeleteCommand, CanExecuteDeleteCommand);
+            }
+        }
+
         /// <summary>
         /// Without a selection, or for a system object, edit and delete are both disabled.
         /// </summary>

@@ -14,6 +14,16 @@ namespace Garvanex.Shell.Views.Common {
 			RefreshData();
 		}
 
+		public SingleItemSelectorViewModel(Func<IEnumerable<T>> getObjectsDelegate, UpdateDefinitionsFlags flags)
+			: this(getObjectsDelegate) {
+		}
+
+		/// <summary>current preselects the listed item equal to it.</summary>
+		public SingleItemSelectorViewModel(Func<IEnumerable<T>> getObjectsDelegate, object current, UpdateDefinitionsFlags flags)
+			: this(getObjectsDelegate) {
+			Current = System.Linq.Enumerable.FirstOrDefault(Items, x => Equals(x, current));
+		}
+
 		protected void RefreshData() {
 			// Refilling with events suspended avoids one list-change notification per added item.
 			using (Garvanex.Infrastructure.Bindings.Helpers.SuspendListChangedEvents(Items, true)) {

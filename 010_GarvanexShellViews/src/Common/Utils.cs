@@ -112,7 +112,7 @@ namespace Garvanex.Shell.Views.Common
         /// null when the call threw a GarvanexException. Otherwise it returns the result, which may
         /// carry a nonzero ErrorCode.
         /// </summary>
-        public static UpdateResult UpdateObjects(UpdateRequest request)
+        public static UpdateResult UpdateObjects(this UpdateRequest request)
         {
             try
             {
@@ -257,7 +257,7 @@ namespace Garvanex.Shell.Views.Common
             return null;
         }
 
-        public static CsObjectViewDialogResult EditCSObject(ICSObject csObject, bool showInTaskbar = false, FormStartPosition formStartPosition = FormStartPosition.CenterParent, Screen screen = null)
+        public static CsObjectViewDialogResult EditCSObject(this ICSObject csObject, bool showInTaskbar = false, FormStartPosition formStartPosition = FormStartPosition.CenterParent, Screen screen = null)
         {
             ServerModelHelpers.CsObjectUiInfo info = ServerModelHelpers.GetCsObjectInfo(csObject.GetType());
             if (info.DefaultViewType != null)

@@ -64,7 +64,7 @@ namespace Garvanex.Data
         }
 
         /// <summary>The object as the server has it now (null when the server no longer has it).</summary>
-        public T LoadObject<T>(T csObject) where T : ICSObject
+        public T LoadObject<T>(ICSObject csObject) where T : ICSObject
         {
             var request = new ObjectRequestEx();
             request.ObjectTypes.Add(csObject.ObjectType);

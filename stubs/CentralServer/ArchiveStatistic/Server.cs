@@ -7,7 +7,7 @@ namespace CentralServer.ArchiveStatistic
     {
         public int Id { get; set; }
 
-        public double UpdateTime { get; set; }
+        public System.DateTime UpdateTime { get; set; }
 
         public List<Storage> Storages { get; set; } = new List<Storage>();
     }

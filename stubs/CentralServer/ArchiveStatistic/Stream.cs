@@ -7,7 +7,7 @@ namespace CentralServer.ArchiveStatistic
 
         public long DataSize { get; set; }
 
-        public long SampleCount { get; set; }
+        public int SampleCount { get; set; }
 
         public double BeginTime { get; set; }
 

@@ -27,9 +27,9 @@ namespace CentralServer.Audit
 
         public string Text2 { get; set; }
 
-        public long Number1 { get; set; }
+        public int Number1 { get; set; }
 
-        public long Number2 { get; set; }
+        public int Number2 { get; set; }
 
         public System.DateTime Date1 { get; set; }
 

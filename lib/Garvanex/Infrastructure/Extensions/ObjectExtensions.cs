@@ -20,6 +20,19 @@ namespace Garvanex.Infrastructure.Extensions
             return source == null ? defaultValue : getter(source);
         }
 
+        /// <summary>Null-safe member access for a value member: null when x is null.</summary>
+        public static TResult? GetNullable<T, TResult>(this T source, Func<T, TResult> getter)
+            where T : class where TResult : struct
+        {
+            return source == null ? (TResult?)null : getter(source);
+        }
+
+        public static TResult? GetNullable<T, TResult>(this T source, Func<T, TResult?> getter)
+            where T : class where TResult : struct
+        {
+            return source == null ? null : getter(source);
+        }
+
         /// <summary>The attributes of type T on the object's class (and, with inherit, its base classes).</summary>
         public static T[] GetClassAttributes<T>(this object source, bool inherit = true) where T : Attribute
         {

@@ -589,7 +589,7 @@ namespace Garvanex.Shell.Data
         /// Only entries that set IsGroup report true. ExternalServiceGroup does not set it here and
         /// reports false.
         /// </summary>
-        public static bool GetIsGroup(ResourceType resourceType)
+        public static bool GetIsGroup(this ResourceType resourceType)
         {
             return CsObjectInfosByCsObjectType[resourceType.ToCSObjectTypes()].IsGroup;
         }
@@ -606,7 +606,7 @@ namespace Garvanex.Shell.Data
         /// <summary>
         /// Throws KeyNotFoundException for a kind with no entry.
         /// </summary>
-        public static string GetCsObjectName(CSObjectTypes type)
+        public static string GetCsObjectName(this CSObjectTypes type)
         {
             return CsObjectInfosByCsObjectType[type].Name;
         }
