@@ -446,11 +446,11 @@ namespace CentralServer
             }
         }
 
-        /// <summary>Lens profiles the server offers for a dewarping type (its settings "Lenses.<type number>").</summary>
-        public List<string> GetLensList(DewarpTypes type)
+        /// <summary>Lens profiles the server offers for a dewarping type (its settings "Lenses.<type number>"), numbered from 1.</summary>
+        public List<LensDef> GetLensList(DewarpTypes type)
         {
             var text = Store.GetSetting("Lenses." + (int)type);
-            return text != null ? text.Split(';').ToList() : new List<string>();
+            return text != null ? text.Split(';').Select((x, i) => new LensDef { Id = i + 1, Title = x }).ToList() : new List<LensDef>();
         }
 
         DeviceModel ModelOf(DeviceChannel channel)
@@ -493,12 +493,12 @@ namespace CentralServer
         }
 
         /// <summary>The server's own property dialog of a channel: a native dialog the stand-in does not have.</summary>
-        public void ShowChannelProperties(IntPtr owner, string title, int channelId)
+        public void ShowChannelProperties(int owner, string title, int channelId)
         {
             throw new CSException(ServerErrors.NotSupported);
         }
 
-        public void ShowServerVcaLicenseProperties(int owner, string title, int serverId)
+        public void ShowServerVcaLicenseProperties(int owner, string title)
         {
             throw new CSException(ServerErrors.NotSupported);
         }

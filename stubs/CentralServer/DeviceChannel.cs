@@ -48,7 +48,7 @@ namespace CentralServer
 
         public int DataSourceId { get; set; }
 
-        public int DataId { get; set; }
+        public string DataId { get; set; }
 
         public string IndexData { get; set; }
 

@@ -5,7 +5,7 @@ namespace CentralServer
     {
         public DewarpTypes Type { get; set; }
 
-        public string LensType { get; set; }
+        public int LensType { get; set; }
 
         public MountTypes MountType { get; set; }
 

@@ -7,8 +7,8 @@ namespace CentralServer
 
         public int ResourceId { get; set; }
 
-        public double TimeFrom { get; set; }
+        public int TimeFrom { get; set; }
 
-        public double TimeTo { get; set; }
+        public int TimeTo { get; set; }
     }
 }

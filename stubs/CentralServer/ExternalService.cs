@@ -1,5 +1,6 @@
 // Stand-in for the central server client library's ExternalService: an external system events come from and actions go to.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace CentralServer
 {
@@ -19,6 +20,6 @@ namespace CentralServer
 
         public List<ExternalServiceActionData> GetTargetActionList() { return CsObjectSerializer.Copy(Actions ?? new List<ExternalServiceActionData>()); }
 
-        public List<ExternalServiceEventData> GetTargetEventList() { return CsObjectSerializer.Copy(Events ?? new List<ExternalServiceEventData>()); }
+        public List<TitleIdPair> GetTargetEventList() { return (Events ?? new List<ExternalServiceEventData>()).Select(x => new TitleIdPair { Id = x.Id, Title = x.Title }).ToList(); }
     }
 }

@@ -4,7 +4,7 @@ namespace CentralServer
 {
     public class PosData
     {
-        public int DataId { get; set; }
+        public string DataId { get; set; }
 
         public PosConfigRuleFlags Flags { get; set; }
 

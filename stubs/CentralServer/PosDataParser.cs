@@ -88,7 +88,7 @@ namespace CentralServer
                             dataId = id;
                     }
                 }
-                result.Add(new PosData { DataId = dataId, Flags = flags, Text = line });
+                result.Add(new PosData { DataId = dataId.ToString(System.Globalization.CultureInfo.InvariantCulture), Flags = flags, Text = line });
                 if (flags.HasFlag(PosConfigRuleFlags.EndRecord))
                     open = false;
             }

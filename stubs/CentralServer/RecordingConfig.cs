@@ -11,9 +11,9 @@ namespace CentralServer
 
         public int RecordingProfileId { get; set; }
 
-        public int MaxAmount { get; set; }
+        public double MaxAmount { get; set; }
 
-        public int MaxDuration { get; set; }
+        public double MaxDuration { get; set; }
 
         public int PrerecordingTime { get; set; }
     }

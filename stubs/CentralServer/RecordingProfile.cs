@@ -9,9 +9,9 @@ namespace CentralServer
 
         public bool VideoEnabled { get; set; }
 
-        public int VideoFrameRateLimit { get; set; }
+        public double VideoFrameRateLimit { get; set; }
 
-        public int AlertVideoFrameRateLimit { get; set; }
+        public double AlertVideoFrameRateLimit { get; set; }
 
         public bool AudioEnabled { get; set; }
 

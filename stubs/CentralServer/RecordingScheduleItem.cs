@@ -9,7 +9,7 @@ namespace CentralServer
 
         public int RecordingProfileResourceId { get; set; }
 
-        public double Time { get; set; }
+        public int Time { get; set; }
 
         public const double FieldTimeMax = 7.0;
     }

@@ -7,7 +7,7 @@ namespace CentralServer
     {
         public List<RecordingStorageDirectory> Directories { get; set; } = new List<RecordingStorageDirectory>();
 
-        public int MaximalDuration { get; set; }
+        public System.TimeSpan MaximalDuration { get; set; }
 
         public int FallbackStorageActivationTimeout { get; set; }
 

@@ -17,7 +17,7 @@ namespace Garvanex.Data
         {
             _connection = connection;
             _adminSession = connection.AdminSession;
-            ConfigurationManager = _adminSession != null ? new ConfigurationManager(_adminSession) : null;
+            ConfigurationManager = _adminSession != null ? new ConfigurationManager(_adminSession, _connection.Modules.Configuration) : null;
         }
 
         public ConfigurationManager ConfigurationManager { get; private set; }
