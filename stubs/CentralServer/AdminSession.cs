@@ -493,12 +493,12 @@ namespace CentralServer
         }
 
         /// <summary>The server's own property dialog of a channel: a native dialog the stand-in does not have.</summary>
-        public void ShowChannelProperties(int owner, string title, int channelId)
+        public bool ShowChannelProperties(int owner, string title, int channelId)
         {
             throw new CSException(ServerErrors.NotSupported);
         }
 
-        public void ShowServerVcaLicenseProperties(int owner, string title)
+        public bool ShowServerVcaLicenseProperties(int owner, string title)
         {
             throw new CSException(ServerErrors.NotSupported);
         }

@@ -11,6 +11,7 @@ namespace CentralServer
 
         public int Time { get; set; }
 
-        public const double FieldTimeMax = 7.0;
+        /// <summary>The length of the week the Time seconds run over.</summary>
+        public const int FieldTimeMax = 604800;
     }
 }

@@ -78,7 +78,7 @@ namespace Garvanex.Shell.Helpers
         /// Возвращает изображение заданного типа размерами 16х16.
         /// </summary>
         /// <returns>Изображение из <see cref="ImageStore16"/>.</returns>
-        public static Image GetImage16(CSObjectTypes resourceType)
+        public static Image GetImage16(this CSObjectTypes resourceType)
         {
             var imageType = resourceType.GetCsObjectInfo().ImageType;
             return GetImage16(imageType);
