@@ -1,7 +1,6 @@
 // Stand-in for the central server client library's UserSessionStatus: one client session logged in to the server.
 using System.Collections.Generic;
 
-using System;
 namespace CentralServer
 {
     public class UserSessionStatus
@@ -12,11 +11,11 @@ namespace CentralServer
 
         public UserConnectionTypes ConnectionType { get; set; }
 
-        public Version ProductVersion { get; set; }
+        public System.Version ProductVersion { get; set; }
 
         public string ProductVersionInfo { get; set; }
 
-        public DateTime StartTime { get; set; }
+        public System.DateTime StartTime { get; set; }
 
         public PerformanceServerStatus PerformanceStatus { get; set; }
 

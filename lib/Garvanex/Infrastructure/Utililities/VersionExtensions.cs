@@ -4,10 +4,10 @@ namespace Garvanex.Infrastructure.Utililities
 {
     public static class VersionExtensions
     {
-        /// <summary>True for no version and for 0.0 (a server that has not reported its version).</summary>
-        public static bool IsEmpty(this Version value)
+        /// <summary>True for no version and for 0.0 (a version the server did not report).</summary>
+        public static bool IsEmpty(this Version version)
         {
-            return value == null || value.Major == 0 && value.Minor == 0 && value.Build <= 0 && value.Revision <= 0;
+            return version == null || (version.Major == 0 && version.Minor == 0 && version.Build <= 0 && version.Revision <= 0);
         }
     }
 }
