@@ -369,7 +369,7 @@ namespace Garvanex.Shell.Views.Common
         }
 
         // Returns the main stream channels of a server, but not the targetChannel itself, nor any audio sources.
-        public static bool SelectChannelAudioSource(ref IResource resource, DeviceChannel targetChannel, bool allowNone, string caption = null)
+        public static bool SelectChannelAudioSource(ref IResource resource, DeviceChannel targetChannel, bool allowNone = true, string caption = null)
         {
 
             IEnumerable<IResource> GetAudioSourceCandidates()
@@ -702,7 +702,7 @@ namespace Garvanex.Shell.Views.Common
                                          null);
         }
 
-        public static bool SelectServerForDevice(ref IResource resource, bool allowNone, bool refresh)
+        public static bool SelectServerForDevice(ref IResource resource, bool allowNone = true, bool refresh = false)
         {
             // Failover nodes and redundant-archive servers cannot hold devices.
             Func<Server, bool> predicate = s => !s.IsFailoverNode() && !ServerHelpers.HasRole(s, ServerRoles.RedundantArchive);
