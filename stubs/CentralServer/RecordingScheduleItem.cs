@@ -9,8 +9,9 @@ namespace CentralServer
 
         public int RecordingProfileResourceId { get; set; }
 
-        public double Time { get; set; }
+        public int Time { get; set; }
 
-        public const double FieldTimeMax = 7.0;
+        /// <summary>The length of the week the Time seconds run over.</summary>
+        public const int FieldTimeMax = 604800;
     }
 }
