@@ -68,15 +68,12 @@ namespace CentralServer
         }
 
         /// <summary>
-        /// Reads a licence file. A licence is signed by the maker's activation service, whose signing
-        /// key this stand-in does not have: only the shipped free licence (FreeLicense.lic) reads;
-        /// any other file throws CSException (invalid file).
+        /// Reads a licence file. A licence is signed by the maker's activation service, whose key
+        /// this stand-in does not have, so no file reads as a licence: every one throws CSException
+        /// (invalid file).
         /// </summary>
         public static License GetLicenseInformation(byte[] licenseBytes)
         {
-            License license;
-            if (LicenseFile.TryRead(licenseBytes, out license))
-                return license;
             throw new CSException(ServerErrors.InvalidFile, "The file is not a valid licence.");
         }
 

@@ -150,58 +150,6 @@ namespace CYNOTECWizards.Tests
             }
         }
 
-        /// <summary>The one licence the stand-in reads: a free licence shipped beside it.</summary>
-        private static string FreeLicenceFile
-        {
-            get { return Path.Combine(Path.GetDirectoryName(new Uri(typeof(InformationHelper).Assembly.CodeBase).LocalPath), "FreeLicense.lic"); }
-        }
-
-        private static void ImportOffline(LicenseActivationWizardViewModel vm, UiPump ui, string file)
-        {
-            GoTo(vm, ActivationType.ActivateOffline);
-            vm.LicenseFilePath = file;
-            vm.ActivateCommand.Execute(null);
-            Assert.True(ui.Pump(() => vm.StepKind != ActivationWizardStepViewKind.ActivateOfflineActivating));
-        }
-
-        [Fact]
-        public void ImportedLicenceIsManagedAndRemoved()
-        {
-            using (new LocalServer("SYS_PT_DEMO"))
-            using (var ui = new UiPump())
-            {
-                ImportOffline(new LicenseActivationWizardViewModel(), ui, FreeLicenceFile);
-                Assert.True(File.Exists(InformationHelper.GetLicenceFilePath()));
-
-                var vm = new LicenseActivationWizardViewModel();
-                Assert.Equal(ActivationWizardStepViewKind.ManageLicense, vm.StepKind);
-                Assert.Equal("Free", vm.Edition);
-                GoTo(vm, ActivationType.Remove);
-                Assert.Equal(ActivationWizardStepViewKind.RemoveOffline, vm.StepKind);
-                vm.ActivateCommand.Execute(null);
-
-                Assert.True(ui.Pump(() => vm.StepKind == ActivationWizardStepViewKind.RemoveOfflineRemoved));
-                Assert.False(File.Exists(InformationHelper.GetLicenceFilePath()));
-            }
-        }
-
-        [Fact]
-        public void AlteredLicenceFileIsRefused()
-        {
-            using (var local = new LocalServer("SYS_PT_DEMO"))
-            using (var ui = new UiPump())
-            {
-                var altered = Path.Combine(local.Folder, "altered.lic");
-                File.WriteAllText(altered, File.ReadAllText(FreeLicenceFile).Replace("ChannelCount=4", "ChannelCount=64"));
-                var vm = new LicenseActivationWizardViewModel();
-
-                ImportOffline(vm, ui, altered);
-
-                Assert.Equal(ActivationWizardStepViewKind.ActivateOfflineFailed, vm.StepKind);
-                Assert.False(File.Exists(InformationHelper.GetLicenceFilePath()));
-            }
-        }
-
         [Fact]
         public void QuickSetupIsOfferedOnlyForARunWithoutSwitchesAndClosesTheWizard()
         {
