@@ -73,6 +73,12 @@ namespace Garvanex.Controls.Controls
             }
         }
 
+        /// <summary>Holds back layout and painting until the returned object is disposed (then one repaint).</summary>
+        protected IDisposable NoRedraw()
+        {
+            return Infrastructure.Utililities.Controls.Extensions.NoRedraw(this);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing) _controlBindings.Clear();
