@@ -7,7 +7,6 @@ namespace CentralServer
 
         public int ResourceId { get; set; }
 
-        /// <summary>Seconds since the start of the week (Sunday 00:00), server time.</summary>
         public int TimeFrom { get; set; }
 
         public int TimeTo { get; set; }

@@ -18,10 +18,8 @@ namespace CentralServer
 
         public List<ExternalServiceEventData> Events { get; set; } = new List<ExternalServiceEventData>();
 
-        /// <summary>The actions the service offers, as id and title.</summary>
-        public List<TitleIdPair> GetTargetActionList() { return (Actions ?? new List<ExternalServiceActionData>()).Select(x => new TitleIdPair { Id = x.Id, Title = x.Title }).ToList(); }
+        public List<ExternalServiceActionData> GetTargetActionList() { return CsObjectSerializer.Copy(Actions ?? new List<ExternalServiceActionData>()); }
 
-        /// <summary>The events the service raises, as id and title.</summary>
         public List<TitleIdPair> GetTargetEventList() { return (Events ?? new List<ExternalServiceEventData>()).Select(x => new TitleIdPair { Id = x.Id, Title = x.Title }).ToList(); }
     }
 }

@@ -9,10 +9,9 @@ namespace CentralServer
 
         public int RecordingProfileResourceId { get; set; }
 
-        /// <summary>Seconds since the start of the week (Sunday 00:00), server time.</summary>
         public int Time { get; set; }
 
-        /// <summary>The seconds of a week: Time lies below it.</summary>
+        /// <summary>The length of the week the Time seconds run over.</summary>
         public const int FieldTimeMax = 604800;
     }
 }

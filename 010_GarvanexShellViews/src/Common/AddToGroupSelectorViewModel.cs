@@ -5,6 +5,7 @@ using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Properties;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Garvanex.Shell.Views.Common
 {
@@ -12,27 +13,11 @@ namespace Garvanex.Shell.Views.Common
     {
         private readonly IList<IResource> _targets;
 
-        /// <summary>
-        /// Offers the groups of the kind of <paramref name="resourceType"/> (a device's device groups, say);
-        /// OK puts every one of <paramref name="targets"/> into each group picked.
-        /// </summary>
+        /// <summary>Lists the groups that may hold resources of resourceType; OK adds the targets to the selected groups.</summary>
         public AddToGroupSelectorViewModel(CSObjectTypes resourceType, IList<IResource> targets)
-            : base(() => GetGroups(resourceType))
+            : base(() => Globals.CurrentSession.DataReader.GetData<Resource>().Values.Where(ServerModelHelpers.GetMembershipFunction(resourceType) ?? (x => false)))
         {
-            _targets = targets ?? new List<IResource>();
-        }
-
-        /// <summary>The cached groups of the kind "&lt;kind&gt;Group" (none when the kind has no groups).</summary>
-        private static IEnumerable<IResource> GetGroups(CSObjectTypes resourceType)
-        {
-            ResourceType groupType;
-            if (!System.Enum.TryParse(resourceType + "Group", out groupType))
-                return new List<IResource>();
-            var groups = new List<IResource>();
-            foreach (var resource in Globals.CurrentSession.DataReader.GetCachedData<Resource>().Values)
-                if (resource.Type == groupType)
-                    groups.Add(resource);
-            return groups;
+            _targets = targets;
         }
 
         /// <summary>

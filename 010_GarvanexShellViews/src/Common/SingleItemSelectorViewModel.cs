@@ -14,21 +14,15 @@ namespace Garvanex.Shell.Views.Common {
 			RefreshData();
 		}
 
-		/// <param name="updateFlags">The definitions refreshed before the list is read (kept for the caller; None: the cache as it is).</param>
-		public SingleItemSelectorViewModel(Func<IEnumerable<T>> getObjectsDelegate, UpdateDefinitionsFlags updateFlags)
+		public SingleItemSelectorViewModel(Func<IEnumerable<T>> getObjectsDelegate, UpdateDefinitionsFlags flags)
 			: this(getObjectsDelegate) {
-			UpdateFlags = updateFlags;
 		}
 
-		/// <param name="currentKey">The key of the item the caller has now (Guid.Empty: none); the caller may still set Current.</param>
-		public SingleItemSelectorViewModel(Func<IEnumerable<T>> getObjectsDelegate, Guid currentKey, UpdateDefinitionsFlags updateFlags)
-			: this(getObjectsDelegate, updateFlags) {
-			CurrentKey = currentKey;
+		/// <summary>current preselects the listed item equal to it.</summary>
+		public SingleItemSelectorViewModel(Func<IEnumerable<T>> getObjectsDelegate, object current, UpdateDefinitionsFlags flags)
+			: this(getObjectsDelegate) {
+			Current = System.Linq.Enumerable.FirstOrDefault(Items, x => Equals(x, current));
 		}
-
-		public UpdateDefinitionsFlags UpdateFlags { get; private set; }
-
-		public Guid CurrentKey { get; private set; }
 
 		protected void RefreshData() {
 			// Refilling with events suspended avoids one list-change notification per added item.

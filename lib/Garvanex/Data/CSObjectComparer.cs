@@ -1,44 +1,30 @@
+using System;
 using System.Collections.Generic;
 using CentralServer;
 
 namespace Garvanex.Data
 {
-    /// <summary>CsObjectEqualityComparer for objects of one type: equal when they are the same kind of object with the same id.</summary>
-    public class CSObjectComparer<T> : IEqualityComparer<T> where T : ICSObject
-    {
-        public bool Equals(T x, T y)
-        {
-            return CsObjectEqualityComparer.Default.Equals(x, y);
-        }
-
-        public int GetHashCode(T obj)
-        {
-            return CsObjectEqualityComparer.Default.GetHashCode(obj);
-        }
-    }
-
-    /// <summary>
-    /// Orders objects for lists: by kind, then by title (resources, ignoring case), then by id. Null comes first.
-    /// </summary>
+    /// <summary>The order of objects in lists: by title (resources), then by kind and id.</summary>
     public class CSObjectComparer : IComparer<ICSObject>
     {
-        public static readonly CSObjectComparer Default = new CSObjectComparer();
+        private static readonly CSObjectComparer DefaultComparer = new CSObjectComparer();
+
+        public static CSObjectComparer Default
+        {
+            get { return DefaultComparer; }
+        }
 
         public int Compare(ICSObject x, ICSObject y)
         {
             if (ReferenceEquals(x, y)) return 0;
             if (x == null) return -1;
             if (y == null) return 1;
-            var result = x.ObjectType.CompareTo(y.ObjectType);
+            var titleX = x is IResource ? ((IResource)x).Title : null;
+            var titleY = y is IResource ? ((IResource)y).Title : null;
+            var result = string.Compare(titleX, titleY, StringComparison.CurrentCultureIgnoreCase);
             if (result != 0) return result;
-            var rx = x as IResource;
-            var ry = y as IResource;
-            if (rx != null && ry != null)
-            {
-                result = string.Compare(rx.Title, ry.Title, System.StringComparison.CurrentCultureIgnoreCase);
-                if (result != 0) return result;
-            }
-            return x.Id.CompareTo(y.Id);
+            result = x.ObjectType.CompareTo(y.ObjectType);
+            return result != 0 ? result : x.Id.CompareTo(y.Id);
         }
     }
 }

@@ -38,6 +38,18 @@ namespace Garvanex.Infrastructure.Bindings
         /// Adds a rule: <paramref name="rule"/> says whether the owner's value is valid;
         /// <paramref name="message"/> gives the text shown beside the property otherwise.
         /// </summary>
+        /// <summary>As AddValidationRule, with the property named on the owner (x => x.Text).</summary>
+        public void AddValidationRule<TOwner, TProperty>(Expression<Func<TOwner, TProperty>> property, Func<TOwner> owner, Func<TOwner, bool> rule, Func<TOwner, string> message)
+        {
+            var name = ReflectionHelpers.GetPropertyName(property);
+            _rules.Add(new ValidationRule
+            {
+                PropertyName = name,
+                IsValid = () => rule(owner()),
+                Message = () => message(owner()),
+            });
+        }
+
         public void AddValidationRule<TOwner, TProperty>(Expression<Func<TProperty>> property, Func<TOwner> owner, Func<TOwner, bool> rule, Func<TOwner, string> message)
         {
             var name = ReflectionHelpers.GetPropertyName(property);
@@ -62,20 +74,6 @@ namespace Garvanex.Infrastructure.Bindings
                 PropertyName = name,
                 IsValid = () => rule(owner(this)),
                 Message = () => message(owner(this)),
-            });
-        }
-
-        /// <summary>
-        /// The same with the property named on the owner (a rule a property model keeps under its Text, say).
-        /// </summary>
-        public void AddValidationRule<TOwner, TProperty>(Expression<Func<TOwner, TProperty>> property, Func<TOwner> owner, Func<TOwner, bool> rule, Func<TOwner, string> message)
-        {
-            var name = ReflectionHelpers.GetPropertyName(property);
-            _rules.Add(new ValidationRule
-            {
-                PropertyName = name,
-                IsValid = () => rule(owner()),
-                Message = () => message(owner()),
             });
         }
 
@@ -242,6 +240,23 @@ namespace Garvanex.Infrastructure.Bindings
             _trackedProperties = ReadTrackedProperties();
         }
 
+        /// <summary>Whether UpdateState runs Validate first, so errors follow the values as they are typed.</summary>
+        public bool ValidateOnStateChange { get; set; }
+
+        public override void UpdateState()
+        {
+            if (ValidateOnStateChange)
+                Validate();
+            base.UpdateState();
+        }
+
+        /// <summary>Announces IsChanged again (after edits made around the bindings) and refreshes the state.</summary>
+        public void DetectChanges()
+        {
+            OnPropertyChanged("IsChanged");
+            UpdateState();
+        }
+
         /// <summary>
         /// Whether anything was changed: a tracked field (TrackChanges, or a property marked [TrackChanges]), a
         /// sub-model, or what a registered delegate says.
@@ -257,23 +272,6 @@ namespace Garvanex.Infrastructure.Bindings
                     || _isChangedDelegates.Any(x => x())
                     || SubModels.Any(x => x.IsChanged);
             }
-        }
-
-        /// <summary>Whether UpdateState runs Validate first (errors show while the user types).</summary>
-        public bool ValidateOnStateChange { get; set; }
-
-        public override void UpdateState()
-        {
-            if (ValidateOnStateChange)
-                Validate();
-            base.UpdateState();
-        }
-
-        /// <summary>Asks IsChanged afresh and tells the views (after edits the view model was not told of).</summary>
-        public void DetectChanges()
-        {
-            OnPropertyChanged("IsChanged");
-            UpdateState();
         }
 
         /// <summary>Adds a test IsChanged asks.</summary>

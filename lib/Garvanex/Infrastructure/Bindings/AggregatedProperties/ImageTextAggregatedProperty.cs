@@ -13,15 +13,7 @@ namespace Garvanex.Infrastructure.Bindings.AggregatedProperties
         private readonly Func<T, string> _getText;
         private readonly Func<T, Image> _getImage;
 
-        public ImageTextAggregatedProperty(IPropertyWrapper propertyWrapper, Func<T, string> getText, Func<T, Image> getImage = null)
-            : base(propertyWrapper)
-        {
-            _getText = getText;
-            _getImage = getImage;
-        }
-
-        /// <param name="defaultValue">The value while nothing was read (as for a new object).</param>
-        public ImageTextAggregatedProperty(IPropertyWrapper propertyWrapper, Func<T, string> getText, Func<T, Image> getImage, T defaultValue)
+        public ImageTextAggregatedProperty(IPropertyWrapper propertyWrapper, Func<T, string> getText, Func<T, Image> getImage = null, T defaultValue = default(T))
             : base(propertyWrapper, defaultValue)
         {
             _getText = getText;
