@@ -11,13 +11,20 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors {
-	public class BaseEdit : Control {
+	public class BaseEdit : Control, ISupportInitialize {
 		private readonly RepositoryItem _properties;
 		private object _editValue;
 		private StyleController _styleController;
 		private Timer _bufferTimer;
 		private string _errorText = string.Empty;
 		private bool _updating;
+
+		/// <summary>The designer brackets its settings with these; the stand-in has nothing to defer.</summary>
+		public virtual void BeginInit() {
+		}
+
+		public virtual void EndInit() {
+		}
 
 		public BaseEdit() {
 			_properties = CreateRepositoryItem();
