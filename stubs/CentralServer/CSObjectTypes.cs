@@ -33,7 +33,8 @@ namespace CentralServer
         EVENT = 27,
         EVENT_DETAIL = 28,
         Event = 29,
-        EventAction = 30,
+        /// <summary>The same kind as Action: the console lists the action editor under this name and the action tables under Action.</summary>
+        EventAction = Action,
         EventActionRule = 31,
         EventCondition = 32,
         EventEntry = 33,
@@ -86,7 +87,8 @@ namespace CentralServer
         RecordingScheduleItem = 80,
         RecordingStorage = 81,
         RecordingStreamStatus = 82,
-        RecordingTemplate = 83,
+        /// <summary>The same kind as LayoutTemplate (the console's editor list names it so, its tables LayoutTemplate).</summary>
+        RecordingTemplate = LayoutTemplate,
         Relation = 84,
         ReplayStream = 85,
         ReplicationChannel = 86,
