@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using CentralServer;
+using Garvanex.Shell;
+using Garvanex.Shell.Data;
+using Xunit;
+using Xunit.Abstractions;
+
+namespace CYNOTECConsole.Tests
+{
+    /// <summary>
+    /// Every object editor the console offers (ServerModelHelpers' DefaultViewType of each kind) is built and
+    /// disposed against a session on the central-server stand-in: designer, resources, pages and bindings.
+    /// </summary>
+    [Collection("central server")]
+    public class DetailViewsSmokeTests
+    {
+        /// <summary>
+        /// Editors that do not build yet, and why: their pages bind before the object view model has given them
+        /// their parent (action and event pages read ParentViewModel in BindViewModel; the layout page likewise),
+        /// and the user-group pages ask for a Membership page their view model does not list.
+        /// </summary>
+        private static readonly HashSet<string> KnownFailing = new HashSet<string>
+        {
+            "ActionView", "EventView", "LayoutView", "LdapGroupView", "GenericGroupView`1[UserGroup]",
+        };
+
+        private readonly ITestOutputHelper _output;
+
+        public DetailViewsSmokeTests(ITestOutputHelper output)
+        {
+            _output = output;
+        }
+
+        private static string NameOf(Type viewType)
+        {
+            return viewType.IsGenericType
+                ? viewType.Name + "[" + string.Join(",", viewType.GetGenericArguments().Select(x => x.Name)) + "]"
+                : viewType.Name;
+        }
+
+        [Fact]
+        public void EveryObjectEditorButTheKnownOnesCanBeBuilt()
+        {
+            using (new StandInServer())
+            using (var connection = StandInServer.Connect("localhost", "admin", "admin"))
+            {
+                Globals.StartSession(connection);
+                try
+                {
+                    var built = new List<string>();
+                    var failures = new List<string>();
+                    foreach (var kind in Enum.GetValues(typeof(CSObjectTypes)).Cast<CSObjectTypes>().Distinct())
+                    {
+                        Type viewType;
+                        try { viewType = ServerModelHelpers.GetCsObjectInfo(kind).DefaultViewType; }
+                        catch (KeyNotFoundException) { continue; }
+                        if (viewType == null) continue;
+                        var name = NameOf(viewType);
+                        try
+                        {
+                            using ((IDisposable)Activator.CreateInstance(viewType)) { }
+                            built.Add(name);
+                        }
+                        catch (Exception e)
+                        {
+                            var inner = e is System.Reflection.TargetInvocationException && e.InnerException != null ? e.InnerException : e;
+                            _output.WriteLine(name + ": " + inner);
+                            if (!KnownFailing.Contains(name)) failures.Add(name + ": " + inner.GetType().Name + ": " + inner.Message);
+                        }
+                    }
+                    _output.WriteLine("built: " + string.Join(", ", built));
+                    Assert.Empty(failures);
+                    Assert.True(built.Count >= 30, "only " + built.Count + " editors were built");
+                    Assert.Contains("NetworkView", built);
+                    Assert.Contains("DeviceView", built);
+                    Assert.Contains("ChannelView", built);
+                    Assert.Contains("MapView", built);
+                    Assert.Contains("VideoWallView", built);
+                }
+                finally
+                {
+                    Globals.CurrentSession.Dispose();
+                }
+            }
+        }
+    }
+}
