@@ -52,8 +52,10 @@ namespace Install.Bootstrapper.Tests
             _ownsFolders = true;
             Root = Path.Combine(Path.GetTempPath(), "cms-setup-" + Guid.NewGuid().ToString("N"));
             StateFolder = Path.Combine(Root, "state");
-            ProgramData = Path.Combine(Root, "data");
-            Programs = Path.Combine(Root, "programs");
+            // The engine's own defaults for a run of the setup program with XDG_DATA_HOME set to
+            // Root/share: [CommonAppDataFolder]Garvanex/CMS and [ProgramFiles64Folder].
+            ProgramData = Path.Combine(Root, "share", "Garvanex", "CMS");
+            Programs = Path.Combine(Root, "share", "Programs");
             Directory.CreateDirectory(ProgramData);
             Directory.CreateDirectory(Programs);
             using (var key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE", true))
@@ -128,10 +130,6 @@ namespace Install.Bootstrapper.Tests
         {
             var arguments = new List<string> { Path.Combine(AppFolder, "Burn.exe"), "/log", LogFile };
             arguments.AddRange(args);
-            if (!args.Any(x => x.StartsWith("PROGRAMDATAFOLDER=")))
-                arguments.Add("PROGRAMDATAFOLDER=" + ProgramData);
-            if (!args.Any(x => x.StartsWith("INSTALLFOLDER=")))
-                arguments.Add("INSTALLFOLDER=" + InstallFolder);
 
             var start = new ProcessStartInfo("mono", string.Join(" ", arguments.Select(x => "\"" + x + "\"")))
             {
@@ -140,6 +138,7 @@ namespace Install.Bootstrapper.Tests
                 RedirectStandardError = true
             };
             start.EnvironmentVariables["BURN_STATE_FOLDER"] = StateFolder;
+            start.EnvironmentVariables["XDG_DATA_HOME"] = Path.Combine(Root, "share");
             start.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(Root, "registry");
             using (var process = Process.Start(start))
             {
