@@ -38,6 +38,18 @@ namespace Garvanex.Infrastructure.Bindings
         /// Adds a rule: <paramref name="rule"/> says whether the owner's value is valid;
         /// <paramref name="message"/> gives the text shown beside the property otherwise.
         /// </summary>
+        /// <summary>As AddValidationRule, with the property named on the owner (x => x.Text).</summary>
+        public void AddValidationRule<TOwner, TProperty>(Expression<Func<TOwner, TProperty>> property, Func<TOwner> owner, Func<TOwner, bool> rule, Func<TOwner, string> message)
+        {
+            var name = ReflectionHelpers.GetPropertyName(property);
+            _rules.Add(new ValidationRule
+            {
+                PropertyName = name,
+                IsValid = () => rule(owner()),
+                Message = () => message(owner()),
+            });
+        }
+
         public void AddValidationRule<TOwner, TProperty>(Expression<Func<TProperty>> property, Func<TOwner> owner, Func<TOwner, bool> rule, Func<TOwner, string> message)
         {
             var name = ReflectionHelpers.GetPropertyName(property);
@@ -198,6 +210,23 @@ namespace Garvanex.Infrastructure.Bindings
             _trackedProperties = ReadTrackedProperties();
         }
 
+        /// <summary>Whether UpdateState runs Validate first, so errors follow the values as they are typed.</summary>
+        public bool ValidateOnStateChange { get; set; }
+
+        public override void UpdateState()
+        {
+            if (ValidateOnStateChange)
+                Validate();
+            base.UpdateState();
+        }
+
+        /// <summary>Announces IsChanged again (after edits made around the bindings) and refreshes the state.</summary>
+        public void DetectChanges()
+        {
+            OnPropertyChanged("IsChanged");
+            UpdateState();
+        }
+
         /// <summary>
         /// Whether anything was changed: a tracked field (TrackChanges, or a property marked [TrackChanges]), a
         /// sub-model, or what a registered delegate says.
@@ -289,6 +318,20 @@ namespace Garvanex.Infrastructure.Bindings
         }
 
         /// <summary>Sets a sub-model field; with isTrack true the new value counts as a sub-model.</summary>
+        /// <summary>Sets a sub-model field that counts as a sub-model, under the caller's name.</summary>
+        protected bool SetSubmodel<T>(ref T field, T value, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null) where T : class
+        {
+            return SetSubmodel(ref field, value, true, propertyName);
+        }
+
+        /// <summary>Runs the rules of one property; true when they hold.</summary>
+        protected bool ValidateProperty<TViewModel, TValue>(Expression<Func<TViewModel, TValue>> property)
+        {
+            var name = ReflectionHelpers.GetPropertyName(property);
+            Validate();
+            return !_errors.ContainsKey(name);
+        }
+
         protected bool SetSubmodel<T>(ref T field, T value, bool isTrack, string propertyName) where T : class
         {
             if (ReferenceEquals(field, value))
