@@ -1,6 +1,5 @@
 // Stand-in for the central server client library's InstallationServerStatus: the remote installation
 // state of one server (connection, state, result, versions, progress).
-using System;
 namespace CentralServer
 {
     public class InstallationServerStatus
@@ -20,9 +19,9 @@ namespace CentralServer
 
         public int ProductArchitecture { get; set; }
 
-        public Version ProductVersion { get; set; }
+        public System.Version ProductVersion { get; set; }
 
-        public Version TargetVersion { get; set; }
+        public System.Version TargetVersion { get; set; }
 
         public int Progress { get; set; }
 

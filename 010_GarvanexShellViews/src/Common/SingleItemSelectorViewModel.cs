@@ -14,15 +14,21 @@ namespace Garvanex.Shell.Views.Common {
 			RefreshData();
 		}
 
-		public SingleItemSelectorViewModel(Func<IEnumerable<T>> getObjectsDelegate, UpdateDefinitionsFlags flags)
+		/// <param name="updateFlags">The definitions refreshed before the list is read (kept for the caller; None: the cache as it is).</param>
+		public SingleItemSelectorViewModel(Func<IEnumerable<T>> getObjectsDelegate, UpdateDefinitionsFlags updateFlags)
 			: this(getObjectsDelegate) {
+			UpdateFlags = updateFlags;
 		}
 
-		/// <summary>current preselects the listed item equal to it.</summary>
-		public SingleItemSelectorViewModel(Func<IEnumerable<T>> getObjectsDelegate, object current, UpdateDefinitionsFlags flags)
-			: this(getObjectsDelegate) {
-			Current = System.Linq.Enumerable.FirstOrDefault(Items, x => Equals(x, current));
+		/// <param name="currentKey">The key of the item the caller has now (Guid.Empty: none); the caller may still set Current.</param>
+		public SingleItemSelectorViewModel(Func<IEnumerable<T>> getObjectsDelegate, Guid currentKey, UpdateDefinitionsFlags updateFlags)
+			: this(getObjectsDelegate, updateFlags) {
+			CurrentKey = currentKey;
 		}
+
+		public UpdateDefinitionsFlags UpdateFlags { get; private set; }
+
+		public Guid CurrentKey { get; private set; }
 
 		protected void RefreshData() {
 			// Refilling with events suspended avoids one list-change notification per added item.

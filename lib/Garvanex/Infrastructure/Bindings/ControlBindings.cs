@@ -138,45 +138,21 @@ namespace Garvanex.Infrastructure.Bindings
         /// <summary>
         /// Runs <paramref name="action"/> now and whenever any property of the view model changes.
         /// </summary>
-        public ControlBindings AddActionBinding<TView, TViewModel>(TView view, TViewModel viewModel, Action<TView, TViewModel> action)
+        public BindingBase AddActionBinding<TView, TViewModel>(TView view, TViewModel viewModel, Action<TView, TViewModel> action)
+            where TViewModel : System.ComponentModel.INotifyPropertyChanged
         {
-            var notify = viewModel as System.ComponentModel.INotifyPropertyChanged;
-            if (notify != null)
-            {
-                System.ComponentModel.PropertyChangedEventHandler handler = (s, e) => action(view, viewModel);
-                notify.PropertyChanged += handler;
-                Register(new Unsubscriber(() => notify.PropertyChanged -= handler));
-            }
-            action(view, viewModel);
-            return this;
+            return Add(new AnyChangeActionBinding(view, viewModel, () => action(view, viewModel)));
         }
 
         /// <summary>
-        /// Runs <paramref name="action"/> with the view and another view model now and whenever the source's
-        /// property changes.
+        /// The same, handing <paramref name="model"/> (another object, or the view model again) to the action.
         /// </summary>
-        public BindingBase AddActionBinding<TView, TSource, TValue, TViewModel>(TView view, TSource source,
-            Expression<Func<TSource, TValue>> sourceProperty, TViewModel viewModel, Action<TView, TViewModel> action)
+        public BindingBase AddActionBinding<TView, TViewModel, TValue, TModel>(
+            TView view, TViewModel viewModel, Expression<Func<TViewModel, TValue>> viewModelProperty,
+            TModel model, Action<TView, TModel> action)
         {
-            return Add(new ActionBinding(view, source, ReflectionHelpers.GetPropertyPath(sourceProperty),
-                () => action(view, viewModel)));
-        }
-
-        private sealed class Unsubscriber : IDisposable
-        {
-            private Action _unsubscribe;
-
-            public Unsubscriber(Action unsubscribe)
-            {
-                _unsubscribe = unsubscribe;
-            }
-
-            public void Dispose()
-            {
-                if (_unsubscribe == null) return;
-                _unsubscribe();
-                _unsubscribe = null;
-            }
+            return Add(new ActionBinding(view, viewModel, ReflectionHelpers.GetPropertyPath(viewModelProperty),
+                () => action(view, model)));
         }
 
         /// <summary>
@@ -538,6 +514,25 @@ namespace Garvanex.Infrastructure.Bindings
             protected override void DisposeCore()
             {
                 _listener.Dispose();
+            }
+        }
+
+        private sealed class AnyChangeActionBinding : BindingBase
+        {
+            private readonly System.ComponentModel.INotifyPropertyChanged _viewModel;
+            private readonly System.ComponentModel.PropertyChangedEventHandler _handler;
+
+            public AnyChangeActionBinding(object view, System.ComponentModel.INotifyPropertyChanged viewModel, Action action)
+            {
+                _viewModel = viewModel;
+                _handler = (s, e) => OnUiThread(view, action);
+                if (_viewModel != null) _viewModel.PropertyChanged += _handler;
+                action();
+            }
+
+            protected override void DisposeCore()
+            {
+                if (_viewModel != null) _viewModel.PropertyChanged -= _handler;
             }
         }
 

@@ -20,15 +20,18 @@ namespace Garvanex.Infrastructure.Extensions
             return source == null ? defaultValue : getter(source);
         }
 
-        /// <summary>Null-safe member access for a value member: null when x is null.</summary>
+        /// <summary>Null-safe access to a value member: null when x is null, else the member's value.</summary>
         public static TResult? GetNullable<T, TResult>(this T source, Func<T, TResult> getter)
-            where T : class where TResult : struct
+            where T : class
+            where TResult : struct
         {
             return source == null ? (TResult?)null : getter(source);
         }
 
+        /// <summary>The same for a member read that may itself give null.</summary>
         public static TResult? GetNullable<T, TResult>(this T source, Func<T, TResult?> getter)
-            where T : class where TResult : struct
+            where T : class
+            where TResult : struct
         {
             return source == null ? null : getter(source);
         }

@@ -32,7 +32,7 @@ namespace Garvanex.Infrastructure.Utililities
         /// <summary>
         /// Sorts the items of two lists by key: those only in new are added, those only in old removed; of the
         /// pairs, those the update comparer finds equal are unchanged, the others updated (the new list's items).
-        /// Returns whether nothing was added, removed or updated.
+        /// Returns true when the lists hold the same items (nothing added, removed or updated).
         /// </summary>
         public static bool Compare<T>(this IList<T> old, IList<T> @new, IEqualityComparer<T> keyEqualityComparer, IEqualityComparer<T> updateEqualityComparer,
             out IList<T> added, out IList<T> removed, out IList<T> updated, out IList<T> unchanged)
