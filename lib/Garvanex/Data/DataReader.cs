@@ -133,10 +133,11 @@ namespace Garvanex.Data
 
         private void Read(IList<CSObjectTypes> objectTypes)
         {
-            var infos = objectTypes.Select(x => new CsObjectInfo(x)).ToList();
-            var missing = infos.FirstOrDefault(x => x.Type == null);
-            if (missing != null)
-                throw new NotSupportedException(string.Format("No model type for {0}.", missing.CsObjectType));
+            // Kinds this client has no model class for (ChannelSetting, Position, ... which a refresh may list)
+            // cannot be cached; they are left out.
+            var infos = objectTypes.Select(x => new CsObjectInfo(x)).Where(x => x.Type != null).ToList();
+            if (infos.Count == 0) return;
+            objectTypes = infos.Select(x => x.CsObjectType).ToList();
             var request = new ObjectRequestEx();
             request.ObjectTypes.AddRange(objectTypes);
             var result = _session.DataManager.GetObjects(request);

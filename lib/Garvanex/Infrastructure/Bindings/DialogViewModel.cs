@@ -38,7 +38,14 @@ namespace Garvanex.Infrastructure.Bindings
 
         private Bitmap _iconBitmap;
 
-        public ViewDialogResult Result { get; protected set; }
+        private ViewDialogResult _result;
+
+        /// <summary>How the dialog ended; before that a not-accepted result its callers may reset.</summary>
+        public ViewDialogResult Result
+        {
+            get { return _result ?? (_result = CreateResult(false)); }
+            protected set { _result = value; }
+        }
 
         public bool IsClosed { get; private set; }
 
@@ -53,8 +60,7 @@ namespace Garvanex.Infrastructure.Bindings
             if (closing.Cancel) return false;
 
             // A result the view model set up front (with fields of its own) is kept and only marked.
-            if (Result == null) Result = CreateResult(isAccepted);
-            else Result.IsSuccess = isAccepted;
+            Result.IsSuccess = isAccepted;
             IsClosed = true;
             OnClosed(new ClosedEventArgs(Result));
             return true;

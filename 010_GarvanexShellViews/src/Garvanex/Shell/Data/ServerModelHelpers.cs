@@ -432,7 +432,7 @@ namespace Garvanex.Shell.Data
         /// Type would also throw here and stop the type initializer.
         /// </summary>
         private static readonly Dictionary<Type, CsObjectUiInfo> CsObjectInfosByObjectType =
-            CsObjectInfos.ToDictionary(x => x.Type);
+            CsObjectInfos.Where(x => x.Type != null).ToDictionary(x => x.Type);
 
         /// <summary>
         /// Lists which resource kinds each action may target. Actions missing from this map have no
