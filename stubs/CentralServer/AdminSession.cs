@@ -446,23 +446,11 @@ namespace CentralServer
             }
         }
 
-        /// <summary>Lens profiles the server offers for a dewarping type (its settings "Lenses.<type number>":
-        /// titles separated by ';', numbered from 1 in that order, or "id=title" entries).</summary>
-        public List<LensProfile> GetLensList(DewarpTypes type)
+        /// <summary>Lens profiles the server offers for a dewarping type (its settings "Lenses.<type number>"), numbered from 1.</summary>
+        public List<LensDef> GetLensList(DewarpTypes type)
         {
             var text = Store.GetSetting("Lenses." + (int)type);
-            var result = new List<LensProfile>();
-            if (string.IsNullOrEmpty(text)) return result;
-            foreach (var entry in text.Split(';'))
-            {
-                var eq = entry.IndexOf('=');
-                int id;
-                if (eq > 0 && int.TryParse(entry.Substring(0, eq), out id))
-                    result.Add(new LensProfile { Id = id, Title = entry.Substring(eq + 1) });
-                else
-                    result.Add(new LensProfile { Id = result.Count + 1, Title = entry });
-            }
-            return result;
+            return text != null ? text.Split(';').Select((x, i) => new LensDef { Id = i + 1, Title = x }).ToList() : new List<LensDef>();
         }
 
         DeviceModel ModelOf(DeviceChannel channel)
@@ -505,12 +493,11 @@ namespace CentralServer
         }
 
         /// <summary>The server's own property dialog of a channel: a native dialog the stand-in does not have.</summary>
-        public void ShowChannelProperties(int owner, string title, int channelId)
+        public bool ShowChannelProperties(int owner, string title, int channelId)
         {
             throw new CSException(ServerErrors.NotSupported);
         }
 
-        /// <summary>The server's own VCA license dialog (of the server this session is connected to); true when it was confirmed.</summary>
         public bool ShowServerVcaLicenseProperties(int owner, string title)
         {
             throw new CSException(ServerErrors.NotSupported);

@@ -11,12 +11,4 @@ namespace CentralServer
 
         public System.Windows.Rect Position { get; set; }
     }
-
-    /// <summary>A lens profile the server offers for dewarping: its number (DewarpConfig.LensType) and title.</summary>
-    public class LensProfile
-    {
-        public int Id { get; set; }
-
-        public string Title { get; set; }
-    }
 }

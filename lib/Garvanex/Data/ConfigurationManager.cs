@@ -1,38 +1,31 @@
 using CentralServer;
+using CentralServer.ServerConnection;
 
 namespace Garvanex.Data
 {
     /// <summary>The configuration side of a logged-in session; it exists only while the log-in is complete.</summary>
     public class ConfigurationManager
     {
-        public ConfigurationManager(AdminSession adminSession, CentralServer.ServerConnection.ConfigurationClient client = null)
+        private readonly ConfigurationClient _configurationClient;
+
+        public ConfigurationManager(AdminSession adminSession, ConfigurationClient configurationClient)
         {
             AdminSession = adminSession;
-            Client = client;
+            _configurationClient = configurationClient;
         }
 
         public AdminSession AdminSession { get; private set; }
 
-        /// <summary>The connection's configuration module (live helpers: host ping, data-source receivers).</summary>
-        public CentralServer.ServerConnection.ConfigurationClient Client { get; private set; }
-
-        /// <summary>A ping of a host from the server (the device page's network check).</summary>
+        /// <summary>A ping the server runs towards a host; the handler set on it gets the answer.</summary>
         public HostPing CreateHostPing()
         {
-            return RequireClient().CreateHostPing();
+            return _configurationClient.CreateHostPing();
         }
 
-        /// <summary>A receiver of the data a data source sends, handed to <paramref name="handler"/> (the profile test page).</summary>
+        /// <summary>A subscription to the data the server receives from data sources.</summary>
         public DataSourceDataReceiver CreateDataSourceDataReceiver(IDataSourceDataReceiverHandler handler)
         {
-            return RequireClient().CreateDataSourceDataReceiver(handler);
-        }
-
-        private CentralServer.ServerConnection.ConfigurationClient RequireClient()
-        {
-            if (Client == null)
-                throw new System.InvalidOperationException("The connection has no configuration module.");
-            return Client;
+            return _configurationClient.CreateDataSourceDataReceiver(handler);
         }
     }
 }
