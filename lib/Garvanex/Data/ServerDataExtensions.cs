@@ -28,14 +28,14 @@ namespace Garvanex.Data
             return CsObjectInfo.GetObjectType(typeof(T));
         }
 
-        public static CsObjectInfo GetCsObjectInfo(this CSObjectTypes objectType)
+        /// <summary>
+        /// The info of a kind (CSObjectTypes or ResourceType). Generic so that where the console's own
+        /// ServerModelHelpers.GetCsObjectInfo (UI info: titles, views) is imported too, that one binds.
+        /// </summary>
+        public static CsObjectInfo GetCsObjectInfo<TKind>(this TKind kind) where TKind : struct, Enum
         {
-            return new CsObjectInfo(objectType);
-        }
-
-        public static CsObjectInfo GetCsObjectInfo(this ResourceType resourceType)
-        {
-            return new CsObjectInfo(resourceType.ToCSObjectTypes());
+            object value = kind;
+            return new CsObjectInfo(value is ResourceType ? ((ResourceType)value).ToCSObjectTypes() : (CSObjectTypes)value);
         }
 
         /// <summary>The object kind of a resource type (the kind of the same name; Resource when there is none).</summary>

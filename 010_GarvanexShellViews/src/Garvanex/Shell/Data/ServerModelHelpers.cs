@@ -515,7 +515,7 @@ namespace Garvanex.Shell.Data
         /// Throws KeyNotFoundException for a kind with no entry, including kinds added to the enum
         /// but not to CsObjectInfos.
         /// </summary>
-        public static CsObjectUiInfo GetCsObjectInfo(CSObjectTypes csObjectTypes)
+        public static CsObjectUiInfo GetCsObjectInfo(this CSObjectTypes csObjectTypes)
         {
             return CsObjectInfosByCsObjectType[csObjectTypes];
         }
@@ -524,7 +524,7 @@ namespace Garvanex.Shell.Data
         /// Converts to CSObjectTypes first because the table is keyed by that enum. A kind with no
         /// entry throws KeyNotFoundException.
         /// </summary>
-        public static CsObjectUiInfo GetCsObjectInfo(ResourceType resourceType)
+        public static CsObjectUiInfo GetCsObjectInfo(this ResourceType resourceType)
         {
             return CsObjectInfosByCsObjectType[resourceType.ToCSObjectTypes()];
         }
