@@ -27,7 +27,18 @@ namespace Install.Bootstrapper.Tests
         static Setup()
         {
             // Mono keeps the registry in files; this gives the tests their own machine hive.
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Path.GetTempPath(), "install-tests-registry-" + Process.GetCurrentProcess().Id));
+            var registry = Path.Combine(Path.GetTempPath(), "install-tests-registry-" + Process.GetCurrentProcess().Id);
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registry);
+            AppDomain.CurrentDomain.ProcessExit += (s, e) =>
+            {
+                try
+                {
+                    Directory.Delete(registry, true);
+                }
+                catch (IOException)
+                {
+                }
+            };
         }
 
         private readonly string[] _args;
