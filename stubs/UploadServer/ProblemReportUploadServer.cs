@@ -21,11 +21,6 @@ namespace UploadServer
             _storageFolder = storageFolder;
         }
 
-        public string StorageFolder
-        {
-            get { return _storageFolder; }
-        }
-
         public void Start()
         {
             Directory.CreateDirectory(_storageFolder);

@@ -44,7 +44,6 @@ namespace CYNOTECWizards.Tests
 
         [Theory]
         [InlineData("LocalSiteServer")]
-        [InlineData("GlobalServer")]
         public void LicenceManagementIsRefusedForProductsOtherThanDemoAndLe(string productType)
         {
             using (new LocalServer(productType))

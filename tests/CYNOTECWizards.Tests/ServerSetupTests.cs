@@ -6,36 +6,12 @@ namespace CYNOTECWizards.Tests
 {
     /// <summary>
     /// The server setup wizard's view model, driven as BootStrapper drives it with
-    /// /configureserver /quiet [/port N] [/reset]: Validate, then ConfigureServer.
+    /// /configureserver /quiet [/port N] [/reset]: Validate, then ConfigureServer (the quiet runs
+    /// themselves are in BootStrapperTests).
     /// </summary>
     [Collection("Local server")]
     public class ServerSetupTests
     {
-        /// <summary>The server's identity, as the system data of an activation request carries it.</summary>
-        private static string ServerGuid()
-        {
-            var data = System.Text.Encoding.UTF8.GetString(InformationHelper.GetAdditionalInformation());
-            return (string)Newtonsoft.Json.Linq.JObject.Parse(data)["ServerGuid"];
-        }
-
-        [Fact]
-        public void QuietSetupConfiguresANewServerOnTheGivenPort()
-        {
-            using (new LocalServer("LocalScanningServer", isConfigured: false))
-            {
-                var vm = new ServerSetupWizardViewModel { Port = 61000 };
-
-                Assert.False(vm.IsConfigured);
-                Assert.True(vm.Validate());
-                vm.ConfigureServer();
-
-                var config = InformationHelper.GetServerLocalConfig();
-                Assert.NotNull(config);
-                Assert.Equal(61000, config.Port);
-                Assert.Equal(vm.Name, config.Name);
-            }
-        }
-
         [Theory]
         [InlineData(0)]
         [InlineData(65536)]
@@ -64,22 +40,6 @@ namespace CYNOTECWizards.Tests
                 var after = InformationHelper.GetServerLocalConfig();
                 Assert.Equal(60600, after.Port);
                 Assert.Equal(before.Name, after.Name);
-            }
-        }
-
-        [Fact]
-        public void ResetReinitialisesAConfiguredSiteServer()
-        {
-            using (new LocalServer("LocalSiteServer"))
-            {
-                var vm = new ServerSetupWizardViewModel { IsReset = true };
-                Assert.True(vm.IsResettable);
-                var guidBefore = ServerGuid();
-
-                Assert.True(vm.Validate());
-                vm.ConfigureServer();
-
-                Assert.NotEqual(guidBefore, ServerGuid());
             }
         }
 

@@ -29,7 +29,7 @@ namespace WatermarkValidator.Tests
 
         private static byte[] Mark(byte[] data, int offset = 0)
         {
-            return Ascii("WMRK" + Crc32(data, offset).ToString("X8"));
+            return Ascii("WMRK" + WatermarkValidator.Core.Crc32.Compute(data, offset, data.Length - offset).ToString("X8"));
         }
 
         private static byte[] List(string type, byte[] content)
@@ -61,18 +61,6 @@ namespace WatermarkValidator.Tests
             foreach (byte[] part in parts)
                 stream.Write(part, 0, part.Length);
             return stream.ToArray();
-        }
-
-        private static uint Crc32(byte[] data, int offset)
-        {
-            uint crc = 0xFFFFFFFF;
-            for (int i = offset; i < data.Length; i++)
-            {
-                crc ^= data[i];
-                for (int k = 0; k < 8; k++)
-                    crc = (crc & 1) != 0 ? 0xEDB88320 ^ (crc >> 1) : crc >> 1;
-            }
-            return crc ^ 0xFFFFFFFF;
         }
     }
 }

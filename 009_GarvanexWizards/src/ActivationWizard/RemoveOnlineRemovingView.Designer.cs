@@ -117,7 +117,7 @@ namespace Garvanex.Wizards.ActivationWizard
             // 
             resources.ApplyResources(this._panel, "_panel");
             this._panel.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-            this._panel.ContentImage = global::Garvanex.Wizards.Properties.Images.bg_275_registration;
+            this._panel.ContentImage = Images.bg_275_registration;
             this._panel.ContentImageAlignment = System.Drawing.ContentAlignment.TopLeft;
             this._panel.ContentImageOffset = new System.Drawing.Point(20, 20);
             this._panel.Controls.Add(this._table);
