@@ -106,7 +106,7 @@ namespace Garvanex.Wizards.Infrastructure.Tools
             {
                 var info = CentralServer.InformationHelper.GetLicenseInformation(File.ReadAllBytes(CentralServer.InformationHelper.GetLicenceFilePath()));
 
-                return !info.ExpirationDate.HasValue || info.ExpirationDate < DateTime.Now.AddDays(1);
+                return !info.ExpirationDate.HasValue || info.ExpirationDate > DateTime.Now.AddDays(1);
             }
             catch (Exception)
             {
