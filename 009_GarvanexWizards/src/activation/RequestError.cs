@@ -9,11 +9,7 @@ namespace activation
     public enum RequestError
     {
         [ProtoEnum] Success = 0,
-        [ProtoEnum] UnknownError = 1,
-        [ProtoEnum] InvalidRequest = 2,
-        [ProtoEnum] UnknownLicenseKey = 3,
-        [ProtoEnum] LicenseAlreadyActivated = 4,
-        [ProtoEnum] LicenseNotActivated = 5,
-        [ProtoEnum] ActivationRefused = 6,
+        [ProtoEnum] InvalidRequest = 1,
+        [ProtoEnum] ActivationRefused = 2,
     }
 }
