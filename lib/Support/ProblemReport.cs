@@ -20,7 +20,7 @@ namespace Support
     /// </summary>
     public class ProblemReport : IDisposable
     {
-        public const string UploadAddressSetting = "ProblemReportUploadAddress";
+        private const string UploadAddressSetting = "ProblemReportUploadAddress";
         public const string DefaultUploadAddress = "http://localhost:18765/problemreport/";
 
         private const int UploadChunkSize = 64 * 1024;
