@@ -93,7 +93,7 @@ namespace Install.CMSPackage
             if (Engine.NumericVariables["INSTALLMODE"] != 0)
                 return;
             // return if not application stage (setup completed)
-            if (ViewModel.Phase != Phase.ApplyComplete)
+            if (ViewModel.Phase != Phase.Apply)
                 return;
             // return if silent
             if (Command.Display == Display.None)

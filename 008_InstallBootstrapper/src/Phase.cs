@@ -8,12 +8,6 @@ namespace Install.Bootstrapper
 		None,
 		Detect,
 		Plan,
-		Apply,
-
-		/// <summary>
-		/// The view model records the phase that completed, so a completed Apply reads as Apply;
-		/// ApplyComplete names that same value.
-		/// </summary>
-		ApplyComplete = Apply
+		Apply
 	}
 }

@@ -46,7 +46,7 @@ namespace Burn
 		}
 
 		/// <summary>
-		/// Switches start with / or -: install, modify, repair, uninstall, quiet (q, s, silent),
+		/// Switches start with / or -: install, modify, uninstall, quiet (q),
 		/// passive, norestart, forcerestart, embedded, burn.related.upgrade, log (followed by
 		/// the file). Anything holding '=' is a variable; any other
 		/// argument is rejected.
@@ -63,7 +63,6 @@ namespace Burn
 					switch (arg.Substring(1).ToLowerInvariant())
 					{
 						case "log":
-						case "l":
 							if (i + 1 >= list.Count)
 								throw new ArgumentException("The log switch needs a file name.");
 							result.LogFile = list[++i];
@@ -74,16 +73,11 @@ namespace Burn
 						case "modify":
 							result.Action = LaunchAction.Modify;
 							break;
-						case "repair":
-							result.Action = LaunchAction.Repair;
-							break;
 						case "uninstall":
 							result.Action = LaunchAction.Uninstall;
 							break;
 						case "quiet":
 						case "q":
-						case "s":
-						case "silent":
 							result.Display = Display.None;
 							break;
 						case "passive":

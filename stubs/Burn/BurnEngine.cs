@@ -24,7 +24,6 @@ namespace Burn
 		public const int E_NOTFOUND = unchecked((int)0x80070490);
 		public const int E_MOREDATA = unchecked((int)0x800700EA);
 		public const int E_INVALIDARG = unchecked((int)0x80070057);
-		public const int E_NOTIMPL = unchecked((int)0x80004001);
 		/// <summary>HRESULT of ERROR_INSTALL_USEREXIT (1602): the user cancelled.</summary>
 		public const int E_USEREXIT = unchecked((int)0x80070642);
 
@@ -50,7 +49,6 @@ namespace Burn
 			_stateFolder = stateFolder;
 			Variables = new VariableStore();
 			StepDelay = 20;
-			WriteRegistry = true;
 			LogPath = logPath;
 
 			SetBuiltInFolders();
@@ -95,16 +93,6 @@ namespace Burn
 		public string LogPath { get; private set; }
 
 		/// <summary>
-		/// Whether Apply writes and removes the packages' registry values (on by default).
-		/// </summary>
-		public bool WriteRegistry { get; set; }
-
-		public BundleRegistration Registration
-		{
-			get { return _registration; }
-		}
-
-		/// <summary>
 		/// This bundle's product version is the one registered.
 		/// </summary>
 		private bool IsBundleInstalled
@@ -147,10 +135,6 @@ namespace Burn
 		}
 
 		/// <summary>
-		/// The command the application receives: action, display, restart mode, relation and the
-		/// arguments the engine did not consume.
-		/// </summary>
-		/// <summary>
 		/// The application whose callbacks the engine raises; Run sets it.
 		/// </summary>
 		public IBootstrapperApplication Application
@@ -159,6 +143,10 @@ namespace Burn
 			set { _application = value; }
 		}
 
+		/// <summary>
+		/// The command the application receives: action, display, restart mode, relation and the
+		/// arguments the engine did not consume.
+		/// </summary>
 		public Command CreateCommand()
 		{
 			object command = new Command();
@@ -295,7 +283,7 @@ namespace Burn
 			foreach (var package in _manifest.Packages)
 			{
 				var detected = _detectedPackages.TryGetValue(package.Id, out var d) ? d : PackageState.Absent;
-				var requested = action == LaunchAction.Uninstall ? RequestState.Absent : action == LaunchAction.Repair ? RequestState.Repair : RequestState.Present;
+				var requested = action == LaunchAction.Uninstall ? RequestState.Absent : RequestState.Present;
 				if (detected == PackageState.Obsolete)
 					requested = RequestState.None;
 
@@ -328,8 +316,6 @@ namespace Burn
 				var execute = ActionState.None;
 				if (requested == RequestState.Absent && detected == PackageState.Present)
 					execute = ActionState.Uninstall;
-				else if (requested == RequestState.Repair && detected == PackageState.Present)
-					execute = ActionState.Repair;
 				else if (requested == RequestState.Present && detected == PackageState.Present && changed)
 					execute = ActionState.Modify;
 				else if (requested == RequestState.Present && detected != PackageState.Present)
@@ -550,9 +536,6 @@ namespace Burn
 		/// </summary>
 		private void UpdateRegistry(BundlePackage package, bool install)
 		{
-			if (!WriteRegistry)
-				return;
-
 			foreach (var value in _manifest.RegistryValues.Where(x => x.Item1 == package.Id))
 			{
 				try
@@ -642,16 +625,7 @@ namespace Burn
 
 		public int EscapeString(string wzIn, StringBuilder wzOut, ref int pcchOut)
 		{
-			var value = (wzIn ?? string.Empty).Replace("[", "[\\[]").Replace("]", "[\\]]").Replace("[\\[[\\]]", "[\\[]");
-			if (wzOut.Capacity < value.Length + 1)
-			{
-				pcchOut = value.Length;
-				return E_MOREDATA;
-			}
-			wzOut.Clear();
-			wzOut.Append(value);
-			pcchOut = value.Length;
-			return S_OK;
+			throw new NotSupportedException("Strings are not escaped by this engine.");
 		}
 
 		public void EvaluateCondition(string wzCondition, out bool pf)

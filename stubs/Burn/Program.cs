@@ -9,7 +9,7 @@ namespace Burn
 	public static class Program
 	{
 		/// <summary>
-		/// Usage: Burn.exe [/install | /modify | /repair | /uninstall] [/quiet | /passive]
+		/// Usage: Burn.exe [/install | /modify | /uninstall] [/quiet | /passive]
 		/// [/norestart | /forcerestart] [/log file] [NAME=value ...]. The engine state (the bundle registration)
 		/// is kept in BURN_STATE_FOLDER, by default the bundle's folder under the local application
 		/// data "Package Cache".

@@ -10,9 +10,6 @@ namespace InstallHelpers
 {
 	public class License
 	{
-		/// <summary>Load succeeded.</summary>
-		public const int Ok = 0;
-
 		/// <summary>The file does not exist.</summary>
 		public const int FileNotFound = 2;
 
@@ -28,12 +25,12 @@ namespace InstallHelpers
 
 		public bool IsExpirationDateValid
 		{
-			get { return ExpirationDate.Ticks < 1 || ExpirationDate >= DateTime.Today; }
+			get { return ExpirationDate >= DateTime.Today; }
 		}
 
 		public bool IsEndOfSupportDateValid
 		{
-			get { return EndOfSupportDate.Ticks < 1 || EndOfSupportDate >= DateTime.Today; }
+			get { return EndOfSupportDate >= DateTime.Today; }
 		}
 
 		public bool IsGlobal { get; private set; }

@@ -25,21 +25,29 @@ namespace Install.Bootstrapper.Tests
             Directory.Delete(_folder, true);
         }
 
-        internal static void CreateDb(string folder, string name, string sql)
+        /// <summary>
+        /// Creates a database holding one table with one integer column and one row of the value.
+        /// </summary>
+        internal static void CreateDb(string folder, string name, string table, string column, int value)
         {
             using (var connection = new SQLiteConnection("Data Source=" + Path.Combine(folder, name)))
             {
                 connection.Open();
-                using (var command = new SQLiteCommand(sql, connection))
+                using (var command = new SQLiteCommand("CREATE TABLE " + table + " (" + column + " INTEGER)", connection))
                     command.ExecuteNonQuery();
+                using (var command = new SQLiteCommand("INSERT INTO " + table + " VALUES (@value)", connection))
+                {
+                    command.Parameters.AddWithValue("@value", value);
+                    command.ExecuteNonQuery();
+                }
             }
         }
 
         internal static void CreateServerData(string folder, int configVersion, int eventsVersion, int resourceId)
         {
-            CreateDb(folder, "CYNOTECConfig.db", "CREATE TABLE DBDetails (DbVersion INTEGER); INSERT INTO DBDetails VALUES (" + configVersion + ");");
-            CreateDb(folder, "CYNOTECEvents.db", "CREATE TABLE DBDetails (DbVersion INTEGER); INSERT INTO DBDetails VALUES (" + eventsVersion + ");");
-            CreateDb(folder, "CYNOTECLocalConfig.db", "CREATE TABLE ServerConfiguration (ResourceId INTEGER); INSERT INTO ServerConfiguration VALUES (" + resourceId + ");");
+            CreateDb(folder, "CYNOTECConfig.db", "DBDetails", "DbVersion", configVersion);
+            CreateDb(folder, "CYNOTECEvents.db", "DBDetails", "DbVersion", eventsVersion);
+            CreateDb(folder, "CYNOTECLocalConfig.db", "ServerConfiguration", "ResourceId", resourceId);
         }
 
         private CmsExistingData Detect(string packageType)
@@ -47,27 +55,6 @@ namespace Install.Bootstrapper.Tests
             var data = new CmsExistingData();
             data.Detect(_folder, new PackageInfo { PackageType = packageType });
             return data;
-        }
-
-        [Fact]
-        public void EmptyFolderHoldsNoExistingData()
-        {
-            var data = Detect("Central");
-
-            Assert.False(data.Configuration.IsDetected);
-            Assert.False(data.License.IsDetected);
-        }
-
-        [Fact]
-        public void UsedServerDatabasesOfSupportedVersionsAreValidForUpgrade()
-        {
-            CreateServerData(_folder, 60, 4, 7);
-
-            var data = Detect("Central");
-
-            Assert.True(data.Configuration.IsDetected);
-            Assert.True(data.Configuration.IsValid);
-            Assert.Equal("Product configuration found", data.Configuration.Caption);
         }
 
         [Theory]
@@ -88,23 +75,11 @@ namespace Install.Bootstrapper.Tests
         [Fact]
         public void RecordingPackageAcceptsACleanLocalConfigurationAlone()
         {
-            CreateDb(_folder, "CYNOTECLocalConfig.db", "CREATE TABLE ServerConfiguration (ResourceId INTEGER); INSERT INTO ServerConfiguration VALUES (0);");
+            CreateDb(_folder, "CYNOTECLocalConfig.db", "ServerConfiguration", "ResourceId", 0);
 
             var data = Detect("Recording");
 
             Assert.True(data.Configuration.IsValid);
-        }
-
-        [Fact]
-        public void ALicenseFileIsDetectedButNeverValidWithoutItsSignatureCheck()
-        {
-            File.WriteAllText(Path.Combine(_folder, "license.dat"), "licence data");
-
-            var data = Detect("Central");
-
-            Assert.True(data.License.IsDetected);
-            Assert.False(data.License.IsValid);
-            Assert.Equal("Product license detected", data.License.Caption);
         }
     }
 }

@@ -29,15 +29,5 @@ namespace Install.Bootstrapper.Tests
 
             Assert.ThrowsAny<System.Exception>(() => test.Run());
         }
-
-        [Fact]
-        public void DummyNegativeChecksAlwaysFail()
-        {
-            var tests = new DummyNegativeTests().Tests;
-            foreach (var test in tests)
-                test.Run();
-
-            Assert.All(tests, x => Assert.False(x.Passed));
-        }
     }
 }

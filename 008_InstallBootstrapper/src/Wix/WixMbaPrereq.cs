@@ -14,9 +14,5 @@ namespace Install.Bootstrapper.Wix
 		}
 
 		public string PackageId => GetAttributeStringValue();
-
-		public string LicenseUrl => GetAttributeStringValue();
-
-		public string LicenseFile => GetAttributeStringValue();
 	}
 }

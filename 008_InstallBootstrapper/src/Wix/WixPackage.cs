@@ -16,8 +16,6 @@ namespace Install.Bootstrapper.Wix
 
 		public string DisplayName => GetAttributeStringValue();
 
-		public string Description => GetAttributeStringValue();
-
 		/// <summary>
 		/// The MSI product version, as authored.
 		/// </summary>
