@@ -22,22 +22,13 @@ namespace Install.Bootstrapper
             _bootstrapper = bootstrapper;
             _bootstrapper.DetectComplete += (s, e) => Complete(e.Status);
             _bootstrapper.PlanComplete += (s, e) => Complete(e.Status);
-            _bootstrapper.ApplyComplete += (s, e) =>
-            {
-                Restart = e.Restart;
-                Complete(e.Status);
-            };
+            _bootstrapper.ApplyComplete += (s, e) => Complete(e.Status);
         }
 
         /// <summary>
         /// The status (HRESULT) the engine reported for the last phase; 0 is success.
         /// </summary>
         public int Status { get; private set; }
-
-        /// <summary>
-        /// The restart outcome of the last Apply.
-        /// </summary>
-        public ApplyRestart Restart { get; private set; }
 
         public void Detect()
         {
