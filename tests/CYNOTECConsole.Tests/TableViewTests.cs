@@ -1,0 +1,120 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraGrid.Views.Grid;
+using Garvanex.Controls.Grids.CustomGrid;
+using Garvanex.Infrastructure.Bindings;
+using Garvanex.Shell;
+using Garvanex.Shell.Views.TableViews;
+using Garvanex.Shell.Views.TableViews.Configuration.Devices;
+using Xunit;
+
+namespace CYNOTECConsole.Tests
+{
+    /// <summary>
+    /// The table views the main window shows: activated, a view reads its objects from the session and its grid
+    /// shows one row per object; the search box narrows the rows to those whose texts hold every search word.
+    /// </summary>
+    [Collection("central server")]
+    public class TableViewTests
+    {
+        private static void WithDevicesView(Action<DevicesTableView, DevicesTableViewModel, GridView> test)
+        {
+            using (new StandInServer())
+            using (var connection = StandInServer.Connect("localhost", "admin", "admin"))
+            {
+                Globals.Reset();
+                Globals.StartSession(connection);
+                var dialogs = new List<string>();
+                EventHandler<DialogUtils.DialogShowingEventArgs> noDialogs = (s, e) =>
+                {
+                    dialogs.Add(e.Form.Text + ": " + string.Join(" ", FindAll<Control>(e.Form).Select(x => x.Text)));
+                    e.Cancel = true;
+                };
+                DialogUtils.DialogShowing += noDialogs;
+                try
+                {
+                    using (var form = new Form { Width = 1000, Height = 700 })
+                    {
+                        var view = new DevicesTableView { Dock = DockStyle.Fill };
+                        form.Controls.Add(view);
+                        form.Show();
+                        var viewModel = (DevicesTableViewModel)view.ViewModel;
+                        viewModel.Context = new TableViewContext(new List<string>());
+                        var activated = false;
+                        viewModel.Activated += (s, e) => activated = true;
+                        viewModel.Activate();
+                        var clock = Stopwatch.StartNew();
+                        while (!activated && clock.Elapsed < TimeSpan.FromSeconds(20))
+                        {
+                            Application.DoEvents();
+                            Thread.Sleep(10);
+                        }
+                        Assert.True(activated, "the devices view never finished loading");
+                        Assert.Empty(dialogs);
+                        var grid = FindAll<GarvanexGridControl>(view).Single();
+                        test(view, viewModel, (GridView)grid.MainView);
+                    }
+                }
+                finally
+                {
+                    DialogUtils.DialogShowing -= noDialogs;
+                    Globals.Reset();
+                }
+            }
+        }
+
+        private static IEnumerable<T> FindAll<T>(Control control) where T : Control
+        {
+            foreach (Control child in control.Controls)
+            {
+                if (child is T) yield return (T)child;
+                foreach (var found in FindAll<T>(child)) yield return found;
+            }
+        }
+
+        private static List<string> RowTitles(GridView grid)
+        {
+            return Enumerable.Range(0, grid.RowCount)
+                .Select(i => grid.GetRow(grid.GetVisibleRowHandle(i)))
+                .OfType<DevicesTableItem>()
+                .Select(x => x.Title)
+                .OrderBy(x => x)
+                .ToList();
+        }
+
+        [Fact]
+        public void DevicesViewShowsTheStandInDevicesInItsGrid()
+        {
+            WithDevicesView((view, viewModel, grid) =>
+            {
+                Assert.Equal(new[] { "Entrance camera", "Yard encoder" }, RowTitles(grid));
+                var titleColumn = grid.VisibleColumns.Single(x => x.FieldName == "Title");
+                Assert.Contains("Entrance camera", Enumerable.Range(0, grid.RowCount)
+                    .Select(i => grid.GetRowCellDisplayText(grid.GetVisibleRowHandle(i), titleColumn)));
+            });
+        }
+
+        [Fact]
+        public void SearchKeepsOnlyTheRowsHoldingEveryWord()
+        {
+            WithDevicesView((view, viewModel, grid) =>
+            {
+                viewModel.Search("yard");
+                Application.DoEvents();
+                Assert.Equal(new[] { "Yard encoder" }, RowTitles(grid));
+
+                viewModel.Search("yard entrance");
+                Application.DoEvents();
+                Assert.Empty(RowTitles(grid));
+
+                viewModel.Search(string.Empty);
+                Application.DoEvents();
+                Assert.Equal(2, RowTitles(grid).Count);
+            });
+        }
+    }
+}
