@@ -23,6 +23,12 @@ namespace CYNOTECConsole.Tests
     {
         private static void WithDevicesView(Action<DevicesTableView, DevicesTableViewModel, GridView> test)
         {
+            WithView(() => new DevicesTableView(), (view, viewModel) => test((DevicesTableView)view,
+                (DevicesTableViewModel)viewModel, (GridView)FindAll<GarvanexGridControl>(view).Single().MainView));
+        }
+
+        private static void WithView(Func<Control> create, Action<Control, ITableViewModel> test)
+        {
             using (new StandInServer())
             using (var connection = StandInServer.Connect("localhost", "admin", "admin"))
             {
@@ -39,13 +45,14 @@ namespace CYNOTECConsole.Tests
                 {
                     using (var form = new Form { Width = 1000, Height = 700 })
                     {
-                        var view = new DevicesTableView { Dock = DockStyle.Fill };
+                        var view = create();
+                        view.Dock = DockStyle.Fill;
                         form.Controls.Add(view);
                         form.Show();
-                        var viewModel = (DevicesTableViewModel)view.ViewModel;
+                        var viewModel = (ITableViewModel)view.GetType().GetProperty("ViewModel").GetValue(view);
                         viewModel.Context = new TableViewContext(new List<string>());
                         var activated = false;
-                        viewModel.Activated += (s, e) => activated = true;
+                        viewModel.GetType().GetEvent("Activated").AddEventHandler(viewModel, (EventHandler)((s, e) => activated = true));
                         viewModel.Activate();
                         var clock = Stopwatch.StartNew();
                         while (!activated && clock.Elapsed < TimeSpan.FromSeconds(20))
@@ -53,10 +60,9 @@ namespace CYNOTECConsole.Tests
                             Application.DoEvents();
                             Thread.Sleep(10);
                         }
-                        Assert.True(activated, "the devices view never finished loading");
+                        Assert.True(activated, "the view never finished loading");
                         Assert.Empty(dialogs);
-                        var grid = FindAll<GarvanexGridControl>(view).Single();
-                        test(view, viewModel, (GridView)grid.MainView);
+                        test(view, viewModel);
                     }
                 }
                 finally
@@ -115,6 +121,26 @@ namespace CYNOTECConsole.Tests
                 Application.DoEvents();
                 Assert.Equal(2, RowTitles(grid).Count);
             });
+        }
+
+        [Theory]
+        [InlineData("Configuration.Channels.ChannelsTableView")]
+        [InlineData("Configuration.LayoutTemplates.LayoutTemplatesTableView")]
+        [InlineData("Configuration.Recording.RecordingTableView")]
+        [InlineData("Configuration.Servers.ServersTableView")]
+        [InlineData("Configuration.SharedChannels.SharedChannelsTableView")]
+        [InlineData("Configuration.Users.UsersTableView")]
+        [InlineData("Monitoring.ArchiveStats.ArchiveStatsTableView")]
+        [InlineData("Monitoring.Channels.ChannelsTableView")]
+        [InlineData("Monitoring.Devices.DevicesTableView")]
+        [InlineData("Monitoring.Servers.ServersTableView")]
+        [InlineData("Monitoring.Storages.StoragesTableView")]
+        [InlineData("Monitoring.Tracks.TracksTableView")]
+        [InlineData("Monitoring.UserSessions.UserSessionsTableView")]
+        public void TableViewLoadsWithoutAnError(string name)
+        {
+            var type = typeof(DevicesTableView).Assembly.GetType("Garvanex.Shell.Views.TableViews." + name, true);
+            WithView(() => (Control)Activator.CreateInstance(type), (view, viewModel) => { });
         }
     }
 }
