@@ -67,6 +67,7 @@ namespace CYNOTECConsole.Tests
                 finally
                 {
                     DialogUtils.DialogShowing -= handler;
+                    Globals.CurrentSession.Dispose();
                 }
 
                 Assert.Equal(new[] { "FreeFullHdWizardViewModel", "FindDevicesView", "question" }, shown);

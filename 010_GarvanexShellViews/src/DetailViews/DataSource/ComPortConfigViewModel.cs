@@ -99,7 +99,7 @@ namespace Garvanex.Shell.Views.DetailViews.DataSource
         private void ServerId_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             // A null server id is treated as 0, meaning no server.
-            var newServerId = _detailViewModel.ServerId.Value ?? 0;
+            var newServerId = (int)(_detailViewModel.ServerId.Value ?? 0);
             // Reload ports only when the server id actually changes.
             if (PropertyChangedNotifier.SetField(ref _serverId, newServerId))
             {

@@ -17,15 +17,6 @@ namespace Garvanex.Infrastructure.Bindings
         {
         }
 
-        /// <summary>
-        /// The value (an id, or null). Typed dynamic, as the pages read it: "ServerId.Value ?? 0" is then the id itself.
-        /// </summary>
-        public new dynamic Value
-        {
-            get { return base.Value; }
-            set { base.Value = value; }
-        }
-
         public string Text
         {
             get { return _text; }
