@@ -7,7 +7,8 @@ namespace Garvanex.Data
 {
     /// <summary>
     /// Keeps an entity map holding the objects of a list's items (the devices of the grid rows), so checks over
-    /// entity sets (title uniqueness) see the objects being made. It follows the list from its creation on.
+    /// entity sets (title uniqueness) see the objects being made. It follows the list from its creation on,
+    /// item by item when the list is a UiBindingList.
     /// </summary>
     public class BindingListToMapSynchronoizationManager<TItem, TObject> where TObject : ICSObject
     {
@@ -20,6 +21,11 @@ namespace Garvanex.Data
             _list = list;
             _map = map;
             _selector = selector;
+            // A UiBindingList tells of each item even while its list-change notices are suspended (the devices
+            // added in one go must count for the titles of the next ones).
+            var uiList = list as Garvanex.Infrastructure.Bindings.UiBindingList<TItem>;
+            if (uiList != null)
+                uiList.ItemsChanged += (s, e) => Rebuild();
             _list.ListChanged += (s, e) => Rebuild();
             Rebuild();
         }

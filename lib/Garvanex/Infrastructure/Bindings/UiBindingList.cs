@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 
@@ -36,6 +37,42 @@ namespace Garvanex.Infrastructure.Bindings
                 RaiseListChangedEvents = raise;
             }
             if (raise) ResetBindings();
+        }
+
+        /// <summary>
+        /// Raised after every added, removed or replaced item and after clearing, also while list-change
+        /// notices are suspended (for followers that must see each item at once, as entity maps do).
+        /// </summary>
+        public event EventHandler ItemsChanged;
+
+        protected override void InsertItem(int index, T item)
+        {
+            base.InsertItem(index, item);
+            OnItemsChanged();
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            base.RemoveItem(index);
+            OnItemsChanged();
+        }
+
+        protected override void SetItem(int index, T item)
+        {
+            base.SetItem(index, item);
+            OnItemsChanged();
+        }
+
+        protected override void ClearItems()
+        {
+            base.ClearItems();
+            OnItemsChanged();
+        }
+
+        private void OnItemsChanged()
+        {
+            var handler = ItemsChanged;
+            if (handler != null) handler(this, EventArgs.Empty);
         }
 
         public void Reset(IEnumerable<T> items = null)
