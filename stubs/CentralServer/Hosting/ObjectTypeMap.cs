@@ -10,11 +10,6 @@ namespace CentralServer.Hosting
             { CSObjectTypes.Camera, CSObjectTypes.DeviceChannel },
             { CSObjectTypes.Channel, CSObjectTypes.DeviceChannel },
             { CSObjectTypes.VideoServer, CSObjectTypes.Server },
-            { CSObjectTypes.EVENT, CSObjectTypes.Event },
-            { CSObjectTypes._Event, CSObjectTypes.Event },
-            { CSObjectTypes.GLOBAL_EVENT, CSObjectTypes.GlobalEvent },
-            { CSObjectTypes.MAILSERVER, CSObjectTypes.MailServer },
-            { CSObjectTypes.UserLdapGroup, CSObjectTypes.UserGroupLdap },
         };
 
         public static CSObjectTypes Canonical(CSObjectTypes type)

@@ -284,6 +284,9 @@ namespace Garvanex.Controls.Grids.Heplers
         private GridColumnBinder CreateColumn<T, TValue>(GridColumnType type, string caption, int width, Expression<Func<T, TValue>> expression)
         {
             var column = new GarvanexGridColumn { Caption = caption ?? string.Empty, Width = width, Visible = true };
+            // A text column shows its value through a text editor (callers set the editor's export mode).
+            if (type == GridColumnType.Text)
+                column.ColumnEdit = new RepositoryItemTextEdit();
             return Bind(column, type, expression);
         }
 

@@ -375,7 +375,7 @@ namespace DevExpress.XtraGrid.Views.Grid {
 					gridColumn.FillWeight = Math.Max(1, column.Width);
 				} else {
 					gridColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-					gridColumn.Width = column.Width;
+					gridColumn.Width = Math.Max(gridColumn.MinimumWidth, column.Width);
 				}
 				var cellAppearance = column.AppearanceCell;
 				if (cellAppearance.Options.UseTextOptions) gridColumn.DefaultCellStyle.Alignment = ToCellAlignment(cellAppearance.TextOptions);
