@@ -133,10 +133,9 @@ namespace Garvanex.Data
 
         private void Read(IList<CSObjectTypes> objectTypes)
         {
-            var infos = objectTypes.Select(x => new CsObjectInfo(x)).ToList();
-            var missing = infos.FirstOrDefault(x => x.Type == null);
-            if (missing != null)
-                throw new NotSupportedException(string.Format("No model type for {0}.", missing.CsObjectType));
+            // Kinds without a model type (the status kinds) go to the server with the request, but
+            // nothing is cached for them: their data comes through the status calls.
+            var infos = objectTypes.Select(x => new CsObjectInfo(x)).Where(x => x.Type != null).ToList();
             var request = new ObjectRequestEx();
             request.ObjectTypes.AddRange(objectTypes);
             var result = _session.DataManager.GetObjects(request);
