@@ -133,11 +133,9 @@ namespace Garvanex.Data
 
         private void Read(IList<CSObjectTypes> objectTypes)
         {
-            // Kinds this client has no model class for (ChannelSetting, Position, ... which a refresh may list)
-            // cannot be cached; they are left out.
+            // Kinds without a model type (the status kinds) go to the server with the request, but
+            // nothing is cached for them: their data comes through the status calls.
             var infos = objectTypes.Select(x => new CsObjectInfo(x)).Where(x => x.Type != null).ToList();
-            if (infos.Count == 0) return;
-            objectTypes = infos.Select(x => x.CsObjectType).ToList();
             var request = new ObjectRequestEx();
             request.ObjectTypes.AddRange(objectTypes);
             var result = _session.DataManager.GetObjects(request);
