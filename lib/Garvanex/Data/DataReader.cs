@@ -105,6 +105,7 @@ namespace Garvanex.Data
                 foreach (var objectType in objectTypes.Distinct())
                 {
                     var info = new CsObjectInfo(objectType);
+                    if (info.Type == null) continue; // a kind without a model class has nothing cached (as in Read)
                     var map = _cache[info.Type];
                     set.Add(info.Type, map != null ? map.Copy() : info.CreateEntityMap());
                 }
