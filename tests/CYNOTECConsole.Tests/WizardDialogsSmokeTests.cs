@@ -96,6 +96,43 @@ namespace CYNOTECConsole.Tests
             Assert.Single(shown);
         }
 
+        /// <summary>
+        /// Every step of the wizard run once from the shown wizard: each opens its own dialogs (organizations,
+        /// server search, device search, users, events and alarms), which the user closes again.
+        /// </summary>
+        [Theory]
+        [InlineData("SmallBusiness")]
+        [InlineData("Enterprise")]
+        public void EachStepOfTheWizardOpensItsDialogs(string licence)
+        {
+            var steps = 0;
+            var failures = new System.Collections.Generic.List<Exception>();
+            var shown = ShowAndCancel(() =>
+            {
+                WizardViewModel vm = licence == "SmallBusiness" ? (WizardViewModel)new SmallBusinessWizardViewModel() : new EnterpriseWizardViewModel();
+                var view = new WizardView { ViewModel = vm };
+                view.HandleCreated += (s, e) => view.BeginInvoke((Action)(() =>
+                {
+                    foreach (var step in vm.Steps.ToList())
+                    {
+                        steps++;
+                        try
+                        {
+                            Assert.False(step.Run());
+                        }
+                        catch (Exception ex)
+                        {
+                            failures.Add(new Exception(step.Caption, ex));
+                        }
+                    }
+                }));
+                DialogUtils.ShowDialogView(view);
+            });
+            Assert.Empty(failures);
+            Assert.Equal(licence == "SmallBusiness" ? 3 : 5, steps);
+            Assert.True(shown.Length > steps, string.Join(" | ", shown));
+        }
+
         private static class ServerAutoDiscoveryResultHolder
         {
             public static Garvanex.Shell.Views.Wizards.ServerAutoDiscovery.ServerAutoDiscoveryResult Result;
