@@ -133,6 +133,44 @@ namespace CYNOTECConsole.Tests
             Assert.True(shown.Length > steps, string.Join(" | ", shown));
         }
 
+        [Fact]
+        public void DeviceSearch()
+        {
+            Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.DeviceAutoDiscoveryResult result = null;
+            var shown = ShowAndCancel(() => result = Utils.PerformDeviceAutodiscovery());
+            // The search parameters dialog opens first; cancelled, no search runs and no list is shown.
+            Assert.Single(shown);
+            Assert.NotNull(result);
+            Assert.False(result.IsSuccess);
+        }
+
+        [Fact]
+        public void BulkEditOfChannels()
+        {
+            var shown = ShowAndCancel(() =>
+            {
+                var device = new Device { Title = "Encoder", Host = "10.0.0.5", ConfigFlags = DeviceModelCapabilities.Network };
+                var request = new UpdateRequest();
+                request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Insert, device));
+                Assert.Equal(0, Utils.UpdateObjects(request).ErrorCode);
+                device = Globals.CurrentSession.DataReader.GetData<Device>().Values.Single(x => x.Title == "Encoder");
+                request = new UpdateRequest();
+                foreach (var n in new[] { 1, 2 })
+                    request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Insert,
+                        new DeviceChannel { Title = "Encoder " + n, ParentId = device.Id, Index = n - 1 }));
+                Assert.Equal(0, Utils.UpdateObjects(request).ErrorCode);
+                var channels = Globals.CurrentSession.DataReader.GetData<DeviceChannel>().Values.Where(x => x.ParentId == device.Id).ToList();
+                Assert.Equal(2, channels.Count);
+
+                var view = new Garvanex.Shell.Views.BulkEdit.Channel.ChannelView();
+                var viewModel = new Garvanex.Shell.Views.BulkEdit.Channel.ChannelsDialogViewModel();
+                view.ViewModel = viewModel;
+                viewModel.ChannelViewModel.Load(channels);
+                Assert.False(DialogUtils.ShowDialogView(view).IsSuccess);
+            });
+            Assert.Single(shown);
+        }
+
         private static class ServerAutoDiscoveryResultHolder
         {
             public static Garvanex.Shell.Views.Wizards.ServerAutoDiscovery.ServerAutoDiscoveryResult Result;

@@ -20,6 +20,8 @@ namespace Garvanex.Shell.Views.BulkEdit.Channel
 
         public ChannelViewModel()
         {
+            // The view binds as soon as it gets this view model, before Load: the commands' checks read an empty selection.
+            BulkData = new ChannelBulkData();
             Groups.Add(new NavBarGroupViewModel
                        {
                            Image = ImageHelper.GetImage16(ImageType.DataGroup), 
