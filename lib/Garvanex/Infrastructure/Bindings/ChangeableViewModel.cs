@@ -13,7 +13,7 @@ namespace Garvanex.Infrastructure.Bindings
     /// TrackChanges remembers fields whose current values GetHasChanges compares with the values
     /// taken at the last ResetChanges.
     /// </summary>
-    public abstract class ChangeableViewModel : CommandViewModel, IDataErrorInfo
+    public abstract class ChangeableViewModel : CommandViewModel, IDataErrorInfo, Garvanex.Infrastructure.Utililities.IChangeable
     {
         private readonly List<ValidationRule> _rules = new List<ValidationRule>();
         private readonly Dictionary<string, string> _errors = new Dictionary<string, string>();
@@ -38,6 +38,18 @@ namespace Garvanex.Infrastructure.Bindings
         /// Adds a rule: <paramref name="rule"/> says whether the owner's value is valid;
         /// <paramref name="message"/> gives the text shown beside the property otherwise.
         /// </summary>
+        /// <summary>As AddValidationRule, with the property named on the owner (x => x.Text).</summary>
+        public void AddValidationRule<TOwner, TProperty>(Expression<Func<TOwner, TProperty>> property, Func<TOwner> owner, Func<TOwner, bool> rule, Func<TOwner, string> message)
+        {
+            var name = ReflectionHelpers.GetPropertyName(property);
+            _rules.Add(new ValidationRule
+            {
+                PropertyName = name,
+                IsValid = () => rule(owner()),
+                Message = () => message(owner()),
+            });
+        }
+
         public void AddValidationRule<TOwner, TProperty>(Expression<Func<TProperty>> property, Func<TOwner> owner, Func<TOwner, bool> rule, Func<TOwner, string> message)
         {
             var name = ReflectionHelpers.GetPropertyName(property);
@@ -46,6 +58,22 @@ namespace Garvanex.Infrastructure.Bindings
                 PropertyName = name,
                 IsValid = () => rule(owner()),
                 Message = () => message(owner()),
+            });
+        }
+
+        /// <summary>
+        /// The same for rules written on the view model itself: <paramref name="owner"/> picks the object the rule
+        /// and message read from this view model (x =&gt; x). The picked object is dynamic, so the rule may name
+        /// the view model's own members.
+        /// </summary>
+        public void AddValidationRule<TProperty>(Expression<Func<TProperty>> property, Func<dynamic, dynamic> owner, Func<dynamic, bool> rule, Func<dynamic, string> message)
+        {
+            var name = ReflectionHelpers.GetPropertyName(property);
+            _rules.Add(new ValidationRule
+            {
+                PropertyName = name,
+                IsValid = () => rule(owner(this)),
+                Message = () => message(owner(this)),
             });
         }
 
@@ -180,6 +208,20 @@ namespace Garvanex.Infrastructure.Bindings
             return tracker;
         }
 
+        /// <summary>Tracks a value whose changes <paramref name="comparer"/> judges (an object picked again is no change).</summary>
+        protected object TrackChanges<T>(Expression<Func<T>> value, IEqualityComparer<T> comparer)
+        {
+            var getter = value.Compile();
+            var tracker = new ChangeTracker
+            {
+                Getter = () => getter(),
+                AreEqual = (a, b) => comparer.Equals((T)a, (T)b),
+            };
+            tracker.Reset();
+            _trackers.Add(tracker);
+            return tracker;
+        }
+
         protected object TrackChanges<T>(Expression<Func<T>> value)
         {
             var getter = value.Compile();
@@ -196,6 +238,23 @@ namespace Garvanex.Infrastructure.Bindings
         {
             foreach (var tracker in _trackers) tracker.Reset();
             _trackedProperties = ReadTrackedProperties();
+        }
+
+        /// <summary>Whether UpdateState runs Validate first, so errors follow the values as they are typed.</summary>
+        public bool ValidateOnStateChange { get; set; }
+
+        public override void UpdateState()
+        {
+            if (ValidateOnStateChange)
+                Validate();
+            base.UpdateState();
+        }
+
+        /// <summary>Announces IsChanged again (after edits made around the bindings) and refreshes the state.</summary>
+        public void DetectChanges()
+        {
+            OnPropertyChanged("IsChanged");
+            UpdateState();
         }
 
         /// <summary>
@@ -303,6 +362,11 @@ namespace Garvanex.Infrastructure.Bindings
             return !_errors.ContainsKey(name);
         }
 
+        protected bool SetSubmodel<T>(ref T field, T value, bool isTrack, Expression<Func<T>> property) where T : class
+        {
+            return SetSubmodel(ref field, value, isTrack, ReflectionHelpers.GetPropertyName(property));
+        }
+
         protected bool SetSubmodel<T>(ref T field, T value, bool isTrack, string propertyName) where T : class
         {
             if (ReferenceEquals(field, value))
@@ -373,6 +437,8 @@ namespace Garvanex.Infrastructure.Bindings
         private class ChangeTracker
         {
             public Func<object> Getter;
+            /// <summary>Compares the original and current values (null: Equals).</summary>
+            public Func<object, object, bool> AreEqual;
             private object _original;
 
             public void Reset()
@@ -382,7 +448,7 @@ namespace Garvanex.Infrastructure.Bindings
 
             public bool HasChanges
             {
-                get { return !Equals(_original, Getter()); }
+                get { return AreEqual != null ? !AreEqual(_original, Getter()) : !Equals(_original, Getter()); }
             }
         }
     }
