@@ -33,6 +33,7 @@ namespace CentralServer
         EVENT = Event,
         EVENT_DETAIL = 28,
         Event = 29,
+        /// <summary>The same kind as Action: the console lists the action editor under this name and the action tables under Action.</summary>
         EventAction = Action,
         EventActionRule = 31,
         EventCondition = 32,
@@ -86,6 +87,7 @@ namespace CentralServer
         RecordingScheduleItem = 80,
         RecordingStorage = 81,
         RecordingStreamStatus = 82,
+        /// <summary>The same kind as LayoutTemplate (the console's editor list names it so, its tables LayoutTemplate).</summary>
         RecordingTemplate = LayoutTemplate,
         Relation = 84,
         ReplayStream = 85,
