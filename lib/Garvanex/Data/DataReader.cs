@@ -105,6 +105,8 @@ namespace Garvanex.Data
                 foreach (var objectType in objectTypes.Distinct())
                 {
                     var info = new CsObjectInfo(objectType);
+                    if (info.Type == null)
+                        continue;
                     var map = _cache[info.Type];
                     set.Add(info.Type, map != null ? map.Copy() : info.CreateEntityMap());
                 }
