@@ -105,7 +105,8 @@ namespace Garvanex.Data
                 foreach (var objectType in objectTypes.Distinct())
                 {
                     var info = new CsObjectInfo(objectType);
-                    if (info.Type == null) continue; // a kind without a model class has nothing cached (as in Read)
+                    if (info.Type == null)
+                        continue;
                     var map = _cache[info.Type];
                     set.Add(info.Type, map != null ? map.Copy() : info.CreateEntityMap());
                 }
@@ -134,9 +135,11 @@ namespace Garvanex.Data
 
         private void Read(IList<CSObjectTypes> objectTypes)
         {
-            // Kinds without a model type (the status kinds) go to the server with the request, but
-            // nothing is cached for them: their data comes through the status calls.
+            // Kinds this client has no model class for (ChannelSetting, Position, ... which a refresh may list)
+            // cannot be cached; they are left out.
             var infos = objectTypes.Select(x => new CsObjectInfo(x)).Where(x => x.Type != null).ToList();
+            if (infos.Count == 0) return;
+            objectTypes = infos.Select(x => x.CsObjectType).ToList();
             var request = new ObjectRequestEx();
             request.ObjectTypes.AddRange(objectTypes);
             var result = _session.DataManager.GetObjects(request);
