@@ -80,19 +80,11 @@ namespace CYNOTECConsole.Tests
             Assert.Single(shown);
         }
 
-        [Theory]
-        [InlineData("Free")]
-        [InlineData("SmallBusiness")]
-        [InlineData("Enterprise")]
-        public void QuickSetupWizardOfEachLicence(string licence)
+        /// <summary>The Free wizard as StartQuickSetupWizard shows it (the other two are shown by the step test below).</summary>
+        [Fact]
+        public void FreeQuickSetupWizard()
         {
-            var shown = ShowAndCancel(() =>
-            {
-                WizardViewModel vm = licence == "Free" ? new FreeFullHdWizardViewModel()
-                    : licence == "SmallBusiness" ? (WizardViewModel)new SmallBusinessWizardViewModel() : new EnterpriseWizardViewModel();
-                var view = new WizardView { ViewModel = vm };
-                DialogUtils.ShowDialogView(view);
-            });
+            var shown = ShowAndCancel(() => DialogUtils.ShowDialogView(new WizardView { ViewModel = new FreeFullHdWizardViewModel() }));
             Assert.Single(shown);
         }
 
