@@ -19,18 +19,6 @@ namespace CYNOTECConsole.Tests
     [Collection("central server")]
     public class MultipleDevicesTests
     {
-        private static T Find<T>(Control control) where T : Control
-        {
-            var found = control as T;
-            if (found != null) return found;
-            foreach (Control child in control.Controls)
-            {
-                found = Find<T>(child);
-                if (found != null) return found;
-            }
-            return null;
-        }
-
         private static T[] Stored<T>(CSObjectTypes kind) where T : class, ICSObject
         {
             var request = new ObjectRequestEx();
@@ -51,7 +39,7 @@ namespace CYNOTECConsole.Tests
                 EventHandler<DialogUtils.DialogShowingEventArgs> handler = (s, e) =>
                 {
                     var form = e.Form;
-                    var view = Find<MultipleDeviceView>(form);
+                    var view = QuickSetupJobTests.Find<MultipleDeviceView>(form);
                     Assert.NotNull(view);
                     var viewModel = view.ViewModel;
                     var watchdog = new Timer { Interval = 15000 };

@@ -32,8 +32,8 @@ namespace CYNOTECConsole.Tests
             return Globals.CurrentSession.DataManager.GetObjects(request).GetCsObjects<CentralServer.Network>().ToArray();
         }
 
-        [Fact]
-        public void ANewNetworkIsCreatedOnTheServerWithTheTrimmedValues()
+        /// <summary>Runs the test in a session on a fresh stand-in, as the console's login starts one.</summary>
+        private static void WithSession(System.Action test)
         {
             using (new StandInServer())
             using (var connection = StandInServer.Connect("localhost", "admin", "admin"))
@@ -41,22 +41,7 @@ namespace CYNOTECConsole.Tests
                 Globals.StartSession(connection);
                 try
                 {
-                    NetworkDetailViewModel page;
-                    var viewModel = NewNetwork(out page);
-                    var before = StoredNetworks().Length;
-
-                    page.Title = " Head office ";
-                    page.LocalMask = "10.1.0.0/16";
-                    page.PublicIp = "";
-
-                    Assert.True(viewModel.ApplyChanges(false));
-                    Assert.True(viewModel.Result.IsApplied);
-
-                    var stored = StoredNetworks();
-                    Assert.Equal(before + 1, stored.Length);
-                    var network = stored.Single(x => x.Id == viewModel.Result.Id);
-                    Assert.Equal("Head office", network.Title);
-                    Assert.Equal("10.1.0.0/16", network.LocalMask);
+                    test();
                 }
                 finally
                 {
@@ -66,31 +51,46 @@ namespace CYNOTECConsole.Tests
         }
 
         [Fact]
+        public void ANewNetworkIsCreatedOnTheServerWithTheTrimmedValues()
+        {
+            WithSession(() =>
+            {
+                NetworkDetailViewModel page;
+                var viewModel = NewNetwork(out page);
+                var before = StoredNetworks().Length;
+
+                page.Title = " Head office ";
+                page.LocalMask = "10.1.0.0/16";
+                page.PublicIp = "";
+
+                Assert.True(viewModel.ApplyChanges(false));
+                Assert.True(viewModel.Result.IsApplied);
+
+                var stored = StoredNetworks();
+                Assert.Equal(before + 1, stored.Length);
+                var network = stored.Single(x => x.Id == viewModel.Result.Id);
+                Assert.Equal("Head office", network.Title);
+                Assert.Equal("10.1.0.0/16", network.LocalMask);
+            });
+        }
+
+        [Fact]
         public void ABadLocalMaskIsRefusedAndNothingIsSent()
         {
-            using (new StandInServer())
-            using (var connection = StandInServer.Connect("localhost", "admin", "admin"))
+            WithSession(() =>
             {
-                Globals.StartSession(connection);
-                try
-                {
-                    NetworkDetailViewModel page;
-                    var viewModel = NewNetwork(out page);
-                    var before = StoredNetworks().Length;
+                NetworkDetailViewModel page;
+                var viewModel = NewNetwork(out page);
+                var before = StoredNetworks().Length;
 
-                    page.Title = "Branch";
-                    page.LocalMask = "10.1.0.0/99";
+                page.Title = "Branch";
+                page.LocalMask = "10.1.0.0/99";
 
-                    Assert.False(viewModel.ApplyChanges(false));
-                    Assert.False(page.IsValid);
-                    Assert.Contains(page.LastValidationResult.ValidationErrors, x => x.PropertyName == "LocalMask");
-                    Assert.Equal(before, StoredNetworks().Length);
-                }
-                finally
-                {
-                    Globals.CurrentSession.Dispose();
-                }
-            }
+                Assert.False(viewModel.ApplyChanges(false));
+                Assert.False(page.IsValid);
+                Assert.Contains(page.LastValidationResult.ValidationErrors, x => x.PropertyName == "LocalMask");
+                Assert.Equal(before, StoredNetworks().Length);
+            });
         }
     }
 }

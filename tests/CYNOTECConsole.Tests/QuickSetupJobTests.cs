@@ -19,7 +19,7 @@ namespace CYNOTECConsole.Tests
     [Collection("central server")]
     public class QuickSetupJobTests
     {
-        private static T Find<T>(Control control) where T : Control
+        internal static T Find<T>(Control control) where T : Control
         {
             var found = control as T;
             if (found != null) return found;

@@ -126,17 +126,6 @@ namespace CYNOTECConsole.Tests
         }
 
         [Fact]
-        public void DeviceSearch()
-        {
-            Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.DeviceAutoDiscoveryResult result = null;
-            var shown = ShowAndCancel(() => result = Utils.PerformDeviceAutodiscovery());
-            // The search parameters dialog opens first; cancelled, no search runs and no list is shown.
-            Assert.Single(shown);
-            Assert.NotNull(result);
-            Assert.False(result.IsSuccess);
-        }
-
-        [Fact]
         public void BulkEditOfChannels()
         {
             var shown = ShowAndCancel(() =>

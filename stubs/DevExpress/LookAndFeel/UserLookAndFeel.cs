@@ -40,13 +40,6 @@ namespace DevExpress.LookAndFeel {
 			set { _useDefaultLookAndFeel = value; OnStyleChanged(); }
 		}
 
-		public void SetSkinStyle(string skinName) {
-			_skinName = skinName;
-			_style = LookAndFeelStyle.Skin;
-			_useDefaultLookAndFeel = false;
-			OnStyleChanged();
-		}
-
 		private void OnStyleChanged() {
 			StyleChanged?.Invoke(this, EventArgs.Empty);
 		}

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 namespace DevExpress.Utils {
 	public class AppearanceObject {
 		private Color _backColor = Color.Empty;
-		private Color _backColor2 = Color.Empty;
 		private Color _foreColor = Color.Empty;
 		private Color _borderColor = Color.Empty;
 		private Font _font;
@@ -30,7 +29,6 @@ namespace DevExpress.Utils {
 		public TextOptions TextOptions { get; }
 
 		public Color BackColor { get { return _backColor; } set { _backColor = value; Options.UseBackColor = !value.IsEmpty; OnChanged(); } }
-		public Color BackColor2 { get { return _backColor2; } set { _backColor2 = value; OnChanged(); } }
 		public Color ForeColor { get { return _foreColor; } set { _foreColor = value; Options.UseForeColor = !value.IsEmpty; OnChanged(); } }
 		public Color BorderColor { get { return _borderColor; } set { _borderColor = value; Options.UseBorderColor = !value.IsEmpty; OnChanged(); } }
 		public Font Font { get { return _font; } set { _font = value; Options.UseFont = value != null; OnChanged(); } }

@@ -76,8 +76,6 @@ namespace DevExpress.XtraEditors {
 			}
 		}
 
-		public bool EnterMoveNextControl { get; set; }
-
 		public override string Text {
 			get { return _properties.GetDisplayText(_editValue); }
 			set { EditValue = value; }
@@ -90,10 +88,6 @@ namespace DevExpress.XtraEditors {
 			if (e.Cancel) return false;
 			OnValidated(EventArgs.Empty);
 			return string.IsNullOrEmpty(_errorText);
-		}
-
-		/// <summary>Sends a value pending in a buffered editor at once.</summary>
-		public virtual void SendKey(Keys key) {
 		}
 
 		protected virtual RepositoryItem CreateRepositoryItem() {

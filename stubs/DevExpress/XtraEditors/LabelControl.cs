@@ -51,8 +51,6 @@ namespace DevExpress.XtraEditors {
 		public bool AutoEllipsis { get; set; }
 		public DefaultBoolean AllowGlyphSkinning { get; set; }
 		public object HtmlImages { get; set; }
-		public bool LineVisible { get; set; }
-		public bool ShowLineShadow { get; set; }
 
 		[Browsable(true)]
 		public override bool AutoSize {

@@ -11,16 +11,6 @@ namespace DevExpress.XtraEditors {
 			get { return (RepositoryItemLookUpEdit)base.Properties; }
 		}
 
-		/// <summary>The data source row of the current value, or null.</summary>
-		public object GetSelectedDataRow() {
-			return GetEntry(ItemIndex)?.Row ?? Properties.GetDataSourceRowByKeyValue(EditValue);
-		}
-
-		/// <summary>A field of the selected row.</summary>
-		public object GetColumnValue(string fieldName) {
-			return RepositoryItemLookUpEditBase.GetMemberValue(GetSelectedDataRow(), fieldName);
-		}
-
 		protected override RepositoryItem CreateRepositoryItem() {
 			return new RepositoryItemLookUpEdit();
 		}

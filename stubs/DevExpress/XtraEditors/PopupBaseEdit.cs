@@ -28,10 +28,6 @@ namespace DevExpress.XtraEditors {
 			get { return (RepositoryItemPopupBase)base.Properties; }
 		}
 
-		public bool IsPopupOpen {
-			get { return ComboBox.DroppedDown; }
-		}
-
 		/// <summary>Index of the selected entry, -1 for none.</summary>
 		public int ItemIndex {
 			get { return ComboBox.SelectedIndex; }
@@ -44,14 +40,6 @@ namespace DevExpress.XtraEditors {
 
 		protected override bool ShowButtons {
 			get { return false; }
-		}
-
-		public void ShowPopup() {
-			ComboBox.DroppedDown = true;
-		}
-
-		public void ClosePopup() {
-			ComboBox.DroppedDown = false;
 		}
 
 		protected override RepositoryItem CreateRepositoryItem() {

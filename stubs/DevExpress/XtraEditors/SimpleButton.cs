@@ -37,8 +37,6 @@ namespace DevExpress.XtraEditors {
 
 		public DefaultBoolean AllowGlyphSkinning { get; set; }
 		public bool AllowFocus { get; set; } = true;
-		public BorderStyles ButtonStyle { get; set; }
-		public bool AutoWidthInLayoutControl { get; set; }
 
 		public new Image Image {
 			get { return base.Image; }

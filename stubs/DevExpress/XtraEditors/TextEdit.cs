@@ -70,10 +70,6 @@ namespace DevExpress.XtraEditors {
 			MaskBox?.SelectAll();
 		}
 
-		public void DeselectAll() {
-			if (MaskBox != null) MaskBox.SelectionLength = 0;
-		}
-
 		public void ScrollToCaret() {
 			MaskBox?.ScrollToCaret();
 		}

@@ -14,8 +14,6 @@ namespace DevExpress.XtraGrid {
 	public class GridControl : UserControl, ISupportInitialize {
 		/// <summary>The handle of no row (no focused row, a point over no row...).</summary>
 		public const int InvalidRowHandle = int.MinValue;
-		public const int NewItemRowHandle = int.MinValue + 1;
-		public const int AutoFilterRowHandle = int.MinValue + 2;
 
 		private object _dataSource;
 		private string _dataMember = string.Empty;
@@ -76,16 +74,10 @@ namespace DevExpress.XtraGrid {
 		public RepositoryItemCollection RepositoryItems { get; }
 
 		public UserLookAndFeel LookAndFeel { get; }
-		public bool UseEmbeddedNavigator { get; set; }
-		public bool ShowOnlyPredefinedDetails { get; set; }
 
 		public BaseView FocusedView {
 			get { return _mainView; }
 			set { if (value != null) MainView = value; }
-		}
-
-		public BaseView DefaultView {
-			get { return _mainView; }
 		}
 
 		public bool IsLoading {

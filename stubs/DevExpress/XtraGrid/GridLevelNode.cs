@@ -11,7 +11,6 @@ namespace DevExpress.XtraGrid {
 		}
 
 		public string RelationName { get; set; } = string.Empty;
-		public BaseView LevelTemplate { get; set; }
 		public GridLevelNodeCollection Nodes { get; }
 	}
 }

@@ -52,8 +52,6 @@ namespace DevExpress.XtraNavBar {
 		public LinkSelectionModeType LinkSelectionMode { get; set; } = LinkSelectionModeType.None;
 		public NavBarDragDrop DragDropFlags { get; set; }
 		public bool AllowGlyphSkinning { get; set; }
-		public bool ShowGroupHint { get; set; } = true;
-		public bool ShowLinkHint { get; set; } = true;
 		public object SmallImages { get; set; }
 		public object LargeImages { get; set; }
 		public BaseViewInfoRegistrator View { get; set; }

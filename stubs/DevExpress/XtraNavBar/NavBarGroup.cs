@@ -43,10 +43,5 @@ namespace DevExpress.XtraNavBar {
 			get { return NavBar != null && NavBar.SelectedLink != null && NavBar.SelectedLink.Group == this ? NavBar.SelectedLink : null; }
 			set { if (NavBar != null) NavBar.SelectedLink = value; }
 		}
-
-		public int SelectedLinkIndex {
-			get { return SelectedLink != null ? ItemLinks.IndexOf(SelectedLink) : -1; }
-			set { SelectedLink = value >= 0 && value < ItemLinks.Count ? ItemLinks[value] : null; }
-		}
 	}
 }

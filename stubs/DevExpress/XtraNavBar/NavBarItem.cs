@@ -18,7 +18,6 @@ namespace DevExpress.XtraNavBar {
 		public event NavBarLinkEventHandler LinkPressed;
 
 		public bool Enabled { get { return _enabled; } set { _enabled = value; OnChanged(); } }
-		public bool CanDrag { get; set; } = true;
 
 		/// <summary>The links to this item, one per group that shows it.</summary>
 		public List<NavBarItemLink> Links { get; } = new List<NavBarItemLink>();

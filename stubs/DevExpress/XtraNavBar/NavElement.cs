@@ -10,16 +10,12 @@ namespace DevExpress.XtraNavBar {
 		private string _caption = string.Empty;
 		private bool _visible = true;
 		private Image _smallImage;
-		private Image _largeImage;
 
 		public event EventHandler Changed;
 
 		public string Caption { get { return _caption; } set { _caption = value ?? string.Empty; OnChanged(); } }
 		public bool Visible { get { return _visible; } set { _visible = value; OnChanged(); } }
 		public Image SmallImage { get { return _smallImage; } set { _smallImage = value; OnChanged(); } }
-		public Image LargeImage { get { return _largeImage; } set { _largeImage = value; OnChanged(); } }
-		public int SmallImageIndex { get; set; } = -1;
-		public int LargeImageIndex { get; set; } = -1;
 		public string Hint { get; set; } = string.Empty;
 		public string Name { get; set; } = string.Empty;
 		public object Tag { get; set; }

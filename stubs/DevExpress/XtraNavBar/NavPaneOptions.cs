@@ -8,6 +8,5 @@ namespace DevExpress.XtraNavBar {
 		public bool ShowOverflowButton { get; set; } = true;
 		public bool ShowOverflowPanel { get; set; } = true;
 		public bool ShowSplitter { get; set; } = true;
-		public bool ShowGroupImageInHeader { get; set; }
 	}
 }

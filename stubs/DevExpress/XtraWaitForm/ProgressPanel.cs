@@ -70,10 +70,5 @@ namespace DevExpress.XtraWaitForm {
 				e.Graphics.DrawRectangle(pen, 0, 0, Width - 1, Height - 1);
 			}
 		}
-
-		public bool ShowDescription {
-			get { return _description.Visible; }
-			set { _description.Visible = value; }
-		}
 	}
 }

@@ -10,9 +10,9 @@ using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Extensions;
 using Garvanex.Infrastructure.Utililities;
-using Garvanex.Shell.Properties;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Helpers.Rendering;
+using Garvanex.Shell.Properties;
 using SharpDX;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel

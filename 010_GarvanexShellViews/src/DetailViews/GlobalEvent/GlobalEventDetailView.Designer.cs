@@ -4,6 +4,7 @@ using Garvanex.Controls.Helpers;
 #region
 
 using Garvanex.Infrastructure.Bindings;
+using Garvanex.Infrastructure.Properties;
 
 #endregion
 

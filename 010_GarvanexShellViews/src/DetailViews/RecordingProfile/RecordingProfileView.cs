@@ -1,7 +1,7 @@
 namespace Garvanex.Shell.Views.DetailViews.RecordingProfile
 {
-  using Garvanex.Shell.Properties;
   using Garvanex.Shell.Helpers;
+  using Garvanex.Shell.Properties;
   using CentralServer;
 using System.ComponentModel;
 using Garvanex.Infrastructure.Bindings;

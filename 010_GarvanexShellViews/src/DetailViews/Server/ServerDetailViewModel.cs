@@ -4,6 +4,7 @@ using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Exceptions;
+using Garvanex.Migration;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 

@@ -9,8 +9,8 @@ using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Extensions;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Infrastructure.Validation;
-using Garvanex.Shell.Properties;
 using Garvanex.Shell.Helpers;
+using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
 
 namespace Garvanex.Shell.Views.DetailViews.User

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using CentralServer;
 
-using CentralServer;
 using Garvanex.Controls.Helpers.StyleControllers;
 using Garvanex.Controls.NavBar;
 using Garvanex.Controls.UserControls;

@@ -21,7 +21,6 @@ namespace DevExpress.XtraEditors.Controls {
 		public Image Image { get; set; }
 		public bool Visible { get; set; } = true;
 		public bool Enabled { get; set; } = true;
-		public bool IsLeft { get; set; }
 		public int Width { get; set; } = -1;
 		public object Tag { get; set; }
 		public string ToolTip { get; set; }

@@ -30,15 +30,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider {
 		public object DataSource { get; set; }
 		public string DataMember { get; set; }
 
-		public bool HasErrors {
-			get {
-				foreach (var error in _errors.Values) {
-					if (error.ErrorType != ErrorType.None && !string.IsNullOrEmpty(error.ErrorText)) return true;
-				}
-				return false;
-			}
-		}
-
 		public void SetError(Control control, string errorText) {
 			SetError(control, errorText, string.IsNullOrEmpty(errorText) ? ErrorType.None : ErrorType.Default);
 		}
@@ -59,11 +50,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider {
 		public string GetError(Control control) {
 			ErrorInfo info;
 			return control != null && _errors.TryGetValue(control, out info) ? info.ErrorText : string.Empty;
-		}
-
-		public ErrorType GetErrorType(Control control) {
-			ErrorInfo info;
-			return control != null && _errors.TryGetValue(control, out info) ? info.ErrorType : ErrorType.None;
 		}
 
 		public void ClearErrors() {

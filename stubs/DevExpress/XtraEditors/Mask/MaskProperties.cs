@@ -11,9 +11,6 @@ namespace DevExpress.XtraEditors.Mask {
 		public AutoCompleteType AutoComplete { get; set; }
 		public bool ShowPlaceHolders { get; set; } = true;
 		public bool UseMaskAsDisplayFormat { get; set; }
-		public bool IgnoreMaskBlank { get; set; } = true;
-		public bool SaveLiteral { get; set; } = true;
-		public char PlaceHolder { get; set; } = '_';
 
 		/// <summary>Whether the user may type this text: for a RegEx mask a prefix of a match is let through while typing.</summary>
 		public bool IsValidText(string text, bool complete) {

@@ -3,8 +3,5 @@
 
 namespace DevExpress.XtraEditors.Repository {
 	public class RepositoryItemCheckEdit : BaseRepositoryItemCheckEdit {
-		public object ValueChecked { get; set; } = true;
-		public object ValueUnchecked { get; set; } = false;
-		public object ValueGrayed { get; set; }
 	}
 }

@@ -5,9 +5,6 @@ using System.Drawing;
 
 namespace DevExpress.XtraEditors.Repository {
 	public class RepositoryItemColorEdit : RepositoryItemPopupBase {
-		public bool ShowColorDialog { get; set; } = true;
-		public bool StoreColorAsInteger { get; set; }
-
 		public override string GetDisplayText(object editValue) {
 			if (editValue is Color) return ((Color)editValue).Name;
 			return base.GetDisplayText(editValue);

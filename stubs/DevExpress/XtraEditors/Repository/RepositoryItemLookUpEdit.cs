@@ -17,7 +17,6 @@ namespace DevExpress.XtraEditors.Repository {
 		public bool ShowHeader { get; set; } = true;
 		public bool ShowFooter { get; set; } = true;
 		public bool ShowLines { get; set; } = true;
-		public bool AutoSearchColumnIndex { get; set; }
 
 		/// <summary>Lists the columns of the data source when none were added.</summary>
 		public void ForceInitialize() {

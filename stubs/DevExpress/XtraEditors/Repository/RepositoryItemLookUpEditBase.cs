@@ -64,12 +64,6 @@ namespace DevExpress.XtraEditors.Repository {
 			return null;
 		}
 
-		public object GetDataSourceValue(string fieldName, int rowIndex) {
-			var rows = GetRows();
-			if (rowIndex < 0 || rowIndex >= rows.Count) return null;
-			return GetMemberValue(rows[rowIndex], fieldName);
-		}
-
 		public override string GetDisplayText(object editValue) {
 			if (editValue == null || editValue == DBNull.Value) return NullText;
 			var row = GetDataSourceRowByKeyValue(editValue);

@@ -5,6 +5,5 @@ namespace DevExpress.XtraEditors.Repository {
 	public class RepositoryItemPopupBase : RepositoryItemButtonEdit {
 		public int PopupWidth { get; set; }
 		public int DropDownRows { get; set; } = 7;
-		public bool ShowPopupShadow { get; set; } = true;
 	}
 }

@@ -6,6 +6,5 @@ namespace DevExpress.XtraEditors.Repository {
 		private string _editMask = "T";
 
 		public string EditMask { get { return _editMask; } set { _editMask = value; OnPropertiesChanged(); } }
-		public string DisplayFormatString { get; set; }
 	}
 }

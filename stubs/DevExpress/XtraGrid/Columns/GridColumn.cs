@@ -43,8 +43,6 @@ namespace DevExpress.XtraGrid.Columns {
 		public int MaxWidth { get; set; }
 		public string FieldNameSortGroup { get; set; } = string.Empty;
 		public DefaultBoolean AllowHtmlDraw { get; set; } = DefaultBoolean.Default;
-		public bool ShowUnboundExpressionMenu { get; set; }
-		public string UnboundExpression { get; set; }
 
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		public AppearanceObject AppearanceCell { get; }
@@ -128,11 +126,6 @@ namespace DevExpress.XtraGrid.Columns {
 			set { _columnEdit = value; OnChanged(true); }
 		}
 
-		/// <summary>Absolute position of the column in the view's Columns.</summary>
-		public int AbsoluteIndex {
-			get { return View != null ? View.Columns.IndexOf(this) : -1; }
-		}
-
 		/// <summary>Makes the column as wide as its caption and the texts it shows.</summary>
 		public void BestFit() {
 			View?.BestFitColumn(this);
@@ -145,10 +138,6 @@ namespace DevExpress.XtraGrid.Columns {
 		internal void SortOrderInternal(ColumnSortOrder order) {
 			_sortOrder = order;
 			if (order == ColumnSortOrder.None) _sortIndex = -1;
-		}
-
-		internal void GroupIndexInternal(int groupIndex) {
-			_groupIndex = groupIndex;
 		}
 
 		private void OnChanged(bool layout) {

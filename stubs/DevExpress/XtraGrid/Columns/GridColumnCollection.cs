@@ -23,13 +23,6 @@ namespace DevExpress.XtraGrid.Columns {
 			return null;
 		}
 
-		public GridColumn ColumnByName(string name) {
-			foreach (var column in this) {
-				if (column.Name == name) return column;
-			}
-			return null;
-		}
-
 		/// <summary>Adds a new visible column showing the field.</summary>
 		public GridColumn AddField(string fieldName) {
 			var column = new GridColumn { FieldName = fieldName };

@@ -15,6 +15,5 @@ namespace DevExpress.XtraGrid.Columns {
 		public bool ReadOnly { get; set; }
 		public DefaultBoolean Printable { get; set; } = DefaultBoolean.Default;
 		public bool ShowCaption { get; set; } = true;
-		public bool ShowInCustomizationForm { get; set; } = true;
 	}
 }

@@ -4,6 +4,5 @@
 namespace DevExpress.XtraGrid.Columns {
 	public class OptionsColumnFilter {
 		public bool AllowFilter { get; set; } = true;
-		public bool AllowAutoFilter { get; set; } = true;
 	}
 }

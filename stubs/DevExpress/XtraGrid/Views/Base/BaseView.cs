@@ -61,10 +61,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 			get { return _dataUpdateCount > 0; }
 		}
 
-		public bool IsFocusedView {
-			get { return _gridControl != null && _gridControl.FocusedView == this; }
-		}
-
 		public virtual void BeginInit() {
 			_initCount++;
 		}
@@ -81,10 +77,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 		public virtual void EndUpdate() {
 			if (_updateCount > 0) _updateCount--;
 			if (_updateCount == 0) LayoutChanged();
-		}
-
-		public virtual void CancelUpdate() {
-			if (_updateCount > 0) _updateCount--;
 		}
 
 		public virtual void BeginDataUpdate() {
@@ -107,10 +99,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 		}
 
 		public virtual void Focus() {
-		}
-
-		public void PopulateColumns() {
-			PopulateColumnsCore();
 		}
 
 		protected virtual void PopulateColumnsCore() {

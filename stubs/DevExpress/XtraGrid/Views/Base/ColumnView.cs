@@ -46,7 +46,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 		public event CustomColumnDataEventHandler CustomUnboundColumnData;
 		public event CustomColumnSortEventHandler CustomColumnSort;
 		public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
-		public event EventHandler ColumnFilterChanged;
 		public event EventHandler RowCountChanged;
 
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
@@ -79,10 +78,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 			get { return _visibleRows.Count; }
 		}
 
-		public int SelectedRowsCount {
-			get { return _selectedRows.Count; }
-		}
-
 		public int FocusedRowHandle {
 			get { return _focusedRowHandle; }
 			set { SetFocusedRowHandle(value, true); }
@@ -104,10 +99,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 
 		public GridColumn[] GroupedColumns {
 			get { return Columns.Where(x => x.GroupIndex >= 0).OrderBy(x => x.GroupIndex).ToArray(); }
-		}
-
-		public int GroupCount {
-			get { return GroupedColumns.Length; }
 		}
 
 		/// <summary>Columns on show, in their order.</summary>
@@ -147,16 +138,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 		public int GetRowHandle(int dataSourceIndex) {
 			int handle;
 			return _listIndexToHandle.TryGetValue(dataSourceIndex, out handle) ? handle : GridControl.InvalidRowHandle;
-		}
-
-		/// <summary>The handle of the first shown row whose field has the value, or InvalidRowHandle.</summary>
-		public int LocateByValue(string fieldName, object value) {
-			var column = Columns.ColumnByFieldName(fieldName);
-			for (var handle = 0; handle < _dataRows.Count; handle++) {
-				var cell = column != null ? GetRowCellValue(handle, column) : GetMemberValue(GetRow(handle), fieldName);
-				if (Equals(cell, value)) return handle;
-			}
-			return GridControl.InvalidRowHandle;
 		}
 
 		/// <summary>The handle of the data row holding this object, or InvalidRowHandle.</summary>
@@ -218,23 +199,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 			return IsGroupRow(rowHandle) ? _groups[-rowHandle - 1].Children.Count : 0;
 		}
 
-		public int GetChildRowHandle(int rowHandle, int childIndex) {
-			if (!IsGroupRow(rowHandle)) return GridControl.InvalidRowHandle;
-			var children = _groups[-rowHandle - 1].Children;
-			return childIndex >= 0 && childIndex < children.Count ? children[childIndex] : GridControl.InvalidRowHandle;
-		}
-
-		public int GetParentRowHandle(int rowHandle) {
-			if (IsGroupRow(rowHandle)) {
-				var parent = _groups[-rowHandle - 1].Parent;
-				return parent != null ? parent.Handle : GridControl.InvalidRowHandle;
-			}
-			foreach (var group in _groups) {
-				if (group.Level == _groupLevels - 1 && group.Children.Contains(rowHandle)) return group.Handle;
-			}
-			return GridControl.InvalidRowHandle;
-		}
-
 		public bool GetRowExpanded(int rowHandle) {
 			return IsGroupRow(rowHandle) && _groups[-rowHandle - 1].Expanded;
 		}
@@ -250,10 +214,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 
 		public void ExpandAllGroups() {
 			SetAllExpanded(true);
-		}
-
-		public void CollapseAllGroups() {
-			SetAllExpanded(false);
 		}
 
 		private void SetAllExpanded(bool expanded) {
@@ -315,10 +275,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 			SetRowCellValue(rowHandle, Columns.ColumnByFieldName(fieldName), value);
 		}
 
-		public void SetFocusedRowCellValue(GridColumn column, object value) {
-			SetRowCellValue(_focusedRowHandle, column, value);
-		}
-
 		/// <summary>The text a cell shows: its editor's display text, made over by CustomColumnDisplayText.</summary>
 		public string GetRowCellDisplayText(int rowHandle, GridColumn column) {
 			if (column == null) return string.Empty;
@@ -348,10 +304,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 
 		// ---- focus and selection ----
 
-		public bool IsRowSelected(int rowHandle) {
-			return _selectedRows.Contains(rowHandle);
-		}
-
 		/// <summary>The selected row handles, in shown order (the focused row when nothing is selected in single-select mode).</summary>
 		public int[] GetSelectedRows() {
 			if (!OptionsSelection.MultiSelect) {
@@ -367,24 +319,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 				return;
 			}
 			if (_selectedRows.Add(rowHandle)) OnSelectionChanged(new SelectionChangedEventArgs(CollectionChangeAction.Add, rowHandle));
-		}
-
-		public void UnselectRow(int rowHandle) {
-			if (_selectedRows.Remove(rowHandle)) OnSelectionChanged(new SelectionChangedEventArgs(CollectionChangeAction.Remove, rowHandle));
-		}
-
-		public void SelectRange(int startRowHandle, int endRowHandle) {
-			var start = GetVisibleIndex(startRowHandle);
-			var end = GetVisibleIndex(endRowHandle);
-			if (start < 0 || end < 0) return;
-			if (start > end) {
-				var t = start;
-				start = end;
-				end = t;
-			}
-			var changed = false;
-			for (var i = start; i <= end; i++) changed |= _selectedRows.Add(_visibleRows[i]);
-			if (changed) OnSelectionChanged(new SelectionChangedEventArgs());
 		}
 
 		public void SelectAll() {
@@ -420,11 +354,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 		public void MoveNext() {
 			var next = GetNextVisibleRow(GetVisibleIndex(_focusedRowHandle));
 			if (next != GridControl.InvalidRowHandle) FocusedRowHandle = GetVisibleRowHandle(next);
-		}
-
-		public void MovePrev() {
-			var prev = GetPrevVisibleRow(GetVisibleIndex(_focusedRowHandle));
-			if (prev != GridControl.InvalidRowHandle) FocusedRowHandle = GetVisibleRowHandle(prev);
 		}
 
 		protected void SetFocusedRowHandle(int rowHandle, bool fromCode) {
@@ -501,11 +430,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 			foreach (var column in Columns) {
 				column.SortOrderInternal(ColumnSortOrder.None);
 			}
-			RefreshData();
-		}
-
-		public void ClearGrouping() {
-			foreach (var column in Columns) column.GroupIndexInternal(-1);
 			RefreshData();
 		}
 

@@ -6,7 +6,5 @@ namespace DevExpress.XtraGrid.Views.Base {
 		public bool Editable { get; set; } = true;
 		public bool ReadOnly { get; set; }
 		public bool AutoPopulateColumns { get; set; } = true;
-		public bool AllowIncrementalSearch { get; set; }
-		public bool FocusLeaveOnTab { get; set; }
 	}
 }

@@ -4,6 +4,5 @@
 namespace DevExpress.XtraGrid.Views.Base {
 	public class ColumnViewOptionsFilter {
 		public bool AllowFilterEditor { get; set; } = true;
-		public bool AllowColumnMRUFilterList { get; set; } = true;
 	}
 }

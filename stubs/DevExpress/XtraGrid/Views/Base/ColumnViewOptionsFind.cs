@@ -4,6 +4,5 @@
 namespace DevExpress.XtraGrid.Views.Base {
 	public class ColumnViewOptionsFind {
 		public bool AllowFindPanel { get; set; } = true;
-		public bool AlwaysVisible { get; set; }
 	}
 }

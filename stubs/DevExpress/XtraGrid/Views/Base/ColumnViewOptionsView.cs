@@ -7,8 +7,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 	public class ColumnViewOptionsView {
 		public event EventHandler Changed;
 
-		public bool ShowViewCaption { get; set; }
-
 		protected void OnChanged() {
 			Changed?.Invoke(this, EventArgs.Empty);
 		}

@@ -17,8 +17,6 @@ namespace DevExpress.XtraGrid.Views.Grid {
 		public bool ShowDetailButtons { get; set; } = true;
 		public bool ShowFooter { get; set; }
 		public bool AutoCalcPreviewLineCount { get; set; }
-		public bool EnableAppearanceEvenRow { get; set; }
-		public bool EnableAppearanceOddRow { get; set; }
 		public int BestFitMaxRowCount { get; set; } = -1;
 
 		private bool _showGroupPanel = true;

@@ -81,19 +81,11 @@ namespace DevExpress.XtraGrid.Views.Grid {
 		public BorderStyles BorderStyle { get; set; }
 		public int FixedLineWidth { get; set; } = 2;
 		public int GroupRowHeight { get; set; } = -1;
-		public int ColumnPanelRowHeight { get; set; } = -1;
-		public string GroupFormat { get; set; } = "{0}: [#image]{1} {2}";
 
 		/// <summary>Height of a data row in pixels; -1 for the height the font needs.</summary>
 		public int RowHeight {
 			get { return _rowHeight; }
 			set { _rowHeight = value; LayoutChanged(); }
-		}
-
-		/// <summary>Index of the first row on screen.</summary>
-		public int TopRowIndex {
-			get { return _grid != null && _grid.RowCount > 0 ? Math.Max(0, _grid.FirstDisplayedScrollingRowIndex) : 0; }
-			set { if (_grid != null && value >= 0 && value < _grid.RowCount) _grid.FirstDisplayedScrollingRowIndex = value; }
 		}
 
 		/// <summary>How the view is laid out now: its areas and the rows on screen.</summary>
@@ -154,16 +146,8 @@ namespace DevExpress.XtraGrid.Views.Grid {
 			if (index < first || index >= first + displayed) _grid.FirstDisplayedScrollingRowIndex = index;
 		}
 
-		public void ShowEditor() {
-			_grid?.BeginEdit(true);
-		}
-
 		public void CloseEditor() {
 			_grid?.EndEdit();
-		}
-
-		public bool PostEditor() {
-			return _grid == null || _grid.EndEdit();
 		}
 
 		public override void RefreshRow(int rowHandle) {

@@ -51,19 +51,6 @@ namespace DevExpress.XtraRichEdit.API.Native {
 			}
 		}
 
-		public DocumentPosition CreatePosition(int start) {
-			return new DocumentPosition(Clamp(start));
-		}
-
-		public DocumentRange CreateRange(int start, int length) {
-			return new DocumentRange(new DocumentPosition(Clamp(start)), length);
-		}
-
-		public string GetText(DocumentRange range) {
-			var start = Clamp(range.Start.ToInt());
-			return Text.Substring(start, Math.Max(0, Clamp(range.End.ToInt()) - start));
-		}
-
 		/// <summary>Every place the text occurs, in order.</summary>
 		public DocumentRange[] FindAll(string text, SearchOptions options) {
 			var ranges = new List<DocumentRange>();

@@ -26,20 +26,8 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo {
 			get { return HitTest == GridHitTest.Row || HitTest == GridHitTest.RowCell || HitTest == GridHitTest.RowIndicator; }
 		}
 
-		public bool InRowCell {
-			get { return HitTest == GridHitTest.RowCell; }
-		}
-
-		public bool InColumn {
-			get { return HitTest == GridHitTest.Column; }
-		}
-
 		public bool InColumnPanel {
 			get { return HitTest == GridHitTest.Column || HitTest == GridHitTest.ColumnPanel; }
-		}
-
-		public bool InGroupRow {
-			get { return InRow && RowHandle < 0 && RowHandle != GridControl.InvalidRowHandle; }
 		}
 
 		public bool IsValid {
