@@ -244,7 +244,7 @@ namespace Garvanex.Shell.Views.Wizards.EventActionRules
 			resources.ApplyResources(this._addButton, "_addButton");
 			this._addButton.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.CommandButton;
             this._addButton.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Enabled;
-			this._addButton.Image = global::Garvanex.Shell.Properties.Images.icon_16_add;
+			this._addButton.Image = global::Garvanex.Shell.Images.icon_16_add;
 			this._addButton.Name = "_addButton";
 			this._addButton.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
 			// 

@@ -102,7 +102,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.Organizations
             // 
             // _delete
             // 
-            this._delete.Image = global::Garvanex.Shell.Properties.Images.icon_16_delete;
+            this._delete.Image = global::Garvanex.Shell.Images.icon_16_delete;
             this._delete.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SimpleButton;
             this._delete.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ButtonLinkBlue;
             this._delete.DialogResult = System.Windows.Forms.DialogResult.None;
@@ -125,7 +125,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.Organizations
             resources.ApplyResources(this._create, "_create");
             this._create.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SimpleButton;
             this._create.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ButtonLinkCyan;
-            this._create.Image = global::Garvanex.Shell.Properties.Images.icon_16_add;
+            this._create.Image = global::Garvanex.Shell.Images.icon_16_add;
             this._create.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleLeft;
             this._create.Name = "_create";
             // 

@@ -169,7 +169,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.UserGroups
             // 
             // _delete
             // 
-            this._delete.Image = global::Garvanex.Shell.Properties.Images.icon_16_delete;
+            this._delete.Image = global::Images.icon_16_delete;
             this._delete.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.GridControl;
             this._delete.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Delete;
             this._delete.DialogResult = System.Windows.Forms.DialogResult.None;

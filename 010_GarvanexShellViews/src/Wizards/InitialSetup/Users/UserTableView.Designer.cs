@@ -100,7 +100,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users
             // 
             // _delete
             // 
-            this._delete.Image = global::Garvanex.Shell.Properties.Images.icon_16_delete;
+            this._delete.Image = global::Garvanex.Shell.Images.icon_16_delete;
             this._delete.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.CommandButton;
             this._delete.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Red;
             this._delete.DialogResult = System.Windows.Forms.DialogResult.None;
@@ -136,7 +136,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users
             this._create.AutoSize = true;
             this._create.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.CommandButton;
             this._create.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.White;
-            this._create.Image = global::Garvanex.Shell.Properties.Images.icon_16_add;
+            this._create.Image = global::Garvanex.Shell.Images.icon_16_add;
             this._create.ImageLocation = DevExpress.XtraEditors.ImageLocation.TopCenter;
             this._create.Location = new System.Drawing.Point(15, 10);
             this._create.Margin = new System.Windows.Forms.Padding(5);

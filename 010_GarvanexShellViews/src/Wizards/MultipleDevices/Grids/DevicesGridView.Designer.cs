@@ -86,7 +86,7 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Grids
             // 
             // _add
             // 
-            this._add.Image = global::Garvanex.Shell.Properties.Images.icon_16_add;
+            this._add.Image = global::Garvanex.Shell.Images.icon_16_add;
             this._add.DialogResult = System.Windows.Forms.DialogResult.None;
             this._add.ImageAlignToText = DevExpress.XtraEditors.ImageAlignToText.RightCenter;
             this._add.Inflate = 0;
@@ -101,7 +101,7 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Grids
             // 
             // _delete
             // 
-            this._delete.Image = global::Garvanex.Shell.Properties.Images.icon_16_delete;
+            this._delete.Image = global::Garvanex.Shell.Images.icon_16_delete;
             this._delete.DialogResult = System.Windows.Forms.DialogResult.None;
             this._delete.ImageAlignToText = DevExpress.XtraEditors.ImageAlignToText.RightCenter;
             this._delete.Inflate = 0;
