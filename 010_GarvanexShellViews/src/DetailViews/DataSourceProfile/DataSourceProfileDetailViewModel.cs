@@ -45,12 +45,12 @@ namespace Garvanex.Shell.Views.DetailViews.DataSourceProfile
         public void Load(ICSObject resource, ObjectResult response)
         {
             // Only keeps the resource. The page fields are filled later by the parameterless Load.
-            _resource = (global::CentralServer.DataSourceProfile)resource;
+            _resource = (DataSourceProfile)resource;
         }
 
         public void Save(ICSObject resource, UpdateRequest request)
         {
-            var dataSourceProfile = (global::CentralServer.DataSourceProfile)resource;
+            var dataSourceProfile = (DataSourceProfile)resource;
             dataSourceProfile.Title = Title;
         }
 
@@ -68,6 +68,6 @@ namespace Garvanex.Shell.Views.DetailViews.DataSourceProfile
 
         private string _title;
 
-        private global::CentralServer.DataSourceProfile _resource;
+        private DataSourceProfile _resource;
     }
 }

@@ -19,9 +19,9 @@ namespace Garvanex.Shell.Views.DetailViews.DataSourceProfile
     /// </summary>
     public class DataSourceProfileViewModel : MultiPageViewModel, ITitleProvider, ICsObjectEditor, ISaveLoadUpdateRequest
     {
-        private global::CentralServer.DataSourceProfile _clone;
+        private DataSourceProfile _clone;
         
-        private global::CentralServer.DataSourceProfile _object;
+        private DataSourceProfile _object;
 
         public DataSourceProfileViewModel()
         {
@@ -74,7 +74,7 @@ namespace Garvanex.Shell.Views.DetailViews.DataSourceProfile
 
         public void LoadObject(object @object)
         {
-            _object = (global::CentralServer.DataSourceProfile)@object;
+            _object = (DataSourceProfile)@object;
             // Pages edit a clone, so the object passed in is left as given.
             _clone = _object.CloneEx();
             // Pages receive the clone first, then the parameterless Load fills their fields from
@@ -85,7 +85,7 @@ namespace Garvanex.Shell.Views.DetailViews.DataSourceProfile
 
         public void CreateObject()
         {
-            LoadObject(new global::CentralServer.DataSourceProfile
+            LoadObject(new DataSourceProfile
             {
                 Id = Globals.CurrentSession.ObjectFactory.GetNextId()
             });

@@ -161,7 +161,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 
         public override void Load(ICSObject resource, ObjectResult response)
         {
-            global::CentralServer.Event e = (global::CentralServer.Event)resource;
+            Event e = (Event)resource;
 
             // Existing events of another type are left alone. A new event gets empty rule data
             // below.
@@ -185,7 +185,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
         public override void Save(ICSObject resource, UpdateRequest request)
         {
             base.Save(resource, request);
-            global::CentralServer.Event e = (global::CentralServer.Event)resource;
+            Event e = (Event)resource;
             ParameterHelper.Encode(_data, e);
         }
 

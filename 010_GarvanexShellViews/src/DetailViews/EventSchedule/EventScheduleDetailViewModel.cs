@@ -158,7 +158,7 @@ namespace Garvanex.Shell.Views.DetailViews.EventSchedule
 			_resource = resource;
 
 			// The cast throws if the resource is not an event schedule.
-			var resourceSchedule = (global::CentralServer.EventSchedule)_resource;
+			var resourceSchedule = (EventSchedule)_resource;
 
 			// The field is set directly so that loading raises no change notification and does not
 			// count as an edit.
@@ -190,7 +190,7 @@ namespace Garvanex.Shell.Views.DetailViews.EventSchedule
 		/// </param>
 		public void Save(ICSObject resource, UpdateRequest request)
 		{
-			var resourceSchedule = (global::CentralServer.EventSchedule)resource;
+			var resourceSchedule = (EventSchedule)resource;
 
 			resourceSchedule.Title = _title;
 

@@ -5,7 +5,7 @@ namespace Garvanex.Shell.Views.DetailViews.EventSchedule
 	/// <summary>
 	/// Represents the EventSchedule view model.
 	/// </summary>
-	public class EventScheduleViewModel : ResourceViewModel<global::CentralServer.EventSchedule>
+	public class EventScheduleViewModel : ResourceViewModel<EventSchedule>
 	{
 		public EventScheduleViewModel()
 		{

@@ -149,7 +149,7 @@ using CentralServer;
     public void Load(ICSObject resource, ObjectResult response)
     {
       _resource = resource;
-      var asRecordingConfiguration = (global::CentralServer.RecordingConfig)_resource;
+      var asRecordingConfiguration = (RecordingConfig)_resource;
 
       _title = asRecordingConfiguration.Title;
       _maxAmount = asRecordingConfiguration.MaxAmount;
@@ -188,7 +188,7 @@ using CentralServer;
     /// </summary>
     public void Save(ICSObject resource, UpdateRequest request)
     {
-      var asRecordingConfiguration = (global::CentralServer.RecordingConfig)resource;
+      var asRecordingConfiguration = (RecordingConfig)resource;
 
       asRecordingConfiguration.Title = Title;
       asRecordingConfiguration.MaxAmount = MaxAmount;

@@ -189,7 +189,7 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingProfile
     public void Load(ICSObject resource, ObjectResult response)
     {
       _resource = resource;
-      var asRecordingProfile = (global::CentralServer.RecordingProfile)_resource;
+      var asRecordingProfile = (RecordingProfile)_resource;
       _title = asRecordingProfile.Title;
       _isContinousVideoStreamRecordingEnabled = asRecordingProfile.VideoEnabled &&
                                                 asRecordingProfile.VideoFrameRateLimit != 0;
@@ -237,7 +237,7 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingProfile
 
     public void Save(ICSObject resource, UpdateRequest request)
     {
-      var asRecordingProfile = (global::CentralServer.RecordingProfile) resource;
+      var asRecordingProfile = (RecordingProfile) resource;
 
       asRecordingProfile.Title = _title;
       // The stored VideoEnabled is one flag shared by both streams, so it is true if either

@@ -101,7 +101,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
                 {
                     // Suppresses repainting while several controls change together, so the page is
                     // redrawn once rather than after each change.
-                    using(this.NoRedraw()) {
+                    using(NoRedraw()) {
                         if(model.HasNetwork) {
                             _serverIp.Caption = Resources.ServerConnectionView_HasNetwork_Caption;
                             _serverIp.Description = Resources.ServerConnectionView_HasNetwork_Description;
