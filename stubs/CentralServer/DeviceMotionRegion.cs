@@ -1,4 +1,4 @@
-// Stand-in for the central server client library's DeviceMotionRegion: a motion region of a device (its own kind of object; the console lists the kind).
+// Stand-in for the central server client library's DeviceMotionRegion: a motion-detection region of a device (the client's kind catalogue lists it; no page edits it).
 namespace CentralServer
 {
     public class DeviceMotionRegion : CsObject

@@ -1,4 +1,4 @@
-// Stand-in for the central server client library's FileStorageProfile: a file storage profile (its own kind of object; the console lists the kind).
+// Stand-in for the central server client library's FileStorageProfile: a file storage profile (listed in the client's kind catalogue; no page edits it).
 namespace CentralServer
 {
     public class FileStorageProfile : CsObject

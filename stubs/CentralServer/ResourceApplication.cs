@@ -1,4 +1,4 @@
-// Stand-in for the central server client library's ResourceApplication: an application a client resource runs (its own kind of object; the console lists the kind).
+// Stand-in for the central server client library's ResourceApplication: an application resource (listed in the client's kind catalogue).
 namespace CentralServer
 {
     public class ResourceApplication : CsObject

@@ -1,4 +1,4 @@
-// Stand-in for the central server client library's ResourceDesktop: a client desktop resource (its own kind of object; the console lists the kind).
+// Stand-in for the central server client library's ResourceDesktop: a desktop resource (listed in the client's kind catalogue).
 namespace CentralServer
 {
     public class ResourceDesktop : CsObject

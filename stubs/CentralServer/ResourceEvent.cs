@@ -1,4 +1,4 @@
-// Stand-in for the central server client library's ResourceEvent: an event attached to a resource (its own kind of object; the console lists the kind).
+// Stand-in for the central server client library's ResourceEvent: an event resource (listed in the client's kind catalogue).
 namespace CentralServer
 {
     public class ResourceEvent : CsObject

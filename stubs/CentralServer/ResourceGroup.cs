@@ -1,4 +1,4 @@
-// Stand-in for the central server client library's ResourceGroup: a group of resources (its own kind of object; the console lists the kind).
+// Stand-in for the central server client library's ResourceGroup: a generic resource group (listed in the client's kind catalogue).
 namespace CentralServer
 {
     public class ResourceGroup : CsObject
