@@ -46,6 +46,8 @@ namespace Garvanex.Views
                 var control = _view as Control;
                 if (control != null)
                 {
+                    // The wrapper takes the size the view was laid out at, with the header above it.
+                    ClientSize = new System.Drawing.Size(control.Width, control.Height + (_header.Visible ? _header.Height : 0));
                     control.Dock = DockStyle.Fill;
                     Controls.Add(control);
                     control.BringToFront();
