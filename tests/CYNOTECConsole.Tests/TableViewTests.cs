@@ -17,6 +17,8 @@ namespace CYNOTECConsole.Tests
     /// <summary>
     /// The table views the main window shows: activated, a view reads its objects from the session and its grid
     /// shows one row per object; the search box narrows the rows to those whose texts hold every search word.
+    /// Every top-level table view the main window registers loads without an error dialog (Servers2 lists one
+    /// failover cluster's servers and needs that cluster as its context parent, so it is not opened bare).
     /// </summary>
     [Collection("central server")]
     public class TableViewTests
@@ -125,6 +127,27 @@ namespace CYNOTECConsole.Tests
 
         [Theory]
         [InlineData("Configuration.Channels.ChannelsTableView")]
+        [InlineData("Audit.AuditJournalServers.AuditJournalServersTableView")]
+        [InlineData("Audit.AuditJournalUsers.AuditJournalUsersTableView")]
+        [InlineData("Configuration.DataSources.DataSourcesTableView")]
+        [InlineData("Configuration.ExternalServices.ExternalServicesTableView")]
+        [InlineData("Configuration.FailoverClusters.FailoverClustersTableView")]
+        [InlineData("Configuration.Layouts.LayoutsTableView")]
+        [InlineData("Configuration.Organizations.OrganizationsTableView")]
+        [InlineData("Configuration.UserButtons.UserButtonsTableView")]
+        [InlineData("Configuration.VideoWalls.VideoWallsTableView")]
+        [InlineData("Configuration.VisualGroups.VisualGroupsTableView")]
+        [InlineData("EventsActions.EventActionRules.EventActionRulesTableView")]
+        [InlineData("EventsActions.EventConditions.EventConditionsTableView")]
+        [InlineData("EventsActions.Events.EventsTableView")]
+        [InlineData("EventsActions.EventSchedules.EventSchedulesTableView")]
+        [InlineData("EventsActions.GlobalEvents.GlobalEventsTableView")]
+        [InlineData("EventsActions.MailServers.MailServersTableView")]
+        [InlineData("Monitoring.ExternalServices.ExternalServicesTableView")]
+        [InlineData("Monitoring.VideoWalls.VideoWallsTableView")]
+        [InlineData("Configuration.Networks.NetworksTableView")]
+        [InlineData("Configuration.Maps.MapsTableView")]
+        [InlineData("EventsActions.Actions.ActionsTableView")]
         [InlineData("Configuration.LayoutTemplates.LayoutTemplatesTableView")]
         [InlineData("Configuration.Recording.RecordingTableView")]
         [InlineData("Configuration.Servers.ServersTableView")]
