@@ -25,7 +25,6 @@ namespace CentralServer
         public const int Aborted = ServerErrors.ConnectionAborted;
         public const int PasswordChangeRequired = ServerErrors.PasswordChangeRequired;
         public const int PasswordChangeNotAllowed = ServerErrors.PasswordChangeNotAllowed;
-        public const int PasswordPolicyViolated = ServerErrors.PasswordPolicyViolation;
         public const int ObjectNotFound = ServerErrors.ObjectNotFound;
 
         public int ErrorCode

@@ -6,7 +6,5 @@ namespace CentralServer
         public override ResourceType Type { get { return ResourceType.Layout; } }
 
         public override CSObjectTypes ObjectType { get { return CSObjectTypes.Layout; } }
-
-        public int LayoutTemplateId { get; set; }
     }
 }

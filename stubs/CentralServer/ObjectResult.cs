@@ -23,11 +23,6 @@ namespace CentralServer
             get { return _objects; }
         }
 
-        public IList<ICSObject> CsObjects
-        {
-            get { return _objects; }
-        }
-
         public IList<ICSObject> GetCsObjects()
         {
             return _objects.ToList();

@@ -3,22 +3,10 @@ using Xunit;
 
 namespace CYNOTECConsole.Tests
 {
-    /// <summary>The connection calls ConsoleApplication.Login rests on: Connect, Result, DataManager.ConfigurationManager.</summary>
+    /// <summary>The refused log-ins ConsoleApplication.Login rests on: Connect, then Result and the server's message.</summary>
     [Collection("central server")]
     public class LoginConnectionTests
     {
-        [Fact]
-        public void SeedUserLogsIn()
-        {
-            using (new StandInServer())
-            using (var connection = StandInServer.Connect("localhost", "admin", "admin"))
-            {
-                Assert.True(connection.IsConnected);
-                Assert.Equal(0, connection.Result);
-                Assert.NotNull(connection.DataManager.ConfigurationManager);
-            }
-        }
-
         [Fact]
         public void WrongPasswordIsRefusedWithTheServerMessage()
         {

@@ -11,34 +11,6 @@ namespace CYNOTECConsole.Tests
     [Collection("central server")]
     public class ReconnectTests
     {
-        [Fact]
-        public void DroppedConnectionReconnectsAndClosesTheReconnectingDialogAccepted()
-        {
-            using (var server = new StandInServer())
-            using (var connection = StandInServer.Connect("localhost", "admin", "admin"))
-            using (var closed = new ManualResetEventSlim())
-            {
-                connection.AutoReconnect = true;
-                connection.ReconnectInterval = TimeSpan.FromMilliseconds(100);
-                var previous = SynchronizationContext.Current;
-                SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
-                try
-                {
-                    var vm = new ReconnectingViewModel(connection);
-                    vm.Closed += (s, e) => closed.Set();
-                    server.Host.DropConnections();
-                    Assert.False(connection.IsConnected);
-                    Assert.True(closed.Wait(TimeSpan.FromSeconds(10)));
-                    Assert.True(vm.Result.IsSuccess);
-                    Assert.NotNull(connection.DataManager.ConfigurationManager);
-                }
-                finally
-                {
-                    SynchronizationContext.SetSynchronizationContext(previous);
-                }
-            }
-        }
-
         /// <summary>As ConsoleApplication shows it: ReconnectingView in a modal dialog that the restored connection closes.</summary>
         [Fact]
         public void ReconnectingDialogClosesWhenTheServerComesBack()
@@ -48,22 +20,32 @@ namespace CYNOTECConsole.Tests
             {
                 connection.AutoReconnect = true;
                 connection.ReconnectInterval = TimeSpan.FromMilliseconds(300);
+                var previous = SynchronizationContext.Current;
                 SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-                var vm = new ReconnectingViewModel(connection);
-                var view = new ReconnectingView { ViewModel = vm };
-                server.Host.IsRunning = false;
-                server.Host.DropConnections();
-                var timer = new System.Windows.Forms.Timer { Interval = 100 };
-                timer.Tick += (s, e) => { timer.Stop(); server.Host.IsRunning = true; };
-                var watchdog = new System.Threading.Timer(_ => vm.CancelCommand.Execute(null), null, 15000, Timeout.Infinite);
-                using (var dialog = DialogUtils.CreateDialog(view))
+                try
                 {
-                    dialog.Shown += (s, e) => timer.Start();
-                    DialogUtils.ShowDialog(dialog);
+                    var vm = new ReconnectingViewModel(connection);
+                    var view = new ReconnectingView { ViewModel = vm };
+                    server.Host.IsRunning = false;
+                    server.Host.DropConnections();
+                    Assert.False(connection.IsConnected);
+                    var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                    timer.Tick += (s, e) => { timer.Stop(); server.Host.IsRunning = true; };
+                    var watchdog = new System.Threading.Timer(_ => vm.CancelCommand.Execute(null), null, 15000, Timeout.Infinite);
+                    using (var dialog = DialogUtils.CreateDialog(view))
+                    {
+                        dialog.Shown += (s, e) => timer.Start();
+                        DialogUtils.ShowDialog(dialog);
+                    }
+                    watchdog.Dispose();
+                    Assert.True(vm.Result.IsSuccess);
+                    Assert.True(connection.IsConnected);
+                    Assert.NotNull(connection.DataManager.ConfigurationManager);
                 }
-                watchdog.Dispose();
-                Assert.True(vm.Result.IsSuccess);
-                Assert.True(connection.IsConnected);
+                finally
+                {
+                    SynchronizationContext.SetSynchronizationContext(previous);
+                }
             }
         }
 

@@ -22,12 +22,6 @@ namespace CentralServer.Hosting
         {
             DataFolder = dataFolder;
             _store = ServerStore.Open(dataFolder, seedFile);
-            _store.Changed += (s, e) =>
-            {
-                var handler = DataChanged;
-                if (handler != null)
-                    handler(this, EventArgs.Empty);
-            };
             _controlTimer = new System.Threading.Timer(_ => CheckControlFiles(), null, 1000, 1000);
         }
 
@@ -132,9 +126,6 @@ namespace CentralServer.Hosting
         /// <summary>Raised when the server drops its connections.</summary>
         public event EventHandler ConnectionsDropped;
 
-        /// <summary>Raised (on a pool thread) after any committed change, from any connection.</summary>
-        public event EventHandler DataChanged;
-
         /// <summary>Stops the server: every connection is dropped and new ones are refused until Start.</summary>
         public void Stop()
         {
@@ -178,11 +169,6 @@ namespace CentralServer.Hosting
                 lock (_sessions)
                     return new System.Collections.Generic.List<ServerConnection.Connection>(_sessions);
             }
-        }
-
-        public License GetLicense()
-        {
-            return _store.License;
         }
 
         /// <summary>Replaces the licence the server answers with. Only tests call this.</summary>

@@ -1,6 +1,7 @@
 // Stand-in for the central server's configuration database and its request handling: reads, all-or-
 // nothing updates with error codes, users and passwords, licence; kept as JSON in the data folder and
-// seeded from CentralServerSeed.json shipped beside the assembly.
+// seeded from CentralServerSeed.json shipped beside the assembly. The licence is not read from any file:
+// it grants no paid feature unless a test's own SetLicense call replaces it (in memory only).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -30,9 +31,6 @@ namespace CentralServer.Hosting
         {
             get { return _folder; }
         }
-
-        /// <summary>Raised (on a pool thread) after a committed update.</summary>
-        public event EventHandler Changed;
 
         public static ServerStore Open(string folder, string seedFile)
         {
@@ -70,7 +68,7 @@ namespace CentralServer.Hosting
         }
 
         /// <summary>
-        /// Seed format: { "LocalConfig": {...}, "License": {...}, "DeviceModels": [...], "Settings": {...},
+        /// Seed format: { "LocalConfig": {...}, "DeviceModels": [...], "Settings": {...},
         /// "Objects": { "Server": [...], "User": [{ ..., "Password": "..." }], ... } }.
         /// Each key under Objects names a class of the CentralServer namespace.
         /// </summary>
@@ -80,7 +78,6 @@ namespace CentralServer.Hosting
             var state = new StoreState();
             if (seed["LocalConfig"] != null)
                 state.LocalConfig = seed["LocalConfig"].ToObject<LocalServerConfig>();
-            state.License = seed["License"] != null ? seed["License"].ToObject<License>() : NoPaidFeatures();
             if (seed["DeviceModels"] != null)
                 state.DeviceModels = seed["DeviceModels"].ToObject<List<DeviceModel>>();
             if (seed["Settings"] != null)
@@ -168,19 +165,18 @@ namespace CentralServer.Hosting
             }
         }
 
+        License _license;
+
         public License License
         {
-            get { lock (_sync) return CsObjectSerializer.Copy(_state.License ?? NoPaidFeatures()); }
+            get { lock (_sync) return CsObjectSerializer.Copy(_license ?? NoPaidFeatures()); }
         }
 
+        /// <summary>Only a test's own call sets another licence; it is kept in memory, never written.</summary>
         public void SetLicense(License license)
         {
             lock (_sync)
-            {
-                ReloadIfChanged();
-                _state.License = CsObjectSerializer.Copy(license);
-                Save();
-            }
+                _license = CsObjectSerializer.Copy(license);
         }
 
         public IList<DeviceModel> DeviceModels
@@ -354,7 +350,6 @@ namespace CentralServer.Hosting
             lock (_sync)
             {
                 ReloadIfChanged();
-                ReloadIfChanged();
                 return CsObjectSerializer.Copy(_state.Objects.OfType<T>().FirstOrDefault(x => x.Id == id));
             }
         }
@@ -363,7 +358,6 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
-                ReloadIfChanged();
                 ReloadIfChanged();
                 return CsObjectSerializer.Copy(_state.Objects.OfType<T>().ToList());
             }
@@ -525,12 +519,6 @@ namespace CentralServer.Hosting
                 AddAudit(userId, items.Select(x => x.Request.OperationType + " " + x.Object.GetType().Name + " " + x.Object.Id), "ConfigurationActions", "ConfigurationChanged");
                 Save();
             }
-            System.Threading.ThreadPool.QueueUserWorkItem(_ =>
-            {
-                var handler = Changed;
-                if (handler != null)
-                    handler(this, EventArgs.Empty);
-            });
             return result;
         }
 
@@ -568,7 +556,6 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
-                ReloadIfChanged();
                 ReloadIfChanged();
                 return CsObjectSerializer.Copy(_state.Audit);
             }
@@ -805,7 +792,6 @@ namespace CentralServer.Hosting
                 if (resetData)
                 {
                     var fresh = Seed(ReadSeedText(_seedFile));
-                    fresh.License = _state.License;
                     fresh.Audit = _state.Audit;
                     _state = fresh;
                 }
@@ -909,7 +895,6 @@ namespace CentralServer.Hosting
                     DeviceModels = _state.DeviceModels,
                     Settings = _state.Settings,
                     LocalConfig = null,
-                    License = null,
                     Audit = null
                 };
                 return JsonConvert.SerializeObject(configuration, CsObjectSerializer.Settings);
@@ -920,7 +905,6 @@ namespace CentralServer.Hosting
         {
             lock (_sync)
             {
-                ReloadIfChanged();
                 ReloadIfChanged();
                 return JsonConvert.SerializeObject(_state.Audit, CsObjectSerializer.Settings);
             }

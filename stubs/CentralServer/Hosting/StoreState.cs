@@ -1,5 +1,5 @@
 // Stand-in for the central server's configuration database: the state the in-process server keeps in
-// its data folder (objects, password hashes, licence, local server settings).
+// its data folder (objects, password hashes, local server settings; no licence).
 using System.Collections.Generic;
 
 namespace CentralServer.Hosting
@@ -11,8 +11,6 @@ namespace CentralServer.Hosting
         public List<CsObject> Objects { get; set; } = new List<CsObject>();
 
         public Dictionary<int, PasswordRecord> Passwords { get; set; } = new Dictionary<int, PasswordRecord>();
-
-        public License License { get; set; }
 
         public LocalServerConfig LocalConfig { get; set; } = new LocalServerConfig();
 
