@@ -463,21 +463,18 @@ namespace CentralServer
             return device == null ? null : store.DeviceModels.FirstOrDefault(x => x.Id == device.ModelId);
         }
 
-        /// <summary>The digital inputs of a channel's device (the stand-in's models have none).</summary>
+        /// <summary>The digital inputs of a channel's device: the stand-in's device models define none.</summary>
         public List<DigitalInputDef> GetDigitalInputs(DeviceChannel channel)
         {
-            var model = ModelOf(channel);
-            return model != null && model.Capabilities.HasFlag(DeviceModelCapabilities.ContactCloser)
-                ? new List<DigitalInputDef> { new DigitalInputDef { Id = "1", Title = "Input 1", Modes = { new TitleIdPair { Id = "on", Title = "Closed" }, new TitleIdPair { Id = "off", Title = "Open" } } } }
-                : new List<DigitalInputDef>();
+            ModelOf(channel);
+            return new List<DigitalInputDef>();
         }
 
+        /// <summary>The digital outputs of a channel's device: the stand-in's device models define none.</summary>
         public List<DigitalOutputDef> GetDigitalOutputs(DeviceChannel channel)
         {
-            var model = ModelOf(channel);
-            return model != null && model.Capabilities.HasFlag(DeviceModelCapabilities.ContactCloser)
-                ? new List<DigitalOutputDef> { new DigitalOutputDef { Id = "1", Title = "Output 1", Modes = { new TitleIdPair { Id = "on", Title = "On" }, new TitleIdPair { Id = "off", Title = "Off" } } } }
-                : new List<DigitalOutputDef>();
+            ModelOf(channel);
+            return new List<DigitalOutputDef>();
         }
 
         public List<VcaRuleDef> GetVcaRules(DeviceChannel channel)

@@ -6,9 +6,5 @@ namespace CentralServer
         public override CSObjectTypes ObjectType { get { return CSObjectTypes.TimeZone; } }
 
         public string Title { get; set; }
-
-        public string StandardName { get; set; }
-
-        public int BiasMinutes { get; set; }
     }
 }

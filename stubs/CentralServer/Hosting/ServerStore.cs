@@ -400,9 +400,7 @@ namespace CentralServer.Hosting
                 yield return new TimeZone
                 {
                     Id = id++,
-                    Title = zone.DisplayName,
-                    StandardName = zone.Id,
-                    BiasMinutes = (int)zone.BaseUtcOffset.TotalMinutes
+                    Title = zone.DisplayName
                 };
             }
         }
