@@ -21,8 +21,6 @@ namespace Quanelin
 
         public Guid Id { get; private set; }
 
-        public bool IsConnected { get; private set; }
-
         public void AddStatusHandler(IManagedDomainStatusHandler handler)
         {
             lock (_handlers) _handlers.Add(handler);
@@ -44,9 +42,9 @@ namespace Quanelin
             throw new InvalidOperationException("The video engine is not available: no channel can be opened.");
         }
 
+        /// <summary>Never connected: there is nothing to close.</summary>
         public void Disconnect()
         {
-            IsConnected = false;
         }
 
         public void Dispose()

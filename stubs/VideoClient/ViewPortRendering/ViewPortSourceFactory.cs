@@ -7,11 +7,8 @@ namespace ViewPortRendering
 {
     public class ViewPortSourceFactory
     {
-        private readonly ResourceManager _resourceManager;
-
         public ViewPortSourceFactory(ResourceManager resourceManager)
         {
-            _resourceManager = resourceManager;
         }
 
         public ViewPortSource CreateChannelViewPort(Channel channel, IManagedViewPortNotificationHandler handler, out ManagedViewPortRender render)
