@@ -127,13 +127,13 @@ namespace CentralServer.Hosting
         public event EventHandler ConnectionsDropped;
 
         /// <summary>Stops the server: every connection is dropped and new ones are refused until Start.</summary>
-        public void Stop()
+        void Stop()
         {
             IsRunning = false;
             DropConnections();
         }
 
-        public void Start()
+        void Start()
         {
             IsRunning = true;
         }
@@ -178,7 +178,7 @@ namespace CentralServer.Hosting
         }
 
         /// <summary>Whether host (with an optional ":port") names this machine. No lookup is made for names under .invalid.</summary>
-        public static bool IsThisMachine(string host)
+        internal static bool IsThisMachine(string host)
         {
             int port;
             string name;
