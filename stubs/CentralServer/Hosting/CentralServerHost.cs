@@ -22,12 +22,6 @@ namespace CentralServer.Hosting
         {
             DataFolder = dataFolder;
             _store = ServerStore.Open(dataFolder, seedFile);
-            _store.Changed += (s, e) =>
-            {
-                var handler = DataChanged;
-                if (handler != null)
-                    handler(this, EventArgs.Empty);
-            };
             _controlTimer = new System.Threading.Timer(_ => CheckControlFiles(), null, 1000, 1000);
         }
 
@@ -132,17 +126,14 @@ namespace CentralServer.Hosting
         /// <summary>Raised when the server drops its connections.</summary>
         public event EventHandler ConnectionsDropped;
 
-        /// <summary>Raised (on a pool thread) after any committed change, from any connection.</summary>
-        public event EventHandler DataChanged;
-
         /// <summary>Stops the server: every connection is dropped and new ones are refused until Start.</summary>
-        public void Stop()
+        void Stop()
         {
             IsRunning = false;
             DropConnections();
         }
 
-        public void Start()
+        void Start()
         {
             IsRunning = true;
         }
@@ -180,11 +171,6 @@ namespace CentralServer.Hosting
             }
         }
 
-        public License GetLicense()
-        {
-            return _store.License;
-        }
-
         /// <summary>Replaces the licence the server answers with. Only tests call this.</summary>
         public void SetLicense(License license)
         {
@@ -192,7 +178,7 @@ namespace CentralServer.Hosting
         }
 
         /// <summary>Whether host (with an optional ":port") names this machine. No lookup is made for names under .invalid.</summary>
-        public static bool IsThisMachine(string host)
+        internal static bool IsThisMachine(string host)
         {
             int port;
             string name;
