@@ -17,14 +17,11 @@ namespace CYNOTECConsole.Tests
     public class DetailViewsSmokeTests
     {
         /// <summary>
-        /// Editors that do not build yet, and why: their pages bind before the object view model has given them
-        /// their parent (action and event pages read ParentViewModel in BindViewModel; the layout page likewise),
-        /// and the user-group pages ask for a Membership page their view model does not list.
+        /// Editors that do not build yet, and why: under a licence without VCA and external services (the stand-in's
+        /// Free one) the event view model lists a GenericEvent page that neither EventView nor CSGarvanexObjectView's
+        /// default pages provide.
         /// </summary>
-        private static readonly HashSet<string> KnownFailing = new HashSet<string>
-        {
-            "ActionView", "EventView", "LayoutView", "LdapGroupView", "GenericGroupView`1[UserGroup]",
-        };
+        private static readonly HashSet<string> KnownFailing = new HashSet<string> { "EventView" };
 
         private readonly ITestOutputHelper _output;
 
@@ -41,12 +38,14 @@ namespace CYNOTECConsole.Tests
         }
 
         [Fact]
-        public void EveryObjectEditorButTheKnownOnesCanBeBuilt()
+        public void EveryObjectEditorButTheKnownOnesCanBeBuiltAndBound()
         {
             using (new StandInServer())
             using (var connection = StandInServer.Connect("localhost", "admin", "admin"))
             {
                 Globals.StartSession(connection);
+                // The relation types are cached at session start as the program does (membership pages rest on them).
+                ServerModelHelpers.RelationTypes = Globals.CurrentSession.DataManager.Do(x => x.GetRelationTypes(ResourceType.All, ResourceType.All));
                 try
                 {
                     var built = new List<string>();
@@ -60,7 +59,7 @@ namespace CYNOTECConsole.Tests
                         var name = NameOf(viewType);
                         try
                         {
-                            using ((IDisposable)Activator.CreateInstance(viewType)) { }
+                            using (var view = (System.Windows.Forms.Control)Activator.CreateInstance(viewType)) view.CreateControl();
                             built.Add(name);
                         }
                         catch (Exception e)

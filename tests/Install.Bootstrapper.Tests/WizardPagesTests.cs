@@ -38,6 +38,7 @@ namespace Install.Bootstrapper.Tests
                 var wizard = setup.Wizard();
                 using (var view = new SetupWizardDialogView { ViewModel = wizard })
                 {
+                    view.CreateControl(); // the dialog binds its view as it shows it
                     Assert.IsType<WelcomePageView>(Page(view));
                     Next(wizard);
                     Assert.IsType<LicenseAgreementPageView>(Page(view));
@@ -65,6 +66,7 @@ namespace Install.Bootstrapper.Tests
                 var wizard = setup.Wizard();
                 using (var view = new SetupWizardDialogView { ViewModel = wizard })
                 {
+                    view.CreateControl(); // the dialog binds its view as it shows it
                     Next(wizard);
                     wizard.IsLicenseAgreementAccepted = true;
                     Next(wizard);
@@ -79,6 +81,7 @@ namespace Install.Bootstrapper.Tests
                 var wizard = new Setup(setup, "/uninstall").Wizard();
                 using (var view = new SetupWizardDialogView { ViewModel = wizard })
                 {
+                    view.CreateControl(); // the dialog binds its view as it shows it
                     Assert.IsType<WelcomePageView>(Page(view));
                     Next(wizard);
                     Assert.IsType<UninstallOptionsPageView>(Page(view));
@@ -95,6 +98,7 @@ namespace Install.Bootstrapper.Tests
                 var wizard = setup.Wizard();
                 using (var view = new SetupWizardDialogView { ViewModel = wizard })
                 {
+                    view.CreateControl(); // the dialog binds its view as it shows it
                     Assert.IsType<ErrorPageView>(Page(view));
                     var message = Find<Garvanex.Controls.Controls.GarvanexMemoEdit>(Page(view));
                     Assert.Equal(wizard.ErrorMessage, message.EditValue);

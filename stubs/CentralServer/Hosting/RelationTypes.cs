@@ -18,6 +18,7 @@ namespace CentralServer.Hosting
             new RelationType(ResourceType.UserGroup, ResourceType.User),
             new RelationType(ResourceType.UserGroup, ResourceType.UserGroup),
             new RelationType(ResourceType.UserLdapGroup, ResourceType.User),
+            new RelationType(ResourceType.UserGroup, ResourceType.UserLdapGroup),
             new RelationType(ResourceType.LayoutGroup, ResourceType.Layout),
             new RelationType(ResourceType.LayoutGroup, ResourceType.LayoutGroup),
             new RelationType(ResourceType.MapGroup, ResourceType.Map),

@@ -7,8 +7,9 @@ namespace Garvanex.Controls.Controls
 {
     /// <summary>
     /// Base of the product's views: a user control with a view model. Setting ViewModel unbinds
-    /// the old one (UnbindViewModel) and binds the new one (BindViewModel); disposing the view
-    /// unbinds it. ControlBindings holds the bindings BindViewModel makes.
+    /// the old one (UnbindViewModel) and binds the new one (BindViewModel) once the view's handle
+    /// exists (a view built before it is shown binds when its handle is created, after its owner
+    /// has set up the view model); disposing the view unbinds it. ControlBindings holds the bindings BindViewModel makes.
     /// </summary>
     public class GarvanexXtraView : UserControl, IView
     {
@@ -51,7 +52,7 @@ namespace Garvanex.Controls.Controls
                 Unbind();
                 _viewModel = value;
                 OnViewModelChanged(EventArgs.Empty);
-                Bind();
+                if (IsHandleCreated) Bind();
             }
         }
 
@@ -65,7 +66,7 @@ namespace Garvanex.Controls.Controls
         public event EventHandler ViewModelChanged;
 
         /// <summary>
-        /// Makes the bindings to ViewModel; called when a view model is set.
+        /// Makes the bindings to ViewModel; called when a view model is set on a created view, or on creation.
         /// </summary>
         protected virtual void BindViewModel()
         {
@@ -100,6 +101,12 @@ namespace Garvanex.Controls.Controls
             UnbindViewModel();
             IsBound = false;
             Raise(ViewModelUnbound);
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            Bind();
         }
 
         private void Raise(EventHandler handler)
