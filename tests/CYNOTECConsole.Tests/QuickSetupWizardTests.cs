@@ -117,6 +117,32 @@ namespace CYNOTECConsole.Tests
             Assert.Equal("Not run", step.Description);
             Assert.Equal("Run step 1", wizard.CurrentStepActionDescription);
         }
+
+        /// <summary>
+        /// As the program opens it after a first login (a WizardView in a dialog from DialogUtils.CreateDialog), the
+        /// wizard's window holds its step list, its step buttons and its footer buttons, and lists the wizard's steps.
+        /// </summary>
+        [Fact]
+        public void TheWizardOpensLargeEnoughForItsStepsAndButtons()
+        {
+            var wizard = new StepsWizard(s => WizardStepResult.Completed("done"), s => WizardStepResult.Completed("done"));
+            wizard.Start();
+            var view = new WizardView { ViewModel = wizard };
+            using (var dialog = DialogUtils.CreateDialog(view, true))
+            {
+                dialog.Show();
+                Application.DoEvents();
+                var client = dialog.RectangleToScreen(dialog.ClientRectangle);
+                foreach (var name in new[] { "_nextStep", "_exitButton", "_launchClientButton", "_stepsScrollable" })
+                {
+                    var control = view.Controls.Find(name, true).Single();
+                    Assert.True(control.Visible && client.Contains(control.RectangleToScreen(control.ClientRectangle)),
+                        name + " " + control.RectangleToScreen(control.ClientRectangle) + " lies outside the window " + client);
+                }
+                Assert.Equal(2, view.Controls.Find("_itemsTable", true).Single().Controls.Count);
+                dialog.Close();
+            }
+        }
     }
 }
 
