@@ -317,16 +317,14 @@ namespace CentralServer.Hosting
             {
                 ReloadIfChanged();
                 var result = new List<ICSObject>();
-                if (request.ObjectTypes.Count == 0)
+                // The requested resources themselves, then the objects of the requested types (theirs, when
+                // resources are named).
+                foreach (var resource in request.Resources)
                 {
-                    foreach (var resource in request.Resources)
-                    {
-                        var stored = _state.Objects.FirstOrDefault(x => x.Id == resource.Id && x is IResource);
-                        if (stored != null)
-                            result.Add(stored);
-                    }
+                    var stored = _state.Objects.FirstOrDefault(x => x.Id == resource.Id && x is IResource);
+                    if (stored != null)
+                        result.Add(stored);
                 }
-                else
                 {
                     foreach (var type in request.ObjectTypes.Distinct())
                     {
