@@ -192,7 +192,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.UserGroups
             resources.ApplyResources(this._create, "_create");
             this._create.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.GridControl;
             this._create.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Add;
-            this._create.Image = global::Garvanex.Shell.Properties.Images.icon_16_add;
+            this._create.Image = global::Images.icon_16_add;
             this._create.ImageLocation = DevExpress.XtraEditors.ImageLocation.TopCenter;
             this._create.Name = "_create";
             // 
