@@ -125,6 +125,66 @@ namespace CYNOTECConsole.Tests
             });
         }
 
+        /// <summary>
+        /// Editing a row opens the object's editor as the table view's edit command does (Utils.EditCSObject on the
+        /// selected item): the editor shows the device's values, and OK after a change writes it to the server.
+        /// </summary>
+        [Fact]
+        public void EditingADeviceRowShowsItsValuesAndOkSavesTheNewTitle()
+        {
+            WithDevicesView((view, viewModel, grid) =>
+            {
+                var handle = Enumerable.Range(0, grid.RowCount).Select(grid.GetVisibleRowHandle)
+                    .Single(h => ((DevicesTableItem)grid.GetRow(h)).Title == "Entrance camera");
+                grid.FocusedRowHandle = handle;
+                var item = (DevicesTableItem)grid.GetRow(grid.FocusedRowHandle);
+                string shownTitle = null;
+                Exception failure = null;
+                EventHandler<DialogUtils.DialogShowingEventArgs> handler = (s, e) =>
+                {
+                    var editor = QuickSetupJobTests.Find<Garvanex.Shell.Views.DetailViews.Device.DeviceView>(e.Form);
+                    if (editor == null) return;
+                    e.Cancel = false;
+                    var editorModel = (Garvanex.Shell.Views.DetailViews.Device.DeviceViewModel)editor.ViewModel;
+                    var watchdog = new System.Windows.Forms.Timer { Interval = 15000 };
+                    watchdog.Tick += (x, y) => { watchdog.Stop(); editorModel.CancelCommand.Execute(null); };
+                    e.Form.FormClosed += (x, y) => watchdog.Dispose();
+                    e.Form.Shown += (x, y) =>
+                    {
+                        watchdog.Start();
+                        try
+                        {
+                            shownTitle = editorModel.DeviceDetailViewModel.Title;
+                            editorModel.DeviceDetailViewModel.Title = "Entrance camera 2";
+                            editorModel.OkCommand.Execute(null);
+                        }
+                        catch (Exception ex)
+                        {
+                            failure = ex;
+                            editorModel.CancelCommand.Execute(null);
+                        }
+                    };
+                };
+                DialogUtils.DialogShowing += handler;
+                Garvanex.Shell.Views.DetailViews.CsObjectViewDialogResult result;
+                try
+                {
+                    result = Garvanex.Shell.Views.Common.Utils.EditCSObject(item.CsObject);
+                }
+                finally
+                {
+                    DialogUtils.DialogShowing -= handler;
+                }
+                if (failure != null) throw new Exception("in the editor", failure);
+                Assert.Equal("Entrance camera", shownTitle);
+                Assert.True(result.IsApplied);
+                var request = new CentralServer.ObjectRequestEx();
+                request.ObjectTypes.Add(CentralServer.CSObjectTypes.Device);
+                var stored = Globals.CurrentSession.DataManager.GetObjects(request).GetCsObjects<CentralServer.Device>();
+                Assert.Equal("Entrance camera 2", stored.Single(x => x.Id == item.CsObject.Id).Title);
+            });
+        }
+
         [Theory]
         [InlineData("Configuration.Channels.ChannelsTableView")]
         [InlineData("Audit.AuditJournalServers.AuditJournalServersTableView")]

@@ -267,7 +267,7 @@ namespace Garvanex.Infrastructure.Bindings
             {
                 if (_trackedProperties == null)
                     _trackedProperties = ReadTrackedProperties();
-                return GetHasChanges()
+                return _trackers.Any(x => x.HasChanges)
                     || _trackedProperties.Any(x => !Equals(x.Key.GetValue(this, null), x.Value))
                     || _isChangedDelegates.Any(x => x())
                     || SubModels.Any(x => x.IsChanged);
@@ -411,11 +411,12 @@ namespace Garvanex.Infrastructure.Bindings
         }
 
         /// <summary>
-        /// Whether any tracked field differs from its value at the last ResetChanges.
+        /// Whether anything was changed (IsChanged): the dialogs' OK and Apply ask it, and their pages and lists
+        /// count through the registered delegates and sub-models as well as the tracked fields.
         /// </summary>
         protected bool GetHasChanges()
         {
-            return _trackers.Any(x => x.HasChanges);
+            return IsChanged;
         }
 
         /// <summary>

@@ -32,11 +32,13 @@ namespace Garvanex.Infrastructure.Utililities
         /// <summary>
         /// Sorts the items of two lists by key: those only in new are added, those only in old removed; of the
         /// pairs, those the update comparer finds equal are unchanged, the others updated (the new list's items).
-        /// Returns whether nothing was added, removed or updated.
+        /// Returns whether nothing was added, removed or updated. A null old list (one not loaded yet, as a page's
+        /// saved items before its Load) counts as empty.
         /// </summary>
         public static bool Compare<T>(this IList<T> old, IList<T> @new, IEqualityComparer<T> keyEqualityComparer, IEqualityComparer<T> updateEqualityComparer,
             out IList<T> added, out IList<T> removed, out IList<T> updated, out IList<T> unchanged)
         {
+            old = old ?? new List<T>();
             var oldByKey = old.ToDictionary(x => x, keyEqualityComparer);
             var newKeys = new HashSet<T>(@new, keyEqualityComparer);
             added = new List<T>();
