@@ -138,7 +138,7 @@ namespace CYNOTECConsole.Tests
                     .Single(h => ((DevicesTableItem)grid.GetRow(h)).Title == "Entrance camera");
                 grid.FocusedRowHandle = handle;
                 var item = (DevicesTableItem)grid.GetRow(grid.FocusedRowHandle);
-                string shownTitle = null;
+                string shownTitle = null, caption = null;
                 Exception failure = null;
                 EventHandler<DialogUtils.DialogShowingEventArgs> handler = (s, e) =>
                 {
@@ -155,6 +155,7 @@ namespace CYNOTECConsole.Tests
                         try
                         {
                             shownTitle = editorModel.DeviceDetailViewModel.Title;
+                            caption = e.Form.Text;
                             editorModel.DeviceDetailViewModel.Title = "Entrance camera 2";
                             editorModel.OkCommand.Execute(null);
                         }
@@ -177,6 +178,7 @@ namespace CYNOTECConsole.Tests
                 }
                 if (failure != null) throw new Exception("in the editor", failure);
                 Assert.Equal("Entrance camera", shownTitle);
+                Assert.Contains("Entrance camera", caption);
                 Assert.True(result.IsApplied);
                 var request = new CentralServer.ObjectRequestEx();
                 request.ObjectTypes.Add(CentralServer.CSObjectTypes.Device);
