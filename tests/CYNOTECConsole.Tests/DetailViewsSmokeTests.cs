@@ -16,13 +16,6 @@ namespace CYNOTECConsole.Tests
     [Collection("central server")]
     public class DetailViewsSmokeTests
     {
-        /// <summary>
-        /// Editors that do not build yet, and why: under a licence without VCA and external services (the stand-in's
-        /// Free one) the event view model lists a GenericEvent page that neither EventView nor CSGarvanexObjectView's
-        /// default pages provide.
-        /// </summary>
-        private static readonly HashSet<string> KnownFailing = new HashSet<string> { "EventView" };
-
         private readonly ITestOutputHelper _output;
 
         public DetailViewsSmokeTests(ITestOutputHelper output)
@@ -38,7 +31,7 @@ namespace CYNOTECConsole.Tests
         }
 
         [Fact]
-        public void EveryObjectEditorButTheKnownOnesCanBeBuiltAndBound()
+        public void EveryObjectEditorCanBeBuiltAndBound()
         {
             using (new StandInServer())
             using (var connection = StandInServer.Connect("localhost", "admin", "admin"))
@@ -66,7 +59,7 @@ namespace CYNOTECConsole.Tests
                         {
                             var inner = e is System.Reflection.TargetInvocationException && e.InnerException != null ? e.InnerException : e;
                             _output.WriteLine(name + ": " + inner);
-                            if (!KnownFailing.Contains(name)) failures.Add(name + ": " + inner.GetType().Name + ": " + inner.Message);
+                            failures.Add(name + ": " + inner.GetType().Name + ": " + inner.Message);
                         }
                     }
                     _output.WriteLine("built: " + string.Join(", ", built));
@@ -77,6 +70,7 @@ namespace CYNOTECConsole.Tests
                     Assert.Contains("ChannelView", built);
                     Assert.Contains("MapView", built);
                     Assert.Contains("VideoWallView", built);
+                    Assert.Contains("EventView", built);
                 }
                 finally
                 {

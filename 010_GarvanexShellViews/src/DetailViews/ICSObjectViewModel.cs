@@ -146,7 +146,8 @@ namespace Garvanex.Shell.Views.DetailViews {
         /// Pages for rule events start here.
         /// </summary>
         UnknownEvent,
-        GenericEvent,
+        /// <summary>An event kind the licence does not cover opens on the unknown-event page (its kind only).</summary>
+        GenericEvent = UnknownEvent,
         DigitalInputEvent,
         VcaEvent,
         ExternalServiceEvent,
