@@ -78,5 +78,53 @@ namespace CYNOTECConsole.Tests
                 }
             }
         }
+
+        /// <summary>
+        /// An editor opened from its object as the table views do (Utils.EditCSObject) lays its pages out in the
+        /// dialog and closes on OK, once the dialog is running, with nothing applied when nothing was changed.
+        /// </summary>
+        [Theory]
+        [InlineData(CSObjectTypes.Network)]
+        [InlineData(CSObjectTypes.Server)]
+        [InlineData(CSObjectTypes.User)]
+        public void OkWithNothingChangedClosesTheEditorWithoutApplying(CSObjectTypes kind)
+        {
+            using (new StandInServer())
+            using (var connection = StandInServer.Connect("localhost", "admin", "admin"))
+            {
+                Globals.StartSession(connection);
+                try
+                {
+                    var request = new ObjectRequestEx();
+                    request.ObjectTypes.Add(kind);
+                    var csObject = Globals.CurrentSession.DataManager.GetObjects(request).GetCsObjects<ICSObject>().First();
+                    var pressed = false;
+                    EventHandler<Garvanex.Infrastructure.Bindings.DialogUtils.DialogShowingEventArgs> handler = (s, e) =>
+                    {
+                        var editor = (Garvanex.Shell.Views.DetailViews.GarvanexObjectViewModel)((Garvanex.Shell.Views.DetailViews.GarvanexObjectView)((Garvanex.Infrastructure.Bindings.ViewDialog)e.Form).Control).ViewModel;
+                        var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                        timer.Tick += (x, y) => { timer.Stop(); pressed = true; editor.OkCommand.Execute(null); };
+                        e.Form.FormClosed += (x, y) => timer.Dispose();
+                        e.Form.Shown += (x, y) => timer.Start();
+                    };
+                    Garvanex.Infrastructure.Bindings.DialogUtils.DialogShowing += handler;
+                    Garvanex.Shell.Views.DetailViews.CsObjectViewDialogResult result;
+                    try
+                    {
+                        result = Garvanex.Shell.Views.Common.Utils.EditCSObject(csObject);
+                    }
+                    finally
+                    {
+                        Garvanex.Infrastructure.Bindings.DialogUtils.DialogShowing -= handler;
+                    }
+                    Assert.True(pressed);
+                    Assert.False(result.IsApplied);
+                }
+                finally
+                {
+                    Globals.CurrentSession.Dispose();
+                }
+            }
+        }
     }
 }
