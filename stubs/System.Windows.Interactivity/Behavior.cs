@@ -1,9 +1,9 @@
 // Stand-in for System.Windows.Interactivity.Behavior<T> (the Blend SDK package is not served): only the members
-// the behaviours of NORVITRA.Controls use (AssociatedObject, OnAttached, OnDetaching), plus Attach/Detach that
-// set AssociatedObject and call those hooks.
+// the behaviours of NORVITRA.Controls use (AssociatedObject, OnAttached, OnDetaching), plus Attach, which
+// Interaction.Behaviors calls to set AssociatedObject and call OnAttached. Nothing detaches a behavior.
 namespace System.Windows.Interactivity
 {
-    public abstract class Behavior<T> : DependencyObject
+    public abstract class Behavior<T> : DependencyObject, IAttachedObject
         where T : DependencyObject
     {
         protected T AssociatedObject { get; private set; }
@@ -17,12 +17,6 @@ namespace System.Windows.Interactivity
 
             AssociatedObject = (T)dependencyObject;
             OnAttached();
-        }
-
-        public void Detach()
-        {
-            OnDetaching();
-            AssociatedObject = null;
         }
 
         protected virtual void OnAttached()
