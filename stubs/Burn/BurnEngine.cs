@@ -215,6 +215,7 @@ namespace Burn
 			_detectedPackages.Clear();
 			_registration = BundleRegistration.Load(_stateFolder);
 			Variables.Set("WixBundleInstalled", IsBundleInstalled ? 1L : 0L);
+			PublishInstalledProduct();
 
 			if (IsCancel(Call(() => _application.OnDetectBegin(IsBundleInstalled, _manifest.Packages.Count))))
 			{
@@ -256,6 +257,29 @@ namespace Burn
 			}
 
 			Call(() => _application.OnDetectComplete(S_OK));
+		}
+
+		[DllImport("libburnshim.so", CharSet = CharSet.Unicode)]
+		private static extern void BurnShimSetInstalledProduct(string product, int count, [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.LPWStr)] string[] features, int[] states);
+
+		/// <summary>
+		/// Hands the install record to the native shim, which answers Windows Installer's queries
+		/// about the installed product from it (native/burnshim.c): the recorded features are
+		/// installed, the package's other features absent.
+		/// </summary>
+		private void PublishInstalledProduct()
+		{
+			var package = _registration == null ? null : _manifest.Packages.FirstOrDefault(x => x.Id == _registration.PackageId);
+			var features = package == null ? new string[0] : package.Features.Select(x => x.Id).ToArray();
+			var states = features.Select(x => (int)(_registration.InstalledFeatures.Contains(x) ? Microsoft.Deployment.WindowsInstaller.InstallState.Local : Microsoft.Deployment.WindowsInstaller.InstallState.Absent)).ToArray();
+			try
+			{
+				BurnShimSetInstalledProduct(package == null ? null : _registration.ProductCode, features.Length, features, states);
+			}
+			catch (Exception e) when (e is DllNotFoundException || e is EntryPointNotFoundException)
+			{
+				Log(LogLevel.Error, "Windows Installer's record cannot be published: " + e.Message);
+			}
 		}
 
 		#endregion
