@@ -28,7 +28,7 @@ namespace Install.Bootstrapper.SetupWizard.Pages
 
 			ControlBindings.AddCommandBinding(_exit, SetupWizardViewModel.ExitCommand, BindingOptions.OneWatToModel);
 
-			HeaderCaption = SetupWizardViewModel.ErrorCaption;
+			HeaderCaption = SetupWizardViewModel.ErrorCaption.ToUi();
 			_header2.Text = SetupWizardViewModel.ErrorHeader ?? string.Empty;
 			_caption.Text = (SetupWizardViewModel.ErrorCaption ?? string.Empty).ToUi();
 			_message.EditValue = SetupWizardViewModel.ErrorMessage;
