@@ -10,6 +10,7 @@ using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Wizards.ActivationWizard;
 using Garvanex.Wizards.BackupRestore;
+using Garvanex.Wizards.MigrateArchivesWizard;
 using Garvanex.Wizards.ServerSetupWizard;
 using Xunit;
 
@@ -109,11 +110,14 @@ namespace CYNOTECWizards.Tests
             }
         }
 
-        /// <summary>Runs the window's posted work until <paramref name="done"/> holds (20 s at most).</summary>
+        /// <summary>Runs the window's posted work until <paramref name="done"/> holds; throws after 20 s.</summary>
         private static void Until(Func<bool> done)
         {
-            for (var end = DateTime.UtcNow.AddSeconds(20); !done() && DateTime.UtcNow < end; System.Threading.Thread.Sleep(10))
+            for (var end = DateTime.UtcNow.AddSeconds(20); !done(); System.Threading.Thread.Sleep(10))
+            {
+                if (DateTime.UtcNow > end) throw new TimeoutException("the page did not come");
                 Application.DoEvents();
+            }
         }
 
         private static string Spoken(string text)
@@ -189,6 +193,18 @@ namespace CYNOTECWizards.Tests
                         nextUntil(x, BackupRestoreStepKind.RestoreOptions);
                     },
                     x => nextUntil(x, BackupRestoreStepKind.RestoreSuccess)));
+        }
+
+        [Fact]
+        public void MigrateArchivesPagesNameTheirBoxes()
+        {
+            Func<Control, MigrateArchivesViewModel> wizard = x => ((MigrateArchivesDialogView)x).MigrateArchivesWizardViewModel;
+            using (new LocalServer("Evidence"))
+                AssertNone(FaultsOfPages(new[] { "/migratearchives" }, x =>
+                {
+                    wizard(x).MigrateCommand.Execute(null);
+                    Until(() => wizard(x).StepKind == MigrateArchivesWizardStepViewKind.MigrateArchivesCompleted);
+                }));
         }
     }
 }
