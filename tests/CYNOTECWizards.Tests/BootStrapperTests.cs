@@ -12,7 +12,7 @@ namespace CYNOTECWizards.Tests
     [Collection("Local server")]
     public class BootStrapperTests
     {
-        private static int Main(params string[] args)
+        internal static int Main(params string[] args)
         {
             var main = typeof(Garvanex.BootStrapper).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
             return (int)main.Invoke(null, new object[] { args });

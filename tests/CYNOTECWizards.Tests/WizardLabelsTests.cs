@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using CYNOTECConsole.Tests;
@@ -24,12 +23,6 @@ namespace CYNOTECWizards.Tests
     [Collection("Local server")]
     public class WizardLabelsTests
     {
-        private static int Main(params string[] args)
-        {
-            var main = typeof(Garvanex.BootStrapper).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
-            return (int)main.Invoke(null, new object[] { args });
-        }
-
         /// <summary>
         /// Runs the program with <paramref name="args"/>; once its window is up, looks at its first page and at the
         /// page each of <paramref name="steps"/> brings up, then closes the window. Messages it would show are
@@ -71,7 +64,7 @@ namespace CYNOTECWizards.Tests
             Application.Idle += idle;
             try
             {
-                Assert.Equal(0, Main(args));
+                Assert.Equal(0, BootStrapperTests.Main(args));
             }
             finally
             {
