@@ -11,7 +11,8 @@ namespace CentralServer
         Alarm = 5,
         BinaryData = 6,
         Camera = 7,
-        Channel = 8,
+        /// <summary>The same kind as DeviceChannel (the console's tables name channels either way).</summary>
+        Channel = DeviceChannel,
         ChannelSetting = 9,
         ChannelStatus = 10,
         Cluster = 11,
@@ -126,11 +127,12 @@ namespace CentralServer
         UserGroupLdap = 118,
         UserGroupReadOnly = 119,
         UserLdapGroup = UserGroupLdap,
-        VG = 121,
         VideoServer = 122,
         VideoWall = 123,
         VideoWallGroup = 124,
         VisualGroup = 125,
+        /// <summary>The same kind as VisualGroup (the console's visual-group table reads it under this name).</summary>
+        VG = VisualGroup,
         _Event = Event,
         _Resource = 127,
     }

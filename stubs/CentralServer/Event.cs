@@ -5,7 +5,7 @@ namespace CentralServer
     {
         public override CSObjectTypes ObjectType { get { return CSObjectTypes.Event; } }
 
-        public override ResourceType Type { get { return ResourceType.Undefined; } }
+        public override ResourceType Type { get { return ResourceType.Event; } }
 
         public EventTypes EventType { get; set; }
 

@@ -7,7 +7,7 @@ namespace CentralServer
     {
         public override CSObjectTypes ObjectType { get { return CSObjectTypes.LayoutTemplate; } }
 
-        public override ResourceType Type { get { return ResourceType.Undefined; } }
+        public override ResourceType Type { get { return ResourceType.LayoutTemplate; } }
 
         public int ColumnCount { get; set; }
 

@@ -1,5 +1,6 @@
 // Stand-in for the central server client library's ResourceType: the kinds of resources in the resource table.
 // Kinds that are also object kinds (CSObjectTypes) share its numbers: the console casts one to the other.
+// Two names the console uses for one kind (Channel and DeviceChannel) are one value.
 namespace CentralServer
 {
     public enum ResourceType
@@ -18,7 +19,7 @@ namespace CentralServer
         Array = 1002,
         Camera = 7,
         CaseDocument = 204,
-        Channel = 8,
+        Channel = DeviceChannel,
         ChannelConfiguration = 205,
         ChannelGroup = 206,
         ConfigurationServer = 207,
@@ -29,6 +30,7 @@ namespace CentralServer
         DeviceConfiguration = 208,
         DeviceGroup = 21,
         EmployeeProfile = 209,
+        Event = 29,
         EventAction = 210,
         EventCondition = 32,
         EventSchedule = 34,
@@ -39,6 +41,7 @@ namespace CentralServer
         GlobalEvent = 48,
         Layout = 51,
         LayoutGroup = 52,
+        LayoutTemplate = 53,
         MailServer = 56,
         Map = 57,
         MapGroup = 59,
@@ -55,6 +58,7 @@ namespace CentralServer
         ScriptParameter = 99,
         Server = 100,
         ServerGroup = 102,
+        ServerStorage = 105,
         SwitchDevice = 215,
         TransitProvider = 216,
         User = 114,
@@ -64,6 +68,7 @@ namespace CentralServer
         UserLdapGroup = 118,
         VideoWall = 123,
         VideoWallGroup = 124,
+        VisualGroup = 125,
         camera = Camera,
     }
 }

@@ -3,7 +3,7 @@ namespace CentralServer
 {
     public class ServerStorage : CsResource
     {
-        public override ResourceType Type { get { return ResourceType.Undefined; } }
+        public override ResourceType Type { get { return ResourceType.ServerStorage; } }
 
         public override CSObjectTypes ObjectType { get { return CSObjectTypes.ServerStorage; } }
 

@@ -5,6 +5,6 @@ namespace CentralServer
     {
         public override CSObjectTypes ObjectType { get { return CSObjectTypes.VisualGroup; } }
 
-        public override ResourceType Type { get { return ResourceType.Undefined; } }
+        public override ResourceType Type { get { return ResourceType.VisualGroup; } }
     }
 }

@@ -8,7 +8,6 @@ namespace CentralServer.Hosting
         static readonly Dictionary<CSObjectTypes, CSObjectTypes> Aliases = new Dictionary<CSObjectTypes, CSObjectTypes>
         {
             { CSObjectTypes.Camera, CSObjectTypes.DeviceChannel },
-            { CSObjectTypes.Channel, CSObjectTypes.DeviceChannel },
             { CSObjectTypes.VideoServer, CSObjectTypes.Server },
         };
 
