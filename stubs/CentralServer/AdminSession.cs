@@ -186,8 +186,8 @@ namespace CentralServer
                         Text1 = x.Text
                     };
                 })
-                .Where(x => filter.Since == default(DateTime) || x.Time >= filter.Since)
-                .Where(x => filter.Till == default(DateTime) || x.Time <= filter.Till)
+                .Where(x => IsOpen(filter.Since) || x.Time >= filter.Since)
+                .Where(x => IsOpen(filter.Till) || x.Time <= filter.Till)
                 .Where(x => filter.Classes.Count == 0 || filter.Classes.Contains(x.Class))
                 .Where(x => filter.Events.Count == 0 || filter.Events.Contains(x.Event))
                 .Where(x => filter.Resources.Count == 0 || filter.Resources.Contains(x.ServerId) || filter.Resources.Contains(x.ObjectId) || filter.Resources.Contains(x.TargetId))
@@ -195,6 +195,12 @@ namespace CentralServer
                 .ToList();
             limitExceeded = filter.Limit > 0 && records.Count > filter.Limit;
             return limitExceeded ? records.Take(filter.Limit).ToList() : records;
+        }
+
+        /// <summary>An unset bound of a period: the default date or the zero OLE automation date.</summary>
+        static bool IsOpen(DateTime bound)
+        {
+            return bound == default(DateTime) || bound == DateTime.FromOADate(0);
         }
 
         #endregion
@@ -250,13 +256,15 @@ namespace CentralServer
             return result;
         }
 
+        /// <summary>The server process's counters; memory in MB.</summary>
         static PerformanceServerStatus ProcessPerformance()
         {
+            const long MB = 1024 * 1024;
             var status = new PerformanceServerStatus();
             using (var process = Process.GetCurrentProcess())
             {
-                status.PerformanceValues[PerformanceItemTypes.ProcessMemoryWorkingSet] = process.WorkingSet64;
-                status.PerformanceValues[PerformanceItemTypes.ProcessMemoryPrivateWorkingSet] = process.PrivateMemorySize64;
+                status.PerformanceValues[PerformanceItemTypes.ProcessMemoryWorkingSet] = process.WorkingSet64 / MB;
+                status.PerformanceValues[PerformanceItemTypes.ProcessMemoryPrivateWorkingSet] = process.PrivateMemorySize64 / MB;
                 status.PerformanceValues[PerformanceItemTypes.ProcessUptime] = (long)(DateTime.Now - process.StartTime).TotalSeconds;
             }
             return status;
@@ -281,10 +289,15 @@ namespace CentralServer
                 .ToList();
         }
 
-        /// <summary>Archive statistics per server; the stand-in server records nothing, so its storages hold no channels.</summary>
+        /// <summary>
+        /// Archive statistics per server: the local server's storages with the channels recorded in each
+        /// (a channel by its source guid and title); other servers cannot be reached and list no storage.
+        /// </summary>
         public IList<ArchiveStatistic.Server> GetArhiveStatistic(int serverId)
         {
             var store = Store;
+            var archive = store.Read(x => x.Archive);
+            var channels = store.All<DeviceChannel>();
             return store.All<Server>()
                 .Where(x => serverId == 0 || x.Id == serverId)
                 .Select(x => new ArchiveStatistic.Server
@@ -292,7 +305,18 @@ namespace CentralServer
                     Id = x.Id,
                     UpdateTime = DateTime.Now,
                     Storages = x.Id == store.LocalConfig.ServerId
-                        ? GetRecordingStorageConfig().Directories.Select(d => new ArchiveStatistic.Storage { Path = d.Path }).ToList()
+                        ? GetRecordingStorageConfig().Directories.Select(d => new ArchiveStatistic.Storage
+                        {
+                            Path = d.Path,
+                            Channels = archive.Where(a => a.StorageId == d.StorageId)
+                                .Join(channels, a => a.ChannelId, c => c.Id, (a, c) => new ArchiveStatistic.Channel
+                                {
+                                    Id = c.SourceGuid.ToString("D").ToUpperInvariant(),
+                                    Title = c.Title,
+                                    Streams = a.Streams
+                                })
+                                .ToList()
+                        }).ToList()
                         : new List<ArchiveStatistic.Storage>()
                 })
                 .ToList();
@@ -463,30 +487,38 @@ namespace CentralServer
             return device == null ? null : store.DeviceModels.FirstOrDefault(x => x.Id == device.ModelId);
         }
 
-        /// <summary>The digital inputs of a channel's device: the stand-in's device models define none.</summary>
+        /// <summary>The digital inputs of a channel's device: those its model defines.</summary>
         public List<DigitalInputDef> GetDigitalInputs(DeviceChannel channel)
         {
-            ModelOf(channel);
-            return new List<DigitalInputDef>();
+            var model = ModelOf(channel);
+            return Store.Read(x => Held(x.DigitalInputs, model != null ? model.Id : 0));
         }
 
-        /// <summary>The digital outputs of a channel's device: the stand-in's device models define none.</summary>
+        /// <summary>The digital outputs of a channel's device: those its model defines.</summary>
         public List<DigitalOutputDef> GetDigitalOutputs(DeviceChannel channel)
         {
-            ModelOf(channel);
-            return new List<DigitalOutputDef>();
+            var model = ModelOf(channel);
+            return Store.Read(x => Held(x.DigitalOutputs, model != null ? model.Id : 0));
         }
 
+        /// <summary>The video-analytics rules the channel's camera reports.</summary>
         public List<VcaRuleDef> GetVcaRules(DeviceChannel channel)
         {
             ModelOf(channel);
-            return new List<VcaRuleDef>();
+            return Store.Read(x => Held(x.VcaRules, channel.Id));
         }
 
+        /// <summary>The PTZ presets the channel's camera reports.</summary>
         public List<PTZPresetDef> GetPTZPresets(DeviceChannel channel)
         {
             ModelOf(channel);
-            return new List<PTZPresetDef>();
+            return Store.Read(x => Held(x.PtzPresets, channel.Id));
+        }
+
+        static List<T> Held<T>(Dictionary<int, List<T>> table, int key)
+        {
+            List<T> held;
+            return table.TryGetValue(key, out held) ? held : new List<T>();
         }
 
         /// <summary>The server's own property dialog of a channel: a native dialog the stand-in does not have.</summary>
@@ -504,11 +536,10 @@ namespace CentralServer
 
         #region Directory, maps and searches
 
-        /// <summary>Groups of the directory (LDAP/AD) the server is joined to; the stand-in server is joined to none.</summary>
+        /// <summary>Groups of the directory (LDAP/AD) the server is joined to.</summary>
         public List<ExternalUserGroup> GetExternalUserGroups()
         {
-            var store = Store;
-            return new List<ExternalUserGroup>();
+            return Store.Read(x => x.ExternalUserGroups);
         }
 
         public string GetGeoMapUrl()
@@ -525,7 +556,7 @@ namespace CentralServer
         public NetworkServerSearch CreateNetworkServerSearch()
         {
             var store = Store;
-            return new NetworkServerSearch();
+            return new NetworkServerSearch(_connection.ServerHost);
         }
 
         #endregion

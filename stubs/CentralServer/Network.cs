@@ -7,7 +7,7 @@ namespace CentralServer
 
         public override CSObjectTypes ObjectType { get { return CSObjectTypes.Network; } }
 
-        public string PublicIp { get; set; }
+        public string PublicIp { get; set; } = string.Empty;
 
         public string LocalMask { get; set; }
     }

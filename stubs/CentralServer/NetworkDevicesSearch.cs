@@ -50,6 +50,7 @@ namespace CentralServer
 
         void Search(NetworkDevicesSearchRequest request, CancellationToken token)
         {
+            // Each progress call passes the devices found since the last one; completion passes none left over.
             var found = new List<NetworkDevicesSearchDevice>();
             int error = 0;
             try
@@ -70,7 +71,10 @@ namespace CentralServer
                         });
                     var handler = _handler;
                     if (handler != null && !token.IsCancellationRequested)
+                    {
                         handler.OnProgress((i + 1) * 100 / addresses.Count, found.ToList());
+                        found.Clear();
+                    }
                 }
             }
             catch (FormatException)

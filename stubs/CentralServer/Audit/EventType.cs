@@ -19,5 +19,6 @@ namespace CentralServer.Audit
         AccessDeniedIllegalToken = 13,
         AccessDeniedWrongTime = 14,
         IllegalTokenEntered = 15,
+        PasswordChanged = 16,
     }
 }

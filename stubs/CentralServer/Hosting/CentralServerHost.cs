@@ -155,10 +155,14 @@ namespace CentralServer.Hosting
                     _sessions.Add(connection);
         }
 
+        /// <summary>Ends a connection's session; the log-off is recorded in the audit journal.</summary>
         internal void RemoveSession(ServerConnection.Connection connection)
         {
+            bool removed;
             lock (_sessions)
-                _sessions.Remove(connection);
+                removed = _sessions.Remove(connection);
+            if (removed)
+                _store.AddAudit(connection.UserId, "Logout " + connection.User, "AccessControl", "UserLoggedOut");
         }
 
         /// <summary>The connections logged in to this server now.</summary>

@@ -47,6 +47,21 @@ namespace CentralServer.Hosting
             return store;
         }
 
+        /// <summary>The local settings kept in a server's data folder, or null when the folder holds no server.</summary>
+        public static LocalServerConfig ReadLocalConfig(string folder)
+        {
+            try
+            {
+                var path = Path.Combine(folder, StateFileName);
+                var config = File.Exists(path) ? JObject.Parse(File.ReadAllText(path))["LocalConfig"] : null;
+                return config != null && config.Type == JTokenType.Object ? config.ToObject<LocalServerConfig>() : null;
+            }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is JsonException)
+            {
+                return null;
+            }
+        }
+
         public static void Delete(string folder)
         {
             var path = Path.Combine(folder, StateFileName);
@@ -82,6 +97,12 @@ namespace CentralServer.Hosting
                 state.DeviceModels = seed["DeviceModels"].ToObject<List<DeviceModel>>();
             if (seed["Settings"] != null)
                 state.Settings = seed["Settings"].ToObject<Dictionary<string, string>>();
+            state.DigitalInputs = Section(seed, "DigitalInputs", state.DigitalInputs);
+            state.DigitalOutputs = Section(seed, "DigitalOutputs", state.DigitalOutputs);
+            state.PtzPresets = Section(seed, "PtzPresets", state.PtzPresets);
+            state.VcaRules = Section(seed, "VcaRules", state.VcaRules);
+            state.ExternalUserGroups = Section(seed, "ExternalUserGroups", state.ExternalUserGroups);
+            state.Archive = Section(seed, "Archive", state.Archive);
             var objects = (JObject)seed["Objects"] ?? new JObject();
             foreach (var property in objects.Properties())
             {
@@ -95,11 +116,21 @@ namespace CentralServer.Hosting
                         state.Passwords[user.Id] = PasswordRecord.Create(user.Password);
                         user.Password = null;
                     }
+                    // A device's configuration flags are its model's capabilities.
+                    var device = csObject as Device;
+                    var model = device != null ? state.DeviceModels.FirstOrDefault(x => x.Id == device.ModelId) : null;
+                    if (model != null)
+                        device.ConfigFlags = model.Capabilities;
                     state.Objects.Add(csObject);
                 }
             }
             state.NextId = Math.Max(state.NextId, state.Objects.Select(x => x.Id).DefaultIfEmpty(0).Max() + 1);
             return state;
+        }
+
+        static T Section<T>(JObject seed, string name, T empty)
+        {
+            return seed[name] != null ? seed[name].ToObject<T>() : empty;
         }
 
         static License NoPaidFeatures()
@@ -179,6 +210,16 @@ namespace CentralServer.Hosting
                 _license = CsObjectSerializer.Copy(license);
         }
 
+        /// <summary>A copy of what the server holds besides its objects (device data, archive).</summary>
+        public T Read<T>(Func<StoreState, T> read)
+        {
+            lock (_sync)
+            {
+                ReloadIfChanged();
+                return CsObjectSerializer.Copy(read(_state));
+            }
+        }
+
         public IList<DeviceModel> DeviceModels
         {
             get { lock (_sync) return CsObjectSerializer.Copy(_state.DeviceModels); }
@@ -217,13 +258,18 @@ namespace CentralServer.Hosting
                 userId = 0;
                 var user = _state.Objects.OfType<User>()
                     .FirstOrDefault(x => string.Equals(x.Title, userName, StringComparison.OrdinalIgnoreCase));
-                PasswordRecord record;
-                if (user == null || !_state.Passwords.TryGetValue(user.Id, out record) || !record.Matches(password))
-                    return ServerErrors.InvalidCredentials;
-                if (!user.Enabled)
-                    return ServerErrors.AccountDisabled;
+                PasswordRecord record = null;
+                var refused = user == null || !_state.Passwords.TryGetValue(user.Id, out record) || !record.Matches(password)
+                    ? ServerErrors.InvalidCredentials
+                    : !user.Enabled ? ServerErrors.AccountDisabled : ServerErrors.Success;
+                if (refused != ServerErrors.Success)
+                {
+                    AddAudit(user != null ? user.Id : 0, new[] { "Login refused for " + userName }, "AccessControl", "LoginFailed");
+                    Save();
+                    return refused;
+                }
                 userId = user.Id;
-                AddAudit(userId, new[] { "Login " + user.Title }, "SystemEvents", "UserLoggedIn");
+                AddAudit(userId, new[] { "Login " + user.Title }, "AccessControl", "UserLoggedIn");
                 Save();
                 if (user.Flags.HasFlag(UserFlags.MustChangePassword))
                     return ServerErrors.PasswordChangeRequired;
@@ -299,6 +345,7 @@ namespace CentralServer.Hosting
                 newRecord.History = history.Skip(Math.Max(0, history.Count - 10)).ToList();
                 _state.Passwords[userId] = newRecord;
                 user.Flags &= ~UserFlags.MustChangePassword;
+                AddAudit(userId, new[] { "Password of " + user.Title + " changed" }, "AccessControl", "PasswordChanged", userId, user.Title);
                 Save();
             }
         }
@@ -444,11 +491,14 @@ namespace CentralServer.Hosting
                 var nextId = _state.NextId;
 
                 var items = request.UpdateRequestObjects
-                    .Select(x => new { Request = x, Object = (CsObject)CsObjectSerializer.Copy(x.CSObject) })
+                    .Select(x => new { Request = x, Operation = Effective(x), Object = (CsObject)CsObjectSerializer.Copy(x.CSObject) })
                     .ToList();
+                // Password changes are recorded once the batch is stored (Apply clears the password it takes).
+                var passwordChanges = items.Where(x => x.Object is User && !IsCreate(x.Operation) && !string.IsNullOrEmpty(((User)x.Object).Password))
+                    .Select(x => (User)x.Object).ToList();
 
                 // New objects get their ids first, so references between objects of one batch resolve.
-                foreach (var item in items.Where(x => IsCreate(x.Request.OperationType)))
+                foreach (var item in items.Where(x => IsCreate(x.Operation)))
                 {
                     var oldId = item.Object.Id;
                     item.Object.Id = nextId++;
@@ -473,7 +523,7 @@ namespace CentralServer.Hosting
                 {
                     int error;
                     string message;
-                    if (!Apply(working, passwords, item.Request.OperationType, item.Object, out error, out message))
+                    if (!Apply(working, passwords, item.Operation, item.Object, out error, out message))
                     {
                         result.ErrorCode = error;
                         result.ErrorMessage = message ?? CSException.GetErrorMessage(error);
@@ -484,7 +534,7 @@ namespace CentralServer.Hosting
                 }
 
                 // References are checked once the whole batch is applied, so its order does not matter.
-                foreach (var item in items.Where(x => IsDelete(x.Request.OperationType)))
+                foreach (var item in items.Where(x => IsDelete(x.Operation)))
                 {
                     var id = item.Object.Id;
                     if (working.Any(x => (x is Device && ((Device)x).ParentId == id) || (x is DeviceChannel && ((DeviceChannel)x).ParentId == id)))
@@ -496,7 +546,7 @@ namespace CentralServer.Hosting
                         return result;
                     }
                 }
-                foreach (var item in items.Where(x => !IsDelete(x.Request.OperationType)))
+                foreach (var item in items.Where(x => !IsDelete(x.Operation)))
                 {
                     var message = CheckReferences(working, item.Object);
                     if (message != null)
@@ -513,12 +563,14 @@ namespace CentralServer.Hosting
                 _state.Passwords = passwords;
                 _state.NextId = _pendingNextId;
                 AddAudit(userId, items.Select(x => x.Request.OperationType + " " + x.Object.GetType().Name + " " + x.Object.Id), "ConfigurationActions", "ConfigurationChanged");
+                foreach (var user in passwordChanges)
+                    AddAudit(userId, new[] { "Password of " + user.Title + " changed" }, "AccessControl", "PasswordChanged", user.Id, user.Title);
                 Save();
             }
             return result;
         }
 
-        void AddAudit(int userId, IEnumerable<string> lines, string eventClass, string eventType)
+        void AddAudit(int userId, IEnumerable<string> lines, string eventClass, string eventType, int objectId = 0, string objectName = null)
         {
             var id = _state.Audit.Count == 0 ? 1 : _state.Audit.Max(x => x.Id) + 1;
             foreach (var line in lines)
@@ -531,6 +583,8 @@ namespace CentralServer.Hosting
                     UserId = userId,
                     Class = eventClass,
                     Event = eventType,
+                    ObjectId = objectId,
+                    ObjectName = objectName,
                     Text = line
                 });
             }
@@ -540,10 +594,15 @@ namespace CentralServer.Hosting
 
         public void AddAudit(int userId, string text, int serverId)
         {
+            AddAudit(userId, text, "OperatorActions", "EventTested");
+        }
+
+        public void AddAudit(int userId, string text, string eventClass, string eventType)
+        {
             lock (_sync)
             {
                 ReloadIfChanged();
-                AddAudit(userId, new[] { text }, "OperatorActions", "EventTested");
+                AddAudit(userId, new[] { text }, eventClass, eventType);
                 Save();
             }
         }
@@ -555,6 +614,14 @@ namespace CentralServer.Hosting
                 ReloadIfChanged();
                 return CsObjectSerializer.Copy(_state.Audit);
             }
+        }
+
+        /// <summary>Merge stores an object: one new to the server (the client's negative id) is created, a known one updated.</summary>
+        static RequestOperationType Effective(UpdateRequestObject request)
+        {
+            if (request.OperationType != RequestOperationType.Merge)
+                return request.OperationType;
+            return request.CSObject.Id < 0 ? RequestOperationType.Create : RequestOperationType.Update;
         }
 
         internal static bool IsCreate(RequestOperationType type)
@@ -787,8 +854,10 @@ namespace CentralServer.Hosting
                 ReloadIfChanged();
                 if (resetData)
                 {
+                    // The objects start again; the installation (product, vendor, version, server id) stays.
                     var fresh = Seed(ReadSeedText(_seedFile));
                     fresh.Audit = _state.Audit;
+                    fresh.LocalConfig = _state.LocalConfig;
                     _state = fresh;
                 }
                 _state.LocalConfig.ServerGuid = serverGuid;
@@ -865,8 +934,13 @@ namespace CentralServer.Hosting
                         connection.NetworkId = network.Id;
                     }
                     network.Title = networkName;
-                    network.PublicIp = publicAddress;
+                    network.PublicIp = publicAddress ?? string.Empty;
+                    // The local address comes with its mask ("address/bits"): the network's local mask.
+                    if (!string.IsNullOrEmpty(address) && address.Contains("/"))
+                        network.LocalMask = address;
                 }
+                if (!string.IsNullOrEmpty(address) && address.Contains("/"))
+                    address = address.Substring(0, address.IndexOf('/'));
                 connection.Address = string.IsNullOrEmpty(address) ? "localhost" : address;
                 connection.CynotecPort = cynotecPort;
                 connection.HttpPort = httpPort;
