@@ -1,11 +1,14 @@
 // Stand-in for the central server client library's ActionTypes: the kinds of actions an event-action rule can run.
+// The PTZ-preset action is named three ways (the action editor, its page, its target table
+// ServerModelHelpers.ActionTypeMap): one value.
 namespace CentralServer
 {
     public enum ActionTypes
     {
         Unknown = 0,
-        ActivatePTZPreset = 1,
+        ActivatePTZPreset = ActivatePtzPreset,
         ActivatePtzPreset = 2,
+        MoveToPreset = ActivatePtzPreset,
         ActivateRecordingProfile = 3,
         ActivateSubStreamRecordingProfile = 4,
         CameraRecord = 5,
@@ -27,7 +30,6 @@ namespace CentralServer
         HighlightOnMap = 21,
         HightlightOnMap = 22,
         MovePtz = 23,
-        MoveToPreset = 24,
         OpenDoor = 25,
         OpenRelay = 26,
         PlayRepeatedSound = 27,

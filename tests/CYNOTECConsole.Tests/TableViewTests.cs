@@ -29,10 +29,10 @@ namespace CYNOTECConsole.Tests
                 (DevicesTableViewModel)viewModel, (GridView)FindAll<GarvanexGridControl>(view).Single().MainView));
         }
 
-        private static void WithView(Func<Control> create, Action<Control, ITableViewModel> test)
+        internal static void WithView(Func<Control> create, Action<Control, ITableViewModel> test, CentralServer.License license = null)
         {
-            using (new StandInServer())
-            using (var connection = StandInServer.Connect("localhost", "admin", "admin"))
+            using (var server = new StandInServer())
+            using (var connection = Connect(server, license))
             {
                 Globals.Reset();
                 Globals.StartSession(connection);
@@ -75,7 +75,14 @@ namespace CYNOTECConsole.Tests
             }
         }
 
-        private static IEnumerable<T> FindAll<T>(Control control) where T : Control
+        private static Garvanex.Data.GarvanexConnection Connect(StandInServer server, CentralServer.License license)
+        {
+            if (license != null)
+                server.Host.SetLicense(license);
+            return StandInServer.Connect("localhost", "admin", "admin");
+        }
+
+        internal static IEnumerable<T> FindAll<T>(Control control) where T : Control
         {
             foreach (Control child in control.Controls)
             {

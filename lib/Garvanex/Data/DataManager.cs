@@ -63,11 +63,15 @@ namespace Garvanex.Data
             return Task.Run(() => session.GetObjects(request));
         }
 
-        /// <summary>The object as the server has it now (null when the server no longer has it).</summary>
+        /// <summary>
+        /// The object as the server has it now (null when the server no longer has it); csObject may be its
+        /// resource-table row, so the kind asked for is T's.
+        /// </summary>
         public T LoadObject<T>(ICSObject csObject) where T : ICSObject
         {
             var request = new ObjectRequestEx();
-            request.ObjectTypes.Add(csObject.ObjectType);
+            var kind = CsObjectInfo.GetObjectType(typeof(T));
+            request.ObjectTypes.Add(kind != CSObjectTypes.Undefined ? kind : csObject.ObjectType);
             foreach (var value in GetObjects(request).GetCsObjects<T>())
                 if (value.Id == csObject.Id)
                     return value;

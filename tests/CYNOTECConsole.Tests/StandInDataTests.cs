@@ -1,0 +1,499 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
+using CentralServer;
+using CentralServer.Hosting;
+using DevExpress.XtraGrid.Views.Grid;
+using GarvanexGridControl = Garvanex.Controls.Grids.CustomGrid.GarvanexGridControl;
+using Garvanex.Infrastructure.Bindings;
+using Garvanex.Shell;
+using Garvanex.Shell.Data;
+using Garvanex.Shell.ViewModels.DetailViewModels.Actions;
+using Garvanex.Shell.Views.Common;
+using Garvanex.Shell.Views.DetailViews;
+using Garvanex.Shell.Views.DetailViews.Event;
+using Garvanex.Shell.Views.DetailViews.Network;
+using Garvanex.Shell.Views.DetailViews.UserGroupLdap;
+using Garvanex.Shell.Views.TableViews;
+using Garvanex.Shell.Views.TableViews.Audit.AuditJournalUsers;
+using Garvanex.Shell.Views.TableViews.Configuration.Channels;
+using Garvanex.Shell.Views.TableViews.Configuration.Devices;
+using Garvanex.Shell.Views.TableViews.Configuration.VisualGroups;
+using Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats;
+using Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery;
+using Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Pages.FindDevices;
+using Garvanex.Shell.Views.Wizards.ServerAutoDiscovery;
+using Xunit;
+using Resources = Garvanex.Shell.Properties.Resources;
+using ServersTableView = Garvanex.Shell.Views.TableViews.Monitoring.Servers.ServersTableView;
+using ServersResourceTableItem = Garvanex.Shell.Views.TableViews.Monitoring.Servers.ServersResourceTableItem;
+
+namespace CYNOTECConsole.Tests
+{
+    /// <summary>
+    /// The console's jobs that rest on what the central server holds and answers: its tables, editors, searches
+    /// and the audit journal, run through the console's own views and view models against the stand-in.
+    /// </summary>
+    [Collection("central server")]
+    public class StandInDataTests
+    {
+        private static T[] Stored<T>(CSObjectTypes kind) where T : class, ICSObject
+        {
+            var request = new ObjectRequestEx();
+            request.ObjectTypes.Add(kind);
+            return Globals.CurrentSession.DataManager.GetObjects(request).GetCsObjects<T>().ToArray();
+        }
+
+        private static void InSession(System.Action test)
+        {
+            using (new StandInServer())
+            using (var connection = StandInServer.Connect("localhost", "admin", "admin"))
+            {
+                Globals.StartSession(connection);
+                ServerModelHelpers.RelationTypes = Globals.CurrentSession.DataManager.Do(x => x.GetRelationTypes(ResourceType.All, ResourceType.All));
+                try
+                {
+                    test();
+                }
+                finally
+                {
+                    Globals.CurrentSession.Dispose();
+                }
+            }
+        }
+
+        private static void PumpUntil(Func<bool> done, string what)
+        {
+            var clock = Stopwatch.StartNew();
+            while (!done())
+            {
+                if (clock.Elapsed > TimeSpan.FromSeconds(20))
+                    throw new TimeoutException(what);
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>
+        /// Runs open (which shows the console's dialogs); each dialog, once shown, gets the next action. A dialog
+        /// still open after 30 s is closed and the test fails.
+        /// </summary>
+        private static void WithDialogs(System.Action open, params Action<Form>[] inDialogs)
+        {
+            var next = 0;
+            var ran = 0;
+            Exception failure = null;
+            EventHandler<DialogUtils.DialogShowingEventArgs> handler = (s, e) =>
+            {
+                var form = e.Form;
+                var act = next < inDialogs.Length ? inDialogs[next++] : null;
+                if (act == null)
+                {
+                    failure = failure ?? new InvalidOperationException("an unexpected dialog: " + form.Text + ": "
+                        + string.Join(" ", TableViewTests.FindAll<Control>(form).Select(x => x.Text)));
+                    e.Cancel = true;
+                    return;
+                }
+                e.Cancel = false;
+                var watchdog = new System.Windows.Forms.Timer { Interval = 30000 };
+                watchdog.Tick += (x, y) => { watchdog.Stop(); failure = failure ?? new TimeoutException(form.Text); form.Close(); };
+                form.FormClosed += (x, y) => watchdog.Dispose();
+                form.Shown += (x, y) =>
+                {
+                    watchdog.Start();
+                    try
+                    {
+                        ran++;
+                        act(form);
+                    }
+                    catch (Exception ex)
+                    {
+                        failure = failure ?? ex;
+                        form.Close();
+                    }
+                };
+            };
+            DialogUtils.DialogShowing += handler;
+            try
+            {
+                open();
+            }
+            finally
+            {
+                DialogUtils.DialogShowing -= handler;
+            }
+            if (failure != null)
+                throw new Exception("in a dialog", failure);
+            Assert.Equal(inDialogs.Length, ran);
+        }
+
+        private static GarvanexObjectViewModel Editor(Form form)
+        {
+            return (GarvanexObjectViewModel)((GarvanexObjectView)((ViewDialog)form).Control).ViewModel;
+        }
+
+        /// <summary>The resource picker the console opens (Utils.SelectAddableResource): picks the resource with that id.</summary>
+        private static Action<Form> Pick(int id)
+        {
+            return form =>
+            {
+                var picker = (SelectSingleResourceSelectorViewModel)QuickSetupJobTests.Find<ResourceView>(form).ViewModel;
+                picker.Current = picker.Items.Single(x => x.Id == id);
+                picker.OkCommand.Execute(null);
+            };
+        }
+
+        private static IEnumerable<T> Rows<T>(Control view)
+        {
+            var grid = (GridView)TableViewTests.FindAll<GarvanexGridControl>(view).First().MainView;
+            return Enumerable.Range(0, grid.RowCount).Select(i => grid.GetRow(grid.GetVisibleRowHandle(i))).OfType<T>();
+        }
+
+        /// <summary>
+        /// The channels table counts its channels under the Channel filter, and Disable on a selected enabled
+        /// channel row is offered and stores the channel disabled.
+        /// </summary>
+        [Fact]
+        public void ChannelsTableCountsChannelsAndDisablesTheSelectedOne()
+        {
+            TableViewTests.WithView(() => new ChannelsTableView(), (view, model) =>
+            {
+                var viewModel = (ChannelsTableViewModel)model;
+                Assert.Contains(string.Format(Resources.ChannelsTableViewModel_Filters_Channel_Format, 3), viewModel.Filters.Select(x => x.Text));
+
+                var grid = (GridView)TableViewTests.FindAll<GarvanexGridControl>(view).First().MainView;
+                var handle = Enumerable.Range(0, grid.RowCount).Select(grid.GetVisibleRowHandle)
+                    .Single(h => ((ChannelsTableItem)grid.GetRow(h)).Title == "Entrance");
+                grid.ClearSelection();
+                grid.SelectRow(handle);
+                var disable = viewModel.Actions.Single(x => x.Text == Resources.ChannelsTableViewModel_Actions_DisableChannel_Text);
+                Assert.True(disable.CanExecute(null));
+
+                disable.Execute(null);
+                Assert.False(Stored<DeviceChannel>(CSObjectTypes.DeviceChannel).Single(x => x.Id == 200).Enabled);
+            });
+        }
+
+        [Fact]
+        public void AVisualGroupOnTheServerIsListedInItsTable()
+        {
+            TableViewTests.WithView(() =>
+            {
+                var request = new UpdateRequest();
+                request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Create, new VisualGroup { Id = -1, Title = "Lobby" }));
+                Assert.Equal(0, Utils.UpdateObjects(request).ErrorCode);
+                return new VisualGroupsTableView();
+            }, (view, model) => Assert.Equal(new[] { "Lobby" }, Rows<VisualGroupsTableItem>(view).Select(x => x.Title)),
+            new License { Type = LicenseTypes.Free, FeatureFlags = LicenseFeatures.VisualLogicGroups });
+        }
+
+        [Fact]
+        public void TheDevicesTableShowsTheDevicesHostsAndPorts()
+        {
+            TableViewTests.WithView(() => new DevicesTableView(), (view, model) =>
+            {
+                var entrance = Rows<DevicesTableItem>(view).Single(x => x.Title == "Entrance camera");
+                Assert.Equal("localhost", entrance.Host);
+                Assert.Equal(80, entrance.Port);
+            });
+        }
+
+        /// <summary>
+        /// A new digital-input event in the event editor: its "…" picks a channel as the source, the page then
+        /// offers the inputs of the channel's device, and OK stores the event of that kind on that channel.
+        /// </summary>
+        [Fact]
+        public void ADigitalInputEventTakesAChannelAndOffersTheInputsOfItsDevice()
+        {
+            InSession(() =>
+            {
+                string[] inputs = null;
+                WithDialogs(() => Utils.CreateResource<CentralServer.Event>(null),
+                    form =>
+                    {
+                        var editor = (EventViewModel)Editor(form);
+                        editor.EventType = EventTypes.DigitalInputEvent;
+                        var page = (DigitalInputEventDetailViewModel)editor.PageViewModelInfos[PageViewType.DigitalInputEvent].ViewModel;
+                        page.ChangeTargetCommand.Execute(null);
+                        PumpUntil(() => page.Inputs.Any(), "the inputs of the channel's device");
+                        inputs = page.Inputs.Select(x => x.Text).ToArray();
+                        page.InputId = page.Inputs.First().Key;
+                        editor.OkCommand.Execute(null);
+                    },
+                    Pick(200));
+
+                Assert.Equal(new[] { "Input 1", "Input 2" }, inputs);
+                var stored = Stored<CentralServer.Event>(CSObjectTypes.Event).Single();
+                Assert.Equal(EventTypes.DigitalInputEvent, stored.EventType);
+                Assert.Equal(200, stored.SourceId);
+            });
+        }
+
+        /// <summary>A PTZ-preset action on a channel opens in the action editor on its page, which offers the camera's presets.</summary>
+        [Fact]
+        public void APtzPresetActionOffersThePresetsOfItsChannel()
+        {
+            InSession(() =>
+            {
+                var request = new UpdateRequest();
+                request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Create,
+                    new CentralServer.Action { Id = -1, Title = "To the door", ActionType = ActionTypes.ActivatePTZPreset, TargetId = 200 }));
+                Assert.Equal(0, Utils.UpdateObjects(request).ErrorCode);
+                var action = Stored<CentralServer.Action>(CSObjectTypes.Action).Single();
+                string[] presets = null;
+                WithDialogs(() => action.EditCSObject(), form =>
+                {
+                    var editor = Editor(form);
+                    var page = (ActivatePtzPresetActionDetailViewModel)editor.PageViewModelInfos[PageViewType.ActivatePtzPresetAction].ViewModel;
+                    PumpUntil(() => page.PtzPresets.Any(), "the channel's presets");
+                    presets = page.PtzPresets.Select(x => x.Text).ToArray();
+                    editor.CancelCommand.Execute(null);
+                });
+
+                Assert.Equal(new[] { "Door", "Car park", "Reception" }, presets);
+            });
+        }
+
+        /// <summary>The LDAP group editor's picker lists the directory's groups; the one chosen names the new group.</summary>
+        [Fact]
+        public void TheLdapGroupPickerListsTheDirectoryGroups()
+        {
+            InSession(() =>
+            {
+                string[] offered = null;
+                string title = null;
+                WithDialogs(() => Utils.CreateResource<UserGroupLdap>(new ResourceContext()),
+                    form =>
+                    {
+                        var editor = Editor(form);
+                        var page = (LdapGroupDetailViewModel)editor.PageViewModelInfos[PageViewType.Details].ViewModel;
+                        page.SelectLdapGroupCommand.Execute(null);
+                        PumpUntil(() => page.Title != null, "the chosen group");
+                        title = page.Title;
+                        editor.CancelCommand.Execute(null);
+                    },
+                    form =>
+                    {
+                        var picker = QuickSetupJobTests.Find<ExternalUserGroupGridSelectorView>(form).ViewModel;
+                        offered = picker.Items.Select(x => x.Title).ToArray();
+                        picker.Current = picker.Items.First();
+                        picker.OkCommand.Execute(null);
+                    });
+
+                Assert.Equal(new[] { "Security staff", "Reception" }, offered);
+                Assert.Equal("CN=Security staff,OU=Groups,DC=example,DC=org", title);
+            });
+        }
+
+        /// <summary>
+        /// The users' audit journal, after its filter dialog's OK (an open period, every resource offered while an
+        /// event exists): the logins, the refused login and the password change are listed.
+        /// </summary>
+        [Fact]
+        public void TheUsersJournalListsLoginsRefusedLoginsAndPasswordChanges()
+        {
+            TableViewTests.WithView(() =>
+            {
+                var request = new UpdateRequest();
+                request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Create,
+                    new CentralServer.Event { Id = -1, Title = "Door input", EventType = EventTypes.DigitalInputEvent, SourceId = 200 }));
+                Assert.Equal(0, Utils.UpdateObjects(request).ErrorCode);
+                using (StandInServer.Connect("localhost", "admin", "wrong")) { }
+                using (var operatorConnection = StandInServer.Connect("localhost", "operator", "Operator1"))
+                {
+                    var change = new Garvanex.Shell.Views.PasswordChange.ChangePasswordDialogViewModel(operatorConnection.Modules.Client);
+                    change.OldPassword = "Operator1";
+                    change.NewPassword1 = change.NewPassword2 = "Newpass42";
+                    change.OkCommand.Execute(null);
+                }
+                return new AuditJournalUsersTableView();
+            }, (view, model) =>
+            {
+                var viewModel = (AuditJournalUsersTableViewModel)model;
+                var define = viewModel.Actions.Single(x => x.Text == Resources.AuditJournalTableViewModel_Action_DefineFilter);
+                var reloaded = false;
+                viewModel.Items.ListChanged += (s, e) => reloaded |= e.ListChangedType == System.ComponentModel.ListChangedType.Reset;
+                WithDialogs(() => define.Execute(null), form =>
+                {
+                    var filter = Editor(form);
+                    filter.ActiveViewType = PageViewType.FilterSelectResources;
+                    Application.DoEvents();
+                    filter.OkCommand.Execute(null);
+                });
+                PumpUntil(() => reloaded, "the journal read with the dialog's filter");
+
+                var events = viewModel.Items.Select(x => x.AuditRecord.Event).ToList();
+                Assert.Contains(CentralServer.Audit.EventType.UserLoggedIn, events);
+                Assert.Contains(CentralServer.Audit.EventType.LoginFailed, events);
+                Assert.Contains(CentralServer.Audit.EventType.PasswordChanged, events);
+                Assert.All(viewModel.Items, x => Assert.Equal(CentralServer.Audit.EventClass.AccessControl, x.AuditRecord.Class));
+            });
+        }
+
+        /// <summary>The seeded network opens in its editor, passes its page's rules and is saved with a new name.</summary>
+        [Fact]
+        public void TheSeedNetworkIsEditedAndSaved()
+        {
+            InSession(() =>
+            {
+                var network = Stored<CentralServer.Network>(CSObjectTypes.Network).Single();
+                var viewModel = new NetworkViewModel();
+                var page = new NetworkDetailViewModel();
+                viewModel.InitializePages(new Dictionary<PageViewType, IGarvanexPageViewModel> { { PageViewType.Details, page } });
+                viewModel.LoadObject(network);
+
+                page.Title = "Office network";
+                Assert.True(viewModel.ApplyChanges(false));
+                Assert.Equal("Office network", Stored<CentralServer.Network>(CSObjectTypes.Network).Single().Title);
+            });
+        }
+
+        /// <summary>The servers' monitoring table shows the local server process's working set (a few MB, not TB).</summary>
+        [Fact]
+        public void TheServerMonitorShowsTheProcessMemory()
+        {
+            TableViewTests.WithView(() => new ServersTableView(), (view, model) =>
+            {
+                var local = Rows<ServersResourceTableItem>(view).Single();
+                long workingSet;
+                using (var process = Process.GetCurrentProcess())
+                    workingSet = process.WorkingSet64;
+                Assert.InRange(local.PerformanceData.ProcessMemoryWorkingSet.Value, workingSet / 4, workingSet * 4);
+            });
+        }
+
+        /// <summary>The archive statistics list each recorded channel; its entry dialog lists the recorded streams.</summary>
+        [Fact]
+        public void TheArchiveStatisticsListTheRecordedChannelsAndTheirStreams()
+        {
+            TableViewTests.WithView(() => new ArchiveStatsTableView(), (view, model) =>
+            {
+                var rows = Rows<ArchiveStatsTableItem>(view).ToList();
+                Assert.Equal(new[] { "Entrance", "Yard 1" }, rows.Select(x => x.ChannelTitle).OrderBy(x => x));
+                var entrance = rows.Single(x => x.ChannelTitle == "Entrance");
+                Assert.Equal(2 * 1209600, entrance.SampleCount);
+
+                var viewModel = (ArchiveStatsTableViewModel)model;
+                viewModel.Current = entrance;
+                viewModel.SetSelectedItems(new[] { entrance });
+                var show = viewModel.Actions.Single(x => (string)x.Tag == "View");
+                int streams = 0;
+                WithDialogs(() => show.Execute(null), form =>
+                {
+                    streams = Rows<ArchiveStatsEntryGridItem>(form).Count();
+                    form.Close();
+                });
+                Assert.Equal(2, streams);
+            });
+        }
+
+        /// <summary>
+        /// The server search reports the configured servers on this machine that the configuration does not hold
+        /// (one set up in another data folder beside this server's), not this server itself; OK adds it with its
+        /// connection.
+        /// </summary>
+        [Fact]
+        public void TheServerSearchFindsAnotherServerOnThisMachineAndAddsIt()
+        {
+            var parent = Path.Combine(Path.GetTempPath(), "cynotec-server-search-" + Guid.NewGuid().ToString("N"));
+            var previous = CentralServerHost.Default;
+            try
+            {
+                var other = CentralServerHost.Default = new CentralServerHost(Path.Combine(parent, "branch"), CentralServerHost.DefaultSeedFile);
+                var otherGuid = Guid.NewGuid();
+                InformationHelper.InitializeServerDatabase(otherGuid, 60600, "Branch server");
+                CentralServerHost.Default = new CentralServerHost(Path.Combine(parent, "main"), CentralServerHost.DefaultSeedFile);
+                using (var connection = StandInServer.Connect("localhost", "admin", "admin"))
+                {
+                    Globals.StartSession(connection);
+                    try
+                    {
+                        ServerAutoDiscoveryViewModel search = null;
+                        WithDialogs(() => Utils.PerformServerSearch(), form =>
+                        {
+                            search = QuickSetupJobTests.Find<ServerAutoDiscoveryView>(form).ViewModel;
+                            search.StartScanCommand.Execute(null);
+                            PumpUntil(() => search.FoundServers.Count > 0, "a found server");
+                            Thread.Sleep(500);
+                            Application.DoEvents();
+                            search.CancelScanCommand.Execute(null);
+                            search.OkCommand.Execute(null);
+                        });
+
+                        Assert.Equal(new[] { otherGuid.ToString() }, search.FoundServers.Select(x => x.Server.Key));
+                        var added = Stored<Server>(CSObjectTypes.Server).Single(x => x.Key == otherGuid.ToString());
+                        var connectionOfAdded = Stored<Connection>(CSObjectTypes.Connection).Single(x => x.ResourceId == added.Id);
+                        Assert.Equal(60600, connectionOfAdded.CynotecPort);
+                    }
+                    finally
+                    {
+                        Globals.CurrentSession.Dispose();
+                    }
+                }
+            }
+            finally
+            {
+                CentralServerHost.Default = previous;
+                try { Directory.Delete(parent, true); } catch (IOException) { }
+            }
+        }
+
+        /// <summary>
+        /// The device search on an address range where one address answers lists that device once; saved with a
+        /// model, its channel records with the built-in continuous recording configuration.
+        /// </summary>
+        [Fact]
+        public void TheDeviceSearchListsAFoundDeviceOnceAndSavesItWithContinuousRecording()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            try
+            {
+                var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+                var first = IPAddress.Loopback.GetAddressBytes();
+                var second = (byte[])first.Clone();
+                second[3]++;
+                InSession(() =>
+                {
+                    int found = 0;
+                    WithDialogs(() => Utils.PerformDeviceAutodiscovery(),
+                        form =>
+                        {
+                            var find = QuickSetupJobTests.Find<FindDevicesView>(form).ViewModel;
+                            find.IsScanIpRange = true;
+                            find.FromIp = new IPAddress(first).ToString();
+                            find.ToIp = new IPAddress(second).ToString();
+                            find.Ports = port.ToString();
+                            find.OkCommand.Execute(null);
+                        },
+                        form =>
+                        {
+                            var discovery = QuickSetupJobTests.Find<DeviceAutoDiscoveryView>(form).ViewModel;
+                            PumpUntil(() => !discovery.IsSearching, "the end of the search");
+                            found = discovery.FoundDevices.Count;
+                            var device = discovery.FoundDevices.First();
+                            device.ModelId = 1;
+                            device.IsSelected = true;
+                            discovery.OkCommand.Execute(null);
+                        },
+                        form => form.DialogResult = DialogResult.Yes);
+
+                    Assert.Equal(1, found);
+                    var stored = Stored<Device>(CSObjectTypes.Device).Single(x => x.Host == new IPAddress(first).ToString());
+                    var channel = Stored<DeviceChannel>(CSObjectTypes.DeviceChannel).Single(x => x.ParentId == stored.Id);
+                    Assert.Equal(SystemId.RecordingConfigContinuousRecording, channel.RecordingGroupId);
+                });
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+    }
+}
