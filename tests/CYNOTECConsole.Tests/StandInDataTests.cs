@@ -25,6 +25,7 @@ using Garvanex.Shell.Views.TableViews.Audit.AuditJournalUsers;
 using Garvanex.Shell.Views.TableViews.Configuration.Channels;
 using Garvanex.Shell.Views.TableViews.Configuration.Devices;
 using Garvanex.Shell.Views.TableViews.Configuration.VisualGroups;
+using Garvanex.Shell.Views.TableViews.EventsActions.Events;
 using Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats;
 using Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery;
 using Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Pages.FindDevices;
@@ -233,6 +234,21 @@ namespace CYNOTECConsole.Tests
                 Assert.Equal(EventTypes.DigitalInputEvent, stored.EventType);
                 Assert.Equal(200, stored.SourceId);
             });
+        }
+
+        /// <summary>The events table names each event's source (the entity set it reads holds the resource rows).</summary>
+        [Fact]
+        public void TheEventsTableNamesTheSourceOfEachEvent()
+        {
+            TableViewTests.WithView(() =>
+            {
+                var request = new UpdateRequest();
+                request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Create,
+                    new CentralServer.Event { Id = -1, Title = "Door input", EventType = EventTypes.DigitalInputEvent, SourceId = 200 }));
+                Assert.Equal(0, Utils.UpdateObjects(request).ErrorCode);
+                return new EventsTableView();
+            }, (view, model) => Assert.Equal("Entrance", Rows<EventsTableItem>(view).Single().Source.Title),
+            new License { Type = LicenseTypes.Free, FeatureFlags = LicenseFeatures.EventNotificationRules });
         }
 
         /// <summary>A PTZ-preset action on a channel opens in the action editor on its page, which offers the camera's presets.</summary>

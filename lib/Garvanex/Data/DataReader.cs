@@ -21,10 +21,13 @@ namespace Garvanex.Data
             _session = session;
         }
 
-        /// <summary>Reads the kinds from the server into the cache and returns a copy of them.</summary>
+        /// <summary>
+        /// Reads the kinds from the server into the cache and returns a copy of them, with the resource rows
+        /// (the tables name the servers, devices and sources their objects refer to from them).
+        /// </summary>
         public EntitySet GetData(IEnumerable<CSObjectTypes> objectTypes)
         {
-            var types = objectTypes.Distinct().ToList();
+            var types = objectTypes.Concat(new[] { CSObjectTypes.Resource }).Distinct().ToList();
             Read(types);
             return CopyFromCache(types);
         }
