@@ -309,10 +309,10 @@ namespace CYNOTECConsole.Tests
 
         /// <summary>
         /// The users' audit journal, after its filter dialog's OK (an open period, every resource offered while an
-        /// event exists): the logins, the refused login and the password change are listed.
+        /// event exists): the logins, the refused login, the password change and the log-off are listed.
         /// </summary>
         [Fact]
-        public void TheUsersJournalListsLoginsRefusedLoginsAndPasswordChanges()
+        public void TheUsersJournalListsLoginsRefusedLoginsPasswordChangesAndLogOffs()
         {
             TableViewTests.WithView(() =>
             {
@@ -348,6 +348,7 @@ namespace CYNOTECConsole.Tests
                 Assert.Contains(CentralServer.Audit.EventType.UserLoggedIn, events);
                 Assert.Contains(CentralServer.Audit.EventType.LoginFailed, events);
                 Assert.Contains(CentralServer.Audit.EventType.PasswordChanged, events);
+                Assert.Contains(CentralServer.Audit.EventType.UserLoggedOut, events);
                 Assert.All(viewModel.Items, x => Assert.Equal(CentralServer.Audit.EventClass.AccessControl, x.AuditRecord.Class));
             });
         }
