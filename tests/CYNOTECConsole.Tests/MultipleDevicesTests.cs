@@ -19,7 +19,7 @@ namespace CYNOTECConsole.Tests
     [Collection("central server")]
     public class MultipleDevicesTests
     {
-        private static T[] Stored<T>(CSObjectTypes kind) where T : class, ICSObject
+        internal static T[] Stored<T>(CSObjectTypes kind) where T : class, ICSObject
         {
             var request = new ObjectRequestEx();
             request.ObjectTypes.Add(kind);

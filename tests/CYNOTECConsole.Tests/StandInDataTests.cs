@@ -31,6 +31,7 @@ using Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery;
 using Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Pages.FindDevices;
 using Garvanex.Shell.Views.Wizards.ServerAutoDiscovery;
 using Xunit;
+using static CYNOTECConsole.Tests.MultipleDevicesTests;
 using Resources = Garvanex.Shell.Properties.Resources;
 using ServersTableView = Garvanex.Shell.Views.TableViews.Monitoring.Servers.ServersTableView;
 using ServersResourceTableItem = Garvanex.Shell.Views.TableViews.Monitoring.Servers.ServersResourceTableItem;
@@ -44,11 +45,12 @@ namespace CYNOTECConsole.Tests
     [Collection("central server")]
     public class StandInDataTests
     {
-        private static T[] Stored<T>(CSObjectTypes kind) where T : class, ICSObject
+        /// <summary>Stores a new object on the server as the console's editors do (Utils.UpdateObjects).</summary>
+        private static void Create(ICSObject csObject)
         {
-            var request = new ObjectRequestEx();
-            request.ObjectTypes.Add(kind);
-            return Globals.CurrentSession.DataManager.GetObjects(request).GetCsObjects<T>().ToArray();
+            var request = new UpdateRequest();
+            request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Create, csObject));
+            Assert.Equal(0, Utils.UpdateObjects(request).ErrorCode);
         }
 
         private static void InSession(System.Action test)
@@ -186,9 +188,7 @@ namespace CYNOTECConsole.Tests
         {
             TableViewTests.WithView(() =>
             {
-                var request = new UpdateRequest();
-                request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Create, new VisualGroup { Id = -1, Title = "Lobby" }));
-                Assert.Equal(0, Utils.UpdateObjects(request).ErrorCode);
+                Create(new VisualGroup { Id = -1, Title = "Lobby" });
                 return new VisualGroupsTableView();
             }, (view, model) => Assert.Equal(new[] { "Lobby" }, Rows<VisualGroupsTableItem>(view).Select(x => x.Title)),
             new License { Type = LicenseTypes.Free, FeatureFlags = LicenseFeatures.VisualLogicGroups });
@@ -242,10 +242,7 @@ namespace CYNOTECConsole.Tests
         {
             TableViewTests.WithView(() =>
             {
-                var request = new UpdateRequest();
-                request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Create,
-                    new CentralServer.Event { Id = -1, Title = "Door input", EventType = EventTypes.DigitalInputEvent, SourceId = 200 }));
-                Assert.Equal(0, Utils.UpdateObjects(request).ErrorCode);
+                Create(new CentralServer.Event { Id = -1, Title = "Door input", EventType = EventTypes.DigitalInputEvent, SourceId = 200 });
                 return new EventsTableView();
             }, (view, model) => Assert.Equal("Entrance", Rows<EventsTableItem>(view).Single().Source.Title),
             new License { Type = LicenseTypes.Free, FeatureFlags = LicenseFeatures.EventNotificationRules });
@@ -257,10 +254,7 @@ namespace CYNOTECConsole.Tests
         {
             InSession(() =>
             {
-                var request = new UpdateRequest();
-                request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Create,
-                    new CentralServer.Action { Id = -1, Title = "To the door", ActionType = ActionTypes.ActivatePTZPreset, TargetId = 200 }));
-                Assert.Equal(0, Utils.UpdateObjects(request).ErrorCode);
+                Create(new CentralServer.Action { Id = -1, Title = "To the door", ActionType = ActionTypes.ActivatePTZPreset, TargetId = 200 });
                 var action = Stored<CentralServer.Action>(CSObjectTypes.Action).Single();
                 string[] presets = null;
                 WithDialogs(() => action.EditCSObject(), form =>
@@ -316,10 +310,7 @@ namespace CYNOTECConsole.Tests
         {
             TableViewTests.WithView(() =>
             {
-                var request = new UpdateRequest();
-                request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Create,
-                    new CentralServer.Event { Id = -1, Title = "Door input", EventType = EventTypes.DigitalInputEvent, SourceId = 200 }));
-                Assert.Equal(0, Utils.UpdateObjects(request).ErrorCode);
+                Create(new CentralServer.Event { Id = -1, Title = "Door input", EventType = EventTypes.DigitalInputEvent, SourceId = 200 });
                 using (StandInServer.Connect("localhost", "admin", "wrong")) { }
                 using (var operatorConnection = StandInServer.Connect("localhost", "operator", "Operator1"))
                 {
