@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace CYNOTECConsole.Tests
@@ -18,15 +19,19 @@ namespace CYNOTECConsole.Tests
             try
             {
                 Run(home);
-                // A setting the user changed ...
+                // Settings the console wrote and the user changed since (Show IDs on, the main window's size) ...
                 var config = Directory.GetFiles(home, "user.config", SearchOption.AllDirectories).Single();
-                File.WriteAllText(config, File.ReadAllText(config).Replace("</Garvanex.Shell.Properties.Settings>",
-                    "<setting name=\"LoginServer\" serializeAs=\"String\"><value>elsewhere.example</value></setting></Garvanex.Shell.Properties.Settings>"));
-                Assert.Contains("elsewhere.example", File.ReadAllText(config));
+                var written = File.ReadAllText(config);
+                var showIds = new Regex("(<setting name=\"ShowIds\" serializeAs=\"String\">\\s*<value>)False(</value>)");
+                Assert.Matches(showIds, written);
+                Assert.Contains("<Width>0</Width>", written);
+                File.WriteAllText(config, showIds.Replace(written, "${1}True$2").Replace("<Width>0</Width>", "<Width>1200</Width>"));
 
-                // ... is back at its default after /resetuserconfig.
+                // ... are back at their defaults after /resetuserconfig.
                 Run(home);
-                Assert.DoesNotContain("elsewhere.example", File.ReadAllText(config));
+                var reset = File.ReadAllText(config);
+                Assert.Matches(showIds, reset);
+                Assert.DoesNotContain("<Width>1200</Width>", reset);
             }
             finally
             {

@@ -290,6 +290,15 @@ namespace Garvanex.Shell
             /// </summary>
             public void Reset(bool upgradeRequired)
             {
+                // Mono's settings provider resets only the values it has read: each set is read first.
+                foreach (var settings in _settings.Concat(new ApplicationSettingsBase[] { this.Default }))
+                {
+                    foreach (SettingsProperty property in settings.Properties)
+                    {
+                        var value = settings[property.Name];
+                    }
+                }
+
                 this.Default.Reset();
                 this.Default.UpgradeRequired = upgradeRequired;
 
