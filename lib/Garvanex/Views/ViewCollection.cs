@@ -14,6 +14,7 @@ namespace Garvanex.Views
     public class ViewCollection : Panel, INotifyPropertyChanged
     {
         private int _activeViewIndex = -1;
+        private IView _activeView;
 
         public ViewCollection()
         {
@@ -35,8 +36,10 @@ namespace Garvanex.Views
             get { return _activeViewIndex; }
             set
             {
-                if (_activeViewIndex == value) return;
+                var view = value >= 0 && value < Views.Count ? Views[value] : null;
+                if (_activeViewIndex == value && _activeView == view) return;
                 _activeViewIndex = value;
+                _activeView = view;
                 ShowActiveView();
                 OnPropertyChanged("ActiveViewIndex");
                 OnPropertyChanged("ActiveView");
@@ -45,8 +48,14 @@ namespace Garvanex.Views
             }
         }
 
+        /// <summary>The view last activated: one put in its place in Views becomes active only when activated.</summary>
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public IView ActiveView
+        {
+            get { return _activeView ?? ViewAtIndex; }
+        }
+
+        private IView ViewAtIndex
         {
             get { return _activeViewIndex >= 0 && _activeViewIndex < Views.Count ? Views[_activeViewIndex] : null; }
         }
@@ -72,7 +81,7 @@ namespace Garvanex.Views
 
         private void ShowActiveView()
         {
-            var active = ActiveView as Control;
+            var active = ViewAtIndex as Control;
             SuspendLayout();
             try
             {

@@ -1,0 +1,92 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Garvanex.Infrastructure.Bindings;
+using Garvanex.Shell;
+using Garvanex.Shell.Views;
+using Garvanex.Shell.Views.MainView;
+using Garvanex.Shell.Views.MainView.Settings;
+using Garvanex.Views;
+using Xunit;
+
+namespace CYNOTECConsole.Tests
+{
+    /// <summary>The tools menu's Settings: OK saves the settings and rebuilds the table views, the open one with its rows.</summary>
+    [Collection("central server")]
+    public class SettingsTests
+    {
+        private static bool PumpUntil(Func<bool> condition)
+        {
+            var watch = Stopwatch.StartNew();
+            while (watch.Elapsed < TimeSpan.FromSeconds(15))
+            {
+                Application.DoEvents();
+                if (condition()) return true;
+                Thread.Sleep(20);
+            }
+            return condition();
+        }
+
+        /// <summary>The rows the grid of the table view shown in the main window holds.</summary>
+        private static int ShownRows(MainView mainView)
+        {
+            var views = (NavigatableViewsControl)typeof(MainView).GetField("_navigatableViewsControl", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(mainView);
+            var view = (Control)views.ViewCollection.ActiveView;
+            var field = view.GetType().BaseType.GetField("_gridView", BindingFlags.Instance | BindingFlags.NonPublic);
+            var grid = (DevExpress.XtraGrid.Views.Grid.GridView)field.GetValue(view);
+            return view.Visible ? grid.DataRowCount : 0;
+        }
+
+        [Fact]
+        public void OkInTheSettingsKeepsTheRowsOfTheOpenTable()
+        {
+            var previous = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            Globals.ConsoleApplication = new ConsoleApplication { DialogSettings = new DialogSettings(), UpdateNotificationSettings = new UpdateNotificationSettings() };
+            var settings = (System.Configuration.ApplicationSettingsBase)typeof(BootStrapper).Assembly
+                .GetType("Garvanex.Shell.Properties.Settings").GetProperty("Default").GetValue(null);
+            var showIds = (bool)settings["ShowIds"];
+            using (new StandInServer())
+            using (var connection = StandInServer.Connect("localhost", "admin", "admin"))
+            {
+                Globals.StartSession(connection);
+                EventHandler<DialogUtils.DialogShowingEventArgs> handler = (s, e) =>
+                {
+                    e.Form.Shown += (x, y) => e.Form.BeginInvoke((Action)(() =>
+                    {
+                        var dialog = (SettingsDialogViewModel)e.Form.Controls.OfType<SettingsView>().Single().ViewModel;
+                        dialog.MultiPageViewModel.Pages.OfType<GeneralSettignsPageViewModel>().Single().ShowIds = !showIds;
+                        dialog.OkCommand.Execute(null);
+                    }));
+                };
+                DialogUtils.DialogShowing += handler;
+                try
+                {
+                    using (var form = new MainFormView())
+                    {
+                        var mainView = form.Controls.OfType<MainView>().Single();
+                        form.Show();
+                        mainView.MainViewModel.ActiveViewType = ViewType.Servers;
+                        Assert.True(PumpUntil(() => ShownRows(mainView) > 0));
+
+                        mainView.MainViewModel.SettingsCommand.Execute(null);
+
+                        Assert.Equal(!showIds, settings["ShowIds"]);
+                        Assert.True(PumpUntil(() => ShownRows(mainView) > 0));
+                    }
+                }
+                finally
+                {
+                    DialogUtils.DialogShowing -= handler;
+                    settings["ShowIds"] = showIds;
+                    Globals.ConsoleApplication = null;
+                    Globals.Reset();
+                    SynchronizationContext.SetSynchronizationContext(previous);
+                }
+            }
+        }
+    }
+}
