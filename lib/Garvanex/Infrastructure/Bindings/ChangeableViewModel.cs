@@ -22,7 +22,7 @@ namespace Garvanex.Infrastructure.Bindings
         private readonly Dictionary<string, Func<object>> _subModelsByName = new Dictionary<string, Func<object>>();
         private readonly List<Func<bool>> _isChangedDelegates = new List<Func<bool>>();
         private readonly Dictionary<string, object> _namedSubModels = new Dictionary<string, object>();
-        private Dictionary<System.Reflection.PropertyInfo, object> _trackedProperties;
+        private Dictionary<System.Reflection.MemberInfo, object> _trackedProperties;
 
         /// <summary>
         /// Raised when Validate changed the set of errors.
@@ -268,7 +268,7 @@ namespace Garvanex.Infrastructure.Bindings
                 if (_trackedProperties == null)
                     _trackedProperties = ReadTrackedProperties();
                 return _trackers.Any(x => x.HasChanges)
-                    || _trackedProperties.Any(x => !Equals(x.Key.GetValue(this, null), x.Value))
+                    || _trackedProperties.Any(x => !Equals(ReadMember(x.Key), x.Value))
                     || _isChangedDelegates.Any(x => x())
                     || SubModels.Any(x => x.IsChanged);
             }
@@ -402,12 +402,24 @@ namespace Garvanex.Infrastructure.Bindings
                 NotifyCommands();
         }
 
-        private Dictionary<System.Reflection.PropertyInfo, object> ReadTrackedProperties()
+        /// <summary>The properties and fields (of this class and its bases) marked [TrackChanges], with their values now.</summary>
+        private Dictionary<System.Reflection.MemberInfo, object> ReadTrackedProperties()
         {
+            var fields = Enumerable.Empty<System.Reflection.MemberInfo>();
+            for (var type = GetType(); type != null; type = type.BaseType)
+                fields = fields.Concat(type.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly)
+                    .Where(x => x.IsDefined(typeof(TrackChangesAttribute), true) && !typeof(ChangeableViewModel).IsAssignableFrom(x.FieldType)));
             return GetType().GetProperties()
                 .Where(x => x.CanRead && x.GetIndexParameters().Length == 0 && x.IsDefined(typeof(TrackChangesAttribute), true))
                 .Where(x => !typeof(ChangeableViewModel).IsAssignableFrom(x.PropertyType))
-                .ToDictionary(x => x, x => x.GetValue(this, null));
+                .Concat<System.Reflection.MemberInfo>(fields)
+                .ToDictionary(x => x, ReadMember);
+        }
+
+        private object ReadMember(System.Reflection.MemberInfo member)
+        {
+            var property = member as System.Reflection.PropertyInfo;
+            return property != null ? property.GetValue(this, null) : ((System.Reflection.FieldInfo)member).GetValue(this);
         }
 
         /// <summary>
