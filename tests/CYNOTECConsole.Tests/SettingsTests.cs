@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -14,7 +15,10 @@ using Xunit;
 
 namespace CYNOTECConsole.Tests
 {
-    /// <summary>The tools menu's Settings: OK saves the settings and rebuilds the table views, the open one with its rows.</summary>
+    /// <summary>
+    /// The user settings: the first start stores the defaults the login offers next time, and the tools menu's Settings
+    /// OK saves them and rebuilds the table views, the open one with its rows.
+    /// </summary>
     [Collection("central server")]
     public class SettingsTests
     {
@@ -38,6 +42,41 @@ namespace CYNOTECConsole.Tests
             var field = view.GetType().BaseType.GetField("_gridView", BindingFlags.Instance | BindingFlags.NonPublic);
             var grid = (DevExpress.XtraGrid.Views.Grid.GridView)field.GetValue(view);
             return view.Visible ? grid.DataRowCount : 0;
+        }
+
+        [Fact]
+        public void TheFirstStartStoresTheDefaultServerAndUser()
+        {
+            var home = Path.Combine(Path.GetTempPath(), "cynotec-console-home-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(home);
+            var info = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CYNOTECConsole.exe") + "\"") { UseShellExecute = false };
+            info.EnvironmentVariables["HOME"] = home;
+            info.EnvironmentVariables["XDG_CONFIG_HOME"] = Path.Combine(home, ".config");
+            info.EnvironmentVariables["XDG_DATA_HOME"] = Path.Combine(home, ".local", "share");
+            info.EnvironmentVariables["CENTRALSERVER_DATA"] = Path.Combine(home, "server");
+            string config = null;
+            try
+            {
+                // The console stores its settings before it asks for the login; the test ends it at the login.
+                using (var process = Process.Start(info))
+                {
+                    try
+                    {
+                        Assert.True(PumpUntil(() => (config = Directory.GetFiles(home, "user.config", SearchOption.AllDirectories)
+                            .Select(File.ReadAllText).FirstOrDefault(x => x.Contains("LoginUser"))) != null));
+                    }
+                    finally
+                    {
+                        process.Kill();
+                    }
+                }
+                Assert.Matches("<setting name=\"LoginServer\" serializeAs=\"String\">\\s*<value>localhost</value>", config);
+                Assert.Matches("<setting name=\"LoginUser\" serializeAs=\"String\">\\s*<value>admin</value>", config);
+            }
+            finally
+            {
+                Directory.Delete(home, true);
+            }
         }
 
         [Fact]

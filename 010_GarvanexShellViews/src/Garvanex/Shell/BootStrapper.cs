@@ -242,6 +242,24 @@ namespace Garvanex.Shell
                 // edits the same instances that Save writes.
                 _settings.Add((this.DialogSettings = (DialogSettings)SettingsBase.Synchronized(new DialogSettings())));
                 _settings.Add((this.UpdateNotificationSettings = (UpdateNotificationSettings)SettingsBase.Synchronized(new UpdateNotificationSettings())));
+
+                foreach (var settings in _settings.Concat(new ApplicationSettingsBase[] { this.Default }))
+                {
+                    settings.SettingsSaving += (sender, e) => ReadAndSet((ApplicationSettingsBase)sender);
+                }
+            }
+
+            /// <summary>
+            /// Mono's settings provider writes a value it has not read, or one still at its default, as empty (the
+            /// login server would be empty at the next start), and resets only the values it has read: each value
+            /// is read and set again before its set is saved or reset.
+            /// </summary>
+            private static void ReadAndSet(ApplicationSettingsBase settings)
+            {
+                foreach (SettingsProperty property in settings.Properties)
+                {
+                    settings[property.Name] = settings[property.Name];
+                }
             }
 
             private Settings Default
@@ -290,13 +308,9 @@ namespace Garvanex.Shell
             /// </summary>
             public void Reset(bool upgradeRequired)
             {
-                // Mono's settings provider resets only the values it has read: each set is read first.
                 foreach (var settings in _settings.Concat(new ApplicationSettingsBase[] { this.Default }))
                 {
-                    foreach (SettingsProperty property in settings.Properties)
-                    {
-                        var value = settings[property.Name];
-                    }
+                    ReadAndSet(settings);
                 }
 
                 this.Default.Reset();
