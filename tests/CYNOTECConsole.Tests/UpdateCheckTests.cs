@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Net;
 using System.Reflection;
 using System.Text;
@@ -24,9 +23,6 @@ namespace CYNOTECConsole.Tests
         /// <summary>Runs the check in a session, with the strings the console's start loads; gives the notices shown.</summary>
         private static List<string> Check(string servedVersion)
         {
-            var strings = UiGlobals.Strings;
-            var culture = Thread.CurrentThread.CurrentCulture;
-            var uiCulture = Thread.CurrentThread.CurrentUICulture;
             var previous = SynchronizationContext.Current;
             var shown = new List<string>();
             EventHandler<DialogUtils.DialogShowingEventArgs> handler = (s, e) =>
@@ -35,12 +31,12 @@ namespace CYNOTECConsole.Tests
                 e.Form.DialogResult = DialogResult.Retry; // remind me later
                 e.Cancel = true;
             };
-            typeof(BootStrapper).GetMethod("ConfigureUi", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
-            var location = UiGlobals.ToUi("[ProductWebLatestVersionLocation]");
+            using (new ConsoleUi())
             using (var listener = new HttpListener())
             using (new StandInServer())
             using (var connection = StandInServer.Connect("localhost", "admin", "admin"))
             {
+                var location = UiGlobals.ToUi("[ProductWebLatestVersionLocation]");
                 Assert.Equal("localhost", new Uri(location).Host);
                 listener.Prefixes.Add(new Uri(new Uri(location), "/").ToString());
                 listener.Start();
@@ -79,9 +75,6 @@ namespace CYNOTECConsole.Tests
                     DialogUtils.DialogShowing -= handler;
                     Globals.Reset();
                     SynchronizationContext.SetSynchronizationContext(previous);
-                    UiGlobals.Strings = strings;
-                    Thread.CurrentThread.CurrentCulture = culture;
-                    Thread.CurrentThread.CurrentUICulture = uiCulture;
                 }
             }
             return shown;

@@ -152,9 +152,9 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Pages.FindDevices
                               x =>
                               {
                                   IList<NetworkDevicesSearchCredential> credentials;
-                                  // Credentials are parsed only when attached-devices-only
-                                  // scanning is set; otherwise any text passes this rule.
-                                  return !IsScanAttachedDevicesOnly || TryGetCredentials(_credentials, out credentials);
+                                  // Credentials are parsed only when the network is scanned
+                                  // (adapters or a range); with attached devices only any text passes.
+                                  return IsScanAttachedDevicesOnly || TryGetCredentials(_credentials, out credentials);
                               },
                               x => Properties.Resources.FindDevicesViewModel_CredentialsField_Error);
             
@@ -182,10 +182,9 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Pages.FindDevices
                 x =>
                 {
                     IList<int> ports;
-                    // As with credentials, ports are only checked when attached-devices-only
-                    // scanning is set. TryGetPorts rejects null or empty text, so an empty field
-                    // fails only in that mode.
-                    return !IsScanAttachedDevicesOnly || TryGetPorts(_ports, out ports);
+                    // As with credentials, ports are only checked when the network is scanned.
+                    // TryGetPorts rejects null or empty text, so an empty field fails only then.
+                    return IsScanAttachedDevicesOnly || TryGetPorts(_ports, out ports);
                 },
                 x => Properties.Resources.FindDevicesViewModel_PortsField_Malformed_Error);
             #endregion
