@@ -22,18 +22,6 @@ namespace CYNOTECConsole.Tests
     [Collection("central server")]
     public class SettingsTests
     {
-        private static bool PumpUntil(Func<bool> condition)
-        {
-            var watch = Stopwatch.StartNew();
-            while (watch.Elapsed < TimeSpan.FromSeconds(15))
-            {
-                Application.DoEvents();
-                if (condition()) return true;
-                Thread.Sleep(20);
-            }
-            return condition();
-        }
-
         /// <summary>The rows the grid of the table view shown in the main window holds.</summary>
         private static int ShownRows(MainView mainView)
         {
@@ -62,7 +50,7 @@ namespace CYNOTECConsole.Tests
                 {
                     try
                     {
-                        Assert.True(PumpUntil(() => (config = Directory.GetFiles(home, "user.config", SearchOption.AllDirectories)
+                        Assert.True(MainWindowTests.PumpUntil(() => (config = Directory.GetFiles(home, "user.config", SearchOption.AllDirectories)
                             .Select(File.ReadAllText).FirstOrDefault(x => x.Contains("LoginUser"))) != null));
                     }
                     finally
@@ -109,12 +97,12 @@ namespace CYNOTECConsole.Tests
                         var mainView = form.Controls.OfType<MainView>().Single();
                         form.Show();
                         mainView.MainViewModel.ActiveViewType = ViewType.Servers;
-                        Assert.True(PumpUntil(() => ShownRows(mainView) > 0));
+                        Assert.True(MainWindowTests.PumpUntil(() => ShownRows(mainView) > 0));
 
                         mainView.MainViewModel.SettingsCommand.Execute(null);
 
                         Assert.Equal(!showIds, settings["ShowIds"]);
-                        Assert.True(PumpUntil(() => ShownRows(mainView) > 0));
+                        Assert.True(MainWindowTests.PumpUntil(() => ShownRows(mainView) > 0));
                     }
                 }
                 finally
