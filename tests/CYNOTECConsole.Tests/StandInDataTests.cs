@@ -55,6 +55,7 @@ namespace CYNOTECConsole.Tests
 
         private static void InSession(System.Action test)
         {
+            using (new ConsoleUi())
             using (new StandInServer())
             using (var connection = StandInServer.Connect("localhost", "admin", "admin"))
             {
