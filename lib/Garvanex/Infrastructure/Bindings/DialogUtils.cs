@@ -185,17 +185,21 @@ namespace Garvanex.Infrastructure.Bindings
         }
 
         /// <summary>
-        /// A dialog window hosting <paramref name="view"/> (not shown yet).
+        /// A dialog window hosting <paramref name="view"/> (its window made, not shown yet).
         /// </summary>
         public static ViewDialog CreateDialog(Control view, bool showInTaskbar = false,
             FormStartPosition startPosition = FormStartPosition.CenterParent)
         {
-            return new ViewDialog
+            var dialog = new ViewDialog
             {
                 Control = view,
                 ShowInTaskbar = showInTaskbar,
                 StartPosition = startPosition,
             };
+            // Reading Handle makes the window (not shown), so work started before it shows can already close it
+            // (BeginInvoke); ViewDialog holds such a close until it has shown.
+            var window = dialog.Handle;
+            return dialog;
         }
 
         /// <summary>

@@ -21,6 +21,8 @@ namespace Garvanex.Infrastructure.Bindings
         private bool _closeBox = true;
         private bool _closingFromViewModel;
         private bool _inFormClosing;
+        private bool _shown;
+        private bool _closeWhenShown;
 
         /// <summary>
         /// The icon of new dialogs (the program sets it once at start).
@@ -193,8 +195,22 @@ namespace Garvanex.Infrastructure.Bindings
             }
         }
 
+        protected override void OnShown(EventArgs e)
+        {
+            _shown = true;
+            base.OnShown(e);
+            if (_closeWhenShown) Close();
+        }
+
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
+            if (!_shown)
+            {
+                // Closed before it was shown (a wait dialog whose work ended at once): it closes as soon as it shows.
+                _closeWhenShown = true;
+                e.Cancel = true;
+                return;
+            }
             if (!_closingFromViewModel && e.CloseReason == CloseReason.UserClosing)
             {
                 if (!_closeBox || (_dialogViewModel != null && !_dialogViewModel.CanClose))
