@@ -559,7 +559,8 @@ namespace Garvanex.Infrastructure.Bindings
                 _parameter = parameter;
                 if (control == null || command == null) return;
 
-                var eventName = (options & BindingOptions.OnDoubleClick) != 0 ? "DoubleClick"
+                // A button never raises DoubleClick: bound OnDoubleClick, it runs the command when it is clicked.
+                var eventName = (options & BindingOptions.OnDoubleClick) != 0 && !(control is ButtonBase) ? "DoubleClick"
                     : (options & BindingOptions.OnItemClick) != 0 ? "ItemClick" : "Click";
                 _click = control.GetType().GetEvent(eventName, BindingFlags.Public | BindingFlags.Instance)
                          ?? control.GetType().GetEvent("Click", BindingFlags.Public | BindingFlags.Instance);
@@ -577,8 +578,7 @@ namespace Garvanex.Infrastructure.Bindings
                     }
                 }
 
-                if ((options & BindingOptions.OneTime) == 0)
-                    command.CanExecuteChanged += Command_CanExecuteChanged;
+                command.CanExecuteChanged += Command_CanExecuteChanged;
                 UpdateState();
             }
 
@@ -604,7 +604,7 @@ namespace Garvanex.Infrastructure.Bindings
             {
                 if ((_options & BindingOptions.IgnoreCanExecute) != 0) return;
                 var canExecute = _command.CanExecute(_parameter());
-                var visible = (_options & (BindingOptions.Visible | BindingOptions.Hide)) != 0
+                var visible = (_options & (BindingOptions.Visible | BindingOptions.Hide | BindingOptions.OnClick)) != 0
                               && (_options & (BindingOptions.ButtonEnabledOnly | BindingOptions.DoNotBindVisibilityFromCommand)) == 0;
                 var enabled = !visible || (_options & BindingOptions.Enabled) != 0;
                 if (visible) SetBool("Visible", canExecute);

@@ -21,7 +21,7 @@ namespace Garvanex.Infrastructure.Bindings.Commands
         DisableOnInvalidValue = 1L << 3,
         /// <summary>Bound values are written back to the view model before the command runs.</summary>
         UpdateBinding = 1L << 4,
-        /// <summary>The state is read once, when the binding is made.</summary>
+        /// <summary>The binding is made once (as Default, the control follows CanExecute).</summary>
         OneTime = 1L << 5,
         /// <summary>The dialog closes after the command, whatever its outcome.</summary>
         CloseAlways = 1L << 6,
@@ -42,7 +42,9 @@ namespace Garvanex.Infrastructure.Bindings.Commands
         UpdateEnabled = 1L << 16,
         UpdateVisibility = 1L << 17,
         OnlyWhenEnabled = 1L << 18,
+        /// <summary>A click executes; the control shows only while the command can execute (as Visible).</summary>
         OnClick = 1L << 19,
+        /// <summary>A double click executes (a click, on a button, which has no double click).</summary>
         OnDoubleClick = 1L << 20,
         OnItemClick = 1L << 21,
         OneWay = 1L << 22,
