@@ -1,7 +1,7 @@
 // Stand-in for the DevExpress type DevExpress.XtraEditors.DropDownButton (DevExpress WinForms is not served by any registry).
-// A button with a drop-down arrow. A click on the arrow part (or anywhere, when DropDownArrowStyle is Show, or when
-// the button has no action of its own) raises ShowDropDownControl and then shows DropDownControl under the button;
-// a click elsewhere is an ordinary Click.
+// A button with a drop-down arrow. A click on the arrow part (or anywhere, when ActAsDropDown is set) raises
+// ShowDropDownControl and then shows DropDownControl under the button; a click on the main part is an ordinary Click,
+// whether the arrow is drawn apart (Default, SplitButton) or merged into the button (Show).
 
 using System;
 using System.Drawing;
@@ -67,9 +67,8 @@ namespace DevExpress.XtraEditors {
 		}
 
 		private bool IsDropDownPoint(Point point) {
-			if (_dropDownArrowStyle == DropDownArrowStyle.Hide) return ActAsDropDown;
-			if (_dropDownArrowStyle == DropDownArrowStyle.Show || ActAsDropDown) return true;
-			return point.X >= Width - ArrowWidth - 2;
+			if (ActAsDropDown) return true;
+			return _dropDownArrowStyle != DropDownArrowStyle.Hide && point.X >= Width - ArrowWidth - 2;
 		}
 	}
 }

@@ -19,7 +19,9 @@ namespace DevExpress.Utils.Menu {
 			AddItems(strip.Items, menu.Items);
 			strip.Closed += (s, e) => {
 				menu.OnCloseUp();
-				control.BeginInvoke(new MethodInvoker(strip.Dispose));
+				// Closed by the control's own disposal (its window already gone): nothing is left to wait for.
+				if (control.IsHandleCreated) control.BeginInvoke(new MethodInvoker(strip.Dispose));
+				else strip.Dispose();
 			};
 			strip.Show(control, position);
 		}
