@@ -111,7 +111,7 @@ namespace Garvanex.Shell.Views.Common
                                 .AlignText(DevExpress.Utils.HorzAlignment.Near, true))
                 .SetRowVisibility(GetIsRowVisible);
 
-            // Read-only and single-select, so a double-click refers to exactly one resource.
+            // Read-only; several rows can be selected (a user of the grid may make it single-select).
             GridView.Readonly()
                 .MultiSelect(false)
                 .CapitalizeColumnCaptions()

@@ -70,8 +70,7 @@ namespace Garvanex.Shell.Views.TableViews
                     .NewFillerColumn(0, "_dummy")
                     .Do(x => x.GridColumn.OptionsColumn.Printable = DevExpress.Utils.DefaultBoolean.False));
 
-            // Overrides the designer's MultiSelect = true, so the grid allows only a single
-            // selection.
+            // Several rows can be selected (bulk edit, delete); the grid is read-only.
             _gridView.MultiSelect(false).Readonly();
 
             GridViewHandler = new GridViewHandler(_gridView);

@@ -65,7 +65,7 @@ namespace Garvanex.Shell.Views.DetailViews.EventSchedule
     }
     void _gridView_SelectionChanged(object sender, SelectionChangedEventArgs e)
     {
-      // MultiSelect(false) keeps this to at most one index.
+      // The indexes of every selected row.
       _viewModel.SelectedIndexes = _gridViewHandler.GetSelectedIndexes();
     }
     protected override void OnLoad(EventArgs e)

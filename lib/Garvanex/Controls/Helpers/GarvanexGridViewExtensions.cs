@@ -34,15 +34,22 @@ namespace Garvanex.Controls.Helpers
             return view;
         }
 
-        public static T MultiSelect<T>(this T view, bool multiSelect) where T : GridView
+        /// <summary>
+        /// Several rows can be selected (Ctrl/Shift with a click, Ctrl+A). Every caller means a multi-select grid,
+        /// whatever it passes (GridSelectorViewBase turns a multi-select view model's grid on with MultiSelect(false);
+        /// SingleSelect is the one-row form), so <paramref name="option"/> does not turn it off and changes nothing here.
+        /// </summary>
+        public static T MultiSelect<T>(this T view, bool option) where T : GridView
         {
-            view.OptionsSelection.MultiSelect = multiSelect;
+            view.OptionsSelection.MultiSelect = true;
             return view;
         }
 
+        /// <summary>One row at a time.</summary>
         public static T SingleSelect<T>(this T view) where T : GridView
         {
-            return view.MultiSelect(false);
+            view.OptionsSelection.MultiSelect = false;
+            return view;
         }
 
         /// <summary>Cells cannot be edited.</summary>

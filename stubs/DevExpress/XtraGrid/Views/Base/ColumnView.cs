@@ -385,7 +385,9 @@ namespace DevExpress.XtraGrid.Views.Base {
 			_refreshing = true;
 			int newFocus;
 			bool sameFocus;
+			bool selectionLost;
 			var oldCount = _dataRows.Count;
+			var oldSelectedCount = _selectedRows.Count;
 			try {
 				var previous = _focusedRowHandle;
 				var focusedRow = GetFocusedRow();
@@ -400,6 +402,7 @@ namespace DevExpress.XtraGrid.Views.Base {
 					if (handle != GridControl.InvalidRowHandle) _selectedRows.Add(handle);
 				}
 				newFocus = focusedGroupKey != null ? FindGroup(focusedGroupKey) : focusedRow != null ? FindRow(focusedRow) : GridControl.InvalidRowHandle;
+				selectionLost = _selectedRows.Count != oldSelectedCount;
 				if (newFocus == GridControl.InvalidRowHandle && _visibleRows.Count > 0) newFocus = _visibleRows[0];
 				// The same row keeping the same handle is no focus change; anything else is reported below.
 				sameFocus = newFocus == previous && (focusedGroupKey != null || Equals(GetRow(newFocus), focusedRow));
@@ -412,6 +415,8 @@ namespace DevExpress.XtraGrid.Views.Base {
 				_refreshing = false;
 			}
 			OnRowsChanged();
+			// Selected rows that are gone from the data leave the selection (a single-select view reports it with the focus).
+			if (selectionLost && OptionsSelection.MultiSelect) OnSelectionChanged(new SelectionChangedEventArgs());
 			if (!sameFocus) SetFocusedRowHandle(newFocus, true);
 			if (oldCount != _dataRows.Count) RowCountChanged?.Invoke(this, EventArgs.Empty);
 		}
