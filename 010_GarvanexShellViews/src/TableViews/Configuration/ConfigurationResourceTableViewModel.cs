@@ -17,21 +17,21 @@ namespace Garvanex.Shell.Views.TableViews.Configuration
         /// </summary>
         protected override ViewType GetViewTypeForItem(T item)
         {
-            // Each item type opens its own list. Types not covered fall back to the base, which
+            // A group opens the list of its members. Other types fall back to the base, which
             // opens no view, so those items are edited instead.
             switch (item.ItemType)
             {
-                case ResourceType.Server:
+                case ResourceType.ServerGroup:
                     return ViewType.Servers;
-                case ResourceType.User:
+                case ResourceType.UserGroup:
                     return ViewType.Users;
-                case ResourceType.Camera:
+                case ResourceType.DeviceGroup:
                     return ViewType.Devices;
-                case ResourceType.Channel:
+                case ResourceType.ChannelGroup:
                     return ViewType.Channels;
-                case ResourceType.VideoWall:
+                case ResourceType.VideoWallGroup:
                     return ViewType.VideoWalls;
-                case ResourceType.UserButton:
+                case ResourceType.UserButtonGroup:
                     return ViewType.UserButtons;
                 default:
                     return base.GetViewTypeForItem(item);
