@@ -18,7 +18,7 @@ namespace CentralServer
         Array = 1002,
         Camera = 7,
         CaseDocument = 204,
-        Channel = 8,
+        Channel = DeviceChannel, // the console names a channel's resource kind by both names
         ChannelConfiguration = 205,
         ChannelGroup = 206,
         ConfigurationServer = 207,
