@@ -40,7 +40,15 @@ namespace Garvanex.Infrastructure.Bindings
             var text = new Label { Text = Message, AutoSize = true, MaximumSize = new Size(480, 0), Font = new Font(Font, FontStyle.Bold) };
             layout.Controls.Add(text, 1, 0);
             if (Information.Length > 0)
-                layout.Controls.Add(new Label { Text = Information, AutoSize = true, MaximumSize = new Size(480, 0), Margin = new Padding(3, 8, 3, 3) }, 1, 1);
+            {
+                Control details = new Label { Text = Information, AutoSize = true, MaximumSize = new Size(480, 0), Margin = new Padding(3, 8, 3, 3) };
+                // Long details (an error's stack trace) scroll in a box, so the window and its buttons fit the screen.
+                var screen = Screen.PrimaryScreen != null ? Screen.PrimaryScreen.WorkingArea.Height : 768;
+                var room = Math.Max(100, screen - text.GetPreferredSize(Size.Empty).Height - 200);
+                if (details.GetPreferredSize(Size.Empty).Height > room)
+                    details = new TextBox { Text = Information, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical, Size = new Size(480, room), Margin = details.Margin };
+                layout.Controls.Add(details, 1, 1);
+            }
 
             _buttons = new FlowLayoutPanel { AutoSize = true, FlowDirection = FlowDirection.RightToLeft, Dock = DockStyle.Fill, Margin = new Padding(0, 12, 0, 0) };
             layout.Controls.Add(_buttons, 0, 2);
