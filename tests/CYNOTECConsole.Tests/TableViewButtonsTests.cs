@@ -258,7 +258,7 @@ namespace CYNOTECConsole.Tests
                 disable.PerformClick();
                 Assert.True(PumpUntil(() => table.Rows.OfType<ChannelsTableItem>().Single(x => x.Title == "Entrance").IsEnabled == false));
                 Assert.False(Stored<DeviceChannel>(id).Enabled);
-                table.Select("Entrance");
+                // The reloaded row stays selected, now with Enable.
                 Assert.True(enable.Enabled);
                 Assert.False(disable.Enabled);
                 enable.PerformClick();

@@ -385,9 +385,8 @@ namespace DevExpress.XtraGrid.Views.Base {
 			_refreshing = true;
 			int newFocus;
 			bool sameFocus;
-			bool selectionLost;
 			var oldCount = _dataRows.Count;
-			var oldSelectedCount = _selectedRows.Count;
+			var hadSelection = _selectedRows.Count > 0;
 			try {
 				var previous = _focusedRowHandle;
 				var focusedRow = GetFocusedRow();
@@ -402,7 +401,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 					if (handle != GridControl.InvalidRowHandle) _selectedRows.Add(handle);
 				}
 				newFocus = focusedGroupKey != null ? FindGroup(focusedGroupKey) : focusedRow != null ? FindRow(focusedRow) : GridControl.InvalidRowHandle;
-				selectionLost = _selectedRows.Count != oldSelectedCount;
 				if (newFocus == GridControl.InvalidRowHandle && _visibleRows.Count > 0) newFocus = _visibleRows[0];
 				// The same row keeping the same handle is no focus change; anything else is reported below.
 				sameFocus = newFocus == previous && (focusedGroupKey != null || Equals(GetRow(newFocus), focusedRow));
@@ -415,8 +413,9 @@ namespace DevExpress.XtraGrid.Views.Base {
 				_refreshing = false;
 			}
 			OnRowsChanged();
-			// Selected rows that are gone from the data leave the selection (a single-select view reports it with the focus).
-			if (selectionLost && OptionsSelection.MultiSelect) OnSelectionChanged(new SelectionChangedEventArgs());
+			// The rows behind a selection were reloaded (or are gone): the selection is reported anew (a single-select view
+			// reports it with the focus).
+			if (hadSelection && OptionsSelection.MultiSelect) OnSelectionChanged(new SelectionChangedEventArgs());
 			if (!sameFocus) SetFocusedRowHandle(newFocus, true);
 			if (oldCount != _dataRows.Count) RowCountChanged?.Invoke(this, EventArgs.Empty);
 		}
