@@ -46,7 +46,7 @@ namespace Garvanex.Infrastructure.Bindings
                 var screen = Screen.PrimaryScreen != null ? Screen.PrimaryScreen.WorkingArea.Height : 768;
                 var room = Math.Max(100, screen - text.GetPreferredSize(Size.Empty).Height - 200);
                 if (details.GetPreferredSize(Size.Empty).Height > room)
-                    details = new TextBox { Text = Information, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical, Size = new Size(480, room), Margin = details.Margin };
+                    details = new TextBox { Text = Information, Multiline = true, ReadOnly = true, TabStop = false, ScrollBars = ScrollBars.Vertical, Size = new Size(480, room), Margin = details.Margin };
                 layout.Controls.Add(details, 1, 1);
             }
 
