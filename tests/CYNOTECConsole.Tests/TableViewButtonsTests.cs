@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -48,7 +46,7 @@ namespace CYNOTECConsole.Tests
 
             public IEnumerable<T> Controls<T>() where T : Control
             {
-                return FindAll<T>(View);
+                return TableViewTests.FindAll<T>(View);
             }
 
             public Button Button(string text)
@@ -75,15 +73,6 @@ namespace CYNOTECConsole.Tests
             }
         }
 
-        private static IEnumerable<T> FindAll<T>(Control control) where T : Control
-        {
-            foreach (Control child in control.Controls)
-            {
-                if (child is T) yield return (T)child;
-                foreach (var found in FindAll<T>(child)) yield return found;
-            }
-        }
-
         private static string Title(object row)
         {
             var resource = row as IResourceTableItem;
@@ -93,18 +82,6 @@ namespace CYNOTECConsole.Tests
         private static int Id(Table table, string title)
         {
             return table.Rows.OfType<IResourceTableItem>().Single(x => x.Resource.Title == title).Resource.Id;
-        }
-
-        private static bool PumpUntil(Func<bool> condition)
-        {
-            var watch = Stopwatch.StartNew();
-            while (watch.Elapsed < TimeSpan.FromSeconds(15))
-            {
-                Application.DoEvents();
-                if (condition()) return true;
-                Thread.Sleep(20);
-            }
-            return condition();
         }
 
         /// <summary>
@@ -119,7 +96,7 @@ namespace CYNOTECConsole.Tests
             EventHandler<DialogUtils.DialogShowingEventArgs> answer = (s, e) =>
             {
                 table.Dialogs.Add(e.Form);
-                table.DialogContents.AddRange(FindAll<Control>(e.Form));
+                table.DialogContents.AddRange(TableViewTests.FindAll<Control>(e.Form));
                 if (e.Form is MessageDialog)
                 {
                     e.Form.DialogResult = DialogResult.Yes;
@@ -148,10 +125,10 @@ namespace CYNOTECConsole.Tests
                             table.Main.ActiveViewType = viewType;
                             table.ViewModel = (ITableViewModel)typeof(MainViewModel)
                                 .GetField("_activeViewModel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(table.Main);
-                            table.View = FindAll<Control>(form).Single(x => x.Visible && x.GetType().GetProperty("ViewModel") != null
+                            table.View = TableViewTests.FindAll<Control>(form).Single(x => x.Visible && x.GetType().GetProperty("ViewModel") != null
                                 && x.GetType().GetProperty("ViewModel").GetValue(x) == table.ViewModel);
-                            table.Grid = (GridView)FindAll<GarvanexGridControl>(table.View).First().MainView;
-                            Assert.True(PumpUntil(() => table.Rows.Any() && !table.ViewModel.IsUpdating));
+                            table.Grid = (GridView)TableViewTests.FindAll<GarvanexGridControl>(table.View).First().MainView;
+                            Assert.True(MainWindowTests.PumpUntil(() => table.Rows.Any() && !table.ViewModel.IsUpdating));
                             test(table);
                         }
                     }
@@ -215,7 +192,7 @@ namespace CYNOTECConsole.Tests
                 delete.PerformClick();
 
                 Assert.IsType<MessageDialog>(table.Dialogs.First());
-                Assert.True(PumpUntil(() => table.Rows.All(x => Title(x) != "Yard encoder") && !table.ViewModel.IsUpdating));
+                Assert.True(MainWindowTests.PumpUntil(() => table.Rows.All(x => Title(x) != "Yard encoder") && !table.ViewModel.IsUpdating));
                 Assert.Null(Stored<Device>(id));
                 Assert.False(delete.Visible);
             });
@@ -256,13 +233,13 @@ namespace CYNOTECConsole.Tests
                 Assert.False(enable.Enabled);
 
                 disable.PerformClick();
-                Assert.True(PumpUntil(() => table.Rows.OfType<ChannelsTableItem>().Single(x => x.Title == "Entrance").IsEnabled == false));
+                Assert.True(MainWindowTests.PumpUntil(() => table.Rows.OfType<ChannelsTableItem>().Single(x => x.Title == "Entrance").IsEnabled == false));
                 Assert.False(Stored<DeviceChannel>(id).Enabled);
                 // The reloaded row stays selected, now with Enable.
                 Assert.True(enable.Enabled);
                 Assert.False(disable.Enabled);
                 enable.PerformClick();
-                Assert.True(PumpUntil(() => Stored<DeviceChannel>(id).Enabled));
+                Assert.True(MainWindowTests.PumpUntil(() => Stored<DeviceChannel>(id).Enabled));
             });
         }
 
@@ -277,7 +254,7 @@ namespace CYNOTECConsole.Tests
                 table.Select();
                 Assert.True(disable.Enabled);
                 disable.PerformClick();
-                Assert.True(PumpUntil(() => !Stored<EventActionRule>(((EventActionRuleTableItem)table.Rows.Single()).EventActionRule.Id).Enabled));
+                Assert.True(MainWindowTests.PumpUntil(() => !Stored<EventActionRule>(((EventActionRuleTableItem)table.Rows.Single()).EventActionRule.Id).Enabled));
             }, new License { Type = LicenseTypes.Subscription, FeatureFlags = LicenseFeatures.EventNotificationRules }, () =>
             {
                 var request = new UpdateRequest();

@@ -75,7 +75,7 @@ namespace CYNOTECConsole.Tests
             }
         }
 
-        private static IEnumerable<T> FindAll<T>(Control control) where T : Control
+        internal static IEnumerable<T> FindAll<T>(Control control) where T : Control
         {
             foreach (Control child in control.Controls)
             {
