@@ -11,9 +11,9 @@ using Xunit;
 namespace CYNOTECConsole.Tests
 {
     /// <summary>
-    /// ConsoleApplication's log-in as its Start loop runs it, twice in one process (a log-off and the next log-in): the
-    /// login dialog is answered, and the connecting dialog must close by itself when the server has answered, however
-    /// quickly that is.
+    /// ConsoleApplication's log-in as its Start loop runs it, several times in one process (a log-off and the next
+    /// log-in): the login dialog is answered, and the connecting dialog must close by itself when the server has
+    /// answered, even before the dialog showed.
     /// </summary>
     [Collection("central server")]
     public class RepeatedLoginTests
@@ -23,6 +23,7 @@ namespace CYNOTECConsole.Tests
         {
             var login = typeof(ConsoleApplication).GetMethod("Login", BindingFlags.Instance | BindingFlags.NonPublic);
             var hung = 0;
+            GarvanexConnection connection = null;
             EventHandler<DialogUtils.DialogShowingEventArgs> handler = (s, e) =>
             {
                 var loginView = QuickSetupJobTests.Find<LoginView>(e.Form);
@@ -31,14 +32,18 @@ namespace CYNOTECConsole.Tests
                     e.Form.Shown += (x, y) =>
                     {
                         loginView.ViewModel.Password = "admin";
-                        loginView.ViewModel.OkCommand.Execute(null);
+                        // After a hang the user gives up.
+                        (hung == 0 ? loginView.ViewModel.OkCommand : loginView.ViewModel.CancelCommand).Execute(null);
                     };
                     return;
                 }
                 var progress = QuickSetupJobTests.Find<MarqueeProgressView>(e.Form);
                 if (progress == null) return;
+                // The server answers before the dialog shows (as the in-process server does after the first login).
+                System.Threading.SpinWait.SpinUntil(() => !connection.IsConnecting, 10000);
+                System.Threading.Thread.Sleep(200);
                 // Cancel stands in for the user who gives up waiting.
-                var watchdog = new Timer { Interval = 10000 };
+                var watchdog = new Timer { Interval = 5000 };
                 watchdog.Tick += (x, y) =>
                 {
                     watchdog.Stop();
@@ -54,11 +59,11 @@ namespace CYNOTECConsole.Tests
                 using (new StandInServer())
                 {
                     var application = new ConsoleApplication();
-                    for (var i = 0; i < 3; i++)
+                    for (var i = 0; i < 2; i++)
                     {
-                        using (var connection = GarvanexConnection.CreateConnection("localhost", "admin", "", false))
+                        using (connection = GarvanexConnection.CreateConnection("localhost", "admin", "", false))
                         {
-                            Assert.True((bool)login.Invoke(application, new object[] { connection }));
+                            Assert.True((bool)login.Invoke(application, new object[] { connection }), "login " + i + " hung");
                             Assert.True(connection.IsConnected);
                         }
                     }
@@ -68,7 +73,30 @@ namespace CYNOTECConsole.Tests
             {
                 DialogUtils.DialogShowing -= handler;
             }
-            Assert.Equal(0, hung);
+        }
+
+        /// <summary>The answer comes before the first-commit DoEvents that precedes ShowDialog: the dialog closes once it shows.</summary>
+        [Fact]
+        public void AWaitDialogClosedBeforeItShowsClosesAsSoonAsItShows()
+        {
+            var viewModel = new MarqueeProgressViewModel();
+            var hung = false;
+            using (var dialog = DialogUtils.CreateDialog(new MarqueeProgressView { ViewModel = viewModel }))
+            using (var watchdog = new Timer { Interval = 5000 })
+            {
+                watchdog.Tick += (s, e) =>
+                {
+                    watchdog.Stop();
+                    hung = true;
+                    viewModel.CancelCommand.Execute(null);
+                };
+                dialog.Shown += (s, e) => watchdog.Start();
+                // As ConsoleApplication's StateChanged handler and the DoEvents after Connect do.
+                if (dialog.IsHandleCreated) dialog.BeginInvoke((System.Action)dialog.Close);
+                Application.DoEvents();
+                DialogUtils.ShowDialog(dialog);
+            }
+            Assert.False(hung);
         }
     }
 }

@@ -204,7 +204,7 @@ namespace Garvanex.Infrastructure.Bindings
 
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
-            if (!_shown)
+            if (!_shown && e.CloseReason == CloseReason.UserClosing)
             {
                 // Closed before it was shown (a wait dialog whose work ended at once): it closes as soon as it shows.
                 _closeWhenShown = true;
