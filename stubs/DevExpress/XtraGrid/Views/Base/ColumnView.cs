@@ -386,6 +386,7 @@ namespace DevExpress.XtraGrid.Views.Base {
 			int newFocus;
 			bool sameFocus;
 			var oldCount = _dataRows.Count;
+			var hadSelection = _selectedRows.Count > 0;
 			try {
 				var previous = _focusedRowHandle;
 				var focusedRow = GetFocusedRow();
@@ -412,6 +413,9 @@ namespace DevExpress.XtraGrid.Views.Base {
 				_refreshing = false;
 			}
 			OnRowsChanged();
+			// The rows behind a selection were reloaded (or are gone): the selection is reported anew (a single-select view
+			// reports it with the focus).
+			if (hadSelection && OptionsSelection.MultiSelect) OnSelectionChanged(new SelectionChangedEventArgs());
 			if (!sameFocus) SetFocusedRowHandle(newFocus, true);
 			if (oldCount != _dataRows.Count) RowCountChanged?.Invoke(this, EventArgs.Empty);
 		}
