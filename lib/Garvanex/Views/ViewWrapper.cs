@@ -12,11 +12,13 @@ namespace Garvanex.Views
     /// for the view it wraps: its view model is the view's, and when the view is a dialog view the wrapper is one too
     /// (its view model, OK and Cancel buttons).
     /// </summary>
-    public class ViewWrapper : GarvanexXtraView, IDialogView
+    public class ViewWrapper : GarvanexXtraView, IDialogView, IInitializeView
     {
         private readonly GarvanexViewHeaderControl _header;
         private IView _view;
         private HeaderMode _viewHeaderControlMode = HeaderMode.Default;
+        private System.Drawing.Size _viewSize;
+        private System.Drawing.Size _initialSize;
 
         public ViewWrapper()
         {
@@ -47,6 +49,7 @@ namespace Garvanex.Views
                 if (control != null)
                 {
                     // The wrapper takes the size the view was laid out at, with the header above it.
+                    _viewSize = control.Size;
                     ClientSize = new System.Drawing.Size(control.Width, control.Height + (_header.Visible ? _header.Height : 0));
                     control.Dock = DockStyle.Fill;
                     Controls.Add(control);
@@ -135,6 +138,29 @@ namespace Garvanex.Views
                 var dialogView = _view as IDialogView;
                 return dialogView != null ? dialogView.CancelButton : null;
             }
+        }
+
+        /// <summary>
+        /// A dialog's first size: the size the view was laid out at, or the one it chooses itself, with the header
+        /// (shown once the caption is set) above it.
+        /// </summary>
+        void IInitializeView.InitializeView(System.Drawing.Size proposedSize, System.Drawing.Size maximumSize)
+        {
+            var header = _header.Visible ? _header.Height : 0;
+            var size = _viewSize;
+            var initialize = _view as IInitializeView;
+            if (initialize != null)
+            {
+                initialize.InitializeView(new System.Drawing.Size(proposedSize.Width, proposedSize.Height - header),
+                    new System.Drawing.Size(maximumSize.Width, maximumSize.Height - header));
+                size = initialize.InitialSize;
+            }
+            _initialSize = new System.Drawing.Size(size.Width, size.Height + header);
+        }
+
+        System.Drawing.Size IInitializeView.InitialSize
+        {
+            get { return _initialSize; }
         }
 
         private void UpdateHeader()
