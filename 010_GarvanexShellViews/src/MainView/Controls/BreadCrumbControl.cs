@@ -9,6 +9,9 @@ namespace Garvanex.Shell.Views.MainView.Controls
         public BreadCrumbControl()
         {
             InitializeComponent();
+            // The path stays on one line: at the designed width of 121 px a Vertical label wrapped it after the
+            // first item, and the top bar showed only that.
+            _labelControl.AutoSizeMode = LabelAutoSizeMode.Horizontal;
         }
 
         /// <summary>
