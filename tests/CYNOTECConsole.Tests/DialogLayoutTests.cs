@@ -169,18 +169,25 @@ namespace CYNOTECConsole.Tests
             }
         }
 
+        /// <summary>
+        /// The main window at its designed 1200 px: the top bar's buttons (back, forward, tools) lie inside it; a view
+        /// the licence restricts shows the banner with its Manage license button in the window.
+        /// </summary>
         [Fact]
         public void MainWindow()
         {
-            WithSession(() =>
+            WithMainView(mainView =>
             {
-                using (var form = new Garvanex.Shell.Views.MainFormView())
-                {
-                    form.Show();
-                    Application.DoEvents();
-                    var faults = LayoutCheck.Faults(form);
-                    Assert.True(faults.Count == 0, string.Join("\n", faults));
-                }
+                var form = mainView.FindForm();
+                Application.DoEvents();
+                var faults = LayoutCheck.Faults(form);
+                Assert.True(faults.Count == 0, string.Join("\n", faults));
+
+                mainView.MainViewModel.ActiveViewType = Garvanex.Shell.Views.ViewType.Maps;
+                Application.DoEvents();
+                var manage = All(form).Single(x => x.Name == "_manageLicense" && x.Visible);
+                Assert.NotEmpty(manage.Text);
+                Assert.True(form.RectangleToScreen(form.ClientRectangle).Contains(manage.RectangleToScreen(manage.ClientRectangle)));
             });
         }
 
