@@ -68,6 +68,7 @@ namespace CYNOTECConsole.Tests
         /// <summary>Runs test in a session of a fresh stand-in; licence (set on the stand-in first) opens licence-gated jobs.</summary>
         internal static void WithSession(Action test, CentralServer.LicenseTypes? licence = null)
         {
+            using (new ConsoleUi())
             using (var server = new StandInServer())
             {
                 if (licence != null) server.Host.SetLicense(new CentralServer.License { Type = licence.Value });
@@ -195,7 +196,7 @@ namespace CYNOTECConsole.Tests
         [Fact]
         public void AuditEntry()
         {
-            WithSession(() => WithServerJournal(view =>
+            WithSession(() => WithUserJournal(view =>
             {
                 var rows = -1;
                 var faults = ShowAndCheck(() => Click(view, Garvanex.Shell.Properties.Resources.AuditJournalTableViewModel_Action_View), (dialog, found) =>
@@ -208,15 +209,15 @@ namespace CYNOTECConsole.Tests
             }));
         }
 
-        /// <summary>The servers' audit journal in a window, loaded, with its newest entry selected.</summary>
-        internal static void WithServerJournal(Action<Control> test)
+        /// <summary>The users' audit journal (logins) in a window, loaded, with its newest entry selected.</summary>
+        internal static void WithUserJournal(Action<Control> test)
         {
             using (var form = new Form { Width = 1000, Height = 700 })
             {
-                var view = new Garvanex.Shell.Views.TableViews.Audit.AuditJournalServers.AuditJournalServersTableView { Dock = DockStyle.Fill };
+                var view = new Garvanex.Shell.Views.TableViews.Audit.AuditJournalUsers.AuditJournalUsersTableView { Dock = DockStyle.Fill };
                 form.Controls.Add(view);
                 form.Show();
-                var viewModel = (Garvanex.Shell.Views.TableViews.Audit.AuditJournalServers.AuditJournalServersTableViewModel)view.ViewModel;
+                var viewModel = (Garvanex.Shell.Views.TableViews.Audit.AuditJournalUsers.AuditJournalUsersTableViewModel)view.ViewModel;
                 viewModel.Context = new Garvanex.Shell.Views.TableViews.TableViewContext(new List<string>());
                 viewModel.Activate();
                 var clock = System.Diagnostics.Stopwatch.StartNew();

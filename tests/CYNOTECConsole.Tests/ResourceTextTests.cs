@@ -68,7 +68,7 @@ namespace CYNOTECConsole.Tests
             var path = Path.Combine(Path.GetTempPath(), "cynotec-journal-" + Guid.NewGuid().ToString("N") + ".csv");
             try
             {
-                WithSession(() => WithServerJournal(view =>
+                WithSession(() => WithUserJournal(view =>
                 {
                     var offered = WithFileDialogs(() => Click(view, Resources.AuditJournal_Export_to_CSV), dialog =>
                     {
