@@ -19,6 +19,8 @@ namespace Garvanex.Controls.UserControls
             Controls.Add(IconTextEdit);
             Controls.Add(SimpleButton);
             Height = IconTextEdit.Height;
+            // The editor keeps the height of its text (a font set later changes it); the row follows it.
+            IconTextEdit.SizeChanged += (s, e) => Height = IconTextEdit.Height;
             GarvanexControlProperties = new GarvanexControlProperties(this);
         }
 
