@@ -43,7 +43,7 @@ namespace Garvanex.D2D.BetterWfHost
             UpdateClientRect();
         }
 
-        /// <summary>(Re)makes the resources for the render target and lets the owner load its bitmaps.</summary>
+        /// <summary>(Re)makes the resources for the render target and lets the owner load its bitmaps (with no render target, only releases them).</summary>
         public void InitializeResources()
         {
             if (Resources == null)
@@ -51,10 +51,12 @@ namespace Garvanex.D2D.BetterWfHost
                 return;
             }
             Resources.Release();
-            if (_renderTarget != null)
+            if (_renderTarget == null)
             {
-                Resources.Initialize(_renderTarget, null);
+                // Without a render target nothing is drawn, and there is nothing to load the owner's bitmaps into.
+                return;
             }
+            Resources.Initialize(_renderTarget, null);
             var handler = InitializingResources;
             if (handler != null)
             {
