@@ -21,6 +21,8 @@ namespace Garvanex.Controls.UserControls
             _checkEdit = new GarvanexCheckEdit { Dock = DockStyle.Left, Width = 24 };
             _textEdit = new GarvanexTextEdit { Dock = DockStyle.Fill };
             var panel = new Panel { Height = _textEdit.Height };
+            // The text field keeps the height of its text (a font set later changes it); the row follows it.
+            _textEdit.SizeChanged += (s, e) => panel.Height = _textEdit.Height;
             panel.Controls.Add(_textEdit);
             panel.Controls.Add(_checkEdit);
             _checkEdit.CheckedChanged += (s, e) => UpdateEnabled();
