@@ -18,7 +18,7 @@ namespace Garvanex.Shell.Views.DetailViews.UserGroupLdap
     /// Details page for an external directory group. The group is identified solely by its Title,
     /// which must match a group's full name.
     /// </summary>
-    public class LdapGroupDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, IGarvanexPageViewModel
+    public class LdapGroupDetailViewModel : GarvanexPageViewModel, IGarvanexPageViewModel
     {
         private ICSObject _resource;
 
