@@ -17,6 +17,7 @@ namespace Garvanex.Controls.UserControls
         private Size _editMaximumSize;
         private bool _isCaptionVisible = true;
         private bool _isDescriptionVisible;
+        private int _partsHeight;
 
         public GarvanexEditBox()
         {
@@ -25,8 +26,8 @@ namespace Garvanex.Controls.UserControls
             Controls.Add(_description);
             Controls.Add(_caption);
             // The box is as tall as its parts, also when a caption or description set later wraps to more lines.
-            _caption.SizeChanged += (s, e) => UpdateHeight();
-            _description.SizeChanged += (s, e) => UpdateHeight();
+            _caption.SizeChanged += Part_SizeChanged;
+            _description.SizeChanged += Part_SizeChanged;
             Appearance = new AppearanceObject();
             Appearance.Changed += (s, e) =>
             {
@@ -98,7 +99,7 @@ namespace Garvanex.Controls.UserControls
         {
             _editor = editor;
             editor.Dock = DockStyle.Top;
-            editor.SizeChanged += (s, e) => UpdateHeight();
+            editor.SizeChanged += Part_SizeChanged;
             Controls.Add(editor);
             Controls.SetChildIndex(_description, 0);
             Controls.SetChildIndex(editor, 1);
@@ -107,16 +108,30 @@ namespace Garvanex.Controls.UserControls
         }
 
         /// <summary>
+        /// Only a change of the parts' heights counts: their widths follow the box's own layout.
+        /// </summary>
+        private void Part_SizeChanged(object sender, System.EventArgs e)
+        {
+            if (PartsHeight() != _partsHeight) UpdateHeight();
+        }
+
+        /// <summary>
         /// The parts shown count by their own settings (a part's Visible also reads false while the box's page is
         /// hidden).
         /// </summary>
-        private void UpdateHeight()
+        private int PartsHeight()
         {
-            var height = Padding.Vertical;
+            var height = 0;
             if (_isCaptionVisible) height += _caption.Height;
             if (_editor != null) height += _editor.Height;
             if (_isDescriptionVisible) height += _description.Height;
-            Height = height;
+            return height;
+        }
+
+        private void UpdateHeight()
+        {
+            _partsHeight = PartsHeight();
+            Height = Padding.Vertical + _partsHeight;
         }
     }
 }
