@@ -40,6 +40,16 @@ namespace Garvanex.Controls.UserControls
             set { SimpleButton.Visible = value; }
         }
 
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            base.OnLayout(e);
+            // Mono can leave the docked parts where an earlier, wider layout put them (the field narrowed when its page
+            // got a scroll bar); they are placed here as the docking places them.
+            var button = SimpleButton.Visible ? SimpleButton.Width : 0;
+            SimpleButton.Left = ClientSize.Width - button;
+            IconTextEdit.Width = ClientSize.Width - button;
+        }
+
         public override Size GetPreferredSize(Size proposedSize)
         {
             return new Size(proposedSize.Width > 0 ? proposedSize.Width : Width, IconTextEdit.Height);
