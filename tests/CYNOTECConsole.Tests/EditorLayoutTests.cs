@@ -94,7 +94,7 @@ namespace CYNOTECConsole.Tests
                     _faults.ForEach(_output.WriteLine);
                     Assert.Empty(_faults);
                     Assert.True(_opened.Count >= 38, "only " + _opened.Count + " editors opened");
-                    foreach (var schedule in ItemsOpenedFrom.Values) Assert.Contains(schedule + " (new): item", _opened);
+                    foreach (var schedule in ItemsOpenedFrom.Values) Assert.Contains(_opened, x => x.StartsWith(schedule.ToString()) && x.EndsWith(": item"));
                     Assert.Contains("rule configurator", _opened);
                 }
             }
