@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using CentralServer;
+using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell;
 using Garvanex.Shell.Data;
@@ -19,7 +20,8 @@ namespace CYNOTECConsole.Tests
     /// Every object editor of ServerModelHelpers opens as the table views open it (Utils.EditCSObject for an
     /// object the server holds, Utils.CreateCSObject for a new one, with the server as context) in its dialog at its
     /// designed size; each page is chosen in the dialog's page list in turn, and no visible input of any page may lack
-    /// a size or lie outside the dialog. Schedule items open from their schedule's page, with its Add button; the rule
+    /// a size or lie outside the dialog; an event's or action's page is checked for each kind in its kind list. Schedule
+    /// items open from their schedule's page, with its Add button; the rule
     /// configurator opens as the rules list opens it.
     /// </summary>
     [Collection("central server")]
@@ -96,6 +98,7 @@ namespace CYNOTECConsole.Tests
                     Assert.True(_opened.Count >= 38, "only " + _opened.Count + " editors opened");
                     foreach (var schedule in ItemsOpenedFrom.Values) Assert.Contains(_opened, x => x.StartsWith(schedule.ToString()) && x.EndsWith(": item"));
                     Assert.Contains("rule configurator", _opened);
+                    Assert.True(_opened.Count(x => x.Contains(": kind ")) >= 8, "only " + _opened.Count(x => x.Contains(": kind ")) + " event and action kinds chosen");
                 }
             }
         }
@@ -163,6 +166,7 @@ namespace CYNOTECConsole.Tests
                     pages.NavBarManager.SelectedItem = item;
                     Application.DoEvents();
                     faults.AddRange(LayoutCheck.Faults(form).Select(fault => "page " + item.Text + ": " + fault));
+                    faults.AddRange(KindFaults(form, editor).Select(fault => "page " + item.Text + ": " + fault));
                     var add = Descendants(form).OfType<Button>().FirstOrDefault(x => x.Name == "_addProfileButton" && x.Visible && x.Enabled);
                     if (add == null) continue;
                     _editor = editor + ": item";
@@ -172,6 +176,29 @@ namespace CYNOTECConsole.Tests
                 }
             }
             _faults.AddRange(faults.Distinct().Select(fault => editor + ": " + fault));
+        }
+
+        /// <summary>
+        /// An event's or action's page shows the fields of the kind chosen in its kind list (each kind's own page): every
+        /// kind is chosen in turn, as a user picks it.
+        /// </summary>
+        private IEnumerable<string> KindFaults(Form form, string editor)
+        {
+            var faults = new List<string>();
+            Func<DevExpress.XtraEditors.ImageComboBoxEdit> kinds = () => Descendants(form).OfType<GarvanexImageComboBox>()
+                .Where(x => (x.Name == "_eventType" || x.Name == "_actionType") && x.Visible && x.ImageComboBoxEdit.Enabled)
+                .Select(x => x.ImageComboBoxEdit).FirstOrDefault();
+            var list = kinds();
+            for (var i = 0; list != null && i < list.Properties.Items.Count; i++)
+            {
+                var kind = list.Properties.Items[i];
+                list.EditValue = kind.Value;
+                Application.DoEvents();
+                _opened.Add(editor + ": kind " + kind.Description);
+                faults.AddRange(LayoutCheck.Faults(form).Select(fault => "kind " + kind.Description + ": " + fault));
+                list = kinds();
+            }
+            return faults;
         }
 
         private static IEnumerable<Control> Descendants(Control parent)
