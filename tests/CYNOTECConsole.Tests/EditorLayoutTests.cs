@@ -17,12 +17,11 @@ using Xunit.Abstractions;
 namespace CYNOTECConsole.Tests
 {
     /// <summary>
-    /// Every object editor of ServerModelHelpers opens as the table views open it (Utils.EditCSObject for an
-    /// object the server holds, Utils.CreateCSObject for a new one, with the server as context) in its dialog at its
-    /// designed size; each page is chosen in the dialog's page list in turn, and no visible input of any page may lack
-    /// a size or lie outside the dialog; an event's or action's page is checked for each kind in its kind list. Schedule
-    /// items open from their schedule's page, with its Add button; the rule
-    /// configurator opens as the rules list opens it.
+    /// Every object editor of ServerModelHelpers opens as the table views open it (Utils.EditCSObject for an object the
+    /// server holds, Utils.CreateCSObject for a new one, with the server as context) in its dialog at its designed size;
+    /// each page is chosen in the dialog's page list in turn, and no visible input of any page may lack a size or lie
+    /// outside the dialog; an event's or action's page is checked for each kind in its kind list. Schedule items open
+    /// from their schedule's page, with its Add button; the rule configurator opens as the rules list opens it.
     /// </summary>
     [Collection("central server")]
     public class EditorLayoutTests
