@@ -15,6 +15,9 @@ namespace Garvanex.Controls.UserControls
         private readonly LabelControl _description;
         private Control _editor;
         private Size _editMaximumSize;
+        private bool _isCaptionVisible = true;
+        private bool _isDescriptionVisible;
+        private int _partsHeight;
 
         public GarvanexEditBox()
         {
@@ -22,6 +25,9 @@ namespace Garvanex.Controls.UserControls
             _description = new LabelControl { Dock = DockStyle.Top, AutoSizeMode = LabelAutoSizeMode.Vertical, Visible = false };
             Controls.Add(_description);
             Controls.Add(_caption);
+            // The box is as tall as its parts, also when a caption or description set later wraps to more lines.
+            _caption.SizeChanged += Part_SizeChanged;
+            _description.SizeChanged += Part_SizeChanged;
             Appearance = new AppearanceObject();
             Appearance.Changed += (s, e) =>
             {
@@ -66,15 +72,15 @@ namespace Garvanex.Controls.UserControls
         [DefaultValue(true)]
         public bool IsCaptionVisible
         {
-            get { return _caption.Visible; }
-            set { _caption.Visible = value; UpdateHeight(); }
+            get { return _isCaptionVisible; }
+            set { _isCaptionVisible = _caption.Visible = value; UpdateHeight(); }
         }
 
         [DefaultValue(false)]
         public bool IsDescriptionVisible
         {
-            get { return _description.Visible; }
-            set { _description.Visible = value; UpdateHeight(); }
+            get { return _isDescriptionVisible; }
+            set { _isDescriptionVisible = _description.Visible = value; UpdateHeight(); }
         }
 
         /// <summary>The editor's largest size; an empty dimension does not limit it.</summary>
@@ -93,6 +99,7 @@ namespace Garvanex.Controls.UserControls
         {
             _editor = editor;
             editor.Dock = DockStyle.Top;
+            editor.SizeChanged += Part_SizeChanged;
             Controls.Add(editor);
             Controls.SetChildIndex(_description, 0);
             Controls.SetChildIndex(editor, 1);
@@ -100,13 +107,31 @@ namespace Garvanex.Controls.UserControls
             UpdateHeight();
         }
 
+        /// <summary>
+        /// Only a change of the parts' heights counts: their widths follow the box's own layout.
+        /// </summary>
+        private void Part_SizeChanged(object sender, System.EventArgs e)
+        {
+            if (PartsHeight() != _partsHeight) UpdateHeight();
+        }
+
+        /// <summary>
+        /// The parts shown count by their own settings (a part's Visible also reads false while the box's page is
+        /// hidden).
+        /// </summary>
+        private int PartsHeight()
+        {
+            var height = 0;
+            if (_isCaptionVisible) height += _caption.Height;
+            if (_editor != null) height += _editor.Height;
+            if (_isDescriptionVisible) height += _description.Height;
+            return height;
+        }
+
         private void UpdateHeight()
         {
-            var height = Padding.Vertical;
-            foreach (Control control in Controls)
-                if (control.Visible || !IsHandleCreated && (control == _caption || control == _editor))
-                    height += control.Height;
-            Height = height;
+            _partsHeight = PartsHeight();
+            Height = Padding.Vertical + _partsHeight;
         }
     }
 }
