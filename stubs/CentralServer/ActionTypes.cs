@@ -1,6 +1,6 @@
 // Stand-in for the central server client library's ActionTypes: the kinds of actions an event-action rule can run.
 // The PTZ-preset action is named three ways (the action editor, its page, its target table
-// ServerModelHelpers.ActionTypeMap): one value.
+// ServerModelHelpers.ActionTypeMap): one value. So is the digital-output action (the editor's and its page's name).
 namespace CentralServer
 {
     public enum ActionTypes
@@ -17,10 +17,10 @@ namespace CentralServer
         CodeExternalService = 8,
         CodeSendEventToClient = 9,
         ControlDigitalOutput = 10,
+        DigitalOutputControl = ControlDigitalOutput,
         CreateBookmark = 11,
         CreateDocumentBookmarkAuto = 12,
         CynotecPopupObject = 13,
-        DigitalOutputControl = 14,
         DisplayOnVideowall = 15,
         Email = 16,
         ExternalService = 17,

@@ -1,4 +1,6 @@
 // Stand-in for the central server client library's CSObjectTypes: the kinds of objects the server stores.
+// Where the console names a kind twice, the names are one value, declared in an order in which Mono's ToString
+// gives the kind's own name (the console shows it as the kind's name, e.g. in an editor's caption).
 namespace CentralServer
 {
     public enum CSObjectTypes
@@ -47,21 +49,23 @@ namespace CentralServer
         ExternalServiceLink = 39,
         FailoverCluster = 40,
         FileStorageProfile = 41,
-        GLOBAL_EVENT = GlobalEvent,
         GatewayProcess = 43,
         GeoLocation = 44,
         GeoMap = 45,
         GeoMapMarkingOption = 46,
         GeoPhotoMarkingOption = 47,
+        GLOBAL_EVENT = GlobalEvent,
         GlobalEvent = 48,
         IoController = 49,
         IoModule = 50,
         Layout = 51,
         LayoutGroup = 52,
+        /// <summary>The same kind as LayoutTemplate (the console's editor list names it so, its tables LayoutTemplate).</summary>
+        RecordingTemplate = LayoutTemplate,
         LayoutTemplate = 53,
         Location = 54,
-        MAILSERVER = MailServer,
         MailServer = 56,
+        MAILSERVER = MailServer,
         Map = 57,
         MapComposite = 58,
         MapGroup = 59,
@@ -88,8 +92,6 @@ namespace CentralServer
         RecordingScheduleItem = 80,
         RecordingStorage = 81,
         RecordingStreamStatus = 82,
-        /// <summary>The same kind as LayoutTemplate (the console's editor list names it so, its tables LayoutTemplate).</summary>
-        RecordingTemplate = LayoutTemplate,
         Relation = 84,
         ReplayStream = 85,
         ReplicationChannel = 86,

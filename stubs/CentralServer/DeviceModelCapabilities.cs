@@ -1,4 +1,7 @@
 // Stand-in for the central server client library's DeviceModelCapabilities: what a device model can do (flags).
+// Two capabilities are named two ways each: a device reached at a host and port (the devices table reads IpAddress,
+// the channels table NetworkAddress) and one configured in a browser (the device's network page reads
+// HttpConfiguration, the channel's configuration page SupportsHttpConfig); each is one flag.
 using System;
 
 namespace CentralServer
@@ -26,14 +29,14 @@ namespace CentralServer
         IsVirtual = 0x10000,
         MicroBridge = 0x20000,
         Network = 0x40000,
-        NetworkAddress = 0x80000,
+        NetworkAddress = IpAddress,
         NetworkUtility = 0x100000,
         OfflineFallback = 0x200000,
         Printer = 0x400000,
         RequireHostParentOrNoParent = 0x800000,
         RunsReplication = 0x1000000,
         StreamingSupported = 0x2000000,
-        SupportsHttpConfig = 0x4000000,
+        SupportsHttpConfig = HttpConfiguration,
         Virtual = 0x8000000,
         WithoutSoftwareMotionDetector = 0x10000000,
     }

@@ -289,7 +289,7 @@ namespace CYNOTECConsole.Tests
                     var upgrade = dialog.Controls[0] as Garvanex.Shell.Views.MainView.SystemUpgrade.SystemUpgradeView;
                     if (upgrade != null)
                     {
-                        // The file locations page (its Edit is offered only on a central-server product, which the stand-in is not).
+                        // The file locations page.
                         ((Garvanex.Shell.Views.MultiPageDialogViewModel)((IDialogView)upgrade).DialogViewModel).MultiPageViewModel.ActiveItemIndex = 1;
                         Application.DoEvents();
                         found.AddRange(LayoutCheck.Faults(dialog));

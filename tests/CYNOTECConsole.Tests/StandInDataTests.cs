@@ -53,7 +53,7 @@ namespace CYNOTECConsole.Tests
             Assert.Equal(0, Utils.UpdateObjects(request).ErrorCode);
         }
 
-        private static void InSession(System.Action test)
+        internal static void InSession(System.Action test)
         {
             using (new ConsoleUi())
             using (new StandInServer())
@@ -72,7 +72,7 @@ namespace CYNOTECConsole.Tests
             }
         }
 
-        private static void PumpUntil(Func<bool> done, string what)
+        internal static void PumpUntil(Func<bool> done, string what)
         {
             var clock = Stopwatch.StartNew();
             while (!done())
@@ -88,7 +88,7 @@ namespace CYNOTECConsole.Tests
         /// Runs open (which shows the console's dialogs); each dialog, once shown, gets the next action. A dialog
         /// still open after 30 s is closed and the test fails.
         /// </summary>
-        private static void WithDialogs(System.Action open, params Action<Form>[] inDialogs)
+        internal static void WithDialogs(System.Action open, params Action<Form>[] inDialogs)
         {
             var next = 0;
             var ran = 0;
@@ -137,13 +137,13 @@ namespace CYNOTECConsole.Tests
             Assert.Equal(inDialogs.Length, ran);
         }
 
-        private static GarvanexObjectViewModel Editor(Form form)
+        internal static GarvanexObjectViewModel Editor(Form form)
         {
             return (GarvanexObjectViewModel)((GarvanexObjectView)((ViewDialog)form).Control).ViewModel;
         }
 
         /// <summary>The resource picker the console opens (Utils.SelectAddableResource): picks the resource with that id.</summary>
-        private static Action<Form> Pick(int id)
+        internal static Action<Form> Pick(int id)
         {
             return form =>
             {
@@ -153,7 +153,7 @@ namespace CYNOTECConsole.Tests
             };
         }
 
-        private static IEnumerable<T> Rows<T>(Control view)
+        internal static IEnumerable<T> Rows<T>(Control view)
         {
             var grid = (GridView)TableViewTests.FindAll<GarvanexGridControl>(view).First().MainView;
             return Enumerable.Range(0, grid.RowCount).Select(i => grid.GetRow(grid.GetVisibleRowHandle(i))).OfType<T>();

@@ -462,6 +462,7 @@ namespace Garvanex.Shell.Data
                     {ActionTypes.CloseDoor, new List<ResourceType> {ResourceType.Server}},
                     {ActionTypes.ToggleRelay, new List<ResourceType> {ResourceType.Server}},
                     {ActionTypes.SnmpSet, new List<ResourceType> {ResourceType.Server}},
+                    {ActionTypes.ControlDigitalOutput, new List<ResourceType> {ResourceType.DeviceChannel}},
                 };
 
         /// <summary>
