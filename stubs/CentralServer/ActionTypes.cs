@@ -1,6 +1,8 @@
 // Stand-in for the central server client library's ActionTypes: the kinds of actions an event-action rule can run.
 // The PTZ-preset action is named three ways (the action editor, its page, its target table
-// ServerModelHelpers.ActionTypeMap): one value. So is the digital-output action (the editor's and its page's name).
+// ServerModelHelpers.ActionTypeMap): one value. So are the other actions the editor (ActionViewModel) and the page
+// (the kind its constructor passes, which it saves) name differently: digital output, bookmark, external service,
+// highlight on map, popup object, send event to client.
 namespace CentralServer
 {
     public enum ActionTypes
@@ -14,32 +16,32 @@ namespace CentralServer
         CameraRecord = 5,
         CloseDoor = 6,
         CloseRelay = 7,
-        CodeExternalService = 8,
-        CodeSendEventToClient = 9,
         ControlDigitalOutput = 10,
         DigitalOutputControl = ControlDigitalOutput,
         CreateBookmark = 11,
-        CreateDocumentBookmarkAuto = 12,
-        CynotecPopupObject = 13,
+        CreateDocumentBookmarkAuto = CreateBookmark,
         DisplayOnVideowall = 15,
         Email = 16,
         ExternalService = 17,
+        CodeExternalService = ExternalService,
         FireUserEvent = 18,
         FreezeMotion = 19,
         GenerateEvent = 20,
         HighlightOnMap = 21,
-        HightlightOnMap = 22,
+        HightlightOnMap = HighlightOnMap,
         MovePtz = 23,
         OpenDoor = 25,
         OpenRelay = 26,
         PlayRepeatedSound = 27,
         PlaySound = 28,
         PopupObject = 29,
+        CynotecPopupObject = PopupObject,
         ResumeActive = 30,
         ResumeMotion = 31,
         RunProgram = 32,
         SendEmail = 33,
         SendEmailWithSnapshot = 34,
+        CodeSendEventToClient = SendEventToClient,
         SendEventToClient = 35,
         SendHttpRequest = 36,
         SendMail = 37,

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using CentralServer;
@@ -50,6 +51,35 @@ namespace CYNOTECConsole.Tests
                 var stored = Stored<CentralServer.Action>(CSObjectTypes.Action).Single();
                 Assert.Equal(ActionTypes.ControlDigitalOutput, stored.ActionType);
                 Assert.Equal(200, stored.TargetId);
+            });
+        }
+
+        /// <summary>An action stored by its page (under the kind the page saves) opens in the action editor on that page.</summary>
+        [Fact]
+        public void AnActionOpensOnThePageThatSavedIt()
+        {
+            var pages = new Dictionary<ActionTypes, PageViewType>
+            {
+                { ActionTypes.DigitalOutputControl, PageViewType.ControlDigitalOutputAction },
+                { ActionTypes.CreateDocumentBookmarkAuto, PageViewType.CreateBookmarkAction },
+                { ActionTypes.HightlightOnMap, PageViewType.HighlightOnMapAction },
+                { ActionTypes.CynotecPopupObject, PageViewType.PopupObjectAction },
+                { ActionTypes.CodeSendEventToClient, PageViewType.SendEventToClientAction },
+            };
+            InSession(() =>
+            {
+                var opened = new List<PageViewType>();
+                foreach (var kind in pages.Keys)
+                {
+                    Create(new CentralServer.Action { Id = -1, Title = kind.ToString(), ActionType = kind });
+                    var action = Stored<CentralServer.Action>(CSObjectTypes.Action).Single(x => x.Title == kind.ToString());
+                    WithDialogs(() => action.EditCSObject(), form =>
+                    {
+                        opened.Add(Editor(form).ActiveViewType);
+                        Editor(form).CancelCommand.Execute(null);
+                    });
+                }
+                Assert.Equal(pages.Values, opened);
             });
         }
 

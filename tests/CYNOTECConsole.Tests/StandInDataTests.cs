@@ -46,7 +46,7 @@ namespace CYNOTECConsole.Tests
     public class StandInDataTests
     {
         /// <summary>Stores a new object on the server as the console's editors do (Utils.UpdateObjects).</summary>
-        private static void Create(ICSObject csObject)
+        internal static void Create(ICSObject csObject)
         {
             var request = new UpdateRequest();
             request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Create, csObject));
