@@ -15,6 +15,8 @@ namespace Garvanex.Controls.UserControls
         private readonly LabelControl _description;
         private Control _editor;
         private Size _editMaximumSize;
+        private bool _isCaptionVisible = true;
+        private bool _isDescriptionVisible;
 
         public GarvanexEditBox()
         {
@@ -22,6 +24,9 @@ namespace Garvanex.Controls.UserControls
             _description = new LabelControl { Dock = DockStyle.Top, AutoSizeMode = LabelAutoSizeMode.Vertical, Visible = false };
             Controls.Add(_description);
             Controls.Add(_caption);
+            // The box is as tall as its parts, also when a caption or description set later wraps to more lines.
+            _caption.SizeChanged += (s, e) => UpdateHeight();
+            _description.SizeChanged += (s, e) => UpdateHeight();
             Appearance = new AppearanceObject();
             Appearance.Changed += (s, e) =>
             {
@@ -66,15 +71,15 @@ namespace Garvanex.Controls.UserControls
         [DefaultValue(true)]
         public bool IsCaptionVisible
         {
-            get { return _caption.Visible; }
-            set { _caption.Visible = value; UpdateHeight(); }
+            get { return _isCaptionVisible; }
+            set { _isCaptionVisible = _caption.Visible = value; UpdateHeight(); }
         }
 
         [DefaultValue(false)]
         public bool IsDescriptionVisible
         {
-            get { return _description.Visible; }
-            set { _description.Visible = value; UpdateHeight(); }
+            get { return _isDescriptionVisible; }
+            set { _isDescriptionVisible = _description.Visible = value; UpdateHeight(); }
         }
 
         /// <summary>The editor's largest size; an empty dimension does not limit it.</summary>
@@ -93,6 +98,7 @@ namespace Garvanex.Controls.UserControls
         {
             _editor = editor;
             editor.Dock = DockStyle.Top;
+            editor.SizeChanged += (s, e) => UpdateHeight();
             Controls.Add(editor);
             Controls.SetChildIndex(_description, 0);
             Controls.SetChildIndex(editor, 1);
@@ -100,12 +106,16 @@ namespace Garvanex.Controls.UserControls
             UpdateHeight();
         }
 
+        /// <summary>
+        /// The parts shown count by their own settings (a part's Visible also reads false while the box's page is
+        /// hidden).
+        /// </summary>
         private void UpdateHeight()
         {
             var height = Padding.Vertical;
-            foreach (Control control in Controls)
-                if (control.Visible || !IsHandleCreated && (control == _caption || control == _editor))
-                    height += control.Height;
+            if (_isCaptionVisible) height += _caption.Height;
+            if (_editor != null) height += _editor.Height;
+            if (_isDescriptionVisible) height += _description.Height;
             Height = height;
         }
     }
