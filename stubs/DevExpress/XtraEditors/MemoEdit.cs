@@ -40,6 +40,13 @@ namespace DevExpress.XtraEditors {
 			return lines * Font.Height + 8;
 		}
 
+		protected override void OnSizeChanged(System.EventArgs e) {
+			base.OnSizeChanged(e);
+			// Mono's multi-line text box goes back to the last height set on it when its window is made
+			// (a docked fill does not count), so it is given the height it fills.
+			if (MaskBox != null) MaskBox.Height = ClientSize.Height;
+		}
+
 		protected override void ApplyProperties() {
 			base.ApplyProperties();
 			if (MaskBox == null) return;
