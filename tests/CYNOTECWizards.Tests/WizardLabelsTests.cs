@@ -28,7 +28,7 @@ namespace CYNOTECWizards.Tests
         /// page each of <paramref name="steps"/> brings up, then closes the window. Messages it would show are
         /// answered No and counted as faults; its progress windows are shown.
         /// </summary>
-        private static List<string> FaultsOfPages(string[] args, params Action<Control>[] steps)
+        internal static List<string> FaultsOfPages(string[] args, params Action<Control>[] steps)
         {
             var faults = new List<string>();
             EventHandler<DialogUtils.DialogShowingEventArgs> answer = (s, e) =>
@@ -118,7 +118,7 @@ namespace CYNOTECWizards.Tests
             return Regex.Replace(text.Trim('_', ' ', ':', '.'), "(?<=[a-z])(?=[A-Z])", " ").ToLowerInvariant();
         }
 
-        private static void AssertNone(List<string> faults)
+        internal static void AssertNone(List<string> faults)
         {
             Assert.True(faults.Count == 0, string.Join(Environment.NewLine, faults));
         }

@@ -17,6 +17,7 @@ namespace DevExpress.XtraEditors {
 		private StyleController _styleController;
 		private Timer _bufferTimer;
 		private string _errorText = string.Empty;
+		private PictureBox _errorIcon;
 		private bool _updating;
 
 		/// <summary>The designer brackets its settings with these; the stand-in has nothing to defer.</summary>
@@ -63,10 +64,22 @@ namespace DevExpress.XtraEditors {
 			set { _properties.ReadOnly = value; }
 		}
 
+		/// <summary>While set, an error icon at the editor's left edge tells it (as its tooltip); the editor keeps its size.</summary>
 		public string ErrorText {
 			get { return _errorText; }
-			set { _errorText = value ?? string.Empty; }
+			set {
+				_errorText = value ?? string.Empty;
+				if (_errorIcon == null && _errorText.Length > 0) {
+					_errorIcon = new PictureBox { Dock = DockStyle.Left, Width = 16, SizeMode = PictureBoxSizeMode.Zoom, Image = SystemIcons.Error.ToBitmap() };
+					Controls.Add(_errorIcon);
+				}
+				if (_errorIcon == null) return;
+				_errorIcon.Visible = _errorText.Length > 0;
+				ErrorToolTip.SetToolTip(_errorIcon, _errorText);
+			}
 		}
+
+		private static readonly ToolTip ErrorToolTip = new ToolTip { ShowAlways = true };
 
 		public StyleController StyleController {
 			get { return _styleController; }

@@ -1,6 +1,6 @@
 // Stand-in for the DevExpress type DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider (DevExpress WinForms is not served by any registry).
-// Shows an error icon with its text beside an editor (on the WinForms ErrorProvider); errors set here are also
-// written to the editor's ErrorText.
+// Shows an error icon with its text: an editor's error goes to its ErrorText (the editor shows the icon inside
+// itself, so its layout stays as it is), another control's to the WinForms ErrorProvider.
 
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -42,9 +42,10 @@ namespace DevExpress.XtraEditors.DXErrorProvider {
 			} else {
 				_errors[control] = new ErrorInfo(errorText, errorType);
 			}
-			_errorProvider.SetError(control, errorText);
+			// An editor shows its error itself; other controls get the WinForms error icon.
 			var edit = control as BaseEdit;
 			if (edit != null) edit.ErrorText = errorText;
+			else _errorProvider.SetError(control, errorText);
 		}
 
 		public string GetError(Control control) {
