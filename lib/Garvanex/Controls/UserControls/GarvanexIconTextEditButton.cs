@@ -40,6 +40,17 @@ namespace Garvanex.Controls.UserControls
             set { SimpleButton.Visible = value; }
         }
 
+        /// <summary>
+        /// Lays out again when following the editor's height resized this control during its layout (the parent's
+        /// layout that then ran inside it could not lay this control out anew, so the button kept the old width).
+        /// </summary>
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            var size = Size;
+            base.OnLayout(e);
+            if (Size != size) base.OnLayout(e);
+        }
+
         public override Size GetPreferredSize(Size proposedSize)
         {
             return new Size(proposedSize.Width > 0 ? proposedSize.Width : Width, IconTextEdit.Height);
