@@ -8,7 +8,7 @@ namespace Garvanex.Infrastructure.Bindings
     /// <summary>
     /// A window that hosts one view. When the view is an IDialogView the window follows its view
     /// model: the caption is the window title, the view model's Close closes the window (its
-    /// result becomes Result and DialogResult), and closing the window by its close box asks the
+    /// result becomes Result and DialogResult), and closing the window by its close box (or Escape) asks the
     /// view model first (Close(false), which a Closing handler may refuse). A view that is an
     /// IInitializeView chooses the first size.
     /// </summary>
@@ -200,6 +200,17 @@ namespace Garvanex.Infrastructure.Bindings
             _shown = true;
             base.OnShown(e);
             if (_closeWhenShown) Close();
+        }
+
+        /// <summary>
+        /// Escape presses the view's cancel button; a view without one is closed as by the close box (which the view
+        /// model, or a dialog without a close box, may refuse).
+        /// </summary>
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            if (keyData != Keys.Escape || CancelButton != null) return base.ProcessDialogKey(keyData);
+            Close();
+            return true;
         }
 
         protected override void OnFormClosing(FormClosingEventArgs e)
