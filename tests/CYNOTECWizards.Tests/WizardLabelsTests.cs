@@ -104,7 +104,7 @@ namespace CYNOTECWizards.Tests
         }
 
         /// <summary>Runs the window's posted work until <paramref name="done"/> holds; throws after 20 s.</summary>
-        private static void Until(Func<bool> done)
+        internal static void Until(Func<bool> done)
         {
             for (var end = DateTime.UtcNow.AddSeconds(20); !done(); System.Threading.Thread.Sleep(10))
             {

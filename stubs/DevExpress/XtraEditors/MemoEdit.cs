@@ -32,6 +32,12 @@ namespace DevExpress.XtraEditors {
 			box.AcceptsReturn = true;
 			box.ScrollBars = ScrollBars.Vertical;
 			box.WordWrap = true;
+			// Mono's multi-line text box wraps its lines too narrow when its window is made: they are wrapped anew.
+			box.HandleCreated += (s, e) => {
+				if (!box.WordWrap) return;
+				box.WordWrap = false;
+				box.WordWrap = true;
+			};
 			return box;
 		}
 
