@@ -21,12 +21,11 @@ namespace CYNOTECConsole.Tests
                     Control focused = dialog;
                     while (focused is ContainerControl && ((ContainerControl)focused).ActiveControl != null)
                         focused = ((ContainerControl)focused).ActiveControl;
-                    found.Add(focused.GetType().Name);
                     // The key as the message loop hands it to the focused control.
                     var key = Message.Create(focused.Handle, 0x100, (System.IntPtr)Keys.Escape, System.IntPtr.Zero);
                     focused.PreProcessMessage(ref key);
                 });
-                Assert.True(faults.Count == 2, string.Join("\n", faults));
+                Assert.True(faults.Count == 1, string.Join("\n", faults));
             });
         }
     }

@@ -8,9 +8,9 @@ namespace Garvanex.Infrastructure.Bindings
     /// <summary>
     /// A window that hosts one view. When the view is an IDialogView the window follows its view
     /// model: the caption is the window title, the view model's Close closes the window (its
-    /// result becomes Result and DialogResult), and closing the window by its close box (or Escape) asks the
-    /// view model first (Close(false), which a Closing handler may refuse). A view that is an
-    /// IInitializeView chooses the first size.
+    /// result becomes Result and DialogResult), and closing the window by its close box (or by
+    /// Escape) asks the view model first (Close(false), which a Closing handler may refuse). A
+    /// view that is an IInitializeView chooses the first size.
     /// </summary>
     public class ViewDialog : Form
     {
