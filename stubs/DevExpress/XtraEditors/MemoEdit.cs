@@ -32,12 +32,25 @@ namespace DevExpress.XtraEditors {
 			box.AcceptsReturn = true;
 			box.ScrollBars = ScrollBars.Vertical;
 			box.WordWrap = true;
+			// Mono's multi-line text box wraps its lines too narrow when its window is made: they are wrapped anew.
+			box.HandleCreated += (s, e) => {
+				if (!box.WordWrap) return;
+				box.WordWrap = false;
+				box.WordWrap = true;
+			};
 			return box;
 		}
 
 		protected override int GetAutoHeight() {
 			var lines = Properties.LinesCount > 0 ? Properties.LinesCount : Properties.PreferredHeightLinesCount > 0 ? Properties.PreferredHeightLinesCount : 1;
 			return lines * Font.Height + 8;
+		}
+
+		protected override void OnSizeChanged(System.EventArgs e) {
+			base.OnSizeChanged(e);
+			// Mono's multi-line text box goes back to the last height set on it when its window is made
+			// (a docked fill does not count), so it is given the height it fills.
+			if (MaskBox != null) MaskBox.Height = ClientSize.Height;
 		}
 
 		protected override void ApplyProperties() {
