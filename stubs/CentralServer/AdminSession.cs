@@ -549,8 +549,7 @@ namespace CentralServer
 
         public NetworkDevicesSearch CreateNetworkDevicesSearch()
         {
-            var store = Store;
-            return new NetworkDevicesSearch();
+            return new NetworkDevicesSearch(Store.DeviceModels);
         }
 
         public NetworkServerSearch CreateNetworkServerSearch()

@@ -1,6 +1,7 @@
 // Stand-in for the central server client library's NetworkDevicesSearch: the server scans address ranges
-// for devices answering on the given ports (a TCP connect per address and port). It cannot tell a
-// device's model, so found devices carry no models.
+// for devices answering on the given ports (a TCP connect per address and port). A device that answers an
+// HTTP request on its port with a page naming one of the server's device models (its title) is found as
+// that model, and a vendor the page names is reported as the device's vendor; other devices carry no model.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,8 +15,14 @@ namespace CentralServer
     public class NetworkDevicesSearch : IDisposable
     {
         const int MaxAddresses = 1024;
+        readonly IList<DeviceModel> _models;
         INetworkDevicesSearchHandler _handler;
         CancellationTokenSource _cancel;
+
+        public NetworkDevicesSearch(IList<DeviceModel> models)
+        {
+            _models = models;
+        }
 
         /// <summary>The server machine's network adapters (their subnets can be scanned).</summary>
         public List<NetworkAdapterInformation> GetNetworkAdapters()
@@ -63,12 +70,12 @@ namespace CentralServer
                 {
                     var open = ports.Where(port => Answers(addresses[i], port)).ToList();
                     if (open.Count > 0)
-                        found.Add(new NetworkDevicesSearchDevice
+                        found.Add(Recognise(new NetworkDevicesSearchDevice
                         {
                             Address = addresses[i].ToString(),
                             HardwareId = addresses[i].ToString(),
                             Description = string.Join(", ", open.Select(x => "port " + x))
-                        });
+                        }, addresses[i], open));
                     var handler = _handler;
                     if (handler != null && !token.IsCancellationRequested)
                     {
@@ -84,6 +91,52 @@ namespace CentralServer
             var complete = _handler;
             if (complete != null && !token.IsCancellationRequested)
                 complete.OnComplete(error, found);
+        }
+
+        /// <summary>Adds the models (with the port and channels) and vendors the device's HTTP answers name.</summary>
+        NetworkDevicesSearchDevice Recognise(NetworkDevicesSearchDevice device, IPAddress address, List<int> ports)
+        {
+            foreach (var port in ports)
+            {
+                var answer = HttpAnswer(address, port);
+                foreach (var model in _models.Where(x => answer.IndexOf(x.Title, StringComparison.OrdinalIgnoreCase) >= 0))
+                    device.Models.Add(new NetworkDevicesSearchDeviceModel
+                    {
+                        Model = model.DriverData,
+                        Name = model.Title,
+                        Ports = { port },
+                        Channels = Enumerable.Range(0, model.ChannelCount).Select(x => new NetworkDevicesSearchDeviceChannel { Index = x, IndexData = string.Empty, Title = model.Title }).ToList()
+                    });
+                device.Vendors.AddRange(_models.Select(x => x.Vendor).Distinct()
+                    .Where(x => !device.Vendors.Contains(x) && answer.IndexOf(x, StringComparison.OrdinalIgnoreCase) >= 0));
+            }
+            return device;
+        }
+
+        /// <summary>The first 4 KB of the answer to an HTTP request for "/" (empty when there is none).</summary>
+        static string HttpAnswer(IPAddress address, int port)
+        {
+            try
+            {
+                using (var client = new TcpClient(address.AddressFamily))
+                {
+                    if (!client.ConnectAsync(address, port).Wait(300))
+                        return string.Empty;
+                    var stream = client.GetStream();
+                    stream.ReadTimeout = 1000;
+                    var request = System.Text.Encoding.ASCII.GetBytes("GET / HTTP/1.0\r\nHost: " + address + "\r\n\r\n");
+                    stream.Write(request, 0, request.Length);
+                    var buffer = new byte[4096];
+                    int length = 0, read;
+                    while (length < buffer.Length && (read = stream.Read(buffer, length, buffer.Length - length)) > 0)
+                        length += read;
+                    return System.Text.Encoding.UTF8.GetString(buffer, 0, length);
+                }
+            }
+            catch (Exception ex) when (ex is AggregateException || ex is SocketException || ex is System.IO.IOException)
+            {
+                return string.Empty;
+            }
         }
 
         static bool Answers(IPAddress address, int port)

@@ -10,13 +10,15 @@ namespace Garvanex.Controls.Helpers
     /// <summary>
     /// Makes a set of check boxes act as radio buttons over one value: each box stands for a
     /// value, checking a box sets Value to its value and clears the others, and setting Value
-    /// checks the matching box. A box cannot be cleared by clicking it; a value no box stands for
-    /// clears them all.
+    /// checks the first box standing for it. A box cannot be cleared by clicking it; a value no box
+    /// stands for clears them all. Boxes added without a value are plain radio choices: only the
+    /// one checked last stays checked.
     /// </summary>
     public class CheckEditGroup<T> : INotifyPropertyChanged, IEnumerable<KeyValuePair<CheckEdit, T>>
     {
         private readonly List<KeyValuePair<CheckEdit, T>> _items = new List<KeyValuePair<CheckEdit, T>>();
         private T _value;
+        private CheckEdit _chosen;
         private bool _updating;
 
         public event PropertyChangedEventHandler PropertyChanged;
@@ -28,6 +30,7 @@ namespace Garvanex.Controls.Helpers
             {
                 var changed = !EqualityComparer<T>.Default.Equals(_value, value);
                 _value = value;
+                _chosen = _items.Where(x => EqualityComparer<T>.Default.Equals(x.Value, value)).Select(x => x.Key).FirstOrDefault();
                 UpdateChecks();
                 if (changed) OnPropertyChanged("Value");
             }
@@ -43,6 +46,8 @@ namespace Garvanex.Controls.Helpers
         {
             if (checkEdit == null) throw new ArgumentNullException("checkEdit");
             _items.Add(new KeyValuePair<CheckEdit, T>(checkEdit, value));
+            if (_chosen == null && EqualityComparer<T>.Default.Equals(value, _value))
+                _chosen = checkEdit;
             checkEdit.CheckedChanged += CheckEdit_CheckedChanged;
             UpdateChecks();
         }
@@ -54,9 +59,13 @@ namespace Garvanex.Controls.Helpers
             var item = _items.First(x => x.Key == checkEdit);
             if (checkEdit.Checked)
             {
-                Value = item.Value;
+                var changed = !EqualityComparer<T>.Default.Equals(_value, item.Value);
+                _value = item.Value;
+                _chosen = checkEdit;
+                UpdateChecks();
+                if (changed) OnPropertyChanged("Value");
             }
-            else if (EqualityComparer<T>.Default.Equals(_value, item.Value))
+            else if (checkEdit == _chosen)
             {
                 // The chosen box stays checked: a choice is changed by checking another box.
                 UpdateChecks();
@@ -69,7 +78,7 @@ namespace Garvanex.Controls.Helpers
             try
             {
                 foreach (var item in _items)
-                    item.Key.Checked = EqualityComparer<T>.Default.Equals(item.Value, _value);
+                    item.Key.Checked = item.Key == _chosen;
             }
             finally
             {

@@ -213,14 +213,35 @@ namespace Garvanex.Controls.Grids.Heplers
             return binder != null ? binder.GridColumn : GridView.Columns.ColumnByFieldName(fieldName);
         }
 
-        /// <summary>A narrow, editable check-box column (selecting rows by a bool property); not searched.</summary>
+        /// <summary>
+        /// A narrow, editable check-box column (selecting rows by a bool property); not searched. In a view made
+        /// read-only (Readonly(), which edits no cell) the box still ticks: a click on its cell or Space on the
+        /// focused row turns the value over.
+        /// </summary>
         public GridColumnBinder NewCheckedColumn<T, TValue>(Expression<Func<T, TValue>> expression)
         {
             var binder = CreateColumn(GridColumnType.BooleanCheckbox, string.Empty, 30, expression);
-            binder.GridColumn.ColumnEdit = new RepositoryItemCheckEdit();
-            binder.GridColumn.OptionsColumn.AllowEdit = true;
-            binder.GridColumn.OptionsColumn.ReadOnly = false;
+            var column = binder.GridColumn;
+            column.ColumnEdit = new RepositoryItemCheckEdit();
+            column.OptionsColumn.AllowEdit = true;
+            column.OptionsColumn.ReadOnly = false;
+            GridView.RowClick += (s, e) =>
+            {
+                if (e.Button == System.Windows.Forms.MouseButtons.Left && e.HitInfo.Column == column) ToggleCheck(column, e.RowHandle);
+            };
+            GridView.KeyDown += (s, e) =>
+            {
+                if (e.KeyCode == System.Windows.Forms.Keys.Space && ToggleCheck(column, GridView.FocusedRowHandle)) e.Handled = true;
+            };
             return binder.SetFixedWidth().Search(false);
+        }
+
+        private bool ToggleCheck(GridColumn column, int rowHandle)
+        {
+            if (GridView.OptionsBehavior.Editable && !GridView.OptionsBehavior.ReadOnly || !GridView.IsDataRow(rowHandle))
+                return false;
+            GridView.SetRowCellValue(rowHandle, column, !Equals(GridView.GetRowCellValue(rowHandle, column), true));
+            return true;
         }
 
         /// <summary>Rows show when this rule says so (the search words are not applied).</summary>

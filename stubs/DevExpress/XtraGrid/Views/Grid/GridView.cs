@@ -491,7 +491,12 @@ namespace DevExpress.XtraGrid.Views.Grid {
 			}
 			var handler = CustomDrawCell;
 			var column = ColumnAt(e.ColumnIndex);
-			if (handler == null || column == null || !IsDataRow(handle)) return;
+			if (column == null || !IsDataRow(handle)) return;
+			// A row item reporting errors (IDXDataErrorInfo) shows each column's error as an error or warning icon in the cell.
+			var item = GetRow(handle) as DevExpress.XtraEditors.DXErrorProvider.IDXDataErrorInfo;
+			var error = new DevExpress.XtraEditors.DXErrorProvider.ErrorInfo();
+			if (item != null) item.GetPropertyError(column.FieldName, error);
+			if (handler == null && string.IsNullOrEmpty(error.ErrorText)) return;
 			var appearance = new AppearanceObject { BackColor = e.CellStyle.BackColor, ForeColor = e.CellStyle.ForeColor, Font = e.CellStyle.Font };
 			var displayText = Convert.ToString(e.FormattedValue);
 			var value = GetRowCellValue(handle, column);
@@ -499,7 +504,7 @@ namespace DevExpress.XtraGrid.Views.Grid {
 			var args = new RowCellCustomDrawEventArgs(e.Graphics, e.CellBounds, appearance, handle, column, value, displayText, cell);
 			var selected = (e.State & DataGridViewElementStates.Selected) != 0;
 			e.PaintBackground(e.ClipBounds, selected);
-			handler(this, args);
+			if (handler != null) handler(this, args);
 			if (!args.Handled) {
 				if (column.ColumnEdit is BaseRepositoryItemCheckEdit && cell.ViewInfo.State == ObjectState.Disabled) {
 					var size = CheckBoxRenderer.GetGlyphSize(e.Graphics, System.Windows.Forms.VisualStyles.CheckBoxState.CheckedDisabled);
@@ -513,6 +518,10 @@ namespace DevExpress.XtraGrid.Views.Grid {
 				} else {
 					e.PaintContent(e.ClipBounds);
 				}
+			}
+			if (!string.IsNullOrEmpty(error.ErrorText)) {
+				var icon = error.ErrorType == DevExpress.XtraEditors.DXErrorProvider.ErrorType.Warning ? SystemIcons.Warning : SystemIcons.Error;
+				e.Graphics.DrawIcon(icon, new Rectangle(e.CellBounds.Right - 18, e.CellBounds.Top + (e.CellBounds.Height - 16) / 2, 16, 16));
 			}
 			e.Handled = true;
 		}
