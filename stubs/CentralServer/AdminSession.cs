@@ -102,7 +102,8 @@ namespace CentralServer
         }
 
         /// <summary>
-        /// The verbs a recipient type may hold on a resource type. Null (or Undefined) on one side
+        /// The verbs a recipient type may hold on a resource type, one Verb a verb (the console offers each as one
+        /// permission). Null (or Undefined, All, Any) on one side
         /// lists every type on that side with verbs.
         /// </summary>
         public List<Verb> GetVerbs(ResourceType from, ResourceType to)
@@ -110,13 +111,15 @@ namespace CentralServer
             var store = Store;
             return Verb.Table
                 .Where(x => (IsAnySide(from) || x.From == from) && (IsAnySide(to) || x.To == to))
-                .Select(x => new Verb { From = x.From, To = x.To, AllowedVerb = x.AllowedVerb })
+                .SelectMany(x => Enum.GetValues(typeof(Verbs)).Cast<Verbs>()
+                    .Where(v => v != Verbs.None && x.AllowedVerb.HasFlag(v))
+                    .Select(v => new Verb { From = x.From, To = x.To, AllowedVerb = v }))
                 .ToList();
         }
 
         static bool IsAnySide(ResourceType type)
         {
-            return type == ResourceType.Null || type == ResourceType.Undefined || type == ResourceType.All || (int)type == -1;
+            return type == ResourceType.Null || type == ResourceType.Undefined || type == ResourceType.All || type == ResourceType.Any || (int)type == -1;
         }
 
         public IList<DeviceModel> GetDeviceModels()

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Linq;
 using CentralServer;
 
@@ -7,7 +8,9 @@ namespace Garvanex.Data.Local
 {
     /// <summary>
     /// Objects a wizard or editor works on locally before they are sent in one update request: one row
-    /// collection per object type, keyed by the model type.
+    /// collection per object type, keyed by the model type. Resources lists the resource table: besides the
+    /// rows loaded into it, a new resource object added to its own collection (a group or user made in a
+    /// wizard) is listed there until it is removed, so other pages can pick it (Resource rows are never sent).
     /// </summary>
     public class CsObjectDataSet
     {
@@ -26,6 +29,22 @@ namespace Garvanex.Data.Local
             Resources = Add<Resource>();
             Permissions = Add<Permission>();
             Relations = Add<Relation>();
+            foreach (var collection in _collections.Values.Where(x => x != Resources && typeof(IResource).IsAssignableFrom(x.ObjectType)))
+                ((INotifyCollectionChanged)collection).CollectionChanged += ResourceObjects_CollectionChanged;
+        }
+
+        private void ResourceObjects_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            foreach (ICsObjectRow row in e.OldItems ?? new ICsObjectRow[0])
+            {
+                foreach (var listed in Resources.Where(x => x.CsObject.Id == row.CsObject.Id).ToList())
+                    Resources.Remove(listed);
+            }
+            foreach (ICsObjectRow row in e.NewItems ?? new ICsObjectRow[0])
+            {
+                if (row.CsObject.IsNew())
+                    Resources.Add(new CsObjectRow<Resource>(new Resource((IResource)row.CsObject)));
+            }
         }
 
         public IDictionary<Type, IRowCollection> Collections

@@ -40,7 +40,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users {
                 ExecuteRemoveCommand, CanExecuteRemoveCommand);
             RegisterCommand(removeCommand);
 
-            _resourcePredicate = ServerModelHelpers.GetMembershipFunction(CSObjectTypes.Resource);
+            _resourcePredicate = ServerModelHelpers.GetMembershipFunction(CSObjectTypes.User);
             _relationIdDelegate = r => r.ChildId;
             _relationDelegate = r => r.ParentId;
             _newRelationDelegate = (relation, current, resource) => {

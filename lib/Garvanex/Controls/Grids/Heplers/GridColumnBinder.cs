@@ -23,6 +23,9 @@ namespace Garvanex.Controls.Grids.Heplers
             ColumnType = columnType;
             _getValue = getValue;
             IsSearchable = columnType != GridColumnType.Blank;
+            // A check-box column shows its value in a check box.
+            if (columnType == GridColumnType.BooleanCheckbox && gridColumn.ColumnEdit == null)
+                gridColumn.ColumnEdit = new RepositoryItemCheckEdit();
         }
 
         public GridColumn GridColumn { get; private set; }
