@@ -1,6 +1,7 @@
 // Stand-in for the central server client library's ResourceType: the kinds of resources in the resource table.
 // Kinds that are also object kinds (CSObjectTypes) share its numbers: the console casts one to the other.
-// Two names the console uses for one kind (Channel and DeviceChannel) are one value.
+// Names the console uses for one kind are one value (Channel, MediaDevice and DeviceChannel; ArchiveMediaServer and
+// Server), declared where Mono's ToString gives the kind's own name (DeviceChannel, Server).
 namespace CentralServer
 {
     public enum ResourceType
@@ -15,7 +16,6 @@ namespace CentralServer
         Alarm = 5,
         All = 1000,
         Any = 1001,
-        ArchiveMediaServer = 203,
         Array = 1002,
         Camera = 7,
         CaseDocument = 204,
@@ -45,7 +45,6 @@ namespace CentralServer
         MailServer = 56,
         Map = 57,
         MapGroup = 59,
-        MediaDevice = 211,
         Network = 63,
         NetworkDevice = 212,
         Organization = 69,
@@ -57,6 +56,8 @@ namespace CentralServer
         Schedule = 214,
         ScriptParameter = 99,
         Server = 100,
+        ArchiveMediaServer = Server,
+        MediaDevice = DeviceChannel,
         ServerGroup = 102,
         ServerStorage = 105,
         SwitchDevice = 215,

@@ -546,6 +546,13 @@ namespace CentralServer.Hosting
                         return result;
                     }
                 }
+                // A channel runs on its device's server: one stored without a server gets its device's.
+                foreach (var channel in working.OfType<DeviceChannel>().Where(x => x.ServerId == 0))
+                {
+                    var device = working.OfType<Device>().FirstOrDefault(x => x.Id == channel.ParentId);
+                    if (device != null)
+                        channel.ServerId = device.ParentId;
+                }
                 foreach (var item in items.Where(x => !IsDelete(x.Operation)))
                 {
                     var message = CheckReferences(working, item.Object);

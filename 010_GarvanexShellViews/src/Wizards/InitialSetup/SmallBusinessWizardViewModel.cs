@@ -208,13 +208,14 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup
         /// <param name="step">Шаг мастера.</param>
         private WizardStepResult ExecuteEventsActionsStep(WizardStepViewModel step)
         {
-            // Devices, channels, resources, events, actions and existing rules are loaded so the
-            // dialog can refer to them. Only rows it adds are later inserted.
+            // Devices, channels, servers, resources, events, actions and existing rules are loaded so
+            // the dialog can refer to them. Only rows it adds are later inserted.
             var dataSet = new CsObjectDataSet();
             var data = (EntitySet)Globals.CurrentSession.DataReader.GetData(new List<CSObjectTypes>
                                                                                 {
                                                                                     CSObjectTypes.Device,
                                                                                     CSObjectTypes.Channel,
+                                                                                    CSObjectTypes.Server,
                                                                                     CSObjectTypes.Resource,
                                                                                     CSObjectTypes.Event,
                                                                                     CSObjectTypes.Action,
@@ -245,8 +246,8 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup
                 return WizardStepResult.Failed();
             }
 
-            // The configurator opens only after a good save, so it always sees the new rules. With
-            // no server row in the data set it is silently skipped.
+            // The configurator opens only after a good save, so it always sees the new rules, on the
+            // first server loaded above.
             if (dialogResult.IsOpenConfigurator)
             {
                 var server = dataSet.Servers.FirstOrDefault();
