@@ -69,7 +69,8 @@ namespace CYNOTECConsole.Tests
                             try { info = ServerModelHelpers.GetCsObjectInfo(kind); }
                             catch (KeyNotFoundException) { continue; }
                             if (info.DefaultViewType == null || ItemsOpenedFrom.ContainsKey(kind)) continue;
-                            var existing = Objects(kind).FirstOrDefault(x => x.GetType() == info.Type);
+                            // The server's built-in events and actions are not edited (their table's Edit is off).
+                            var existing = Objects(kind).FirstOrDefault(x => x.GetType() == info.Type && !((x is CentralServer.Event || x is CentralServer.Action) && ((IResource)x).IsSystemObject));
                             _editor = kind + (existing != null ? "" : " (new)");
                             try
                             {

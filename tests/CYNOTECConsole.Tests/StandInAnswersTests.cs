@@ -48,7 +48,7 @@ namespace CYNOTECConsole.Tests
                     Pick(200));
 
                 Assert.Equal(new[] { "Relay 1" }, outputs);
-                var stored = Stored<CentralServer.Action>(CSObjectTypes.Action).Single();
+                var stored = Stored<CentralServer.Action>(CSObjectTypes.Action).Single(x => !x.IsSystemObject);
                 Assert.Equal(ActionTypes.ControlDigitalOutput, stored.ActionType);
                 Assert.Equal(200, stored.TargetId);
             });

@@ -231,7 +231,7 @@ namespace CYNOTECConsole.Tests
                     Pick(200));
 
                 Assert.Equal(new[] { "Input 1", "Input 2" }, inputs);
-                var stored = Stored<CentralServer.Event>(CSObjectTypes.Event).Single();
+                var stored = Stored<CentralServer.Event>(CSObjectTypes.Event).Single(x => !x.IsSystemObject);
                 Assert.Equal(EventTypes.DigitalInputEvent, stored.EventType);
                 Assert.Equal(200, stored.SourceId);
             });
@@ -245,7 +245,7 @@ namespace CYNOTECConsole.Tests
             {
                 Create(new CentralServer.Event { Id = -1, Title = "Door input", EventType = EventTypes.DigitalInputEvent, SourceId = 200 });
                 return new EventsTableView();
-            }, (view, model) => Assert.Equal("Entrance", Rows<EventsTableItem>(view).Single().Source.Title),
+            }, (view, model) => Assert.Equal("Entrance", Rows<EventsTableItem>(view).Single(x => !x.Resource.IsSystemObject).Source.Title),
             new License { Type = LicenseTypes.Free, FeatureFlags = LicenseFeatures.EventNotificationRules });
         }
 
@@ -256,7 +256,7 @@ namespace CYNOTECConsole.Tests
             InSession(() =>
             {
                 Create(new CentralServer.Action { Id = -1, Title = "To the door", ActionType = ActionTypes.ActivatePTZPreset, TargetId = 200 });
-                var action = Stored<CentralServer.Action>(CSObjectTypes.Action).Single();
+                var action = Stored<CentralServer.Action>(CSObjectTypes.Action).Single(x => !x.IsSystemObject);
                 string[] presets = null;
                 WithDialogs(() => action.EditCSObject(), form =>
                 {
