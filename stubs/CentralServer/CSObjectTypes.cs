@@ -1,10 +1,12 @@
 // Stand-in for the central server client library's CSObjectTypes: the kinds of objects the server stores.
 // Where the console names a kind twice, the names are one value, declared in an order in which Mono's ToString
-// gives the kind's own name (the console shows it as the kind's name, e.g. in an editor's caption).
+// gives the kind's own name (the console shows it as the kind's name, e.g. in an editor's caption). The Enterprise
+// wizard's events step loads the events and actions as ObjectEvent and ObjectAction.
 namespace CentralServer
 {
     public enum CSObjectTypes
     {
+        ObjectEvent = Event,
         Undefined = 0,
         None = 1,
         Unknown = 2,
@@ -24,6 +26,7 @@ namespace CentralServer
         DataLayoutGroup = 15,
         DataSource = 16,
         DataSourceProfile = 17,
+        ObjectAction = Action,
         Device = 18,
         DeviceChannel = 19,
         DeviceChannelGroup = 20,
@@ -74,8 +77,6 @@ namespace CentralServer
         MotionSensorSettings = 62,
         Network = 63,
         NotificationConfiguration = 64,
-        ObjectAction = 65,
-        ObjectEvent = 66,
         ObjectGroup = 67,
         ObsoleteDevice = 68,
         Organization = 69,

@@ -92,6 +92,9 @@ namespace DevExpress.XtraEditors {
 			textSize = TextRenderer.MeasureText(DisplayText, font, Size.Empty, flags);
 			var size = new Size(textSize.Width + imageWidth + Padding.Horizontal, Math.Max(textSize.Height, imageHeight) + Padding.Vertical);
 			if (_autoSizeMode == LabelAutoSizeMode.Horizontal) size.Height = Height;
+			// As every control's preferred size, it keeps within the label's MaximumSize.
+			if (MaximumSize.Width > 0) size.Width = Math.Min(size.Width, MaximumSize.Width);
+			if (MaximumSize.Height > 0) size.Height = Math.Min(size.Height, MaximumSize.Height);
 			return size;
 		}
 

@@ -369,6 +369,7 @@ namespace Garvanex.Shell.Views.Wizards.EventActionRules
                                   {
                                       CSObjectTypes.Action,
                                       CSObjectTypes.ActionConfiguration,
+                                      CSObjectTypes.DeviceChannel,
                                       CSObjectTypes.Event,
                                       CSObjectTypes.EventEntry,
                                       CSObjectTypes.EventActionRule,

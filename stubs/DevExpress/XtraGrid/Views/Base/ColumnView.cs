@@ -633,7 +633,7 @@ namespace DevExpress.XtraGrid.Views.Base {
 			while (i < end) {
 				var value = GetListSourceRowCellValue(_dataRows[i], column);
 				var j = i + 1;
-				while (j < end && GroupValuesEqual(column, GetListSourceRowCellValue(_dataRows[j], column), value)) j++;
+				while (j < end && GroupValuesEqual(column, _dataRows[j], _dataRows[i])) j++;
 				var group = new GroupRow {
 					Handle = -(_groups.Count + 1),
 					Column = column,
@@ -657,9 +657,14 @@ namespace DevExpress.XtraGrid.Views.Base {
 			}
 		}
 
-		/// <summary>Whether two values of a grouped column fall into one group.</summary>
-		protected virtual bool GroupValuesEqual(GridColumn column, object value1, object value2) {
-			return Equals(value1, value2);
+		/// <summary>Whether two rows (by list-source index) fall into one group of a grouped column.</summary>
+		protected virtual bool GroupValuesEqual(GridColumn column, int listSourceRow1, int listSourceRow2) {
+			return Equals(GetListSourceRowCellValue(listSourceRow1, column), GetListSourceRowCellValue(listSourceRow2, column));
+		}
+
+		/// <summary>The data source row at a list-source index (null outside the list).</summary>
+		protected object GetListSourceRow(int listSourceRowIndex) {
+			return listSourceRowIndex >= 0 && listSourceRowIndex < _list.Count ? _list[listSourceRowIndex] : null;
 		}
 
 		private int FindGroup(GroupKey key) {

@@ -234,10 +234,12 @@ namespace DevExpress.XtraGrid.Views.Grid {
 		}
 
 		/// <summary>Whether two rows fall into one group of the column (CustomColumnGroup handlers may decide).</summary>
-		protected override bool GroupValuesEqual(GridColumn column, object value1, object value2) {
+		protected override bool GroupValuesEqual(GridColumn column, int listSourceRow1, int listSourceRow2) {
+			var value1 = GetListSourceRowCellValue(listSourceRow1, column);
+			var value2 = GetListSourceRowCellValue(listSourceRow2, column);
 			var handler = CustomColumnGroup;
 			if (handler == null) return Equals(value1, value2);
-			var e = new CustomColumnSortEventArgs(column, value1, value2, -1, -1, null, null, column.SortOrder);
+			var e = new CustomColumnSortEventArgs(column, value1, value2, listSourceRow1, listSourceRow2, GetListSourceRow(listSourceRow1), GetListSourceRow(listSourceRow2), column.SortOrder);
 			handler(this, e);
 			return e.Handled ? e.Result == 0 : Equals(value1, value2);
 		}
