@@ -389,6 +389,9 @@ namespace CentralServer
         {
             if (config == null || string.IsNullOrWhiteSpace(config.Directory) || config.Interval < 0 || config.HistoryDepth < 0)
                 throw new CSException(ServerErrors.InvalidArgument);
+            // The server plans the next backup: the first preferred time of day (UTC seconds) from now on; none while the interval is 0.
+            var next = DateTime.UtcNow.Date.AddSeconds(config.PreferredTime);
+            config.NextTime = config.Interval <= 0 ? default(DateTime) : next > DateTime.UtcNow ? next : next.AddDays(1);
             Store.SetSetting("AutoBackupConfiguration", JsonConvert.SerializeObject(config));
         }
 

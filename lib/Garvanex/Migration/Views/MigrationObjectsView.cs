@@ -65,7 +65,8 @@ namespace Garvanex.Migration.Views
         protected override void BindViewModel()
         {
             base.BindViewModel();
-            _handler.DataSource = MigrationObjectsViewModel.GridViewModel.Items;
+            _grid.DataSource = MigrationObjectsViewModel.GridViewModel.Items;
+            _handler.DataSource = MigrationObjectsViewModel.GridViewModel;
             ControlBindings.AddCommandBinding(_ok, MigrationObjectsViewModel.OkCommand);
             ControlBindings.AddCommandBinding(_cancel, MigrationObjectsViewModel.CancelCommand);
         }
@@ -73,6 +74,7 @@ namespace Garvanex.Migration.Views
         protected override void UnbindViewModel()
         {
             _handler.DataSource = null;
+            _grid.DataSource = null;
             ControlBindings.Clear();
             base.UnbindViewModel();
         }
