@@ -421,14 +421,18 @@ namespace CentralServer
             foreach (var server in store.All<Server>())
             {
                 InstallationStates state;
-                states.TryGetValue(server.Id, out state);
                 var local = server.Id == store.LocalConfig.ServerId;
+                // A reachable server without a task is free for one.
+                if (!states.TryGetValue(server.Id, out state) && local)
+                    state = InstallationStates.Free;
                 status.ServerStatuses.Add(new InstallationServerStatus
                 {
                     ObjectId = server.Id,
                     ConnectionResult = local ? 0 : ServerErrors.HostUnreachable,
                     InstalationState = state,
                     ProductVersion = local ? new Version(store.LocalConfig.ProductVersion) : null,
+                    // The local server runs on this machine, so it has the machine's architecture.
+                    ProductArchitecture = local ? (Environment.Is64BitOperatingSystem ? 64 : 32) : 0,
                 });
             }
             return status;
@@ -445,7 +449,7 @@ namespace CentralServer
             var text = store.GetSetting("InstallationStates");
             var states = text != null ? JsonConvert.DeserializeObject<Dictionary<int, InstallationStates>>(text) : new Dictionary<int, InstallationStates>();
             states[request.ObjectId] = request.Command == InstallationTaskCommands.Break || request.Command == InstallationTaskCommands.Cancel
-                ? InstallationStates.None
+                ? InstallationStates.Free
                 : InstallationStates.ProblemApplied;
             store.SetSetting("InstallationStates", JsonConvert.SerializeObject(states));
         }

@@ -176,6 +176,9 @@ namespace Garvanex.Views.Grids
                 _selectedItems = _selectedItems.Where(x => Items.Contains(x)).ToList();
                 OnSelectedItemsChanged();
             }
+            // Rows refilled in place (a timed refresh) may change what the commands allow.
+            else if (e.ListChangedType == ListChangedType.Reset)
+                UpdateState();
         }
     }
 }
