@@ -162,7 +162,7 @@ namespace CentralServer.Hosting
             lock (_sessions)
                 removed = _sessions.Remove(connection);
             if (removed)
-                _store.AddAudit(connection.UserId, "Logout " + connection.User, "AccessControl", "UserLoggedOut");
+                _store.AddAudit(connection.UserId, connection.Host, "AccessControl", "UserLoggedOut", "Logout " + connection.User);
         }
 
         /// <summary>The connections logged in to this server now.</summary>

@@ -249,8 +249,11 @@ namespace CentralServer.Hosting
 
         #region Users and passwords
 
-        /// <summary>Checks a login; answers 0, or the error code, with the user's id.</summary>
-        public int Authenticate(string userName, string password, out int userId)
+        /// <summary>
+        /// Checks a login; answers 0, or the error code, with the user's id. The journal records the client's
+        /// address (the users' journal shows it as the connection address) and what happened.
+        /// </summary>
+        public int Authenticate(string userName, string password, out int userId, string address = null)
         {
             lock (_sync)
             {
@@ -264,12 +267,12 @@ namespace CentralServer.Hosting
                     : !user.Enabled ? ServerErrors.AccountDisabled : ServerErrors.Success;
                 if (refused != ServerErrors.Success)
                 {
-                    AddAudit(user != null ? user.Id : 0, new[] { "Login refused for " + userName }, "AccessControl", "LoginFailed");
+                    AddAudit(user != null ? user.Id : 0, new[] { address }, "AccessControl", "LoginFailed", 0, "Login refused for " + userName);
                     Save();
                     return refused;
                 }
                 userId = user.Id;
-                AddAudit(userId, new[] { "Login " + user.Title }, "AccessControl", "UserLoggedIn");
+                AddAudit(userId, new[] { address }, "AccessControl", "UserLoggedIn", 0, "Login " + user.Title);
                 Save();
                 if (user.Flags.HasFlag(UserFlags.MustChangePassword))
                     return ServerErrors.PasswordChangeRequired;
@@ -604,12 +607,12 @@ namespace CentralServer.Hosting
             AddAudit(userId, text, "OperatorActions", "EventTested");
         }
 
-        public void AddAudit(int userId, string text, string eventClass, string eventType)
+        public void AddAudit(int userId, string text, string eventClass, string eventType, string objectName = null)
         {
             lock (_sync)
             {
                 ReloadIfChanged();
-                AddAudit(userId, new[] { text }, eventClass, eventType);
+                AddAudit(userId, new[] { text }, eventClass, eventType, 0, objectName);
                 Save();
             }
         }

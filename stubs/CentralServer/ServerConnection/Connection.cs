@@ -224,7 +224,7 @@ namespace CentralServer.ServerConnection
                 if (result == 0 && !server.IsRunning)
                     result = ServerErrors.ConnectionRefused;
                 if (result == 0)
-                    result = server.Store.Authenticate(User, Password, out userId);
+                    result = server.Store.Authenticate(User, Password, out userId, Host);
                 if (result == 0 || result == ServerErrors.PasswordChangeRequired)
                 {
                     // A user's own limit of simultaneous logins (-1: none) comes first, then the server-wide one.

@@ -45,7 +45,9 @@ namespace Garvanex.Infrastructure.Bindings
                 // Long details (an error's stack trace) scroll in a box, so the window and its buttons fit the screen.
                 var screen = Screen.PrimaryScreen != null ? Screen.PrimaryScreen.WorkingArea.Height : 768;
                 var room = Math.Max(100, screen - text.GetPreferredSize(Size.Empty).Height - 200);
-                if (details.GetPreferredSize(Size.Empty).Height > room)
+                // Measured as wrapped at 480 px (Mono's label counts fewer lines than it then shows).
+                var height = TextRenderer.MeasureText(Information, details.Font, new Size(480, int.MaxValue), TextFormatFlags.WordBreak).Height;
+                if (Math.Max(height, details.GetPreferredSize(Size.Empty).Height) > room)
                     details = new TextBox { Text = Information, Multiline = true, ReadOnly = true, TabStop = false, ScrollBars = ScrollBars.Vertical, Size = new Size(480, room), Margin = details.Margin };
                 layout.Controls.Add(details, 1, 1);
             }
