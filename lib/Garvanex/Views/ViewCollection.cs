@@ -101,6 +101,9 @@ namespace Garvanex.Views
                     }
                     active.Visible = true;
                     active.BringToFront();
+                    // The shown view binds (on its handle's creation) before its view model is activated, also when
+                    // the window activates its first view before it is itself shown.
+                    if (!active.IsHandleCreated) active.Handle.ToInt32();
                 }
             }
             finally
