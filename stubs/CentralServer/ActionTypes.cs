@@ -2,7 +2,10 @@
 // The PTZ-preset action is named three ways (the action editor, its page, its target table
 // ServerModelHelpers.ActionTypeMap): one value. So are the other actions the editor (ActionViewModel) and the page
 // (the kind its constructor passes, which it saves) name differently: digital output, bookmark, external service,
-// highlight on map, popup object, send event to client.
+// highlight on map, popup object, send event to client. The mail action too: the mail page saves SendMail, the quick
+// setup lists and creates its e-mail actions as Email, and ActionTypeMap gives SendEmail (SendEmailWithSnapshot for
+// mail with a snapshot) its mail-server target. Where names share a value, their order makes Mono name it as the
+// action editor does.
 namespace CentralServer
 {
     public enum ActionTypes
@@ -21,14 +24,13 @@ namespace CentralServer
         CreateBookmark = 11,
         CreateDocumentBookmarkAuto = CreateBookmark,
         DisplayOnVideowall = 15,
-        Email = 16,
         ExternalService = 17,
         CodeExternalService = ExternalService,
         FireUserEvent = 18,
         FreezeMotion = 19,
         GenerateEvent = 20,
-        HighlightOnMap = 21,
         HightlightOnMap = HighlightOnMap,
+        HighlightOnMap = 21,
         MovePtz = 23,
         OpenDoor = 25,
         OpenRelay = 26,
@@ -39,12 +41,13 @@ namespace CentralServer
         ResumeActive = 30,
         ResumeMotion = 31,
         RunProgram = 32,
-        SendEmail = 33,
-        SendEmailWithSnapshot = 34,
         CodeSendEventToClient = SendEventToClient,
         SendEventToClient = 35,
         SendHttpRequest = 36,
+        Email = SendMail,
         SendMail = 37,
+        SendEmail = SendMail,
+        SendEmailWithSnapshot = SendMailAndSnapshot,
         SendMailAndSnapshot = 38,
         SnmpSet = 39,
         SnmpTrap = 40,
