@@ -132,6 +132,8 @@ namespace Garvanex.Controls.Helpers
 
             public RepositoryItemLookUpEditManager BindLookupEditSource(IEnumerable source)
             {
+                // The sources are lookup entries: an editor given no members shows their Text and keeps their Key.
+                if (string.IsNullOrEmpty(_properties.ValueMember)) _properties.FormatForLookupEntry();
                 _properties.DataSource = source;
                 Apply();
                 return this;
