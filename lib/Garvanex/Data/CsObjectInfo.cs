@@ -38,7 +38,8 @@ namespace Garvanex.Data
 
         public string Name { get; set; }
 
-        public bool IsNewAllowed { get; set; }
+        /// <summary>Whether a picker of the kind offers to create one (the console's table turns it off for channels).</summary>
+        public bool IsNewAllowed { get; set; } = true;
 
         /// <summary>The caption of the command that creates an object of the kind ("New " and the kind's name unless set).</summary>
         public string NewItemCommandTitle
