@@ -106,6 +106,7 @@ namespace Garvanex.Shell.Views.DetailViews
                 return false;
             }
 
+            var created = CsObject.IsNew();
             var request = CreateUpdateRequest();
             var result = Common.Utils.UpdateObjects(request);
             if (result == null || result.ErrorCode != 0)
@@ -117,6 +118,13 @@ namespace Garvanex.Shell.Views.DetailViews
             if (result.Map.TryGetValue(CsObject.Id, out id))
             {
                 CsObject.Id = id;
+            }
+
+            // Created from a wizard's picker: the object joins the wizard's data set, where the picker takes it from.
+            Garvanex.Data.Local.IRowCollection rows;
+            if (created && Context != null && Context.DataSet != null && Context.DataSet.Collections.TryGetValue(typeof(T), out rows))
+            {
+                ((System.Collections.IList)rows).Add(Context.DataSet.GetNewRow((T)CsObject.Clone()));
             }
 
             OnDatabaseUpdated(request, result);
