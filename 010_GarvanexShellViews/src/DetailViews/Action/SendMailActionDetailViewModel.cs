@@ -11,7 +11,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 {
     /// <summary>
     /// ViewModel for <see cref="SendMailActionDetailView"/>: the address, subject and text of the mail, and whether a
-    /// snapshot of the target channel goes with it. The target (a channel) is optional.
+    /// snapshot goes with it. The target (the mail server that sends it) is optional.
     /// </summary>
     public class SendMailActionDetailViewModel : ActionDetailViewModel
     {
@@ -100,6 +100,12 @@ namespace Garvanex.Shell.Views.DetailViews.Action
                 _data.AttachmentMode = FixedAttachmentMode.Value;
             }
             ParameterHelper.Encode(_data, (CentralServer.Action)resource);
+        }
+
+        /// <summary>The page shows its new target (a mail server) and the title made of it.</summary>
+        protected override void OnTargetChanged()
+        {
+            UpdateState();
         }
 
         protected override string GenerateTitle()

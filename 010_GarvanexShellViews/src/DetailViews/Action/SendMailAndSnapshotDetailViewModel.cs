@@ -4,7 +4,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 {
     /// <summary>
     /// ViewModel of the "send mail and snapshot" action on <see cref="SendMailActionDetailView"/>: a mail that always
-    /// carries a snapshot of its target channel.
+    /// carries a snapshot.
     /// </summary>
     public class SendMailAndSnapshotDetailViewModel : SendMailActionDetailViewModel
     {
