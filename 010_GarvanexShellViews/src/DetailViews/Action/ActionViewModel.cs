@@ -90,8 +90,8 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 				// active page switches.
 				ActiveViewType = _pages[ _actionType ];
 				// The target is handed on only if it is saved (Id not 0) and its resource type is
-				// valid for the new action type.
-				if (ActiveViewModel != null && this.Target != null && _actionType != ActionTypes.Unknown && this.Target.Id != 0 && Garvanex.Shell.Data.ServerModelHelpers.ActionTypeMap[_actionType].Contains(this.Target.Type)) {
+				// valid for the new action type (a type ActionTypeMap lists no targets for takes none).
+				if (ActiveViewModel != null && this.Target != null && _actionType != ActionTypes.Unknown && this.Target.Id != 0 && Garvanex.Shell.Data.ServerModelHelpers.ActionTypeMap.ContainsKey(_actionType) && Garvanex.Shell.Data.ServerModelHelpers.ActionTypeMap[_actionType].Contains(this.Target.Type)) {
 					((ActionDetailViewModel)ActiveViewModel).Target = Target;
 				}
 			}
