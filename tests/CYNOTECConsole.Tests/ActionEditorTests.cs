@@ -59,7 +59,7 @@ namespace CYNOTECConsole.Tests
                 {
                     Choose(Field(form, "_actionType"), "ControlDigitalOutput");
                     ClickDots(form, "_target");
-                    PumpUntil(() => All(Field(form, "_output")).OfType<ComboBox>().First().Items.Count > 0, "the outputs of the channel's device");
+                    PumpUntil(() => All(Field(form, "_output")).OfType<ComboBox>().First().Items.Cast<object>().Any(x => x.ToString() == "Relay 1"), "the outputs of the channel's device");
                     Choose(Field(form, "_output"), "Relay 1");
                     Editor(form).OkCommand.Execute(null);
                 }, Pick(200));
