@@ -68,6 +68,27 @@ namespace CYNOTECConsole.Tests
             Assert.Single(shown);
         }
 
+        /// <summary>The configurator's actions pane groups the stored actions by target (its own group comparison reads the rows).</summary>
+        [Fact]
+        public void RuleConfiguratorListsTheStoredActions()
+        {
+            var listed = 0;
+            StandInDataTests.InSession(() =>
+            {
+                foreach (var title in new[] { "First bookmark", "Second bookmark" })
+                    StandInDataTests.Create(new CentralServer.Action { Id = -1, Title = title, ActionType = ActionTypes.CreateBookmark, TargetId = Globals.CurrentSession.Server.Id });
+                StandInDataTests.WithDialogs(() => Utils.OpenRuleConfigurator(Globals.CurrentSession.DataReader.GetCachedEntity<Resource>(Globals.CurrentSession.Server.Id)),
+                    form =>
+                    {
+                        var actions = QuickSetupJobTests.Find<Garvanex.Shell.Views.Wizards.EventActionRules.ActionsView>(form);
+                        StandInDataTests.PumpUntil(() => StandInDataTests.Rows<object>(actions).Any(), "the actions");
+                        listed = StandInDataTests.Rows<object>(actions).Count();
+                        form.DialogResult = DialogResult.Cancel;
+                    });
+            });
+            Assert.Equal(2, listed);
+        }
+
         [Fact]
         public void PauseTimer()
         {

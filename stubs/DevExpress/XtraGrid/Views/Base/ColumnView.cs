@@ -633,7 +633,7 @@ namespace DevExpress.XtraGrid.Views.Base {
 			while (i < end) {
 				var value = GetListSourceRowCellValue(_dataRows[i], column);
 				var j = i + 1;
-				while (j < end && GroupValuesEqual(column, GetListSourceRowCellValue(_dataRows[j], column), value)) j++;
+				while (j < end && GroupValuesEqual(column, GetListSourceRowCellValue(_dataRows[j], column), value, _dataRows[j], _dataRows[i], _list[_dataRows[j]], _list[_dataRows[i]])) j++;
 				var group = new GroupRow {
 					Handle = -(_groups.Count + 1),
 					Column = column,
@@ -657,8 +657,8 @@ namespace DevExpress.XtraGrid.Views.Base {
 			}
 		}
 
-		/// <summary>Whether two values of a grouped column fall into one group.</summary>
-		protected virtual bool GroupValuesEqual(GridColumn column, object value1, object value2) {
+		/// <summary>Whether two rows (their values of a grouped column, list indexes and objects) fall into one group.</summary>
+		protected virtual bool GroupValuesEqual(GridColumn column, object value1, object value2, int listIndex1, int listIndex2, object row1, object row2) {
 			return Equals(value1, value2);
 		}
 

@@ -234,10 +234,10 @@ namespace DevExpress.XtraGrid.Views.Grid {
 		}
 
 		/// <summary>Whether two rows fall into one group of the column (CustomColumnGroup handlers may decide).</summary>
-		protected override bool GroupValuesEqual(GridColumn column, object value1, object value2) {
+		protected override bool GroupValuesEqual(GridColumn column, object value1, object value2, int listIndex1, int listIndex2, object row1, object row2) {
 			var handler = CustomColumnGroup;
 			if (handler == null) return Equals(value1, value2);
-			var e = new CustomColumnSortEventArgs(column, value1, value2, -1, -1, null, null, column.SortOrder);
+			var e = new CustomColumnSortEventArgs(column, value1, value2, listIndex1, listIndex2, row1, row2, column.SortOrder);
 			handler(this, e);
 			return e.Handled ? e.Result == 0 : Equals(value1, value2);
 		}
