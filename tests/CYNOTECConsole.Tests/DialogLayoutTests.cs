@@ -229,6 +229,7 @@ namespace CYNOTECConsole.Tests
                 viewModel.Current = viewModel.Items.First();
                 Application.DoEvents();
                 test(view);
+                MainWindowTests.PumpUntil(() => !viewModel.IsUpdating);
             }
         }
 
@@ -313,7 +314,15 @@ namespace CYNOTECConsole.Tests
                 using (var form = new Garvanex.Shell.Views.MainFormView())
                 {
                     form.Show();
-                    test(form.Controls.OfType<Garvanex.Shell.Views.MainView.MainView>().Single());
+                    var mainView = form.Controls.OfType<Garvanex.Shell.Views.MainView.MainView>().Single();
+                    try
+                    {
+                        test(mainView);
+                    }
+                    finally
+                    {
+                        MainWindowTests.Settle(mainView.MainViewModel);
+                    }
                 }
             }, licence);
         }

@@ -103,6 +103,7 @@ namespace CYNOTECConsole.Tests
 
                         Assert.Equal(!showIds, settings["ShowIds"]);
                         Assert.True(MainWindowTests.PumpUntil(() => ShownRows(mainView) > 0));
+                        MainWindowTests.Settle(mainView.MainViewModel);
                     }
                 }
                 finally

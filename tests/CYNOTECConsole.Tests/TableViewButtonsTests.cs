@@ -134,6 +134,7 @@ namespace CYNOTECConsole.Tests
                     }
                     finally
                     {
+                        if (table.Main != null) MainWindowTests.Settle(table.Main);
                         DialogUtils.DialogShowing -= answer;
                         Globals.Reset();
                         SynchronizationContext.SetSynchronizationContext(previous);
@@ -229,14 +230,14 @@ namespace CYNOTECConsole.Tests
                 var enable = table.Button(Resources.ChannelsTableViewModel_Actions_EnableChannel_Text);
                 var id = Id(table, "Entrance");
                 table.Select("Entrance");
-                Assert.True(disable.Enabled);
+                Assert.True(MainWindowTests.PumpUntil(() => disable.Enabled));
                 Assert.False(enable.Enabled);
 
                 disable.PerformClick();
                 Assert.True(MainWindowTests.PumpUntil(() => table.Rows.OfType<ChannelsTableItem>().Single(x => x.Title == "Entrance").IsEnabled == false));
                 Assert.False(Stored<DeviceChannel>(id).Enabled);
                 // The reloaded row stays selected, now with Enable.
-                Assert.True(enable.Enabled);
+                Assert.True(MainWindowTests.PumpUntil(() => enable.Enabled));
                 Assert.False(disable.Enabled);
                 enable.PerformClick();
                 Assert.True(MainWindowTests.PumpUntil(() => Stored<DeviceChannel>(id).Enabled));

@@ -64,7 +64,15 @@ namespace CYNOTECConsole.Tests
                         }
                         Assert.True(activated, "the view never finished loading");
                         Assert.Empty(dialogs);
-                        test(view, viewModel);
+                        try
+                        {
+                            test(view, viewModel);
+                        }
+                        finally
+                        {
+                            // A load still running when the session ends would report its error into the next test.
+                            MainWindowTests.PumpUntil(() => !viewModel.IsUpdating);
+                        }
                     }
                 }
                 finally
