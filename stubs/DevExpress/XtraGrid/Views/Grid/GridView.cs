@@ -234,12 +234,10 @@ namespace DevExpress.XtraGrid.Views.Grid {
 		}
 
 		/// <summary>Whether two rows fall into one group of the column (CustomColumnGroup handlers may decide).</summary>
-		protected override bool GroupValuesEqual(GridColumn column, int listSourceRow1, int listSourceRow2) {
-			var value1 = GetListSourceRowCellValue(listSourceRow1, column);
-			var value2 = GetListSourceRowCellValue(listSourceRow2, column);
+		protected override bool GroupValuesEqual(GridColumn column, object value1, object value2, int listIndex1, int listIndex2, object row1, object row2) {
 			var handler = CustomColumnGroup;
 			if (handler == null) return Equals(value1, value2);
-			var e = new CustomColumnSortEventArgs(column, value1, value2, listSourceRow1, listSourceRow2, GetListSourceRow(listSourceRow1), GetListSourceRow(listSourceRow2), column.SortOrder);
+			var e = new CustomColumnSortEventArgs(column, value1, value2, listIndex1, listIndex2, row1, row2, column.SortOrder);
 			handler(this, e);
 			return e.Handled ? e.Result == 0 : Equals(value1, value2);
 		}
@@ -493,12 +491,7 @@ namespace DevExpress.XtraGrid.Views.Grid {
 			}
 			var handler = CustomDrawCell;
 			var column = ColumnAt(e.ColumnIndex);
-			if (column == null || !IsDataRow(handle)) return;
-			// A row item reporting errors (IDXDataErrorInfo) shows each column's error as an error or warning icon in the cell.
-			var item = GetRow(handle) as DevExpress.XtraEditors.DXErrorProvider.IDXDataErrorInfo;
-			var error = new DevExpress.XtraEditors.DXErrorProvider.ErrorInfo();
-			if (item != null) item.GetPropertyError(column.FieldName, error);
-			if (handler == null && string.IsNullOrEmpty(error.ErrorText)) return;
+			if (handler == null || column == null || !IsDataRow(handle)) return;
 			var appearance = new AppearanceObject { BackColor = e.CellStyle.BackColor, ForeColor = e.CellStyle.ForeColor, Font = e.CellStyle.Font };
 			var displayText = Convert.ToString(e.FormattedValue);
 			var value = GetRowCellValue(handle, column);
@@ -506,7 +499,7 @@ namespace DevExpress.XtraGrid.Views.Grid {
 			var args = new RowCellCustomDrawEventArgs(e.Graphics, e.CellBounds, appearance, handle, column, value, displayText, cell);
 			var selected = (e.State & DataGridViewElementStates.Selected) != 0;
 			e.PaintBackground(e.ClipBounds, selected);
-			if (handler != null) handler(this, args);
+			handler(this, args);
 			if (!args.Handled) {
 				if (column.ColumnEdit is BaseRepositoryItemCheckEdit && cell.ViewInfo.State == ObjectState.Disabled) {
 					var size = CheckBoxRenderer.GetGlyphSize(e.Graphics, System.Windows.Forms.VisualStyles.CheckBoxState.CheckedDisabled);
@@ -520,10 +513,6 @@ namespace DevExpress.XtraGrid.Views.Grid {
 				} else {
 					e.PaintContent(e.ClipBounds);
 				}
-			}
-			if (!string.IsNullOrEmpty(error.ErrorText)) {
-				var icon = error.ErrorType == DevExpress.XtraEditors.DXErrorProvider.ErrorType.Warning ? SystemIcons.Warning : SystemIcons.Error;
-				e.Graphics.DrawIcon(icon, new Rectangle(e.CellBounds.Right - 18, e.CellBounds.Top + (e.CellBounds.Height - 16) / 2, 16, 16));
 			}
 			e.Handled = true;
 		}
