@@ -231,7 +231,8 @@ namespace Garvanex.Controls.Grids.Heplers
             };
             GridView.KeyDown += (s, e) =>
             {
-                if (e.KeyCode == System.Windows.Forms.Keys.Space && ToggleCheck(column, GridView.FocusedRowHandle)) e.Handled = true;
+                // A grid with its own Space handling (GridViewShortKeyHandler) has ticked already.
+                if (!e.Handled && e.KeyCode == System.Windows.Forms.Keys.Space && ToggleCheck(column, GridView.FocusedRowHandle)) e.Handled = true;
             };
             return binder.SetFixedWidth().Search(false);
         }
