@@ -64,7 +64,7 @@ namespace CYNOTECConsole.Tests
                     Editor(form).OkCommand.Execute(null);
                 }, Pick(200));
 
-                var stored = Stored<CentralServer.Action>(CSObjectTypes.Action).Single();
+                var stored = Stored<CentralServer.Action>(CSObjectTypes.Action).Single(x => !x.IsSystemObject);
                 Assert.Equal("Relay 1", stored.DecodeAsDigitalOutputData().Title);
             });
         }
@@ -90,7 +90,7 @@ namespace CYNOTECConsole.Tests
                 }, Pick(mailServer.Id));
 
                 Assert.Contains("Office mail", shown);
-                var stored = Stored<CentralServer.Action>(CSObjectTypes.Action).Single();
+                var stored = Stored<CentralServer.Action>(CSObjectTypes.Action).Single(x => !x.IsSystemObject);
                 Assert.Equal(ActionTypes.SendMail, stored.ActionType);
                 Assert.Equal(mailServer.Id, stored.TargetId);
             });
@@ -154,7 +154,7 @@ namespace CYNOTECConsole.Tests
                     question => question.DialogResult = DialogResult.Yes);
 
                 Assert.Equal(PageViewType.SendMailAction, page);
-                var stored = Stored<CentralServer.Action>(CSObjectTypes.Action).Single();
+                var stored = Stored<CentralServer.Action>(CSObjectTypes.Action).Single(x => !x.IsSystemObject);
                 Assert.Equal(mailServer.Id, stored.TargetId);
                 Assert.Contains(stored.Title, chosen);
                 Assert.Equal(1, step.EmailActionCount);
