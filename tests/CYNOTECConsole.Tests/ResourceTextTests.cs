@@ -21,7 +21,7 @@ namespace CYNOTECConsole.Tests
     public class ResourceTextTests
     {
         /// <summary>Runs open; each file dialog it shows (Mono shows it as a form of its own) is handed to answer.</summary>
-        private static List<string> WithFileDialogs(Action open, Action<Form> answer)
+        internal static List<string> WithFileDialogs(Action open, Action<Form> answer)
         {
             var shown = new List<Form>();
             var timer = new Timer { Interval = 100 };

@@ -191,9 +191,10 @@ namespace Garvanex.Controls.Grids.CustomGrid
         {
             var handler = RowDoubleClicked;
             if (handler == null) return;
+            // Raised for data rows only: a group row has no item (the rule configurator's handler reads the item's rule).
             var handle = FocusedRowHandle;
-            var item = IsDataRow(handle) ? GetRow(handle) : null;
-            handler(this, new RowDoubleClickedEventArgs(handle, item));
+            if (!IsDataRow(handle)) return;
+            handler(this, new RowDoubleClickedEventArgs(handle, GetRow(handle)));
         }
     }
 }
