@@ -58,6 +58,17 @@ namespace CYNOTECConsole.Tests
             });
         }
 
+        /// <summary>The rules table's server picker offers its "Select a site" button with the whole caption in view.</summary>
+        [Fact]
+        public void TheRulesTableShowsTheWholeCaptionOfItsSiteButton()
+        {
+            TableViewTests.WithView(() => new Garvanex.Shell.Views.TableViews.EventsActions.EventActionRules.EventActionRulesTableView(), (view, model) =>
+            {
+                var button = TableViewTests.FindAll<Control>(view).Single(x => x.Visible && x.Text == Garvanex.Shell.Properties.Resources.EventActionRulesTableViewModel_Action_SelectServer);
+                Assert.True(button.Width >= TextRenderer.MeasureText(button.Text, button.Font).Width, button.Width + " px");
+            }, new License { Type = LicenseTypes.Subscription, FeatureFlags = LicenseFeatures.EventNotificationRules });
+        }
+
         private static string Title<T>(int id) where T : class, ICSObject
         {
             return ((IResource)Globals.CurrentSession.DataReader.GetData<T>()[id]).Title;

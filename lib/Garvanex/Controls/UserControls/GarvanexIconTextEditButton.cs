@@ -16,6 +16,8 @@ namespace Garvanex.Controls.UserControls
         {
             IconTextEdit = new GarvanexIconTextEdit { Dock = DockStyle.Fill };
             SimpleButton = new GarvanexSimpleButton { Dock = DockStyle.Right, Text = "...", Width = 28 };
+            // A button given a caption (the rules table's "Select a site") is as wide as its text.
+            SimpleButton.TextChanged += (s, e) => SimpleButton.Width = System.Math.Max(28, TextRenderer.MeasureText(SimpleButton.Text, SimpleButton.Font).Width + 16);
             Controls.Add(IconTextEdit);
             Controls.Add(SimpleButton);
             Height = IconTextEdit.Height;
