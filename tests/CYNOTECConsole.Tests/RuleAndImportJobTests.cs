@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using CentralServer;
 using Garvanex.Controls.Grids.CustomGrid;
 using Garvanex.Shell;
-using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.Wizards.EventActionRules;
 using Xunit;
 using static CYNOTECConsole.Tests.DialogLayoutTests;
@@ -41,7 +40,7 @@ namespace CYNOTECConsole.Tests
                 StandInDataTests.WithDialogs(() => Assert.True(Utils.OpenRuleConfigurator(Globals.CurrentSession.DataReader.GetCachedEntity<Resource>(Globals.CurrentSession.Server.Id))),
                     form =>
                     {
-                        var model = ((EventsActionRulesConfiguratorView)All(form).OfType<EventsActionRulesConfiguratorView>().Single()).ViewModel;
+                        var model = All(form).OfType<EventsActionRulesConfiguratorView>().Single().ViewModel;
                         model.EventsViewModel.SetSelectedItems(model.EventsViewModel.Items.Where(x => x.Item.Title == "Morning schedule").ToList());
                         Click(form, "Add Event");
                         var rules = (GarvanexGridView)TableViewTests.FindAll<GarvanexGridControl>(QuickSetupJobTests.Find<RulesView>(form)).First().MainView;
