@@ -43,6 +43,10 @@ namespace CYNOTECConsole.Tests
                 {
                     var built = new List<string>();
                     var failures = new List<string>();
+                    // An editor built without its object fails in its window's handlers; unhandled there, Mono ends
+                    // the thread's message loops (Application.Exit), and later tests' dialogs on it closed at once.
+                    System.Threading.ThreadExceptionEventHandler logged = (s, e) => _output.WriteLine(e.Exception.ToString());
+                    System.Windows.Forms.Application.ThreadException += logged;
                     foreach (var kind in Enum.GetValues(typeof(CSObjectTypes)).Cast<CSObjectTypes>().Distinct())
                     {
                         Type viewType;
@@ -62,6 +66,7 @@ namespace CYNOTECConsole.Tests
                             failures.Add(name + ": " + inner.GetType().Name + ": " + inner.Message);
                         }
                     }
+                    System.Windows.Forms.Application.ThreadException -= logged;
                     _output.WriteLine("built: " + string.Join(", ", built));
                     Assert.Empty(failures);
                     Assert.True(built.Count >= 30, "only " + built.Count + " editors were built");
