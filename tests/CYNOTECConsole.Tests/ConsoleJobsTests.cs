@@ -214,6 +214,7 @@ namespace CYNOTECConsole.Tests
                     var data = Globals.CurrentSession.DataReader.GetData(new List<CSObjectTypes> { CSObjectTypes.Device, CSObjectTypes.DeviceChannel });
                     var stored = data.GetEntityMap<Device>().Values.Single(x => x.Host == "127.0.0.1");
                     Assert.Equal(device.Port, stored.Port);
+                    Assert.Equal("Generic 4-channel encoder (127.0.0.1)", stored.Title);
                     Assert.Equal(4, data.GetEntityMap<DeviceChannel>().Values.Count(x => x.ParentId == stored.Id));
                 });
             }
