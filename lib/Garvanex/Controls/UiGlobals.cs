@@ -20,7 +20,7 @@ namespace Garvanex.Controls
         {
             Comparers = new StringComparers();
             BitmapCache = new Dictionary<string, Bitmap>(StringComparer.OrdinalIgnoreCase);
-            UpdatedFieldColor = Color.FromArgb(0, 102, 204);
+            UpdatedFieldColor = Color.FromArgb(213, 234, 235);
             DisabledTextColor = SystemColors.GrayText;
             NotificationColor = Color.FromArgb(214, 69, 65);
             HeaderBackColor = Color.FromArgb(45, 62, 80);

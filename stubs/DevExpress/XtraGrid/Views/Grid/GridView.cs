@@ -320,8 +320,11 @@ namespace DevExpress.XtraGrid.Views.Grid {
 			_grid.DefaultCellStyle.Font = font;
 			_grid.DefaultCellStyle.BackColor = row.GetBackColor(SystemColors.Window);
 			_grid.DefaultCellStyle.ForeColor = row.GetForeColor(SystemColors.ControlText);
-			_grid.DefaultCellStyle.SelectionBackColor = Appearance.FocusedRow.GetBackColor(Appearance.SelectedRow.GetBackColor(SystemColors.Highlight));
-			_grid.DefaultCellStyle.SelectionForeColor = Appearance.FocusedRow.GetForeColor(Appearance.SelectedRow.GetForeColor(SystemColors.HighlightText));
+			var selectionBack = Appearance.FocusedRow.GetBackColor(Appearance.SelectedRow.GetBackColor(Color.Empty));
+			_grid.DefaultCellStyle.SelectionBackColor = selectionBack.IsEmpty ? SystemColors.Highlight : selectionBack;
+			// A selection colour of the view's own keeps the row's text colour (white text vanished on light rows).
+			_grid.DefaultCellStyle.SelectionForeColor = Appearance.FocusedRow.GetForeColor(Appearance.SelectedRow.GetForeColor(
+				selectionBack.IsEmpty ? SystemColors.HighlightText : _grid.DefaultCellStyle.ForeColor));
 			_grid.DefaultCellStyle.WrapMode = options.RowAutoHeight ? DataGridViewTriState.True : DataGridViewTriState.False;
 			var header = Appearance.HeaderPanel;
 			_grid.EnableHeadersVisualStyles = !(header.Options.UseForeColor || header.Options.UseBackColor);
