@@ -16,7 +16,6 @@ using Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Pages.FindDevices;
 using Xunit;
 using static CYNOTECConsole.Tests.DialogLayoutTests;
 using Action = System.Action;
-using Timer = System.Windows.Forms.Timer;
 
 namespace CYNOTECConsole.Tests
 {
@@ -29,7 +28,7 @@ namespace CYNOTECConsole.Tests
     {
         /// <summary>
         /// Runs open; each dialog it shows is handed to answer once shown; a dialog answer does not close (it returns
-        /// false or fails) is cancelled, and answer's failure is thrown once open returns. Message dialogs are
+        /// false, fails or the dialog refuses) is cancelled and reported once open returns. Message dialogs are
         /// answered Yes.
         /// </summary>
         private static List<string> Answer(Action open, Func<Form, bool> answer)
@@ -52,7 +51,8 @@ namespace CYNOTECConsole.Tests
                     seen.Add("shown " + form.Controls[0].GetType().Name);
                     try
                     {
-                        if (answer(form)) return;
+                        if (answer(form) && (form.DialogResult != DialogResult.None || !form.Visible)) return;
+                        failure = failure ?? new Exception("left open: " + form.Controls[0].GetType().Name);
                     }
                     catch (Exception ex)
                     {
