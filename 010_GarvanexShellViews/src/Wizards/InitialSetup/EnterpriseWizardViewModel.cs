@@ -272,6 +272,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup
 			var entitySet = Globals.CurrentSession.DataReader.GetData(new List<CentralServer.CSObjectTypes> { 
 				CSObjectTypes.EventActionRule, 
 				CSObjectTypes.Server, 
+				CSObjectTypes.Channel, 
 				CSObjectTypes.Organization, 
 				CSObjectTypes.ObjectAction, 
 				CSObjectTypes.ObjectEvent, 
