@@ -22,7 +22,7 @@ namespace Garvanex.Controls.UserControls
         {
             _image = new PictureBox { Dock = DockStyle.Left, Width = 36, SizeMode = PictureBoxSizeMode.CenterImage, BackColor = Color.Transparent };
             _text = new Label { Dock = DockStyle.Top, AutoSize = false, Height = 20, TextAlign = ContentAlignment.MiddleLeft, BackColor = Color.Transparent };
-            _description = new Label { Dock = DockStyle.Top, AutoSize = true, TextAlign = ContentAlignment.TopLeft, BackColor = Color.Transparent, ForeColor = SystemColors.GrayText };
+            _description = new Label { Dock = DockStyle.Top, Height = 17, AutoEllipsis = true, TextAlign = ContentAlignment.TopLeft, BackColor = Color.Transparent, ForeColor = SystemColors.GrayText };
             Controls.Add(_description);
             Controls.Add(_text);
             Controls.Add(_image);
