@@ -51,7 +51,8 @@ namespace CentralServer
 
         void Search(CancellationToken token)
         {
-            var known = new HashSet<Guid>(_host.Store.All<Server>().Select(x => x.ServerGuid));
+            // A server the console added from a search holds the found id as its Key.
+            var known = new HashSet<Guid>(_host.Store.All<Server>().SelectMany(x => { Guid key; return Guid.TryParse(x.Key, out key) ? new[] { x.ServerGuid, key } : new[] { x.ServerGuid }; }));
             foreach (var folder in ServerFolders(_host.DataFolder))
             {
                 if (token.IsCancellationRequested)

@@ -1,9 +1,16 @@
+using System;
+using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using CentralServer;
+using CentralServer.Hosting;
 using DevExpress.XtraEditors;
 using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure.Bindings;
+using Garvanex.Shell;
+using Garvanex.Shell.Views.Common;
+using Garvanex.Shell.Views.Wizards.ServerAutoDiscovery;
 using Garvanex.Shell.Views.Wizards.InitialSetup;
 using Xunit;
 using static CYNOTECConsole.Tests.MultipleDevicesTests;
@@ -13,7 +20,8 @@ namespace CYNOTECConsole.Tests
 {
     /// <summary>
     /// The Enterprise quick setup as the console opens it: its window shows each step with its description and keeps
-    /// the step buttons in view, and its events step makes the warning rules for the server's channels.
+    /// the step buttons in view, its server search does not offer again a server it added, and its events step makes
+    /// the warning rules for the server's channels.
     /// </summary>
     [Collection("central server")]
     public class QuickSetupStepsTests
@@ -59,6 +67,54 @@ namespace CYNOTECConsole.Tests
                 Assert.True(channels > 0);
                 Assert.Equal(2 * channels, rules.Length);
             });
+        }
+
+        /// <summary>The server search run again after adding the server another data folder beside this one holds.</summary>
+        [Fact]
+        public void ASecondServerSearchDoesNotOfferTheServerTheFirstAdded()
+        {
+            var parent = Path.Combine(Path.GetTempPath(), "cynotec-server-search-" + Guid.NewGuid().ToString("N"));
+            var previous = CentralServerHost.Default;
+            try
+            {
+                CentralServerHost.Default = new CentralServerHost(Path.Combine(parent, "branch"), CentralServerHost.DefaultSeedFile);
+                InformationHelper.InitializeServerDatabase(Guid.NewGuid(), 60600, "Branch server");
+                CentralServerHost.Default = new CentralServerHost(Path.Combine(parent, "main"), CentralServerHost.DefaultSeedFile);
+                using (var connection = StandInServer.Connect("localhost", "admin", "admin"))
+                {
+                    Globals.StartSession(connection);
+                    try
+                    {
+                        var found = new int[2];
+                        for (var run = 0; run < 2; run++)
+                            WithDialogs(() => Utils.PerformServerSearch(), form =>
+                            {
+                                var search = QuickSetupJobTests.Find<ServerAutoDiscoveryView>(form).ViewModel;
+                                search.StartScanCommand.Execute(null);
+                                var clock = System.Diagnostics.Stopwatch.StartNew();
+                                while (search.FoundServers.Count == 0 && clock.ElapsedMilliseconds < 2000)
+                                {
+                                    Application.DoEvents();
+                                    Thread.Sleep(10);
+                                }
+                                found[run] = search.FoundServers.Count;
+                                search.CancelScanCommand.Execute(null);
+                                if (found[run] > 0) search.OkCommand.Execute(null);
+                                else form.Close();
+                            });
+                        Assert.Equal(new[] { 1, 0 }, found);
+                    }
+                    finally
+                    {
+                        Globals.CurrentSession.Dispose();
+                    }
+                }
+            }
+            finally
+            {
+                CentralServerHost.Default = previous;
+                try { Directory.Delete(parent, true); } catch (IOException) { }
+            }
         }
     }
 }
