@@ -69,9 +69,12 @@ namespace CYNOTECConsole.Tests
             });
         }
 
-        /// <summary>The server search run again after adding the server another data folder beside this one holds.</summary>
+        /// <summary>
+        /// The server search finds the server another data folder beside this one holds, refuses it with a blank title
+        /// and adds it with one; run again, it does not offer that server again.
+        /// </summary>
         [Fact]
-        public void ASecondServerSearchDoesNotOfferTheServerTheFirstAdded()
+        public void TheServerSearchRefusesABlankTitleAndOffersNoServerItAdded()
         {
             var parent = Path.Combine(Path.GetTempPath(), "cynotec-server-search-" + Guid.NewGuid().ToString("N"));
             var previous = CentralServerHost.Default;
@@ -99,6 +102,17 @@ namespace CYNOTECConsole.Tests
                                 }
                                 found[run] = search.FoundServers.Count;
                                 search.CancelScanCommand.Execute(null);
+                                if (found[run] > 0)
+                                {
+                                    // A blank title is refused: OK saves nothing and the title's cell shows the error.
+                                    search.FoundServers[0].ServerTitle = "";
+                                    search.OkCommand.Execute(null);
+                                    Application.DoEvents();
+                                    var row = TableViewTests.FindAll<DataGridView>(form).Single(x => x.Visible && x.RowCount == 1).Rows[0];
+                                    Assert.Contains(row.Cells.Cast<DataGridViewCell>(), x => x.ErrorText != "");
+                                    Assert.DoesNotContain(Stored<Server>(CSObjectTypes.Server), x => x.Key == search.FoundServers[0].Server.Key);
+                                    search.FoundServers[0].ServerTitle = "Branch";
+                                }
                                 if (found[run] > 0) search.OkCommand.Execute(null);
                                 else form.Close();
                             });

@@ -458,6 +458,14 @@ namespace DevExpress.XtraGrid.Views.Grid {
 			var column = ColumnAt(e.ColumnIndex);
 			var handle = GetVisibleRowHandle(e.RowIndex);
 			if (column == null || !IsDataRow(handle)) return;
+			// A row object that reports its errors (IDXDataErrorInfo) shows its property's error in the cell.
+			var errors = GetRow(handle) as DevExpress.XtraEditors.DXErrorProvider.IDXDataErrorInfo;
+			if (errors != null) {
+				var info = new DevExpress.XtraEditors.DXErrorProvider.ErrorInfo();
+				errors.GetPropertyError(column.FieldName, info);
+				var cell = _grid.Rows[e.RowIndex].Cells[e.ColumnIndex];
+				if (cell.ErrorText != info.ErrorText) cell.ErrorText = info.ErrorText;
+			}
 			var appearance = new AppearanceObject();
 			Appearance.Row.AssignTo(appearance);
 			column.AppearanceCell.AssignTo(appearance);
