@@ -20,8 +20,8 @@ namespace CYNOTECConsole.Tests
 {
     /// <summary>
     /// The Enterprise quick setup as the console opens it: its window shows each step with its description and keeps
-    /// the step buttons in view, its server search does not offer again a server it added, and its events step makes
-    /// the warning rules for the server's channels.
+    /// the step buttons in view, its server search refuses a blank server title and does not offer again a server it
+    /// added, and its events step makes the warning rules for the server's channels.
     /// </summary>
     [Collection("central server")]
     public class QuickSetupStepsTests
