@@ -9,8 +9,8 @@ namespace Garvanex.Controls.Helpers
 {
     /// <summary>
     /// Shows the validation errors of a view model beside the controls of a view: each error goes to the control
-    /// named after its property (with or without a leading underscore, or ending in the property name), and errors
-    /// no control takes go to the view itself.
+    /// named after its property (with or without a leading underscore, or ending in the property name), else to the
+    /// editor the view binds to it; errors no control takes go to the view itself.
     /// </summary>
     public class DxPropertyErrorManager : IDisposable
     {
@@ -68,7 +68,7 @@ namespace Garvanex.Controls.Helpers
                 .Where(x => !string.IsNullOrEmpty(x.Value))
                 .Where(x =>
                 {
-                    var control = FindControl(_container, x.Key);
+                    var control = FindControl(_container, x.Key) ?? BoundEditor(x.Key);
                     if (control == null) return true;
                     var editor = _editors.FirstOrDefault(e => e == control || control.Contains(e));
                     if (editor != null) control = editor;
@@ -79,6 +79,14 @@ namespace Garvanex.Controls.Helpers
                 .ToList();
             if (unplaced.Count > 0)
                 _errorProvider.SetError(_container, string.Join(Environment.NewLine, unplaced));
+        }
+
+        /// <summary>The editor the view binds to the property, where no control is named after it.</summary>
+        private Control BoundEditor(string propertyName)
+        {
+            var view = _container as Garvanex.Controls.Controls.GarvanexXtraView;
+            var bound = view == null ? null : view.ControlBindings.GetBoundControl(_dataSource, propertyName);
+            return _editors.FirstOrDefault(e => e == bound);
         }
 
         private static Control FindControl(Control parent, string propertyName)

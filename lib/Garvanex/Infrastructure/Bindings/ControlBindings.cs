@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
+using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
 using System.Windows.Forms;
@@ -260,6 +261,12 @@ namespace Garvanex.Infrastructure.Bindings
                 binding.Dispose();
         }
 
+        /// <summary>The control a property binding ties to the view model's property, or null.</summary>
+        public object GetBoundControl(object viewModel, string propertyName)
+        {
+            return _bindings.OfType<PropertyBinding>().Where(x => x.Binds(viewModel, propertyName)).Select(x => x.Control).FirstOrDefault();
+        }
+
         private T Add<T>(T binding) where T : BindingBase
         {
             binding.Owner = this;
@@ -465,6 +472,16 @@ namespace Garvanex.Infrastructure.Bindings
                     _controlListener = new ChangeListener(_target.Target, _target.LastName, UpdateSource);
 
                 UpdateControl();
+            }
+
+            public object Control
+            {
+                get { return _control; }
+            }
+
+            public bool Binds(object source, string propertyName)
+            {
+                return _source.Target == source && _source.LastName == propertyName;
             }
 
             private void UpdateControl()
