@@ -415,21 +415,21 @@ namespace CentralServer
         public InstallationStatus GetInstallationStatus()
         {
             var store = Store;
-            var text = store.GetSetting("InstallationStates");
-            var states = text != null ? JsonConvert.DeserializeObject<Dictionary<int, InstallationStates>>(text) : new Dictionary<int, InstallationStates>();
+            var tasks = GetInstallationTasks(store);
             var status = new InstallationStatus();
             foreach (var server in store.All<Server>())
             {
-                InstallationStates state;
+                InstallationServerStatus task;
                 var local = server.Id == store.LocalConfig.ServerId;
-                // A reachable server without a task is free for one.
-                if (!states.TryGetValue(server.Id, out state) && local)
-                    state = InstallationStates.Free;
+                tasks.TryGetValue(server.Id, out task);
                 status.ServerStatuses.Add(new InstallationServerStatus
                 {
                     ObjectId = server.Id,
                     ConnectionResult = local ? 0 : ServerErrors.HostUnreachable,
-                    InstalationState = state,
+                    // A reachable server without a task is free for one.
+                    InstalationState = task != null ? task.InstalationState : local ? InstallationStates.Free : InstallationStates.None,
+                    InstalationStateResult = task != null ? task.InstalationStateResult : 0,
+                    TargetVersion = task != null ? task.TargetVersion : null,
                     ProductVersion = local ? new Version(store.LocalConfig.ProductVersion) : null,
                     // The local server runs on this machine, so it has the machine's architecture.
                     ProductArchitecture = local ? (Environment.Is64BitOperatingSystem ? 64 : 32) : 0,
@@ -438,7 +438,12 @@ namespace CentralServer
             return status;
         }
 
-        /// <summary>Starts or stops the installation task of a server (recorded; a remote server that cannot be reached refuses).</summary>
+        /// <summary>
+        /// Starts or stops the installation task of a server (a remote server that cannot be reached refuses). The
+        /// task checks the recording-server package of the target architecture against its stored checksum; no
+        /// installer can run here, so a sound package ends as not applied (NotSupported), a missing or changed one
+        /// as InvalidFile. Break (the Cancel button) ends the task and frees the server.
+        /// </summary>
         public void ManageInstallationTask(InstallationTaskRequest request)
         {
             var store = Store;
@@ -446,12 +451,34 @@ namespace CentralServer
                 throw new CSException(ServerErrors.ObjectNotFound);
             if (request.ObjectId != store.LocalConfig.ServerId)
                 throw new CSException(ServerErrors.HostUnreachable);
-            var text = store.GetSetting("InstallationStates");
-            var states = text != null ? JsonConvert.DeserializeObject<Dictionary<int, InstallationStates>>(text) : new Dictionary<int, InstallationStates>();
-            states[request.ObjectId] = request.Command == InstallationTaskCommands.Break || request.Command == InstallationTaskCommands.Cancel
-                ? InstallationStates.Free
-                : InstallationStates.ProblemApplied;
-            store.SetSetting("InstallationStates", JsonConvert.SerializeObject(states));
+            var tasks = GetInstallationTasks(store);
+            if (request.Command == InstallationTaskCommands.Break)
+                tasks.Remove(request.ObjectId);
+            else
+            {
+                InstallationPackageData package;
+                GetInstallationPackages().TryGetValue(request.TargetArhitecture == 32 ? InstallationPackages.Recording32 : InstallationPackages.Recording64, out package);
+                var sound = false;
+                if (package != null && File.Exists(package.Path))
+                    using (var md5 = System.Security.Cryptography.MD5.Create())
+                        sound = string.Equals(BitConverter.ToString(md5.ComputeHash(File.ReadAllBytes(package.Path))).Replace("-", ""), package.Md5, StringComparison.OrdinalIgnoreCase);
+                tasks[request.ObjectId] = new InstallationServerStatus
+                {
+                    ObjectId = request.ObjectId,
+                    InstalationState = InstallationStates.ProblemApplied,
+                    InstalationStateResult = sound ? ServerErrors.NotSupported : ServerErrors.InvalidFile,
+                    TargetVersion = request.TargetVersion,
+                };
+            }
+            store.SetSetting("InstallationTasks", JsonConvert.SerializeObject(tasks, new Newtonsoft.Json.Converters.VersionConverter()));
+        }
+
+        private static Dictionary<int, InstallationServerStatus> GetInstallationTasks(ServerStore store)
+        {
+            var text = store.GetSetting("InstallationTasks");
+            return text != null
+                ? JsonConvert.DeserializeObject<Dictionary<int, InstallationServerStatus>>(text, new Newtonsoft.Json.Converters.VersionConverter())
+                : new Dictionary<int, InstallationServerStatus>();
         }
 
         public void ResetRemoteServer(int serverId)

@@ -7,6 +7,6 @@ namespace CentralServer
         Reinstall = 1,
         Add = 2,
         Break = 3,
-        Cancel = 4,
+        Cancel = Break,
     }
 }
