@@ -1,0 +1,178 @@
+using System;
+using System.CodeDom.Compiler;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CentralServer;
+using DevExpress.XtraEditors;
+using Garvanex.Shell;
+using Garvanex.Shell.Properties;
+using Garvanex.Shell.Views.DetailViews.Storage;
+using Garvanex.Shell.Views.TableViews.Audit.AuditJournalUsers;
+using Xunit;
+using static CYNOTECConsole.Tests.DialogLayoutTests;
+using static CYNOTECConsole.Tests.StandInDataTests;
+
+namespace CYNOTECConsole.Tests
+{
+    /// <summary>
+    /// The Tools menu's administration jobs and the users' audit journal, through their own dialogs and buttons against
+    /// the central-server stand-in: automated backup, system upgrade (behind the licence check) and the journal's
+    /// resource filter with its CSV export.
+    /// </summary>
+    [Collection("central server")]
+    public class AdminJobTests
+    {
+        private static T Named<T>(Control parent, string name) where T : Control
+        {
+            return All(parent).OfType<T>().First(x => x.Name == name);
+        }
+
+        /// <summary>The next file dialog (Mono shows it as a form of its own) is answered with the path.</summary>
+        private static void AnswerFileDialog(string path)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var files = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.GetType().FullName.EndsWith("+DialogForm"));
+                if (files == null) return;
+                timer.Dispose();
+                All(files).OfType<ComboBox>().First(x => x.Text.Length == 0).Text = path;
+                ((IButtonControl)files.AcceptButton).PerformClick();
+            };
+            timer.Start();
+        }
+
+        /// <summary>
+        /// Backups switched on every 5 minutes: OK keeps the dialog open with the error beside the interval; 30 minutes
+        /// into another folder is stored, and the dialog opened again shows it, with the next backup planned.
+        /// </summary>
+        [Fact]
+        public void AutomatedBackupIsChangedStoredAndShownAgain()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "cynotec-backups");
+            WithMainView(mainView =>
+            {
+                string error = null;
+                string next = null;
+                var open = mainView.MainViewModel.AutomatedBackupConfigurationCommand;
+                WithDialogs(() => { open.Execute(null); open.Execute(null); }, form =>
+                {
+                    All(Named<Control>(form, "_backupState")).OfType<LookUpEdit>().Single().EditValue = true;
+                    Named<BaseEdit>(form, "_intervalUnit").EditValue = DateInterval.Minutes;
+                    var interval = Named<BaseEdit>(form, "_intervalDuration");
+                    interval.EditValue = 5;
+                    All(Named<Control>(form, "_directory")).OfType<BaseEdit>().First().EditValue = folder;
+                    Click(form, "OK");
+                    error = interval.ErrorText;
+                    interval.EditValue = 30;
+                    Click(form, "OK");
+                }, form =>
+                {
+                    Assert.Equal(DateInterval.Minutes, Named<BaseEdit>(form, "_intervalUnit").EditValue);
+                    Assert.Equal("30", Named<BaseEdit>(form, "_intervalDuration").Text);
+                    ((Garvanex.Shell.Views.MultiPageDialogViewModel)((Garvanex.Infrastructure.Bindings.IDialogView)form.Controls[0]).DialogViewModel).MultiPageViewModel.ActiveItemIndex = 1;
+                    Application.DoEvents();
+                    next = All(Named<Control>(form, "_next")).OfType<BaseEdit>().First().Text;
+                    Click(form, "Cancel");
+                });
+
+                Assert.False(string.IsNullOrEmpty(error));
+                var stored = Globals.CurrentSession.DataManager.Do(x => x.GetAutoBackupConfiguration());
+                Assert.Equal(30 * 60, stored.Interval);
+                Assert.Equal(folder, stored.Directory);
+                Assert.NotEqual(default(DateTime), stored.NextTime);
+                Assert.False(string.IsNullOrWhiteSpace(next));
+            });
+        }
+
+        /// <summary>
+        /// Behind the licence check (SmartCYNOTEC): the recording-server package of the machine's architecture is chosen
+        /// in the installation packages' edit dialog (its file dialog); the server's row then targets its version,
+        /// Install starts the task, which ends unapplied with the stand-in's reason, and Cancel frees the server again.
+        /// </summary>
+        [Fact]
+        public void SystemUpgradeInstallsTheChosenPackage()
+        {
+            var bits = Environment.Is64BitOperatingSystem ? "64" : "32";
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "cynotec-packages-" + Guid.NewGuid().ToString("N"))).FullName;
+            var package = Path.Combine(folder, "Recording_x" + (bits == "64" ? "64" : "86") + ".exe");
+            using (var compiler = CodeDomProvider.CreateProvider("CSharp"))
+            {
+                var built = compiler.CompileAssemblyFromSource(new CompilerParameters { OutputAssembly = package, GenerateExecutable = true },
+                    "[assembly: System.Reflection.AssemblyFileVersion(\"4.6.0.0\")] [assembly: System.Reflection.AssemblyInformationalVersion(\"4.6.0.0\")] class P { static void Main() { } }");
+                Assert.False(built.Errors.HasErrors);
+            }
+            WithMainView(mainView =>
+            {
+                var states = new System.Collections.Generic.List<string>();
+                WithDialogs(() => mainView.MainViewModel.SystemUpgradeCommand.Execute(null), form =>
+                {
+                    var pages = ((Garvanex.Shell.Views.MultiPageDialogViewModel)((Garvanex.Infrastructure.Bindings.IDialogView)form.Controls[0]).DialogViewModel).MultiPageViewModel;
+                    pages.ActiveItemIndex = 1;
+                    Application.DoEvents();
+                    ((IButtonControl)Named<Control>(form, "_edit")).PerformClick();
+                    pages.ActiveItemIndex = 0;
+                    var install = Named<Control>(form, "_install");
+                    PumpUntil(() => install.Enabled, "Install enabled by the chosen package");
+                    var row = Rows<Garvanex.Shell.Views.MainView.SystemUpgrade.UpgradeTaskGridItem>(form).Single();
+                    states.Add(row.TargetVersion + " " + row.InstalationState);
+                    ((IButtonControl)install).PerformClick();
+                    row = Rows<Garvanex.Shell.Views.MainView.SystemUpgrade.UpgradeTaskGridItem>(form).Single();
+                    states.Add(row.InstalationState + " " + row.Message);
+                    ((IButtonControl)Named<Control>(form, "_cancel")).PerformClick();
+                    states.Add(Rows<Garvanex.Shell.Views.MainView.SystemUpgrade.UpgradeTaskGridItem>(form).Single().InstalationState.ToString());
+                    Click(form, "OK");
+                }, form =>
+                {
+                    AnswerFileDialog(package);
+                    ((IButtonControl)Named<Control>(form, "_recording" + bits + "select")).PerformClick();
+                    Click(form, "OK");
+                });
+                Assert.Equal(new[] { "4.6.0.0 Free", "ProblemApplied " + CSException.GetErrorMessage(ServerErrors.NotSupported), "Free" }, states);
+            }, LicenseTypes.SmartCYNOTEC);
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>
+        /// The users' journal, filtered in its dialog to one user (picked on the resources page and added), lists only
+        /// that user's log-in and log-off; Export to CSV writes them with the client's address under Connection address.
+        /// </summary>
+        [Fact]
+        public void TheUsersJournalFilteredToOneUserIsExportedToCsv()
+        {
+            var path = Path.Combine(Path.GetTempPath(), "cynotec-journal-" + Guid.NewGuid().ToString("N") + ".csv");
+            TableViewTests.WithView(() =>
+            {
+                using (StandInServer.Connect("localhost", "operator", "Operator1")) { }
+                return new AuditJournalUsersTableView();
+            }, (view, model) =>
+            {
+                var viewModel = (AuditJournalUsersTableViewModel)model;
+                var reloaded = false;
+                viewModel.Items.ListChanged += (s, e) => reloaded |= e.ListChangedType == System.ComponentModel.ListChangedType.Reset;
+                WithDialogs(() => Click(view, Resources.AuditJournalTableViewModel_Action_DefineFilter), form =>
+                {
+                    Editor(form).ActiveViewType = Garvanex.Shell.Views.DetailViews.PageViewType.FilterSelectResources;
+                    Application.DoEvents();
+                    var grid = (DevExpress.XtraGrid.Views.Grid.GridView)TableViewTests.FindAll<Garvanex.Controls.Grids.CustomGrid.GarvanexGridControl>(Named<Control>(form, "_availableResourcesGrid")).Single().MainView;
+                    grid.ClearSelection();
+                    grid.SelectRow(Enumerable.Range(0, grid.RowCount).Select(grid.GetVisibleRowHandle).Single(h => ((IResource)grid.GetRow(h)).Title == "operator"));
+                    ((IButtonControl)Named<Control>(form, "_addButon")).PerformClick();
+                    Click(form, Resources.FilterView_OkButton_Text);
+                });
+                PumpUntil(() => reloaded, "the journal read with the dialog's filter");
+                Assert.Equal(new[] { "operator", "operator" }, viewModel.Items.Select(x => x.AuditRecord.ObjectName));
+
+                viewModel.Current = viewModel.Items.First();
+                AnswerFileDialog(path);
+                Click(view, Resources.AuditJournal_Export_to_CSV);
+            });
+            var lines = File.ReadAllLines(path).Select(x => x.Split(',')).ToList();
+            File.Delete(path);
+            var address = Array.FindIndex(lines[0], x => string.Equals(x, Resources.AuditJournalUsersTableView_AuditJournalUsersTableView_Connection_address, StringComparison.OrdinalIgnoreCase));
+            Assert.Equal(new[] { "localhost", "localhost" }, lines.Skip(1).Select(x => x[address]));
+            Assert.All(lines.Skip(1), x => Assert.Contains("operator", x));
+        }
+    }
+}
