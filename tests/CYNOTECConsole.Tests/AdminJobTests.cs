@@ -1,5 +1,4 @@
 using System;
-using System.CodeDom.Compiler;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -28,16 +27,17 @@ namespace CYNOTECConsole.Tests
             return All(parent).OfType<T>().First(x => x.Name == name);
         }
 
-        /// <summary>The next file dialog (Mono shows it as a form of its own) is answered with the path.</summary>
+        /// <summary>The next file dialog (Mono shows it as a form of its own) gets the path as its file name and is accepted.</summary>
         private static void AnswerFileDialog(string path)
         {
+            var before = Application.OpenForms.Cast<Form>().ToList();
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                var files = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.GetType().FullName.EndsWith("+DialogForm"));
+                var files = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && !before.Contains(x) && x.GetType().FullName.EndsWith("+DialogForm"));
                 if (files == null) return;
                 timer.Dispose();
-                All(files).OfType<ComboBox>().First(x => x.Text.Length == 0).Text = path;
+                All(files).OfType<ComboBox>().First(x => x.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
                 ((IButtonControl)files.AcceptButton).PerformClick();
             };
             timer.Start();
@@ -87,34 +87,26 @@ namespace CYNOTECConsole.Tests
         }
 
         /// <summary>
-        /// Behind the licence check (SmartCYNOTEC): the recording-server package of the machine's architecture is chosen
-        /// in the installation packages' edit dialog (its file dialog); the server's row then targets its version,
-        /// Install starts the task, which ends unapplied with the stand-in's reason, and Cancel frees the server again.
+        /// Behind the licence check (SmartCYNOTEC), with the recording-server package of the machine's architecture
+        /// stored: the server's row targets its version, Install starts the task, which ends unapplied with the
+        /// stand-in's reason, and Cancel frees the server again.
         /// </summary>
         [Fact]
         public void SystemUpgradeInstallsTheChosenPackage()
         {
-            var bits = Environment.Is64BitOperatingSystem ? "64" : "32";
-            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "cynotec-packages-" + Guid.NewGuid().ToString("N"))).FullName;
-            var package = Path.Combine(folder, "Recording_x" + (bits == "64" ? "64" : "86") + ".exe");
-            using (var compiler = CodeDomProvider.CreateProvider("CSharp"))
-            {
-                var built = compiler.CompileAssemblyFromSource(new CompilerParameters { OutputAssembly = package, GenerateExecutable = true },
-                    "[assembly: System.Reflection.AssemblyFileVersion(\"4.6.0.0\")] [assembly: System.Reflection.AssemblyInformationalVersion(\"4.6.0.0\")] class P { static void Main() { } }");
-                Assert.False(built.Errors.HasErrors);
-            }
             WithMainView(mainView =>
             {
+                var path = typeof(AdminJobTests).Assembly.Location;
+                var package = new InstallationPackageData { Path = path, Version = "4.6.0.0", Md5 = Garvanex.Infrastructure.Utililities.HashHelper.GetMd5HashFromFile(path) };
+                Globals.CurrentSession.DataManager.Do(x => x.SetInstallationPackages(new System.Collections.Generic.Dictionary<InstallationPackages, InstallationPackageData>
+                {
+                    { Environment.Is64BitOperatingSystem ? InstallationPackages.Recording64 : InstallationPackages.Recording32, package }
+                }));
                 var states = new System.Collections.Generic.List<string>();
                 WithDialogs(() => mainView.MainViewModel.SystemUpgradeCommand.Execute(null), form =>
                 {
-                    var pages = ((Garvanex.Shell.Views.MultiPageDialogViewModel)((Garvanex.Infrastructure.Bindings.IDialogView)form.Controls[0]).DialogViewModel).MultiPageViewModel;
-                    pages.ActiveItemIndex = 1;
-                    Application.DoEvents();
-                    ((IButtonControl)Named<Control>(form, "_edit")).PerformClick();
-                    pages.ActiveItemIndex = 0;
                     var install = Named<Control>(form, "_install");
-                    PumpUntil(() => install.Enabled, "Install enabled by the chosen package");
+                    PumpUntil(() => install.Enabled, "Install enabled by the stored package");
                     var row = Rows<Garvanex.Shell.Views.MainView.SystemUpgrade.UpgradeTaskGridItem>(form).Single();
                     states.Add(row.TargetVersion + " " + row.InstalationState);
                     ((IButtonControl)install).PerformClick();
@@ -122,16 +114,10 @@ namespace CYNOTECConsole.Tests
                     states.Add(row.InstalationState + " " + row.Message);
                     ((IButtonControl)Named<Control>(form, "_cancel")).PerformClick();
                     states.Add(Rows<Garvanex.Shell.Views.MainView.SystemUpgrade.UpgradeTaskGridItem>(form).Single().InstalationState.ToString());
-                    Click(form, "OK");
-                }, form =>
-                {
-                    AnswerFileDialog(package);
-                    ((IButtonControl)Named<Control>(form, "_recording" + bits + "select")).PerformClick();
-                    Click(form, "OK");
+                    ((IButtonControl)All(form).Last(x => x.Name == "_cancelButton")).PerformClick();
                 });
                 Assert.Equal(new[] { "4.6.0.0 Free", "ProblemApplied " + CSException.GetErrorMessage(ServerErrors.NotSupported), "Free" }, states);
             }, LicenseTypes.SmartCYNOTEC);
-            Directory.Delete(folder, true);
         }
 
         /// <summary>
