@@ -23,6 +23,8 @@ namespace Garvanex.Controls.Controls
         {
             FlatStyle = FlatStyle.Flat;
             FlatAppearance.BorderSize = 0;
+            // Grows to show its image and text whole (GrowOnly: never below its designed size).
+            AutoSize = true;
             GarvanexControlProperties = new GarvanexControlProperties();
             GarvanexControlProperties.Changed += (s, e) => Helpers.ControlStyles.Apply(this, GarvanexControlProperties);
         }
@@ -77,13 +79,18 @@ namespace Garvanex.Controls.Controls
             var text = string.IsNullOrEmpty(Text) ? Size.Empty : TextRenderer.MeasureText(Text, Font);
             var width = (image != null ? image.Width : 0) + text.Width + (image != null && text.Width > 0 ? IndentBetweenImageAndText : 0);
             var height = Math.Max(image != null ? image.Height : 0, text.Height);
-            return new Size(width + 2 * Inflate + Padding.Horizontal, height + 2 * Inflate + Padding.Vertical);
+            var size = new Size(width + 2 * Inflate + Padding.Horizontal, height + 2 * Inflate + Padding.Vertical);
+            // Growing only, it keeps its designed size where its content is smaller.
+            return AutoSizeMode == AutoSizeMode.GrowOnly ? new Size(Math.Max(size.Width, Width), Math.Max(size.Height, Height)) : size;
         }
 
         protected override void OnPaint(PaintEventArgs e)
         {
             var g = e.Graphics;
-            g.Clear(Parent != null ? Parent.BackColor : BackColor);
+            // A transparent parent shows its own parent's colour (cleared with Transparent the button turns black).
+            var back = Parent;
+            while (back != null && back.BackColor.A < 255) back = back.Parent;
+            g.Clear(back != null ? back.BackColor : BackColor);
             var bounds = ClientRectangle;
             if (_hover || _pressed)
             {

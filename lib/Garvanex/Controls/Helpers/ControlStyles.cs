@@ -32,8 +32,10 @@ namespace Garvanex.Controls.Helpers
             var controller = properties.UiStyleConrtollerStyle.ToString();
             if (Contains(controller, "Blue") && control is ButtonBase)
             {
-                control.BackColor = AccentColor;
-                control.ForeColor = Color.White;
+                // A link-styled button (ButtonLinkBlue) is blue text on its parent's background.
+                var link = Contains(controller, "Link");
+                if (!link) control.BackColor = AccentColor;
+                control.ForeColor = link ? AccentColor : Color.White;
             }
         }
 

@@ -52,7 +52,7 @@ namespace Garvanex.Infrastructure.Bindings
                 layout.Controls.Add(details, 1, 1);
             }
 
-            _buttons = new FlowLayoutPanel { AutoSize = true, FlowDirection = FlowDirection.RightToLeft, Dock = DockStyle.Fill, Margin = new Padding(0, 12, 0, 0) };
+            _buttons = new FlowLayoutPanel { AutoSize = true, FlowDirection = FlowDirection.RightToLeft, WrapContents = false, Dock = DockStyle.Fill, Margin = new Padding(0, 12, 0, 0) };
             layout.Controls.Add(_buttons, 0, 2);
             layout.SetColumnSpan(_buttons, 2);
             Controls.Add(layout);
@@ -125,6 +125,13 @@ namespace Garvanex.Infrastructure.Bindings
         public MessageBoxButtons Buttons { get; private set; }
 
         public MessageBoxIcon MessageIcon { get; private set; }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            // The button row spans the table's columns, which do not widen for it: the table is made wide enough.
+            _buttons.Parent.MinimumSize = new Size(_buttons.PreferredSize.Width + _buttons.Margin.Horizontal, 0);
+            base.OnLoad(e);
+        }
 
         private void AddButton(string text, DialogResult result, bool isAccept, bool isCancel)
         {

@@ -406,6 +406,9 @@ namespace DevExpress.XtraGrid.Views.Grid {
 			if (!OptionsSelection.MultiSelect) {
 				_grid.ClearSelection();
 				_grid.Rows[index].Selected = true;
+			} else {
+				// The grid selects the row it moves to: show the view's own selection again.
+				ShowSelection();
 			}
 		}
 
