@@ -282,6 +282,11 @@ namespace DevExpress.XtraGrid.Views.Grid {
 			_grid.MouseLeave += (s, e) => RaiseMouseLeave(e);
 			_grid.GotFocus += (s, e) => RaiseGotFocus(e);
 			_grid.LostFocus += (s, e) => RaiseLostFocus(e);
+			// Mono's grid shows a cell's error in a tool tip of its own that only the mouse leaving the cell hides: a
+			// dialog closed (or a page left) under the mouse left it on the screen. It goes with the grid.
+			EventHandler hideTip = (s, e) => (typeof(DataGridView).GetProperty("ToolTipWindow", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(_grid) as ToolTip)?.Hide(_grid);
+			_grid.HandleDestroyed += hideTip;
+			_grid.VisibleChanged += (s, e) => { if (!_grid.Visible) hideTip(s, e); };
 		}
 
 		private void SyncGrid() {
