@@ -228,7 +228,7 @@ namespace CYNOTECConsole.Tests
 
         /// <summary>
         /// SmallBusiness quick setup, users step: Yes to groups opens the group dialog (both its pages show), where
-        /// Night shift is made; the user dialog's membership page offers that new group, jdoe is made with a
+        /// Day shift is made and deleted again and Night shift is made; the user dialog's membership page offers that new group, jdoe is made with a
         /// password and put in it, and OK stores the group, the user and the membership.
         /// </summary>
         [Fact]
@@ -246,6 +246,11 @@ namespace CYNOTECConsole.Tests
                     var groupPage = pages.Pages[0] as Garvanex.Shell.Views.Wizards.InitialSetup.UserGroups.UserGroupDetailPageViewModel;
                     if (groupPage != null)
                     {
+                        // A group made by mistake goes again with the dialog's Delete button.
+                        groupPage.EditorViewModel.Name = "Day shift";
+                        groupPage.EditorViewModel.ApplyCommand.Execute(null);
+                        ((IButtonControl)All(form).Single(x => x.Name == "_delete")).PerformClick();
+                        groupPage.CreateCommand.Execute(null);
                         groupPage.EditorViewModel.Name = "Night shift";
                         groupPage.EditorViewModel.ApplyCommand.Execute(null);
                         // The permissions page shows too.
@@ -276,6 +281,7 @@ namespace CYNOTECConsole.Tests
                 Assert.Contains("Night shift", offered);
                 Assert.True(wizard.Steps.ElementAt(1).IsCompleted);
                 var data = Globals.CurrentSession.DataReader.GetData(new List<CSObjectTypes> { CSObjectTypes.User, CSObjectTypes.UserGroup, CSObjectTypes.Relation });
+                Assert.DoesNotContain(data.GetEntityMap<UserGroup>().Values, x => x.Title == "Day shift");
                 var group = data.GetEntityMap<UserGroup>().Values.Single(x => x.Title == "Night shift");
                 var user = data.GetEntityMap<User>().Values.Single(x => x.Title == "jdoe");
                 Assert.Contains(data.GetEntityMap<Relation>().Values, x => x.ParentId == group.Id && x.ChildId == user.Id);

@@ -10,7 +10,8 @@ namespace Garvanex.Infrastructure.Bindings
     /// <summary>
     /// Keeps a binding list (what a grid shows) in step with an observable collection (the model): the
     /// items of the collection that are TTarget, in the collection's order. The model is the one to change;
-    /// the list follows it from Start until Stop.
+    /// the list follows it from Start until Stop, except that a row removed from the list (a deleted row) leaves the
+    /// model too.
     /// </summary>
     public class ObservableCollectionBindingListSynchronizer<TSource, TTarget> where TTarget : TSource
     {
@@ -32,6 +33,7 @@ namespace Garvanex.Infrastructure.Bindings
             {
                 _isStarted = true;
                 _source.CollectionChanged += Source_CollectionChanged;
+                _target.ListChanged += Target_ListChanged;
                 Reset();
             }
             return this;
@@ -43,7 +45,15 @@ namespace Garvanex.Infrastructure.Bindings
             {
                 _isStarted = false;
                 _source.CollectionChanged -= Source_CollectionChanged;
+                _target.ListChanged -= Target_ListChanged;
             }
+        }
+
+        private void Target_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (e.ListChangedType != ListChangedType.ItemDeleted) return;
+            foreach (var item in _source.OfType<TTarget>().Where(x => !_target.Contains(x)).ToList())
+                _source.Remove(item);
         }
 
         private void Source_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)

@@ -11,7 +11,8 @@ namespace Garvanex.Controls.Grids.Heplers
     /// <summary>
     /// Keeps a grid view's focus and selection and its view model in step: the focused row becomes the view model's
     /// Current (ICurrent) and the selected rows its selected items (ISelectItems); a change of Current or of the
-    /// selection on the view model's side is shown in the grid.
+    /// selection on the view model's side is shown in the grid. Rows a view model reports deleted (IDeleteItems) are
+    /// removed from the grid's list.
     /// </summary>
     public class GridViewHandler
     {
@@ -35,9 +36,13 @@ namespace Garvanex.Controls.Grids.Heplers
             {
                 var old = _dataSource as INotifyPropertyChanged;
                 if (old != null) old.PropertyChanged -= DataSource_PropertyChanged;
+                var oldDelete = _dataSource as IDeleteItems;
+                if (oldDelete != null) oldDelete.Deleted -= DataSource_Deleted;
                 _dataSource = value;
                 var current = _dataSource as INotifyPropertyChanged;
                 if (current != null) current.PropertyChanged += DataSource_PropertyChanged;
+                var delete = _dataSource as IDeleteItems;
+                if (delete != null) delete.Deleted += DataSource_Deleted;
                 UpdateGridView();
             }
         }
@@ -114,6 +119,13 @@ namespace Garvanex.Controls.Grids.Heplers
                 var current = _dataSource as ICurrent;
                 if (current != null && current.Current != GridView.GetFocusedRow()) SetFocusedItem(current.Current);
             }
+        }
+
+        private void DataSource_Deleted(object sender, DeleteEventArgs e)
+        {
+            var list = GridView.DataSource as IList;
+            if (list == null) return;
+            foreach (var item in e.Items.Cast<object>().ToList()) list.Remove(item);
         }
 
         private void GridView_FocusedRowChanged(object sender, FocusedRowChangedEventArgs e)
