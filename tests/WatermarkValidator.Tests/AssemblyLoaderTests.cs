@@ -28,20 +28,14 @@ namespace WatermarkValidator.Tests
                 System.IO.File.Copy(assembly.Location, Path.Combine(_folder, Path.GetFileName(assembly.Location)));
             Assert.False(System.IO.File.Exists(Path.Combine(_folder, "CSM.dll")));
 
+            // The domain is not unloaded: Mono's AppDomain.Unload now and then crashes the test host.
             AppDomain domain = AppDomain.CreateDomain("WatermarkValidator", null, new AppDomainSetup { ApplicationBase = _folder });
-            try
-            {
-                domain.DoCallBack(ChildDomain.Run);
+            domain.DoCallBack(ChildDomain.Run);
 
-                Assert.Equal("CSM", domain.GetData("csm.name"));
-                Assert.Equal("", domain.GetData("csm.location"));
-                Assert.Equal("Exported files (*.avi)|*.avi", domain.GetData("filter"));
-                Assert.Equal("WatermarkValidator.Core", domain.GetData("core.name"));
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-            }
+            Assert.Equal("CSM", domain.GetData("csm.name"));
+            Assert.Equal("", domain.GetData("csm.location"));
+            Assert.Equal("Exported files (*.avi)|*.avi", domain.GetData("filter"));
+            Assert.Equal("WatermarkValidator.Core", domain.GetData("core.name"));
         }
 
         private static class ChildDomain
