@@ -27,22 +27,6 @@ namespace CYNOTECConsole.Tests
             return All(parent).OfType<T>().First(x => x.Name == name);
         }
 
-        /// <summary>The next file dialog (Mono shows it as a form of its own) gets the path as its file name and is accepted.</summary>
-        private static void AnswerFileDialog(string path)
-        {
-            var before = Application.OpenForms.Cast<Form>().ToList();
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                var files = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && !before.Contains(x) && x.GetType().FullName.EndsWith("+DialogForm"));
-                if (files == null) return;
-                timer.Dispose();
-                All(files).OfType<ComboBox>().First(x => x.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                ((IButtonControl)files.AcceptButton).PerformClick();
-            };
-            timer.Start();
-        }
-
         /// <summary>
         /// Backups switched on every 5 minutes: OK keeps the dialog open with the error beside the interval; 30 minutes
         /// into another folder is stored, and the dialog opened again shows it, with the next backup planned.
@@ -151,8 +135,13 @@ namespace CYNOTECConsole.Tests
                 Assert.Equal(new[] { "operator", "operator" }, viewModel.Items.Select(x => x.AuditRecord.ObjectName));
 
                 viewModel.Current = viewModel.Items.First();
-                AnswerFileDialog(path);
-                Click(view, Resources.AuditJournal_Export_to_CSV);
+                // The table's buttons are off until the reload has ended.
+                PumpUntil(() => All(view).First(x => x.Visible && x.Text == Resources.AuditJournal_Export_to_CSV).Enabled, "Export enabled after the reload");
+                Assert.Single(ResourceTextTests.WithFileDialogs(() => Click(view, Resources.AuditJournal_Export_to_CSV), dialog =>
+                {
+                    All(dialog).OfType<ComboBox>().First(x => x.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                    ((IButtonControl)dialog.AcceptButton).PerformClick();
+                }));
             });
             var lines = File.ReadAllLines(path).Select(x => x.Split(',')).ToList();
             File.Delete(path);
