@@ -8,6 +8,7 @@ using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.DetailViews.Action;
 using Garvanex.Shell.Views.DetailViews.Channel;
+using Garvanex.Shell.Views.DetailViews.Device;
 using Garvanex.Shell.Views.TableViews.Configuration.Channels;
 using Xunit;
 using static CYNOTECConsole.Tests.DialogLayoutTests;
@@ -110,6 +111,28 @@ namespace CYNOTECConsole.Tests
                     editor.CancelCommand.Execute(null);
                 });
                 Assert.True(canOpen);
+            });
+        }
+
+        /// <summary>A network camera's editor offers its Network page, which shows the camera's host.</summary>
+        [Fact]
+        public void ANetworkCamerasEditorShowsItsNetworkPage()
+        {
+            InSession(() =>
+            {
+                string host = null;
+                WithDialogs(() => Stored<Device>(CSObjectTypes.Device).Single(x => x.Id == 100).EditCSObject(), form =>
+                {
+                    var editor = Editor(form);
+                    if (editor.PageViewModelInfos[PageViewType.DeviceNetwork].IsVisible)
+                    {
+                        editor.ActiveViewType = PageViewType.DeviceNetwork;
+                        Application.DoEvents();
+                        host = ((NetworkPageDetailViewModel)editor.PageViewModelInfos[PageViewType.DeviceNetwork].ViewModel).Host;
+                    }
+                    editor.CancelCommand.Execute(null);
+                });
+                Assert.Equal("localhost", host);
             });
         }
 
