@@ -17,6 +17,7 @@ using Garvanex.Shell.Data;
 using Garvanex.Shell.ViewModels.DetailViewModels.Actions;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews;
+using Garvanex.Shell.Views.DetailViews.Channel;
 using Garvanex.Shell.Views.DetailViews.Event;
 using Garvanex.Shell.Views.DetailViews.Network;
 using Garvanex.Shell.Views.DetailViews.UserGroupLdap;
@@ -399,6 +400,26 @@ namespace CYNOTECConsole.Tests
                     form.Close();
                 });
                 Assert.Equal(2, streams);
+            });
+        }
+
+        /// <summary>The seed camera's motion-detector page shows its mode among the modes it offers.</summary>
+        [Fact]
+        public void TheEntranceMotionDetectorModeIsOfferedByItsPage()
+        {
+            InSession(() =>
+            {
+                var offered = false;
+                WithDialogs(() => Stored<DeviceChannel>(CSObjectTypes.DeviceChannel).Single(x => x.Id == 200).EditCSObject(), form =>
+                {
+                    var editor = Editor(form);
+                    editor.ActiveViewType = PageViewType.MotionDetector;
+                    Application.DoEvents();
+                    var page = (MotionDetectorDetailViewModel)editor.PageViewModelInfos[PageViewType.MotionDetector].ViewModel;
+                    offered = page.ApplicableModes.Any(x => Equals(x.Key, page.Mode));
+                    editor.CancelCommand.Execute(null);
+                });
+                Assert.True(offered);
             });
         }
 
