@@ -341,7 +341,8 @@ namespace CentralServer
             if (config == null)
             {
                 config = new RecordingStorageConfig();
-                config.Directories.Add(new RecordingStorageDirectory { StorageId = 1, Path = GetDefaultRecordingPath() });
+                var storage = Store.All<ServerStorage>().FirstOrDefault(x => x.ServerId == Store.LocalConfig.ServerId);
+                config.Directories.Add(new RecordingStorageDirectory { StorageId = storage != null ? storage.Id : 0, Path = GetDefaultRecordingPath() });
             }
             return config;
         }

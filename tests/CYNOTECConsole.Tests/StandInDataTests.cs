@@ -28,6 +28,7 @@ using Garvanex.Shell.Views.TableViews.Configuration.Devices;
 using Garvanex.Shell.Views.TableViews.Configuration.VisualGroups;
 using Garvanex.Shell.Views.TableViews.EventsActions.Events;
 using Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats;
+using Garvanex.Shell.Views.TableViews.Monitoring.Storages;
 using Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery;
 using Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Pages.FindDevices;
 using Garvanex.Shell.Views.Wizards.ServerAutoDiscovery;
@@ -401,6 +402,14 @@ namespace CYNOTECConsole.Tests
                 });
                 Assert.Equal(2, streams);
             });
+        }
+
+        /// <summary>The storages' monitoring table names the server's recording storage.</summary>
+        [Fact]
+        public void TheStoragesMonitorNamesTheRecordingStorage()
+        {
+            TableViewTests.WithView(() => new StoragesTableView(), (view, model) =>
+                Assert.Equal(new[] { Stored<ServerStorage>(CSObjectTypes.ServerStorage).Single().Title }, Rows<StoragesTableItem>(view).Select(x => x.Title)));
         }
 
         /// <summary>The seed camera's motion-detector page shows its mode among the modes it offers.</summary>
