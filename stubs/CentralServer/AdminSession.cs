@@ -218,7 +218,8 @@ namespace CentralServer
             var devices = store.All<Device>();
             var storeServers = store.All<Server>();
             var result = new List<ServerStatus>();
-            foreach (var resource in servers)
+            // No server named asks for every server (as the tracks table of a media server does).
+            foreach (var resource in servers.Count == 0 ? storeServers.Cast<IResource>() : servers)
             {
                 var server = storeServers.FirstOrDefault(x => x.Id == resource.Id);
                 if (server == null)
@@ -239,6 +240,8 @@ namespace CentralServer
                 };
                 if (isLocal)
                 {
+                    var archive = store.Read(x => x.Archive);
+                    var directories = GetRecordingStorageConfig().Directories;
                     foreach (var channel in channels.Where(x => x.ServerId == server.Id && x.Enabled))
                     {
                         // The stand-in server has no video engine: no channel delivers video.
@@ -248,6 +251,7 @@ namespace CentralServer
                             IsVideoLost = true,
                             VideoLostTime = status.StatusTime,
                             ConfigurationUpdateResult = 0,
+                            RecordingStreamStatuses = RecordingStreams(channel, archive, directories),
                         });
                     }
                     foreach (var device in devices.Where(x => x.ParentId == server.Id))
@@ -257,6 +261,22 @@ namespace CentralServer
                 result.Add(status);
             }
             return result;
+        }
+
+        /// <summary>
+        /// The streams of a channel that records (has a recording configuration): those its archive holds, each in the
+        /// storage it is recorded to and that storage's first directory.
+        /// </summary>
+        static Dictionary<RecordingStreamTypes, RecordingStreamStatus> RecordingStreams(DeviceChannel channel, List<ArchiveEntry> archive, List<RecordingStorageDirectory> directories)
+        {
+            return archive.Where(x => channel.RecordingGroupId != 0 && x.ChannelId == channel.Id)
+                .SelectMany(x => x.Streams.Select(stream => new { stream.Type, x.StorageId }))
+                .GroupBy(x => x.Type)
+                .ToDictionary(x => x.Key, x => new RecordingStreamStatus
+                {
+                    RecordingStorageId = x.Last().StorageId,
+                    RecordingDirectory = directories.Where(d => d.StorageId == x.Last().StorageId).Select(d => d.Path).FirstOrDefault(),
+                });
         }
 
         /// <summary>The server process's counters; memory in MB.</summary>

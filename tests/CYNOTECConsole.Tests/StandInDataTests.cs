@@ -29,6 +29,7 @@ using Garvanex.Shell.Views.TableViews.Configuration.VisualGroups;
 using Garvanex.Shell.Views.TableViews.EventsActions.Events;
 using Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats;
 using Garvanex.Shell.Views.TableViews.Monitoring.Storages;
+using Garvanex.Shell.Views.TableViews.Monitoring.Tracks;
 using Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery;
 using Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Pages.FindDevices;
 using Garvanex.Shell.Views.Wizards.ServerAutoDiscovery;
@@ -410,6 +411,18 @@ namespace CYNOTECConsole.Tests
         {
             TableViewTests.WithView(() => new StoragesTableView(), (view, model) =>
                 Assert.Equal(new[] { Stored<ServerStorage>(CSObjectTypes.ServerStorage).Single().Title }, Rows<StoragesTableItem>(view).Select(x => x.Title)));
+        }
+
+        /// <summary>The tracks' monitoring table lists the recorded streams of the channels that record, in their storage.</summary>
+        [Fact]
+        public void TheTracksMonitorListsTheStreamsOfTheRecordingChannels()
+        {
+            TableViewTests.WithView(() => new TracksTableView(), (view, model) =>
+            {
+                var rows = Rows<TracksTableItem>(view).ToList();
+                Assert.Equal(new[] { "200 MainStream", "200 SubStream", "201 MainStream" }, rows.Select(x => x.ChannelId + " " + x.RecordingStreamType).OrderBy(x => x));
+                Assert.All(rows, x => Assert.Equal(Stored<ServerStorage>(CSObjectTypes.ServerStorage).Single().Id, x.RecordingStorageId));
+            });
         }
 
         /// <summary>The seed camera's motion-detector page shows its mode among the modes it offers.</summary>
