@@ -161,7 +161,7 @@ namespace CentralServer
             Store.AddAudit(_connection.UserId, "Test of rule " + ruleId, rule.ServerId);
         }
 
-        /// <summary>Audit journal records matching the filter, newest first; limitExceeded tells whether more matched than the limit.</summary>
+        /// <summary>Audit journal records matching the filter, from its start on (oldest first); limitExceeded tells whether more matched than the limit.</summary>
         public List<Audit.AuditRecord> GetAuditRecords(Audit.AuditJournalFilter filter, out bool limitExceeded)
         {
             var store = Store;
@@ -194,7 +194,7 @@ namespace CentralServer
                 .Where(x => filter.Classes.Count == 0 || filter.Classes.Contains(x.Class))
                 .Where(x => filter.Events.Count == 0 || filter.Events.Contains(x.Event))
                 .Where(x => filter.Resources.Count == 0 || filter.Resources.Contains(x.ServerId) || filter.Resources.Contains(x.ObjectId) || filter.Resources.Contains(x.TargetId))
-                .OrderByDescending(x => x.Time)
+                .OrderBy(x => x.Time)
                 .ToList();
             limitExceeded = filter.Limit > 0 && records.Count > filter.Limit;
             return limitExceeded ? records.Take(filter.Limit).ToList() : records;

@@ -23,6 +23,7 @@ using Garvanex.Shell.Views.DetailViews.Network;
 using Garvanex.Shell.Views.DetailViews.UserGroupLdap;
 using Garvanex.Shell.Views.TableViews;
 using Garvanex.Shell.Views.TableViews.Audit.AuditJournalUsers;
+using Garvanex.Shell.Views.TableViews.Audit.Filter;
 using Garvanex.Shell.Views.TableViews.Configuration.Channels;
 using Garvanex.Shell.Views.TableViews.Configuration.Devices;
 using Garvanex.Shell.Views.TableViews.Configuration.VisualGroups;
@@ -345,6 +346,29 @@ namespace CYNOTECConsole.Tests
                 Assert.Contains(CentralServer.Audit.EventType.PasswordChanged, events);
                 Assert.Contains(CentralServer.Audit.EventType.UserLoggedOut, events);
                 Assert.All(viewModel.Items, x => Assert.Equal(CentralServer.Audit.EventClass.AccessControl, x.AuditRecord.Class));
+            });
+        }
+
+        /// <summary>The audit filter's period "from the first time" starts at the journal's oldest entry.</summary>
+        [Fact]
+        public void TheAuditFilterPeriodStartsAtTheOldestEntry()
+        {
+            TableViewTests.WithView(() =>
+            {
+                Thread.Sleep(50);
+                using (StandInServer.Connect("localhost", "admin", "wrong")) { }
+                return new AuditJournalUsersTableView();
+            }, (view, model) =>
+            {
+                var viewModel = (AuditJournalUsersTableViewModel)model;
+                var from = default(DateTime);
+                WithDialogs(() => viewModel.Actions.Single(x => x.Text == Resources.AuditJournalTableViewModel_Action_DefineFilter).Execute(null), form =>
+                {
+                    var filter = Editor(form);
+                    from = ((FilterPeriodPageViewModel)filter.PageViewModelInfos[PageViewType.FilterSetPeriod].ViewModel).From;
+                    filter.CancelCommand.Execute(null);
+                });
+                Assert.Equal(viewModel.Items.Min(x => x.DateTime), from);
             });
         }
 
