@@ -161,7 +161,7 @@ namespace CentralServer
             Store.AddAudit(_connection.UserId, "Test of rule " + ruleId, rule.ServerId);
         }
 
-        /// <summary>Audit journal records matching the filter, newest first; limitExceeded tells whether more matched than the limit.</summary>
+        /// <summary>Audit journal records matching the filter, from its start on (oldest first); limitExceeded tells whether more matched than the limit.</summary>
         public List<Audit.AuditRecord> GetAuditRecords(Audit.AuditJournalFilter filter, out bool limitExceeded)
         {
             var store = Store;
@@ -194,7 +194,7 @@ namespace CentralServer
                 .Where(x => filter.Classes.Count == 0 || filter.Classes.Contains(x.Class))
                 .Where(x => filter.Events.Count == 0 || filter.Events.Contains(x.Event))
                 .Where(x => filter.Resources.Count == 0 || filter.Resources.Contains(x.ServerId) || filter.Resources.Contains(x.ObjectId) || filter.Resources.Contains(x.TargetId))
-                .OrderByDescending(x => x.Time)
+                .OrderBy(x => x.Time)
                 .ToList();
             limitExceeded = filter.Limit > 0 && records.Count > filter.Limit;
             return limitExceeded ? records.Take(filter.Limit).ToList() : records;
@@ -218,7 +218,8 @@ namespace CentralServer
             var devices = store.All<Device>();
             var storeServers = store.All<Server>();
             var result = new List<ServerStatus>();
-            foreach (var resource in servers)
+            // No server named asks for every server (as the tracks table of a media server does).
+            foreach (var resource in servers.Count == 0 ? storeServers.Cast<IResource>() : servers)
             {
                 var server = storeServers.FirstOrDefault(x => x.Id == resource.Id);
                 if (server == null)
@@ -239,6 +240,8 @@ namespace CentralServer
                 };
                 if (isLocal)
                 {
+                    var archive = store.Read(x => x.Archive);
+                    var directories = GetRecordingStorageConfig().Directories;
                     foreach (var channel in channels.Where(x => x.ServerId == server.Id && x.Enabled))
                     {
                         // The stand-in server has no video engine: no channel delivers video.
@@ -248,6 +251,7 @@ namespace CentralServer
                             IsVideoLost = true,
                             VideoLostTime = status.StatusTime,
                             ConfigurationUpdateResult = 0,
+                            RecordingStreamStatuses = RecordingStreams(channel, archive, directories),
                         });
                     }
                     foreach (var device in devices.Where(x => x.ParentId == server.Id))
@@ -257,6 +261,22 @@ namespace CentralServer
                 result.Add(status);
             }
             return result;
+        }
+
+        /// <summary>
+        /// The streams of a channel that records (has a recording configuration): those its archive holds, each in the
+        /// storage it is recorded to and that storage's first directory.
+        /// </summary>
+        static Dictionary<RecordingStreamTypes, RecordingStreamStatus> RecordingStreams(DeviceChannel channel, List<ArchiveEntry> archive, List<RecordingStorageDirectory> directories)
+        {
+            return archive.Where(x => channel.RecordingGroupId != 0 && x.ChannelId == channel.Id)
+                .SelectMany(x => x.Streams.Select(stream => new { stream.Type, x.StorageId }))
+                .GroupBy(x => x.Type)
+                .ToDictionary(x => x.Key, x => new RecordingStreamStatus
+                {
+                    RecordingStorageId = x.Last().StorageId,
+                    RecordingDirectory = directories.Where(d => d.StorageId == x.Last().StorageId).Select(d => d.Path).FirstOrDefault(),
+                });
         }
 
         /// <summary>The server process's counters; memory in MB.</summary>
@@ -341,7 +361,8 @@ namespace CentralServer
             if (config == null)
             {
                 config = new RecordingStorageConfig();
-                config.Directories.Add(new RecordingStorageDirectory { StorageId = 1, Path = GetDefaultRecordingPath() });
+                var storage = Store.All<ServerStorage>().FirstOrDefault(x => x.ServerId == Store.LocalConfig.ServerId);
+                config.Directories.Add(new RecordingStorageDirectory { StorageId = storage != null ? storage.Id : 0, Path = GetDefaultRecordingPath() });
             }
             return config;
         }

@@ -17,16 +17,20 @@ using Garvanex.Shell.Data;
 using Garvanex.Shell.ViewModels.DetailViewModels.Actions;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews;
+using Garvanex.Shell.Views.DetailViews.Channel;
 using Garvanex.Shell.Views.DetailViews.Event;
 using Garvanex.Shell.Views.DetailViews.Network;
 using Garvanex.Shell.Views.DetailViews.UserGroupLdap;
 using Garvanex.Shell.Views.TableViews;
 using Garvanex.Shell.Views.TableViews.Audit.AuditJournalUsers;
+using Garvanex.Shell.Views.TableViews.Audit.Filter;
 using Garvanex.Shell.Views.TableViews.Configuration.Channels;
 using Garvanex.Shell.Views.TableViews.Configuration.Devices;
 using Garvanex.Shell.Views.TableViews.Configuration.VisualGroups;
 using Garvanex.Shell.Views.TableViews.EventsActions.Events;
 using Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats;
+using Garvanex.Shell.Views.TableViews.Monitoring.Storages;
+using Garvanex.Shell.Views.TableViews.Monitoring.Tracks;
 using Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery;
 using Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Pages.FindDevices;
 using Garvanex.Shell.Views.Wizards.ServerAutoDiscovery;
@@ -345,6 +349,29 @@ namespace CYNOTECConsole.Tests
             });
         }
 
+        /// <summary>The audit filter's period "from the first time" starts at the journal's oldest entry.</summary>
+        [Fact]
+        public void TheAuditFilterPeriodStartsAtTheOldestEntry()
+        {
+            TableViewTests.WithView(() =>
+            {
+                Thread.Sleep(50);
+                using (StandInServer.Connect("localhost", "admin", "wrong")) { }
+                return new AuditJournalUsersTableView();
+            }, (view, model) =>
+            {
+                var viewModel = (AuditJournalUsersTableViewModel)model;
+                var from = default(DateTime);
+                WithDialogs(() => viewModel.Actions.Single(x => x.Text == Resources.AuditJournalTableViewModel_Action_DefineFilter).Execute(null), form =>
+                {
+                    var filter = Editor(form);
+                    from = ((FilterPeriodPageViewModel)filter.PageViewModelInfos[PageViewType.FilterSetPeriod].ViewModel).From;
+                    filter.CancelCommand.Execute(null);
+                });
+                Assert.Equal(viewModel.Items.Min(x => x.DateTime), from);
+            });
+        }
+
         /// <summary>The seeded network opens in its editor, passes its page's rules and is saved with a new name.</summary>
         [Fact]
         public void TheSeedNetworkIsEditedAndSaved()
@@ -399,6 +426,46 @@ namespace CYNOTECConsole.Tests
                     form.Close();
                 });
                 Assert.Equal(2, streams);
+            });
+        }
+
+        /// <summary>The storages' monitoring table names the server's recording storage.</summary>
+        [Fact]
+        public void TheStoragesMonitorNamesTheRecordingStorage()
+        {
+            TableViewTests.WithView(() => new StoragesTableView(), (view, model) =>
+                Assert.Equal(new[] { Stored<ServerStorage>(CSObjectTypes.ServerStorage).Single().Title }, Rows<StoragesTableItem>(view).Select(x => x.Title)));
+        }
+
+        /// <summary>The tracks' monitoring table lists the recorded streams of the channels that record, in their storage.</summary>
+        [Fact]
+        public void TheTracksMonitorListsTheStreamsOfTheRecordingChannels()
+        {
+            TableViewTests.WithView(() => new TracksTableView(), (view, model) =>
+            {
+                var rows = Rows<TracksTableItem>(view).ToList();
+                Assert.Equal(new[] { "200 MainStream", "200 SubStream", "201 MainStream" }, rows.Select(x => x.ChannelId + " " + x.RecordingStreamType).OrderBy(x => x));
+                Assert.All(rows, x => Assert.Equal(Stored<ServerStorage>(CSObjectTypes.ServerStorage).Single().Id, x.RecordingStorageId));
+            });
+        }
+
+        /// <summary>The seed camera's motion-detector page shows its mode among the modes it offers.</summary>
+        [Fact]
+        public void TheEntranceMotionDetectorModeIsOfferedByItsPage()
+        {
+            InSession(() =>
+            {
+                var offered = false;
+                WithDialogs(() => Stored<DeviceChannel>(CSObjectTypes.DeviceChannel).Single(x => x.Id == 200).EditCSObject(), form =>
+                {
+                    var editor = Editor(form);
+                    editor.ActiveViewType = PageViewType.MotionDetector;
+                    Application.DoEvents();
+                    var page = (MotionDetectorDetailViewModel)editor.PageViewModelInfos[PageViewType.MotionDetector].ViewModel;
+                    offered = page.ApplicableModes.Any(x => Equals(x.Key, page.Mode));
+                    editor.CancelCommand.Execute(null);
+                });
+                Assert.True(offered);
             });
         }
 
