@@ -95,6 +95,12 @@ namespace Garvanex.Controls.Grids.Heplers
                 var handle = GridView.FindRow(current.Current);
                 Run(() => GridView.FocusedRowHandle = handle);
             }
+            // A view model without a current item takes the row the grid shows focused (the grid focuses its first row
+            // when it gets its rows, before the view model may be bound), so both name the same row from the start.
+            else if (current != null && GridView.IsDataRow(GridView.FocusedRowHandle))
+            {
+                Run(() => current.Current = GridView.GetFocusedRow());
+            }
         }
 
         private void Run(System.Action action)

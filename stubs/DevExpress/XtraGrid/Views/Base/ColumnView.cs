@@ -25,6 +25,8 @@ namespace DevExpress.XtraGrid.Views.Base {
 		private readonly Dictionary<string, bool> _expandedGroups = new Dictionary<string, bool>();
 		private readonly HashSet<int> _selectedRows = new HashSet<int>();
 		private int _focusedRowHandle = GridControl.InvalidRowHandle;
+		// The focused row as it was focused: a list reloaded in place already holds other rows at the focused handle.
+		private object _focusedRow;
 		private GridColumn _focusedColumn;
 		private ColumnViewOptionsView _optionsView;
 		private bool _refreshing;
@@ -361,6 +363,7 @@ namespace DevExpress.XtraGrid.Views.Base {
 			if (_focusedRowHandle == rowHandle) return;
 			var previous = _focusedRowHandle;
 			_focusedRowHandle = rowHandle;
+			_focusedRow = GetRow(rowHandle);
 			if (!OptionsSelection.MultiSelect) {
 				_selectedRows.Clear();
 				if (rowHandle != GridControl.InvalidRowHandle) _selectedRows.Add(rowHandle);
@@ -389,7 +392,7 @@ namespace DevExpress.XtraGrid.Views.Base {
 			var hadSelection = _selectedRows.Count > 0;
 			try {
 				var previous = _focusedRowHandle;
-				var focusedRow = GetFocusedRow();
+				var focusedRow = _focusedRow;
 				var focusedGroupKey = IsGroupRow(previous) ? _groups[-previous - 1].Key : null;
 				var selected = _selectedRows.Select(x => IsGroupRow(x) ? (object)_groups[-x - 1].Key : GetRow(x)).Where(x => x != null).ToList();
 				LoadList();
@@ -405,6 +408,7 @@ namespace DevExpress.XtraGrid.Views.Base {
 				// The same row keeping the same handle is no focus change; anything else is reported below.
 				sameFocus = newFocus == previous && (focusedGroupKey != null || Equals(GetRow(newFocus), focusedRow));
 				_focusedRowHandle = sameFocus ? newFocus : GridControl.InvalidRowHandle;
+				_focusedRow = GetRow(_focusedRowHandle);
 				if (!OptionsSelection.MultiSelect) {
 					_selectedRows.Clear();
 					if (sameFocus && newFocus != GridControl.InvalidRowHandle) _selectedRows.Add(newFocus);
