@@ -287,5 +287,40 @@ namespace CYNOTECConsole.Tests
                 Assert.Contains(data.GetEntityMap<Relation>().Values, x => x.ParentId == group.Id && x.ChildId == user.Id);
             });
         }
+
+        /// <summary>
+        /// SmallBusiness quick setup, users step: jdoe is stored, then New and asmith with its password typed into both
+        /// password boxes (as a user types, at the end of what a box holds): OK stores both users.
+        /// </summary>
+        [Fact]
+        public void SmallBusinessUsersStepStoresTheNextUserWithBothPasswordBoxesTyped()
+        {
+            WithSession(() =>
+            {
+                Garvanex.Shell.Data.ServerModelHelpers.RelationTypes = Globals.CurrentSession.DataManager.Do(x => x.GetRelationTypes(ResourceType.All, ResourceType.All));
+                var wizard = new Garvanex.Shell.Views.Wizards.InitialSetup.SmallBusinessWizardViewModel();
+                Answer(() => wizard.Steps.ElementAt(1).Run(), form =>
+                {
+                    var userPage = Pages(form).Pages[0] as Garvanex.Shell.Views.Wizards.InitialSetup.Users.UserDetailPageViewModel;
+                    if (userPage != null)
+                    {
+                        var box = (Garvanex.Controls.UserControls.GarvanexCheckedPasswordBox2)All(form).Single(x => x.Name == "_password");
+                        foreach (var login in new[] { "jdoe", "asmith" })
+                        {
+                            userPage.EditorViewModel.Login = login;
+                            box.TextEdit.MaskBox.AppendText(login + "-Pass1");
+                            box.TextEdit2.MaskBox.AppendText(login + "-Pass1");
+                            userPage.EditorViewModel.ApplyCommand.Execute(null);
+                            if (login == "jdoe") userPage.CreateCommand.Execute(null);
+                        }
+                    }
+                    ((IButtonControl)All(form).Last(x => x.Name == "_okButton")).PerformClick();
+                    return true;
+                });
+                var users = Globals.CurrentSession.DataReader.GetData(new List<CSObjectTypes> { CSObjectTypes.User }).GetEntityMap<User>().Values;
+                Assert.Contains(users, x => x.Title == "jdoe");
+                Assert.Contains(users, x => x.Title == "asmith");
+            });
+        }
     }
 }

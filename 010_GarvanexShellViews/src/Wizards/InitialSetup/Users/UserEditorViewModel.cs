@@ -227,6 +227,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users
             // The password is never loaded from the item; it starts reset every time an item is
             // read.
             PasswordProperty.Reset();
+            Password2 = null;
             IsSetPassword = IsNew;
             // Only new users get a title that follows the login; existing users keep the full name
             // they already have.
