@@ -7,6 +7,7 @@ using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.Wizards.MultipleDevices;
+using Garvanex.Shell.Views.Wizards.MultipleDevices.Grids;
 using Garvanex.Shell.Views.Wizards.MultipleDevices.Pages.AddDevices;
 using Xunit;
 
@@ -103,6 +104,36 @@ namespace CYNOTECConsole.Tests
                     Globals.CurrentSession.Dispose();
                 }
             }
+        }
+
+        /// <summary>
+        /// The parameters page of a device added to the array: its Port box emptied with Backspace and 8554 typed gives
+        /// the device port 8554 on Apply.
+        /// </summary>
+        [Fact]
+        public void ThePortBoxEmptiedAndRetypedStoresTheTypedPort()
+        {
+            DevicesValidatableGridItem device = null;
+            StandInDataTests.InSession(() => StandInDataTests.WithDialogs(() => Utils.CreateMultipleIpDevices(), form =>
+            {
+                var viewModel = QuickSetupJobTests.Find<MultipleDeviceView>(form).ViewModel;
+                var page = (AddDevicesViewModel)viewModel.ViewModelMap[MultipleDeviceViewType.AddDevices];
+                page.SelectedModel = page.Models.First(m => m.ChannelCount > 0);
+                page.AddCommand.Execute(1);
+                viewModel.ActiveViewType = MultipleDeviceViewType.DeviceParameters;
+                device = viewModel.DevicesGridViewModel.Items.Single();
+                viewModel.DevicesGridViewModel.SetSelectedItems(new[] { device });
+                Application.DoEvents();
+                var port = ((Garvanex.Controls.UserControls.GarvanexTextBox)DialogLayoutTests.All(form).Single(x => x.Name == "_port")).TextEdit.MaskBox;
+                Assert.Equal("0", port.Text);
+                port.Focus();
+                port.Select(port.TextLength - 1, 1);
+                port.SelectedText = string.Empty;
+                port.SelectedText = "8554";
+                ((IButtonControl)DialogLayoutTests.All(form).Single(x => x.Name == "_applyButton")).PerformClick();
+                viewModel.CancelCommand.Execute(null);
+            }));
+            Assert.Equal(8554, device.Port);
         }
     }
 }
