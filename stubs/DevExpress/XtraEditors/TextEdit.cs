@@ -127,6 +127,8 @@ namespace DevExpress.XtraEditors {
 					maskBox.Mask = null;
 					maskBox.Text = text;
 					maskBox.Mask = mask;
+					// A value put back while the user types keeps the caret after it, where typing goes on.
+					if (maskBox.Focused) maskBox.SelectionStart = text.Length;
 				});
 			}
 		}

@@ -22,6 +22,9 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Pages.DeviceParameters
             this._port.TextEdit.Properties.Mask.EditMask = @"\d+";
             this._port.TextEdit.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
 
+            // Only the port reverts a cleared value; the other text fields may be emptied.
+            this._port.TextEdit.EditValueChanged += TextEdit_EditValueChanged;
+
             // These colours stay hidden until PropertyUpdated turns on UseBackColor for a changed
             // property.
             this._deviceName.TextEdit.Properties.Appearance.BackColor = Garvanex.Controls.UiGlobals.UpdatedFieldColor;
@@ -133,6 +136,17 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Pages.DeviceParameters
             // When the property has no value, the placeholder text from resources is shown instead
             // of a blank editor.
             e.Properties.NullText = p.IsValue ? string.Empty : Resources.DeviceParametersView_PropertyUpdated_NullText;
+        }
+
+        private void TextEdit_EditValueChanged(object sender, System.EventArgs e)
+        {
+            var edit = (DevExpress.XtraEditors.BaseEdit)sender;
+            // Clearing the port leaves an empty string, so the previous value is restored and the
+            // port can never be left empty through editing.
+            if (object.Equals(edit.EditValue, string.Empty))
+            {
+                edit.EditValue = edit.OldEditValue;
+            }
         }
     }
 }
