@@ -278,7 +278,7 @@ namespace CentralServer
         {
             var store = Store;
             var version = store.LocalConfig.ProductVersion;
-            return _connection.ServerHost.Sessions
+            return _connection.ServerHost.StoredSessions
                 .Select(x => new UserSessionStatus
                 {
                     UserId = x.UserId,

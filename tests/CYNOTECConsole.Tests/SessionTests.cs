@@ -1,7 +1,9 @@
 using System.Linq;
 using CentralServer;
+using CentralServer.Hosting;
 using Garvanex.Shell;
 using Garvanex.Shell.Data;
+using Garvanex.Shell.Views.TableViews.Monitoring.UserSessions;
 using Xunit;
 
 namespace CYNOTECConsole.Tests
@@ -78,6 +80,31 @@ namespace CYNOTECConsole.Tests
                 Assert.False(connection.IsConnected);
                 Assert.Null(session.DataManager);
             }
+        }
+
+        /// <summary>
+        /// Monitoring, sessions lists a console of another process logged in to the same data folder (a second host
+        /// object on that folder stands for it) until it logs off.
+        /// </summary>
+        [Fact]
+        public void TheSessionsViewListsAConsoleOfAnotherProcessUntilItLogsOff()
+        {
+            TableViewTests.WithView(() => new UserSessionsTableView(), (view, model) =>
+            {
+                var viewModel = (UserSessionsTableViewModel)model;
+                var own = CentralServerHost.Default;
+                CentralServerHost.Default = new CentralServerHost(own.DataFolder, CentralServerHost.DefaultSeedFile);
+                try
+                {
+                    using (StandInServer.Connect("localhost", "admin", "admin"))
+                        Assert.Equal(2, viewModel.GetResourceData().Count);
+                }
+                finally
+                {
+                    CentralServerHost.Default = own;
+                }
+                Assert.Single(viewModel.GetResourceData());
+            });
         }
     }
 }

@@ -3,10 +3,13 @@
 // Public controls for tests and tools: stopping it (IsRunning), dropping every connection, and setting
 // another licence (only a test's own call does that; the seeded licence grants no paid feature).
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.NetworkInformation;
+using Newtonsoft.Json;
 
 namespace CentralServer.Hosting
 {
@@ -146,32 +149,116 @@ namespace CentralServer.Hosting
                 handler(this, EventArgs.Empty);
         }
 
-        readonly System.Collections.Generic.List<ServerConnection.Connection> _sessions = new System.Collections.Generic.List<ServerConnection.Connection>();
+        /// <summary>This process's connections logged in to the server, each with its file in the data folder.</summary>
+        readonly Dictionary<ServerConnection.Connection, string> _sessions = new Dictionary<ServerConnection.Connection, string>();
+
+        /// <summary>
+        /// The folder in the data folder that holds one file per session of every client of this server (other
+        /// processes on the folder too), named after the client's process id.
+        /// </summary>
+        const string SessionsFolderName = "sessions";
 
         internal void AddSession(ServerConnection.Connection connection)
         {
             lock (_sessions)
-                if (!_sessions.Contains(connection))
-                    _sessions.Add(connection);
+                if (!_sessions.ContainsKey(connection))
+                    _sessions.Add(connection, WriteSession(connection));
         }
 
         /// <summary>Ends a connection's session; the log-off is recorded in the audit journal.</summary>
         internal void RemoveSession(ServerConnection.Connection connection)
         {
-            bool removed;
+            string file;
             lock (_sessions)
-                removed = _sessions.Remove(connection);
-            if (removed)
+                if (_sessions.TryGetValue(connection, out file))
+                    _sessions.Remove(connection);
+            if (file != null)
+            {
+                DeleteSession(file);
                 _store.AddAudit(connection.UserId, connection.Host, "AccessControl", "UserLoggedOut", "Logout " + connection.User);
+            }
         }
 
         /// <summary>The connections logged in to this server now.</summary>
-        internal System.Collections.Generic.List<ServerConnection.Connection> Sessions
+        internal List<ServerConnection.Connection> Sessions
         {
             get
             {
                 lock (_sessions)
-                    return new System.Collections.Generic.List<ServerConnection.Connection>(_sessions);
+                    return new List<ServerConnection.Connection>(_sessions.Keys);
+            }
+        }
+
+        /// <summary>The sessions of every client of this server's data folder; those of ended processes are dropped.</summary>
+        internal List<UserSessionStatus> StoredSessions
+        {
+            get
+            {
+                var sessions = new List<UserSessionStatus>();
+                var folder = Path.Combine(DataFolder, SessionsFolderName);
+                foreach (var file in Directory.Exists(folder) ? Directory.GetFiles(folder, "*.json") : new string[0])
+                {
+                    int processId;
+                    if (!int.TryParse(Path.GetFileName(file).Split('-')[0], out processId) || !IsProcessRunning(processId))
+                    {
+                        DeleteSession(file);
+                        continue;
+                    }
+                    try
+                    {
+                        var session = JsonConvert.DeserializeObject<UserSessionStatus>(File.ReadAllText(file));
+                        if (session != null)
+                            sessions.Add(session);
+                    }
+                    catch (Exception ex) when (ex is IOException || ex is JsonException)
+                    {
+                        // Being written or already removed by its process.
+                    }
+                }
+                return sessions;
+            }
+        }
+
+        string WriteSession(ServerConnection.Connection connection)
+        {
+            var file = Path.Combine(DataFolder, SessionsFolderName, Process.GetCurrentProcess().Id + "-" + Guid.NewGuid().ToString("N") + ".json");
+            try
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(file));
+                File.WriteAllText(file, JsonConvert.SerializeObject(new UserSessionStatus
+                {
+                    UserId = connection.UserId,
+                    ConnectionType = connection.ConnectionType,
+                    StartTime = connection.StartTime
+                }));
+            }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+            {
+            }
+            return file;
+        }
+
+        static void DeleteSession(string file)
+        {
+            try
+            {
+                File.Delete(file);
+            }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+            {
+            }
+        }
+
+        static bool IsProcessRunning(int processId)
+        {
+            try
+            {
+                using (Process.GetProcessById(processId))
+                    return true;
+            }
+            catch (ArgumentException)
+            {
+                return false;
             }
         }
 
