@@ -124,10 +124,10 @@ namespace CentralServer
             Store.Initialize(serverGuid, port, name, false);
         }
 
-        /// <summary>Sets the configuration database up again; resetData drops the objects (back to the seed).</summary>
+        /// <summary>Sets the configuration database up again; resetData drops the objects (back to the seed), keepUsers keeps the users.</summary>
         public static void ReInitializeServerDatabase(Guid serverGuid, int port, string name, bool resetData, bool keepUsers)
         {
-            Store.Initialize(serverGuid, port, name, resetData);
+            Store.Initialize(serverGuid, port, name, resetData, keepUsers);
         }
 
         public static void SetServerName(string name)

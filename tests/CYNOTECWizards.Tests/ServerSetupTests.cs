@@ -1,4 +1,5 @@
 using CentralServer;
+using Connection = CentralServer.ServerConnection.Connection;
 using Garvanex.Wizards.ServerSetupWizard;
 using Xunit;
 
@@ -68,6 +69,37 @@ namespace CYNOTECWizards.Tests
 
                 vm.InternetIp = "cameras.example.org";
                 Assert.True(vm.Validate());
+            }
+        }
+
+        /// <summary>
+        /// A reset (/configureserver /reset, Reset in the wizard) keeps the users: one added before still logs in
+        /// with its password and is still in its group.
+        /// </summary>
+        [Fact]
+        public void ResetKeepsTheUsersTheirPasswordsAndGroups()
+        {
+            using (new LocalServer("LocalSiteServer"))
+            {
+                using (var admin = new Connection("localhost", "admin", "admin"))
+                {
+                    Assert.True(admin.ConnectSynchronously());
+                    var request = new UpdateRequest();
+                    request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Create, new User { Id = -1, Title = "guard", Enabled = true, Password = "Guard12" }));
+                    request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Create, new Relation(21, -1)));
+                    Assert.Equal(0, admin.AdminSession.UpdateObjects(request).ErrorCode);
+                }
+
+                var vm = new ServerSetupWizardViewModel { IsReset = true };
+                Assert.True(vm.Validate());
+                vm.ConfigureServer();
+
+                using (var guard = new Connection("localhost", "guard", "Guard12"))
+                {
+                    Assert.True(guard.ConnectSynchronously());
+                    var memberships = guard.AdminSession.GetObjects(new[] { CSObjectTypes.ResourceMembership }).GetCsObjects<Relation>();
+                    Assert.Contains(memberships, x => x.ParentId == 21 && x.ChildId == guard.UserId);
+                }
             }
         }
     }

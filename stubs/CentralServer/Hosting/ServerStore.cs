@@ -856,8 +856,11 @@ namespace CentralServer.Hosting
         #endregion
         #region Setup, backup and restore
 
-        /// <summary>Sets the database up for this server: new identity, port and name; resetData starts the objects from the seed again.</summary>
-        public void Initialize(Guid serverGuid, int port, string name, bool resetData)
+        /// <summary>
+        /// Sets the database up for this server: new identity, port and name; resetData starts the objects from the
+        /// seed again, keepUsers keeps the users and user groups with their memberships and passwords.
+        /// </summary>
+        public void Initialize(Guid serverGuid, int port, string name, bool resetData, bool keepUsers = false)
         {
             lock (_sync)
             {
@@ -868,6 +871,13 @@ namespace CentralServer.Hosting
                     var fresh = Seed(ReadSeedText(_seedFile));
                     fresh.Audit = _state.Audit;
                     fresh.LocalConfig = _state.LocalConfig;
+                    if (keepUsers)
+                    {
+                        fresh.Objects.RemoveAll(UsersOf(fresh).Contains);
+                        fresh.Objects.AddRange(UsersOf(_state));
+                        fresh.Passwords = _state.Passwords;
+                        fresh.NextId = Math.Max(fresh.NextId, _state.NextId);
+                    }
                     _state = fresh;
                 }
                 _state.LocalConfig.ServerGuid = serverGuid;
@@ -885,6 +895,14 @@ namespace CentralServer.Hosting
                 SetPorts(port, null, null, null);
                 Save();
             }
+        }
+
+        /// <summary>The users and user groups and the memberships between them.</summary>
+        static List<CsObject> UsersOf(StoreState state)
+        {
+            var users = state.Objects.Where(x => x is User || x is UserGroup || x is UserGroupLdap).ToList();
+            var ids = new HashSet<int>(users.Select(x => x.Id));
+            return users.Concat(state.Objects.OfType<Relation>().Where(x => ids.Contains(x.ParentId) && ids.Contains(x.ChildId))).ToList();
         }
 
         public void SetServerName(string name)
