@@ -64,8 +64,8 @@ namespace CentralServer
             var manifest = InformationHelper.ReadManifest(path);
             if (manifest == null)
                 throw new CSException(ServerErrors.InvalidFile);
-            int version;
-            if (!int.TryParse(manifest.Version, out version) || version < InformationHelper.CurrentDatabaseVersion)
+            Version version;
+            if (!Version.TryParse(manifest.Version, out version) || version < InformationHelper.BackupVersion)
                 throw new CSException(ServerErrors.DatabaseUpgradeRequired);
             string text;
             using (var archive = System.IO.Compression.ZipFile.OpenRead(path))

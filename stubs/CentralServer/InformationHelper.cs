@@ -32,6 +32,12 @@ namespace CentralServer
             get { return CentralServerHost.Default.DataFolder; }
         }
 
+        /// <summary>The version a backup of this server carries: the server's product version.</summary>
+        internal static Version BackupVersion
+        {
+            get { return new Version(Store.LocalConfig.ProductVersion); }
+        }
+
         public static ProductTypes GetServerProductType()
         {
             return Store.LocalConfig.ProductType;
@@ -172,10 +178,10 @@ namespace CentralServer
             var manifest = ReadManifest(path);
             if (manifest == null)
                 throw new CSException(ServerErrors.InvalidFile);
-            int version;
-            if (!force && int.TryParse(manifest.Version, out version) && version >= CurrentDatabaseVersion)
+            Version version;
+            if (!force && Version.TryParse(manifest.Version, out version) && version >= BackupVersion)
                 return;
-            manifest.Version = CurrentDatabaseVersion.ToString();
+            manifest.Version = BackupVersion.ToString();
             using (var archive = ZipFile.Open(path, ZipArchiveMode.Update))
             {
                 var entry = archive.GetEntry(ManifestEntry);
@@ -197,7 +203,7 @@ namespace CentralServer
                 Path = path,
                 Description = description,
                 Timestamp = DateTime.Now,
-                Version = CurrentDatabaseVersion.ToString()
+                Version = BackupVersion.ToString()
             };
             if (handler != null)
                 handler.OnBackupStarted();
@@ -301,11 +307,11 @@ namespace CentralServer
                 .ToList();
         }
 
-        /// <summary>A backup can be restored when it succeeded and its database version is not newer than this server's.</summary>
+        /// <summary>A backup can be restored when it succeeded and its version is not newer than this server's.</summary>
         public static bool IsBackupCompatible(BackupFileGroup groups, BackupResultData data)
         {
-            int version;
-            if (data == null || !data.Succeeded || !int.TryParse(data.Version, out version) || version > CurrentDatabaseVersion)
+            Version version;
+            if (data == null || !data.Succeeded || !Version.TryParse(data.Version, out version) || version > BackupVersion)
                 return false;
             return data.Files != null && data.Files.Any(x => (groups & x.Group) != 0);
         }

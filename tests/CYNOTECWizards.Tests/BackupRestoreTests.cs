@@ -116,14 +116,34 @@ namespace CYNOTECWizards.Tests
             }
         }
 
+        /// <summary>The restore page shows each point's version, that of the server that made it.</summary>
         [Fact]
-        public void APointOfANewerDatabaseCannotBeRestored()
+        public void TheRestorePointsShowTheVersionOfTheServerThatMadeThem()
+        {
+            using (new LocalServer("LocalSiteServer"))
+            {
+                InformationHelper.BackupConfiguration(Path.Combine(InformationHelper.GetBackupDirectory(), "point.lxb"), null, BackupFileGroup.All, null);
+
+                var vm = new BackupRestoreViewModel();
+                vm.Start();
+                vm.FlowKind = FlowKind.Restore;
+                vm.NextCommand.Execute(null);
+
+                var point = vm.RestoreViewModel.RestorePointsViewModel.Items.Single(x => x.Name == "point.lxb");
+                Assert.Equal(new Version(4, 5, 0, 0), point.Version);
+                Assert.True(point.IsApplicable);
+            }
+        }
+
+        [Fact]
+        public void APointOfANewerServerCannotBeRestored()
         {
             using (var server = new LocalServer("LocalSiteServer"))
             {
                 var file = Path.Combine(server.Folder, "newer.lxb");
                 var point = InformationHelper.BackupConfiguration(file, null, BackupFileGroup.All, null);
-                point.Version = (InformationHelper.CurrentDatabaseVersion + 1).ToString();
+                var version = new Version(point.Version);
+                point.Version = new Version(version.Major, version.Minor + 1).ToString();
 
                 var item = new RestorePointGridItem(point);
 
