@@ -404,7 +404,8 @@ namespace CYNOTECConsole.Tests
 
         /// <summary>
         /// The server search reports the configured servers on this machine that the configuration does not hold
-        /// (one set up in another data folder beside this server's), not this server itself; OK adds it with its
+        /// (one set up in another data folder beside this server's, as the wizards program's setup leaves a newly
+        /// seeded, already configured folder: new name and port), not this server itself; OK adds it with its
         /// connection.
         /// </summary>
         [Fact]
@@ -414,9 +415,9 @@ namespace CYNOTECConsole.Tests
             var previous = CentralServerHost.Default;
             try
             {
-                var other = CentralServerHost.Default = new CentralServerHost(Path.Combine(parent, "branch"), CentralServerHost.DefaultSeedFile);
-                var otherGuid = Guid.NewGuid();
-                InformationHelper.InitializeServerDatabase(otherGuid, 60600, "Branch server");
+                CentralServerHost.Default = new CentralServerHost(Path.Combine(parent, "branch"), CentralServerHost.DefaultSeedFile);
+                InformationHelper.SetServerName("Branch server");
+                InformationHelper.SetServerPort(60600);
                 CentralServerHost.Default = new CentralServerHost(Path.Combine(parent, "main"), CentralServerHost.DefaultSeedFile);
                 using (var connection = StandInServer.Connect("localhost", "admin", "admin"))
                 {
@@ -435,8 +436,8 @@ namespace CYNOTECConsole.Tests
                             search.OkCommand.Execute(null);
                         });
 
-                        Assert.Equal(new[] { otherGuid.ToString() }, search.FoundServers.Select(x => x.Server.Key));
-                        var added = Stored<Server>(CSObjectTypes.Server).Single(x => x.Key == otherGuid.ToString());
+                        var found = search.FoundServers.Single().Server.Key;
+                        var added = Stored<Server>(CSObjectTypes.Server).Single(x => x.Key == found);
                         var connectionOfAdded = Stored<Connection>(CSObjectTypes.Connection).Single(x => x.ResourceId == added.Id);
                         Assert.Equal(60600, connectionOfAdded.CynotecPort);
                     }

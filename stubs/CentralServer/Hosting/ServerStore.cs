@@ -125,6 +125,13 @@ namespace CentralServer.Hosting
                 }
             }
             state.NextId = Math.Max(state.NextId, state.Objects.Select(x => x.Id).DefaultIfEmpty(0).Max() + 1);
+            // Each data folder seeded is a server of its own: the local server gets an id of its own.
+            state.LocalConfig.ServerGuid = Guid.NewGuid();
+            foreach (var server in state.Objects.OfType<Server>().Where(x => x.Id == state.LocalConfig.ServerId))
+            {
+                server.ServerGuid = state.LocalConfig.ServerGuid;
+                server.Key = server.ServerGuid.ToString();
+            }
             return state;
         }
 
