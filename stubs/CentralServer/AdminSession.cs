@@ -64,8 +64,8 @@ namespace CentralServer
             var manifest = InformationHelper.ReadManifest(path);
             if (manifest == null)
                 throw new CSException(ServerErrors.InvalidFile);
-            int version;
-            if (!int.TryParse(manifest.Version, out version) || version < InformationHelper.CurrentDatabaseVersion)
+            Version version;
+            if (!Version.TryParse(manifest.Version, out version) || version < InformationHelper.BackupVersion)
                 throw new CSException(ServerErrors.DatabaseUpgradeRequired);
             string text;
             using (var archive = System.IO.Compression.ZipFile.OpenRead(path))
@@ -298,7 +298,7 @@ namespace CentralServer
         {
             var store = Store;
             var version = store.LocalConfig.ProductVersion;
-            return _connection.ServerHost.Sessions
+            return _connection.ServerHost.StoredSessions
                 .Select(x => new UserSessionStatus
                 {
                     UserId = x.UserId,
