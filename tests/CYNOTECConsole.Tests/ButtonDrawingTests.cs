@@ -8,7 +8,7 @@ using Xunit;
 
 namespace CYNOTECConsole.Tests
 {
-    /// <summary>Buttons of the quick setup that a user must be able to see and read.</summary>
+    /// <summary>Buttons of the console that a user must be able to see and read.</summary>
     public class ButtonDrawingTests
     {
         /// <summary>
@@ -63,6 +63,32 @@ namespace CYNOTECConsole.Tests
             Assert.Equal(3, buttons.Length);
             Assert.Single(buttons.Select(b => b.Top).Distinct());
             Assert.All(buttons, b => Assert.True(b.Left >= 0, b + " starts left of the window"));
+        }
+
+        /// <summary>
+        /// A new device's model "…" (the button of an editor row, as high as its text box) shows its caption: the
+        /// button drawn as the dialog shows it holds its dark text.
+        /// </summary>
+        [Fact]
+        public void APickersDotsButtonShowsItsCaption()
+        {
+            var textPixels = -1;
+            StandInDataTests.InSession(() => StandInDataTests.WithDialogs(
+                () => Garvanex.Shell.Views.Common.Utils.CreateResource<CentralServer.Device>(new Garvanex.Shell.Views.DetailViews.ResourceContext()),
+                form =>
+                {
+                    var dots = All(All(form).First(x => x.Name == "_modelEdit")).OfType<DevExpress.XtraEditors.SimpleButton>().First();
+                    Assert.Equal("...", dots.Text);
+                    using (var bitmap = new Bitmap(dots.Width, dots.Height))
+                    {
+                        dots.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
+                        // Inside its 3D border the button is its face colour but for its text, dark in an enabled button.
+                        textPixels = Enumerable.Range(3, bitmap.Width - 6).SelectMany(x => Enumerable.Range(3, bitmap.Height - 6)
+                            .Select(y => bitmap.GetPixel(x, y))).Count(x => x.GetBrightness() < 0.4);
+                    }
+                    StandInDataTests.Editor(form).CancelCommand.Execute(null);
+                }));
+            Assert.True(textPixels > 0, "the \"...\" button shows no text");
         }
 
         private static System.Collections.Generic.IEnumerable<Control> All(Control control)

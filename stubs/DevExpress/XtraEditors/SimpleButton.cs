@@ -1,6 +1,7 @@
 // Stand-in for the DevExpress type DevExpress.XtraEditors.SimpleButton (DevExpress WinForms is not served by any registry).
 // A push button with an Appearance, an image placed by ImageLocation and an optional focus rectangle.
 
+using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -45,6 +46,17 @@ namespace DevExpress.XtraEditors {
 
 		protected override bool ShowFocusCues {
 			get { return _showFocusRectangle != DefaultBoolean.False && base.ShowFocusCues; }
+		}
+
+		protected override void OnPaint(PaintEventArgs pevent) {
+			base.OnPaint(pevent);
+			// Mono's button draws its text in its client area less 4 px a side, at least a font's height, and leaves it
+			// out when a line needs more (a "..." of an editor's height, 20 px): such a caption is drawn here, centred.
+			if (Text.Length == 0 || Image != null) return;
+			var line = TextRenderer.MeasureText(Text, Font).Height;
+			if (Math.Max(ClientSize.Height - 8 - Padding.Vertical, Font.Height) >= line) return;
+			TextRenderer.DrawText(pevent.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText,
+				TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
 		}
 
 		private void ApplyAppearance() {
