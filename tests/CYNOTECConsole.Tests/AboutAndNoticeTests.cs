@@ -25,5 +25,14 @@ namespace CYNOTECConsole.Tests
             Assert.Contains("Web: http://localhost:18980/", license);
             Assert.DoesNotContain("<", license);
         }
+
+        /// <summary>The notice of a newer version shows where to read about it as the link's text, not as a tag.</summary>
+        [Fact]
+        public void TheUpdateNoticeShowsItsLinkWithoutTags()
+        {
+            var notice = Assert.Single(UpdateCheckTests.Check("99.0.0"));
+            Assert.Contains("http://localhost:18980/", notice);
+            Assert.DoesNotContain("<", notice);
+        }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Reflection;
 using System.Text;
@@ -20,14 +21,14 @@ namespace CYNOTECConsole.Tests
     [Collection("central server")]
     public class UpdateCheckTests
     {
-        /// <summary>Runs the check in a session, with the strings the console's start loads; gives the notices shown.</summary>
-        private static List<string> Check(string servedVersion)
+        /// <summary>Runs the check in a session, with the strings the console's start loads; gives the texts of the notices shown.</summary>
+        internal static List<string> Check(string servedVersion)
         {
             var previous = SynchronizationContext.Current;
             var shown = new List<string>();
             EventHandler<DialogUtils.DialogShowingEventArgs> handler = (s, e) =>
             {
-                shown.Add(e.Form.Text);
+                shown.Add(string.Join(Environment.NewLine, DialogLayoutTests.All(e.Form).Select(x => x is DevExpress.XtraEditors.LabelControl ? ((DevExpress.XtraEditors.LabelControl)x).DisplayText : x.Text)));
                 e.Form.DialogResult = DialogResult.Retry; // remind me later
                 e.Cancel = true;
             };

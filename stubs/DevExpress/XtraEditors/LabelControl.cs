@@ -1,21 +1,25 @@
 // Stand-in for the DevExpress type DevExpress.XtraEditors.LabelControl (DevExpress WinForms is not served by any registry).
-// A label that paints its text (HTML tags removed when AllowHtmlString is on) with its Appearance, an optional image
-// beside it, and sizes itself as AutoSizeMode says (Vertical: wraps to its width and grows in height).
+// A label that paints its text (with AllowHtmlString, as HTML: bold, italic, links that raise HyperlinkClick) with its
+// Appearance, an optional image beside it, and sizes itself as AutoSizeMode says (Vertical: wraps to its width and grows
+// in height).
 
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
 
 namespace DevExpress.XtraEditors {
 	public class LabelControl : Control {
-		private static readonly Regex HtmlTag = new Regex("<[^>]*>", RegexOptions.Compiled);
 		private LabelAutoSizeMode _autoSizeMode = LabelAutoSizeMode.Default;
 		private ImageAlignToText _imageAlignToText = ImageAlignToText.None;
 		private bool _allowHtmlString;
+		private List<HtmlText.Word> _words = new List<HtmlText.Word>();
+
+		/// <summary>A link of the HTML text was clicked.</summary>
+		public event EventHandler<HyperlinkClickEventArgs> HyperlinkClick;
 
 		public LabelControl() {
 			SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint, true);
@@ -67,14 +71,9 @@ namespace DevExpress.XtraEditors {
 			set { Appearance.Image = value; }
 		}
 
-		/// <summary>The text as painted: without HTML tags when AllowHtmlString is on.</summary>
+		/// <summary>The text as it reads: without HTML tags when AllowHtmlString is on.</summary>
 		public string DisplayText {
-			get {
-				var text = Text ?? string.Empty;
-				if (!_allowHtmlString) return text;
-				text = Regex.Replace(text, "<br\\s*/?>", Environment.NewLine, RegexOptions.IgnoreCase);
-				return System.Net.WebUtility.HtmlDecode(HtmlTag.Replace(text, string.Empty));
-			}
+			get { return _allowHtmlString ? HtmlText.Strip(Text) : Text ?? string.Empty; }
 		}
 
 		public override Size GetPreferredSize(Size proposedSize) {
@@ -86,10 +85,10 @@ namespace DevExpress.XtraEditors {
 			Size textSize;
 			if (_autoSizeMode == LabelAutoSizeMode.Vertical) {
 				var width = Math.Max(1, Width - Padding.Horizontal - imageWidth);
-				textSize = TextRenderer.MeasureText(DisplayText, font, new Size(width, int.MaxValue), flags | TextFormatFlags.WordBreak);
+				textSize = _allowHtmlString ? MeasureHtml(font, width) : TextRenderer.MeasureText(DisplayText, font, new Size(width, int.MaxValue), flags | TextFormatFlags.WordBreak);
 				return new Size(Width, Math.Max(textSize.Height, imageHeight) + Padding.Vertical);
 			}
-			textSize = TextRenderer.MeasureText(DisplayText, font, Size.Empty, flags);
+			textSize = _allowHtmlString ? MeasureHtml(font, 0) : TextRenderer.MeasureText(DisplayText, font, Size.Empty, flags);
 			var size = new Size(textSize.Width + imageWidth + Padding.Horizontal, Math.Max(textSize.Height, imageHeight) + Padding.Vertical);
 			if (_autoSizeMode == LabelAutoSizeMode.Horizontal) size.Height = Height;
 			// As every control's preferred size, it keeps within the label's MaximumSize.
@@ -137,7 +136,30 @@ namespace DevExpress.XtraEditors {
 			if (Appearance.TextOptions.VAlignment == VertAlignment.Default) flags &= ~TextFormatFlags.VerticalCenter;
 			if (AutoEllipsis) flags |= TextFormatFlags.EndEllipsis;
 			var color = Enabled ? Appearance.GetForeColor(ForeColor) : SystemColors.GrayText;
-			TextRenderer.DrawText(e.Graphics, DisplayText, Appearance.GetFont(Font), bounds, color, flags);
+			if (_allowHtmlString) _words = HtmlText.Draw(e.Graphics, Text, Appearance.GetFont(Font), bounds, color, Enabled ? Color.Blue : color, flags);
+			else TextRenderer.DrawText(e.Graphics, DisplayText, Appearance.GetFont(Font), bounds, color, flags);
+		}
+
+		protected override void OnMouseMove(MouseEventArgs e) {
+			base.OnMouseMove(e);
+			if (_words.Exists(x => x.Link != null)) Cursor = LinkAt(e.Location) != null ? Cursors.Hand : Cursors.Default;
+		}
+
+		protected override void OnMouseClick(MouseEventArgs e) {
+			base.OnMouseClick(e);
+			var word = LinkAt(e.Location);
+			if (word != null && HyperlinkClick != null) HyperlinkClick(this, new HyperlinkClickEventArgs { Link = word.Link });
+		}
+
+		private HtmlText.Word LinkAt(Point point) {
+			// A link takes the spaces between its words too.
+			return _allowHtmlString ? _words.Find(x => x.Link != null && Rectangle.Inflate(x.Bounds, 2, 0).Contains(point)) : null;
+		}
+
+		private Size MeasureHtml(Font font, int width) {
+			Size size;
+			HtmlText.Layout(Text, font, width, out size);
+			return size;
 		}
 
 		private bool IsImageBeside {

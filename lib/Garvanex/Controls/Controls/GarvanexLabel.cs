@@ -11,6 +11,13 @@ namespace Garvanex.Controls.Controls
         {
             GarvanexControlProperties = new GarvanexControlProperties();
             GarvanexControlProperties.Changed += (s, e) => Helpers.ControlStyles.Apply(this, GarvanexControlProperties);
+            HyperlinkClick += (s, e) =>
+            {
+                if (!OpenHyperlinks) return;
+                // A link that the system cannot open (no browser or mail program) does nothing.
+                try { System.Diagnostics.Process.Start(e.Link); }
+                catch (System.Exception) { }
+            };
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]

@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using Garvanex.Controls.Controls;
 
 namespace Garvanex.Infrastructure.Bindings
 {
@@ -41,13 +43,15 @@ namespace Garvanex.Infrastructure.Bindings
             layout.Controls.Add(text, 1, 0);
             if (Information.Length > 0)
             {
-                Control details = new Label { Text = Information, AutoSize = true, MaximumSize = new Size(480, 0), Margin = new Padding(3, 8, 3, 3) };
+                // The text is DevExpress HTML (the update notice's link), wrapped at 480 px.
+                var label = new GarvanexLabel { AllowHtmlString = true, OpenHyperlinks = true, Text = Information, Margin = new Padding(3, 8, 3, 3) };
+                label.Width = Math.Min(480, label.Width);
+                label.AutoSizeMode = LabelAutoSizeMode.Vertical;
+                Control details = label;
                 // Long details (an error's stack trace) scroll in a box, so the window and its buttons fit the screen.
                 var screen = Screen.PrimaryScreen != null ? Screen.PrimaryScreen.WorkingArea.Height : 768;
                 var room = Math.Max(100, screen - text.GetPreferredSize(Size.Empty).Height - 200);
-                // Measured as wrapped at 480 px (Mono's label counts fewer lines than it then shows).
-                var height = TextRenderer.MeasureText(Information, details.Font, new Size(480, int.MaxValue), TextFormatFlags.WordBreak).Height;
-                if (Math.Max(height, details.GetPreferredSize(Size.Empty).Height) > room)
+                if (details.Height > room)
                     details = new TextBox { Text = Information, Multiline = true, ReadOnly = true, TabStop = false, ScrollBars = ScrollBars.Vertical, Size = new Size(480, room), Margin = details.Margin };
                 layout.Controls.Add(details, 1, 1);
             }

@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.LookAndFeel;
@@ -26,7 +25,6 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 namespace DevExpress.XtraGrid.Views.Grid {
 	public class GridView : ColumnView {
 		private const int GroupIndent = 16;
-		private static readonly Regex HtmlTag = new Regex("<[^>]*>", RegexOptions.Compiled);
 		private DataGridView _grid;
 		private bool _syncing;
 		private int _rowHeight = -1;
@@ -436,8 +434,7 @@ namespace DevExpress.XtraGrid.Views.Grid {
 
 		private static string StripHtml(string text) {
 			if (string.IsNullOrEmpty(text) || text.IndexOf('<') < 0) return text;
-			text = Regex.Replace(text, "<br\\s*/?>", " ", RegexOptions.IgnoreCase);
-			return System.Net.WebUtility.HtmlDecode(HtmlTag.Replace(text, string.Empty));
+			return HtmlText.Strip(text).Replace(Environment.NewLine, " ");
 		}
 
 		private void Grid_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e) {
