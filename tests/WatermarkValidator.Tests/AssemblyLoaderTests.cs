@@ -5,6 +5,10 @@ using System.Runtime.CompilerServices;
 using CSM.Common;
 using Xunit;
 
+// Mono 6.8 now and then crashes (SIGSEGV in g_str_hash) when test methods of several classes are compiled at once on
+// their parallel threads (about 1 run in 18); one class after another it did not crash in 300 runs.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace WatermarkValidator.Tests
 {
     public class AssemblyLoaderTests : IDisposable
@@ -28,14 +32,20 @@ namespace WatermarkValidator.Tests
                 System.IO.File.Copy(assembly.Location, Path.Combine(_folder, Path.GetFileName(assembly.Location)));
             Assert.False(System.IO.File.Exists(Path.Combine(_folder, "CSM.dll")));
 
-            // The domain is not unloaded: Mono's AppDomain.Unload now and then crashes the test host.
             AppDomain domain = AppDomain.CreateDomain("WatermarkValidator", null, new AppDomainSetup { ApplicationBase = _folder });
-            domain.DoCallBack(ChildDomain.Run);
+            try
+            {
+                domain.DoCallBack(ChildDomain.Run);
 
-            Assert.Equal("CSM", domain.GetData("csm.name"));
-            Assert.Equal("", domain.GetData("csm.location"));
-            Assert.Equal("Exported files (*.avi)|*.avi", domain.GetData("filter"));
-            Assert.Equal("WatermarkValidator.Core", domain.GetData("core.name"));
+                Assert.Equal("CSM", domain.GetData("csm.name"));
+                Assert.Equal("", domain.GetData("csm.location"));
+                Assert.Equal("Exported files (*.avi)|*.avi", domain.GetData("filter"));
+                Assert.Equal("WatermarkValidator.Core", domain.GetData("core.name"));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
         }
 
         private static class ChildDomain
