@@ -1,0 +1,72 @@
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using CentralServer;
+using Garvanex.Controls.UserControls;
+using Garvanex.Shell.Views.Common;
+using Garvanex.Shell.Views.DetailViews;
+using Garvanex.Shell.Views.Wizards.MultipleDevices;
+using Garvanex.Shell.Views.Wizards.MultipleDevices.Pages.AddDevices;
+using Garvanex.Shell.Views.Wizards.MultipleDevices.Pages.DeviceParameters;
+using Xunit;
+using static CYNOTECConsole.Tests.DialogLayoutTests;
+using static CYNOTECConsole.Tests.StandInDataTests;
+
+namespace CYNOTECConsole.Tests
+{
+    /// <summary>What the console's dialogs show where the user looks: the content a dialog is about and its errors.</summary>
+    [Collection("central server")]
+    public class DialogContentTests
+    {
+        /// <summary>The control a user sees at a point of the shown form (the topmost visible one).</summary>
+        private static Control At(Form form, Point screen)
+        {
+            Control hit = form;
+            for (Control child; (child = hit.GetChildAtPoint(hit.PointToClient(screen), GetChildAtPointSkip.Invisible)) != null;)
+                hit = child;
+            return hit;
+        }
+
+        /// <summary>
+        /// Adding devices, the user name changed for the two selected on the parameters page: Apply asks to confirm
+        /// the change of 2 devices and shows the changed field in its list, uncovered.
+        /// </summary>
+        [Fact]
+        public void TheMultipleEditConfirmationShowsTheChangedField()
+        {
+            WithSession(() =>
+            {
+                // The confirmation is remembered by its id in the console's dialog settings.
+                Garvanex.Shell.Globals.ConsoleApplication = new Garvanex.Shell.ConsoleApplication { DialogSettings = new Garvanex.Infrastructure.Bindings.DialogSettings() };
+                string field = null, label = null;
+                Control seen = null, list = null;
+                WithDialogs(() => Utils.CreateMultipleIpDevices(), form =>
+                {
+                    var viewModel = QuickSetupJobTests.Find<MultipleDeviceView>(form).ViewModel;
+                    var add = (AddDevicesViewModel)viewModel.ViewModelMap[MultipleDeviceViewType.AddDevices];
+                    add.SelectedModel = add.Models.First(m => m.ChannelCount > 0);
+                    add.AddCommand.Execute(2);
+                    viewModel.DevicesGridViewModel.SetSelectedItems(viewModel.DevicesGridViewModel.Items.ToList());
+                    var parameters = (DeviceParametersViewModel)viewModel.ViewModelMap[MultipleDeviceViewType.DeviceParameters];
+                    parameters.UsernameProperty.Value = "root";
+                    parameters.ApplyCommand.Execute(null);
+                    viewModel.CancelCommand.Execute(null);
+                }, confirmation =>
+                {
+                    var properties = (ListBox)All(confirmation).Single(x => x.Name == "_properties");
+                    field = (string)properties.Items[0];
+                    label = All(confirmation).Single(x => x.Name == "_label").Text;
+                    var item = properties.GetItemRectangle(0);
+                    list = properties;
+                    seen = At(confirmation, properties.PointToScreen(new Point(item.X + item.Width / 2, item.Y + item.Height / 2)));
+                    confirmation.DialogResult = DialogResult.Cancel;
+                });
+                Garvanex.Shell.Globals.ConsoleApplication = null;
+
+                Assert.Equal(Garvanex.Shell.Properties.Resources.DeviceParametersViewModel_UserName_DisplayName, field);
+                Assert.Contains("2", label);
+                Assert.Same(list, seen);
+            });
+        }
+    }
+}
