@@ -68,5 +68,31 @@ namespace CYNOTECConsole.Tests
                 Assert.Same(list, seen);
             });
         }
+
+        /// <summary>A new layout template's editor draws its 2 x 2 cells, a cell the user picks in its own colour.</summary>
+        [Fact]
+        public void TheLayoutTemplateEditorShowsItsCells()
+        {
+            WithSession(() =>
+            {
+                Color picked = Color.Empty, other = Color.Empty;
+                WithDialogs(() => Utils.CreateCSObject(typeof(LayoutTemplate), new ResourceContext()), form =>
+                {
+                    var host = All(form).OfType<Garvanex.D2D.BetterWfHost.WfHost>().Single();
+                    var controller = (Garvanex.D2D.LayoutTemplate.LayoutTemplateController)host.Controller;
+                    controller.SetSelection(controller.Data.Viewports.Where(x => x.Cell.X == 0 && x.Cell.Y == 0).ToList());
+                    using (var bitmap = new Bitmap(host.Width, host.Height))
+                    {
+                        host.DrawToBitmap(bitmap, new Rectangle(Point.Empty, host.Size));
+                        picked = bitmap.GetPixel(host.Width / 4, host.Height / 4);
+                        other = bitmap.GetPixel(host.Width * 3 / 4, host.Height * 3 / 4);
+                    }
+                    Editor(form).CancelCommand.Execute(null);
+                });
+
+                Assert.Equal(Color.SteelBlue.ToArgb(), picked.ToArgb());
+                Assert.Equal(Color.DimGray.ToArgb(), other.ToArgb());
+            }, LicenseTypes.Subscription);
+        }
     }
 }

@@ -25,5 +25,28 @@ namespace Garvanex.D2D
             Rect rect;
             return _rects.TryGetValue(item, out rect) ? rect : Rect.Empty;
         }
+
+        /// <summary>Draws each item with GDI+: filled in the colour <paramref name="fill"/> gives it, outlined in white, with its text.</summary>
+        public void Paint(System.Drawing.Graphics graphics, System.Func<TItem, System.Drawing.Color> fill, System.Func<TItem, string> text)
+        {
+            foreach (var item in Items)
+            {
+                var r = GetRect(item);
+                if (r.IsEmpty)
+                {
+                    continue;
+                }
+                var rect = new System.Drawing.Rectangle((int)r.X, (int)r.Y, (int)r.Width, (int)r.Height);
+                using (var brush = new System.Drawing.SolidBrush(fill(item)))
+                {
+                    graphics.FillRectangle(brush, rect);
+                }
+                graphics.DrawRectangle(System.Drawing.Pens.White, rect);
+                if (!string.IsNullOrEmpty(text(item)))
+                {
+                    System.Windows.Forms.TextRenderer.DrawText(graphics, text(item), System.Drawing.SystemFonts.DefaultFont, rect, System.Drawing.Color.White);
+                }
+            }
+        }
     }
 }

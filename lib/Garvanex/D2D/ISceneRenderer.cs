@@ -10,5 +10,8 @@ namespace Garvanex.D2D
         bool AutoClear { get; set; }
 
         void RenderPart(RenderTarget renderTarget, ISceneResources resources, IScene scene, Rect bounds);
+
+        /// <summary>Draws the scene with GDI+, where no Direct2D render target can be made.</summary>
+        void Paint(System.Drawing.Graphics graphics, IScene scene);
     }
 }

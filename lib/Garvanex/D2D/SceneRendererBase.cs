@@ -26,5 +26,19 @@ namespace Garvanex.D2D
         }
 
         protected abstract void Render(RenderTarget renderTarget, TResources resources, TScene scene, Rect bounds);
+
+        public void Paint(System.Drawing.Graphics graphics, IScene scene)
+        {
+            var typedScene = scene as TScene;
+            if (typedScene != null)
+            {
+                Paint(graphics, typedScene);
+            }
+        }
+
+        /// <summary>The GDI+ drawing of the scene; nothing unless a renderer has one.</summary>
+        protected virtual void Paint(System.Drawing.Graphics graphics, TScene scene)
+        {
+        }
     }
 }

@@ -8,7 +8,8 @@ namespace Garvanex.D2D.BetterWfHost
     /// <summary>
     /// A WinForms control hosting a Direct2D scene: it makes the scene's controller, renderer and resources with a
     /// factory, passes its input and size to the controller and draws when the controller asks. Where no Direct2D
-    /// render target can be made (no Direct2D device), the scene is edited all the same and nothing is drawn.
+    /// render target can be made (no Direct2D device), the scene is edited all the same and drawn with GDI+ where its
+    /// renderer can (the grid editors' cells), else not at all.
     /// </summary>
     public class WfHost : Control
     {
@@ -74,14 +75,19 @@ namespace Garvanex.D2D.BetterWfHost
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            if (Controller == null || Renderer == null || _renderTarget == null)
+            if (Controller == null || Renderer == null)
             {
                 return;
             }
             var buffer = Controller.GetBuffer();
-            if (buffer != null)
+            var scene = buffer == null ? null : buffer.Compute(new TimeSpan(DateTime.Now.Ticks));
+            if (scene != null && _renderTarget != null)
             {
-                Renderer.RenderPart(_renderTarget, Resources, buffer.Compute(new TimeSpan(DateTime.Now.Ticks)), Controller.ClientRect);
+                Renderer.RenderPart(_renderTarget, Resources, scene, Controller.ClientRect);
+            }
+            else if (scene != null)
+            {
+                Renderer.Paint(e.Graphics, scene);
             }
         }
 

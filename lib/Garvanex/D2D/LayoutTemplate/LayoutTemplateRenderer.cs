@@ -17,5 +17,10 @@ namespace Garvanex.D2D.LayoutTemplate
                 renderTarget.DrawRectangle(rect, resources.GetBrush(SharpDX.Color.White), 2f);
             }
         }
+
+        protected override void Paint(System.Drawing.Graphics graphics, GridScene<Viewport> scene)
+        {
+            scene.Paint(graphics, x => scene.SelectedItems.Contains(x) ? System.Drawing.Color.SteelBlue : System.Drawing.Color.DimGray, x => null);
+        }
     }
 }

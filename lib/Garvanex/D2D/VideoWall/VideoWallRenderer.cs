@@ -21,5 +21,11 @@ namespace Garvanex.D2D.VideoWall
                 }
             }
         }
+
+        protected override void Paint(System.Drawing.Graphics graphics, GridScene<Screen> scene)
+        {
+            scene.Paint(graphics, x => scene.SelectedItems.Contains(x) ? System.Drawing.Color.SteelBlue : x.IsUsed ? System.Drawing.Color.DimGray : System.Drawing.Color.Black,
+                x => x.IsUsed ? x.Index.ToString(CultureInfo.CurrentCulture) : null);
+        }
     }
 }
