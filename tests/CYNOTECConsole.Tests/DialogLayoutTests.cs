@@ -327,6 +327,25 @@ namespace CYNOTECConsole.Tests
             }, licence);
         }
 
+        /// <summary>Monitoring, archive statistics: a row's entry dialog shows its inputs, OK among them, inside it; OK closes it.</summary>
+        [Fact]
+        public void ArchiveStatisticsEntry()
+        {
+            TableViewTests.WithView(() => new Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats.ArchiveStatsTableView(), (view, model) =>
+            {
+                var viewModel = (Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats.ArchiveStatsTableViewModel)model;
+                viewModel.Current = StandInDataTests.Rows<Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats.ArchiveStatsTableItem>(view).First();
+                viewModel.SetSelectedItems(new[] { viewModel.Current });
+                var faults = new List<string>();
+                StandInDataTests.WithDialogs(() => viewModel.Actions.Single(x => (string)x.Tag == "View").Execute(null), dialog =>
+                {
+                    faults.AddRange(LayoutCheck.Faults(dialog));
+                    ((IButtonControl)All(dialog).Single(x => x.Name == "_ok")).PerformClick();
+                });
+                Assert.True(faults.Count == 0, string.Join("\n", faults));
+            });
+        }
+
         /// <summary>About shows the console's version and the licence edition, and OK closes it.</summary>
         [Fact]
         public void About()
