@@ -94,5 +94,28 @@ namespace CYNOTECConsole.Tests
                 Assert.Equal(Color.DimGray.ToArgb(), other.ToArgb());
             }, LicenseTypes.Subscription);
         }
+
+        /// <summary>A new global event: OK with an empty title is refused with the error shown in the title box.</summary>
+        [Fact]
+        public void AGlobalEventsEmptyTitleShowsItsErrorInTheTitleBox()
+        {
+            WithSession(() =>
+            {
+                string error = null;
+                var closed = true;
+                WithDialogs(() => Utils.CreateCSObject(typeof(GlobalEvent), new ResourceContext()), form =>
+                {
+                    var title = (GarvanexTextBox)All(form).Single(x => x.Name == "_titleDetailedTextbox");
+                    title.TextEdit.Text = "";
+                    Editor(form).OkCommand.Execute(null);
+                    closed = Editor(form).IsClosed;
+                    error = title.TextEdit.ErrorText;
+                    Editor(form).CancelCommand.Execute(null);
+                });
+
+                Assert.False(closed);
+                Assert.Equal(Garvanex.Shell.Properties.Resources.GlobalEventDetailViewModel_TitleField_Error, error);
+            }, LicenseTypes.Subscription);
+        }
     }
 }

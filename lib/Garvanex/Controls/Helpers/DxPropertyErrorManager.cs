@@ -81,11 +81,13 @@ namespace Garvanex.Controls.Helpers
                 _errorProvider.SetError(_container, string.Join(Environment.NewLine, unplaced));
         }
 
-        /// <summary>The editor the view binds to the property, where no control is named after it.</summary>
+        /// <summary>The editor the view (or detail page) binds to the property, where no control is named after it.</summary>
         private Control BoundEditor(string propertyName)
         {
             var view = _container as Garvanex.Controls.Controls.GarvanexXtraView;
-            var bound = view == null ? null : view.ControlBindings.GetBoundControl(_dataSource, propertyName);
+            var page = _container as Garvanex.Controls.Controls.GarvanexXtraUserControl;
+            var bindings = view != null ? view.ControlBindings : page != null ? page.ControlBindings : null;
+            var bound = bindings == null ? null : bindings.GetBoundControl(_dataSource, propertyName);
             return _editors.FirstOrDefault(e => e == bound);
         }
 
