@@ -744,12 +744,6 @@ namespace CentralServer.Hosting
             }
 
             var relation = csObject as Relation;
-            if (relation != null && !IsValidRelation(working, relation))
-            {
-                error = ServerErrors.InvalidArgument;
-                message = "The relation joins objects that do not exist or cannot be joined.";
-                return false;
-            }
             // A relation that already exists is not stored twice.
             if (relation != null && IsCreate(operation)
                 && working.OfType<Relation>().Any(x => x.ParentId == relation.ParentId && x.ChildId == relation.ChildId))
@@ -826,6 +820,9 @@ namespace CentralServer.Hosting
         /// <summary>Null when the objects an object names exist, else why not.</summary>
         string CheckReferences(List<CsObject> working, CsObject csObject)
         {
+            var relation = csObject as Relation;
+            if (relation != null && !IsValidRelation(working, relation))
+                return "The relation joins objects that do not exist or cannot be joined.";
             var device = csObject as Device;
             if (device != null)
             {
