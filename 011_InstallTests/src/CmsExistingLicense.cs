@@ -74,7 +74,6 @@ namespace Install.Tests
                     else
                     {
                         ValidDate = License.IsEndOfSupportDateValid;
-                        this.SupportExpiryDate = License.EndOfSupportDate.ToString();
                     }
                 }
                 else
@@ -83,6 +82,9 @@ namespace Install.Tests
                     this.ExpiryDate = License.ExpirationDate.ToString();
                     
                 }
+                // A support end date is shown whenever the licence has one, also beside an expiry date.
+                if (License.EndOfSupportDate.Ticks >= 1)
+                    this.SupportExpiryDate = License.EndOfSupportDate.ToString();
 
                 // True when a global license goes with a Central package, or a non-global one with
                 // any other package type.

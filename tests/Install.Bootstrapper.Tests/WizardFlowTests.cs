@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using Garvanex.Infrastructure.Setup;
@@ -101,6 +102,71 @@ namespace Install.Bootstrapper.Tests
                 Assert.Equal(1L, setup.Engine.Variables.Get("IGNORELICENSE"));
                 Assert.Equal(0L, setup.Engine.Variables.Get("IGNORECONFIGURATION"));
                 Assert.Equal(1L, setup.Engine.Variables.Get("STARTSERVICES"));
+            }
+        }
+
+        /// <summary>
+        /// Installs over a license.dat that the licence reader reports, in memory, as the given
+        /// licence, from its page to the end; returns what the page showed.
+        /// </summary>
+        private static string InstallOverLicence(Setup setup, Action<SetupWizardViewModel> onLicencePage, bool isGlobal, DateTime expiry, DateTime support)
+        {
+            File.WriteAllText(Path.Combine(setup.ProgramData, "license.dat"), "licence");
+            InstallHelpers.License.SetLicense(isGlobal, 16, expiry, support);
+            try
+            {
+                var wizard = setup.Wizard();
+                Next(wizard);
+                wizard.IsLicenseAgreementAccepted = true;
+                Next(wizard);
+                Assert.Equal(SetupWizardStepViewKind.ExistingLicenseDetected, Kind(wizard));
+                onLicencePage(wizard);
+                Next(wizard);
+                Next(wizard);
+                Next(wizard);
+                WaitFor(wizard, SetupWizardStepViewKind.ExistingDataCompleted);
+                return wizard.ExistingLicenseInformation;
+            }
+            finally
+            {
+                InstallHelpers.License.SetLicense(null);
+            }
+        }
+
+        [Fact]
+        public void AFittingUnexpiredLicenceIsShownWithItsDatesAndKept()
+        {
+            using (var setup = new Setup())
+            {
+                DateTime expiry = DateTime.Today.AddYears(2), support = DateTime.Today.AddYears(1);
+
+                var shown = InstallOverLicence(setup, wizard =>
+                {
+                    Assert.True(wizard.UseExistingLicenseCommand.CanExecute(true));
+                    Assert.False(wizard.IgnoreExistingLicense);
+                }, true, expiry, support); // a global licence fits this bundle's Central package
+
+                Assert.Equal(string.Join(Environment.NewLine, "Info on Central server license file found:", "Channels: 16", "Expiry date: " + expiry, "End of support date: " + support), shown);
+                Assert.Equal(0L, setup.Engine.Variables.Get("IGNORELICENSE"));
+            }
+        }
+
+        [Theory]
+        [InlineData(true, -1, "Central")]    // expired
+        [InlineData(false, 30, "Standalone")] // the other kind
+        public void AnExpiredLicenceOrOneOfTheOtherKindIsShownButCannotBeKept(bool isGlobal, int days, string kind)
+        {
+            using (var setup = new Setup())
+            {
+                var shown = InstallOverLicence(setup, wizard =>
+                {
+                    Assert.False(wizard.UseExistingLicenseCommand.CanExecute(true));
+                    Assert.True(wizard.IgnoreExistingLicense);
+                }, isGlobal, DateTime.Today.AddDays(days), default(DateTime));
+
+                Assert.Contains("Info on " + kind + " server license file found:", shown);
+                Assert.Contains("Expiry date: " + DateTime.Today.AddDays(days), shown);
+                Assert.Equal(1L, setup.Engine.Variables.Get("IGNORELICENSE"));
             }
         }
 
