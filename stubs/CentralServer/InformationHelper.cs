@@ -76,11 +76,15 @@ namespace CentralServer
         /// <summary>
         /// Reads a licence file. A licence is signed by the maker's activation service, whose key
         /// this stand-in does not have, so no file reads as a licence: every one throws CSException
-        /// (invalid file).
+        /// (invalid file), unless a test's own SetLicense call set a licence on the host: then a
+        /// non-empty file reads as a copy of that licence.
         /// </summary>
         public static License GetLicenseInformation(byte[] licenseBytes)
         {
-            throw new CSException(ServerErrors.InvalidFile, "The file is not a valid licence.");
+            var license = licenseBytes != null && licenseBytes.Length > 0 ? Store.SetLicenseOrNull : null;
+            if (license == null)
+                throw new CSException(ServerErrors.InvalidFile, "The file is not a valid licence.");
+            return license;
         }
 
         /// <summary>The system data an offline activation request carries (this installation's identity).</summary>

@@ -47,6 +47,59 @@ namespace CYNOTECWizards.Tests
             }
         }
 
+        /// <summary>
+        /// A demo installation whose licence file reads, behind the licence check, as the licence
+        /// the test sets on the stand-in host (in memory, gone with the host).
+        /// </summary>
+        private static LocalServer WithLicence(Guid purchaseId)
+        {
+            var local = new LocalServer("SYS_PT_DEMO");
+            local.Host.SetLicense(new License { Type = LicenseTypes.Standalone, ChannelCount = 16, PurchaseId = purchaseId });
+            File.WriteAllText(InformationHelper.GetLicenceFilePath(), "licence");
+            return local;
+        }
+
+        [Fact]
+        public void RemovingTheInstalledLicenceDeletesItsFileAndTheNextStartOffersActivation()
+        {
+            using (WithLicence(Guid.NewGuid()))
+            using (var ui = new UiPump())
+            {
+                var vm = new LicenseActivationWizardViewModel();
+                Assert.Equal(ActivationWizardStepViewKind.ManageLicense, vm.StepKind);
+                Assert.Contains("16", vm.LicenseDetails);
+
+                GoTo(vm, ActivationType.Remove);
+                Assert.Equal(ActivationWizardStepViewKind.RemoveOffline, vm.StepKind);
+                vm.ActivateCommand.Execute(null);
+
+                Assert.True(ui.Pump(() => vm.StepKind == ActivationWizardStepViewKind.RemoveOfflineRemoved));
+                Assert.False(File.Exists(InformationHelper.GetLicenceFilePath()));
+                Assert.Equal(ActivationWizardStepViewKind.StartActivation, new LicenseActivationWizardViewModel().StepKind);
+            }
+        }
+
+        [Fact]
+        public void OnlineUpgradeSendsThePurchaseKeyAndItsRefusalKeepsTheLicence()
+        {
+            var purchaseId = Guid.NewGuid();
+            using (WithLicence(purchaseId))
+            using (var server = new ActivationServerHost())
+            using (var ui = new UiPump())
+            {
+                server.Start();
+                var vm = new LicenseActivationWizardViewModel();
+                GoTo(vm, ActivationType.UpgradeOnline);
+                Assert.Equal(ActivationWizardStepViewKind.UpgradeOnline, vm.StepKind);
+                vm.NextCommand.Execute(null);
+
+                Assert.True(ui.Pump(() => vm.StepKind == ActivationWizardStepViewKind.ActivateOnlineFailed));
+                Assert.Contains(activation.ActivationReply.GetErrorText(activation.RequestError.ActivationRefused), vm.FailureReason);
+                Assert.Equal(purchaseId, server.LastRequest.PuId);
+                Assert.True(File.Exists(InformationHelper.GetLicenceFilePath()));
+            }
+        }
+
         [Fact]
         public void KeyThatIsNotAGuidIsNotSent()
         {

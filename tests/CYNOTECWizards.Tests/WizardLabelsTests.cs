@@ -158,6 +158,20 @@ namespace CYNOTECWizards.Tests
                     x => open(wizard(x), ActivationType.RequestEvaluation)));
             using (new LocalServer("SYS_PT_DEMO", vendor: "FINF"))
                 faults.AddRange(FaultsOfPages(new[] { "/managelicense" }));
+            using (var local = new LocalServer("SYS_PT_DEMO"))
+            {
+                // Behind the licence check: the licence file reads as the licence set here.
+                local.Host.SetLicense(new CentralServer.License { Type = CentralServer.LicenseTypes.Global, ChannelCount = 16 });
+                System.IO.File.WriteAllText(CentralServer.InformationHelper.GetLicenceFilePath(), "licence");
+                faults.AddRange(FaultsOfPages(new[] { "/managelicense" },
+                    x => open(wizard(x), ActivationType.UpgradeOnline),
+                    x => open(wizard(x), ActivationType.Remove),
+                    x =>
+                    {
+                        wizard(x).ActivateCommand.Execute(null);
+                        Until(() => wizard(x).StepKind == ActivationWizardStepViewKind.RemoveOfflineRemoved);
+                    }));
+            }
             AssertNone(faults);
         }
 

@@ -1,7 +1,8 @@
 // Stand-in for the central server's configuration database and its request handling: reads, all-or-
 // nothing updates with error codes, users and passwords, licence; kept as JSON in the data folder and
 // seeded from CentralServerSeed.json shipped beside the assembly. The licence is not read from any file:
-// it grants no paid feature unless a test's own SetLicense call replaces it (in memory only).
+// it grants no paid feature unless a test's own SetLicense call replaces it (in memory only); only then does
+// a licence file read as that licence (InformationHelper.GetLicenseInformation).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -208,6 +209,12 @@ namespace CentralServer.Hosting
         public License License
         {
             get { lock (_sync) return CsObjectSerializer.Copy(_license ?? NoPaidFeatures()); }
+        }
+
+        /// <summary>A copy of the licence a test's own SetLicense call set, or null when none did.</summary>
+        public License SetLicenseOrNull
+        {
+            get { lock (_sync) return _license == null ? null : CsObjectSerializer.Copy(_license); }
         }
 
         /// <summary>Only a test's own call sets another licence; it is kept in memory, never written.</summary>
