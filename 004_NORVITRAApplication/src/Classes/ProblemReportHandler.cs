@@ -53,7 +53,7 @@ namespace NORVITRA.Application.Classes
         {
             try
             {
-                await Task.Run(() =>
+                return await Task.Run(() =>
                     {
                         // Reused on a second call, so fields set earlier are overwritten rather
                         // than duplicated only where the same field names are used again.
@@ -148,8 +148,6 @@ namespace NORVITRA.Application.Classes
                 System.Console.WriteLine(ex.ToString());
                 return false;
             }
-
-            return true;
         }
 
         /// <summary>
@@ -163,7 +161,7 @@ namespace NORVITRA.Application.Classes
 
             try
             {
-                await Task.Run(() =>
+                return await Task.Run(() =>
                         {
                             Report.Submit();
                             while (!Report.WaitSubmission(1000))
@@ -185,8 +183,6 @@ namespace NORVITRA.Application.Classes
                 System.Console.WriteLine(ex.ToString());
                 return false;
             }
-
-            return true;
         }
 
         public byte[] GetData()
