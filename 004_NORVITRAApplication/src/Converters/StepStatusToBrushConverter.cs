@@ -21,9 +21,9 @@ namespace NORVITRA.Application.Converters
 				return null;
 			}
 
-			// Requires exactly an ItemsControl; a null entry throws NullReferenceException here
-			// instead.
-			if( values[0].GetType() != typeof( ItemsControl ) ) {
+			// Accepts an ItemsControl or a subclass; a null or unset entry falls through to the
+			// fallback color below.
+			if( values[0] != null && values[0] != DependencyProperty.UnsetValue && !( values[0] is ItemsControl ) ) {
 				throw new ArgumentException();
 			}
 
