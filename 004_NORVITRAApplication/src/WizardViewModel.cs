@@ -357,11 +357,22 @@ namespace NORVITRA.Application
                               UserName = UserName,
                               ProblemsDescription = ProblemsDescription.ToList()
                             };
-        await _submission.StartSubmission(prHandler, description, _ctoken.Token);
+        // False on a cancel (the wizard is back on step 2 then) or on an error caught there.
+        if (await _submission.StartSubmission(prHandler, description, _ctoken.Token) || _ctoken.IsCancellationRequested)
+        {
+          return;
+        }
       }
       catch (Exception ex)
       {
         Console.WriteLine(ex.ToString());
+      }
+      var sendingStep = CurrentWizardStep as Step3InfoSendingViewModel;
+      if (sendingStep != null)
+      {
+        sendingStep.Status = StepStatus.Failed;
+        sendingStep.FinalizingWizardStatusStatus = FinalizingWizardStatus.FailToSubmit;
+        IsVisibleFinalizeWithoutUpload = true;
       }
     }
 
