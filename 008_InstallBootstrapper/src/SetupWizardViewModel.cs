@@ -1337,9 +1337,9 @@ namespace Install.Bootstrapper
 		private string GetMessage(int hResult)
 		{
 			// GetExceptionForHR can return null for a value that is not a failure code, and
-			// Message would then throw.
+			// the raw value is shown then.
 			var exception = Marshal.GetExceptionForHR(hResult);
-			return exception.Message;
+			return exception != null ? exception.Message : string.Format(CultureInfo.InvariantCulture, "0x{0:X8}", hResult);
 		}
 
 
@@ -1350,14 +1350,15 @@ namespace Install.Bootstrapper
 				return;
 
 			// Without installed info from elsewhere, the detected MSI state fills it in; a package
-			// reported installed borrows this package's edition and platform so the edition and
-			// platform checks pass.
+			// reported installed borrows this package's edition, package type and platform so the
+			// edition, package type and platform checks pass.
 			if (InstalledPackageInfo == null && installable.IsInstalled)
 			{
 				InstalledPackageInfo = new PackageInfo()
 				{
 					MsiVersion = installable.InstalledVersion,
 					Edition = PackageInfo.Edition,
+					PackageType = PackageInfo.PackageType,
 					Platform = PackageInfo.Platform
 				};
 			}
