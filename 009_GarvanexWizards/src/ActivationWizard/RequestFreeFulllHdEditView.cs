@@ -35,7 +35,7 @@ namespace Garvanex.Wizards.ActivationWizard
             _fieldOfApplication.Properties.DataSource = new BindingList<LookupEntry<int>>(Garvanex.Infrastructure.Applications.GetApplications().Select(x => new LookupEntry<int>(x.Key, x.Value)).ToList());
             _fieldOfApplication.Properties.UpdateRowCount(10);
 
-            _countryManager = new RepositoryItemLookUpEditManager(_fieldOfApplication.Properties);
+            _countryManager = new RepositoryItemLookUpEditManager(_country.Properties);
             // The country with Id 1 is never offered as a choice.
             _country.Properties.DataSource = new BindingList<LookupEntry<int>>(Garvanex.Infrastructure.Countries.GetCountries().Where(x => x.Id != 1).Select(x => new LookupEntry<int>(x.Id, x.Name)).ToList());
             _country.Properties.FormatForLookupEntry();
