@@ -248,7 +248,7 @@ namespace Garvanex.Wizards.BackupRestore
         /// <summary>
         /// Runs on a worker task, and the order matters: a safety backup of all groups, then a
         /// cancellation check, then stopping the services, then the restore. Services are restarted
-        /// only after a successful restore.
+        /// once the restore ends, whatever its outcome.
         /// </summary>
         private BackupResultData RestoreInternal(CancellationToken token)
         {
@@ -286,12 +286,14 @@ namespace Garvanex.Wizards.BackupRestore
             token.ThrowIfCancellationRequested();
 
             var servicesResult = false;
-            // Services are stopped synchronously on the UI thread. If stopping fails, the token is
-            // cancelled, so ProcessTask goes back a page rather than reading the null result.
+            // Services are stopped synchronously on the UI thread. If stopping fails, those stopped
+            // are started again and the token is cancelled, so ProcessTask goes back a page rather
+            // than reading the null result.
             Helpers.Send(SynchronizationContext, () => { servicesResult = ServerManager.StopServices(true);  });
             if (!servicesResult)
             {
                 _tokenSource.Cancel(true);
+                ServerHelpers.TryStartAllServices();
                 return null;
             }
 
@@ -310,12 +312,15 @@ namespace Garvanex.Wizards.BackupRestore
             {
                 backupFileGroup |= CentralServer.BackupFileGroup.Audit;
             }
-            var backupResultData = CentralServer.InformationHelper.RestoreConfiguration(RestorePoint.Path, backupFileGroup, this);
-            if (backupResultData.Succeeded)
+            try
+            {
+                var backupResultData = CentralServer.InformationHelper.RestoreConfiguration(RestorePoint.Path, backupFileGroup, this);
+                return backupResultData;
+            }
+            finally
             {
                 ServerHelpers.TryStartAllServices();
             }
-            return backupResultData;
         }
 
         public void StartRestore()
