@@ -51,8 +51,9 @@ namespace Garvanex.Wizards.Infrastructure.Tools
 				_viewModel.ForceStopExecuted += _viewModel_ForceStopExecuted;
 
 				// The continuation runs whether UiUpgrade succeeds or throws. Its Close ends
-				// ShowDialog below, and task.Wait then rethrows any failure.
-				Task task = Task.Factory.StartNew(UiUpgrade)
+				// ShowDialog below, and waiting on work then rethrows any failure as it was thrown.
+				Task work = Task.Factory.StartNew(UiUpgrade);
+				Task task = work
 					.ContinueWith(x => Garvanex.Infrastructure.Bindings.Helpers.Send(_synchronizationContext, () => _viewModel.Close(false)));
 				
 				if (_showUi)
@@ -68,6 +69,7 @@ namespace Garvanex.Wizards.Infrastructure.Tools
 				}
 
 				task.Wait();
+				work.GetAwaiter().GetResult();
 			}
 			finally
 			{
