@@ -343,6 +343,9 @@ namespace Garvanex.Wizards.Infrastructure.Tools
         [DllImport("advapi32.dll", SetLastError = true, CharSet = CharSet.Auto)]
         static extern IntPtr OpenService(IntPtr scManager, [MarshalAs(UnmanagedType.LPTStr)] string serviceName, Int32 desiredAccess);
 
+        [DllImport("advapi32.dll", SetLastError = true)]
+        static extern bool CloseServiceHandle(IntPtr serviceHandle);
+
         [DllImport("advapi32.dll", SetLastError = true, CharSet = CharSet.Auto)]
         private static extern int ChangeServiceConfig(
                         IntPtr service,
@@ -386,43 +389,53 @@ namespace Garvanex.Wizards.Infrastructure.Tools
             var scmHandle = OpenSCManager(".", null, (uint)SCManagerAccess.GENERIC_ACCESS_READ);
             if (scmHandle == IntPtr.Zero)
                 throw new Win32Exception();
-            var serviceHandle = OpenService(scmHandle, serviceName, (int)ServiceAccess.QUERY_CONFIG);
-            if (serviceHandle == IntPtr.Zero)
-                throw new Win32Exception();
-
-            // get memory size
-            int bytesNeededForQueryServiceConfig = 5;
-            // With a zero-size buffer this call is expected to fail and report the required size;
-            // only a size of 0 is treated as an error.
-            int result = QueryServiceConfig(serviceHandle, IntPtr.Zero, 0, ref bytesNeededForQueryServiceConfig);
-            if (result == 0 && bytesNeededForQueryServiceConfig == 0)
-                throw new Win32Exception();
-
-            // get info
-            IntPtr infoBlob = Marshal.AllocCoTaskMem(bytesNeededForQueryServiceConfig);
-            result = QueryServiceConfig(serviceHandle, infoBlob, bytesNeededForQueryServiceConfig, ref bytesNeededForQueryServiceConfig);
-            if (result == 0)
-                throw new Win32Exception();
-            // String fields are pointers into infoBlob, so they are copied into ServiceInfo before
-            // the buffer is freed.
-            var serviceInfo = (QueryServiceConfigStruct)Marshal.PtrToStructure(infoBlob, typeof(QueryServiceConfigStruct));
-
-            var retserviceInfo = new ServiceInfo()
+            var serviceHandle = IntPtr.Zero;
+            try
             {
-                binaryPathName = Marshal.PtrToStringAuto(serviceInfo.binaryPathName),
-                dependencies = Marshal.PtrToStringAuto(serviceInfo.dependencies),
-                displayName = Marshal.PtrToStringAuto(serviceInfo.displayName),
-                loadOrderGroup = Marshal.PtrToStringAuto(serviceInfo.loadOrderGroup),
-                startName = Marshal.PtrToStringAuto(serviceInfo.startName),
-                errorControl = serviceInfo.errorControl,
-                serviceType = serviceInfo.serviceType,
-                startType = (StartupType)serviceInfo.startType,
-                tagID = serviceInfo.tagID
-            };
+                serviceHandle = OpenService(scmHandle, serviceName, (int)ServiceAccess.QUERY_CONFIG);
+                if (serviceHandle == IntPtr.Zero)
+                    throw new Win32Exception();
 
-            // free memory
-            Marshal.FreeCoTaskMem(infoBlob);
-            return retserviceInfo;
+                // get memory size
+                int bytesNeededForQueryServiceConfig = 5;
+                // With a zero-size buffer this call is expected to fail and report the required size;
+                // only a size of 0 is treated as an error.
+                int result = QueryServiceConfig(serviceHandle, IntPtr.Zero, 0, ref bytesNeededForQueryServiceConfig);
+                if (result == 0 && bytesNeededForQueryServiceConfig == 0)
+                    throw new Win32Exception();
+
+                // get info
+                IntPtr infoBlob = Marshal.AllocCoTaskMem(bytesNeededForQueryServiceConfig);
+                result = QueryServiceConfig(serviceHandle, infoBlob, bytesNeededForQueryServiceConfig, ref bytesNeededForQueryServiceConfig);
+                if (result == 0)
+                    throw new Win32Exception();
+                // String fields are pointers into infoBlob, so they are copied into ServiceInfo before
+                // the buffer is freed.
+                var serviceInfo = (QueryServiceConfigStruct)Marshal.PtrToStructure(infoBlob, typeof(QueryServiceConfigStruct));
+
+                var retserviceInfo = new ServiceInfo()
+                {
+                    binaryPathName = Marshal.PtrToStringAuto(serviceInfo.binaryPathName),
+                    dependencies = Marshal.PtrToStringAuto(serviceInfo.dependencies),
+                    displayName = Marshal.PtrToStringAuto(serviceInfo.displayName),
+                    loadOrderGroup = Marshal.PtrToStringAuto(serviceInfo.loadOrderGroup),
+                    startName = Marshal.PtrToStringAuto(serviceInfo.startName),
+                    errorControl = serviceInfo.errorControl,
+                    serviceType = serviceInfo.serviceType,
+                    startType = (StartupType)serviceInfo.startType,
+                    tagID = serviceInfo.tagID
+                };
+
+                // free memory
+                Marshal.FreeCoTaskMem(infoBlob);
+                return retserviceInfo;
+            }
+            finally
+            {
+                if (serviceHandle != IntPtr.Zero)
+                    CloseServiceHandle(serviceHandle);
+                CloseServiceHandle(scmHandle);
+            }
         }
 
         struct ServiceInfo
