@@ -36,7 +36,7 @@ namespace Garvanex.Shell.Views.BulkEdit.Device
             Port.AddValidationRule(
                 () => Port.Value,
                 () => this,
-                x => !Port.IsChanged || ValidationHelpers.IsValidPort((int)x.Port.Value),
+                x => !Port.IsChanged || (x.Port.Value is int && ValidationHelpers.IsValidPort((int)x.Port.Value)),
                 x => string.Format(
                     Resources.GenericValidation_FieldOutOfRange_ErrorFormat));
             
