@@ -32,14 +32,14 @@ namespace Garvanex.Shell.Views.Common
             _galleryControl.Gallery.ItemDoubleClick += new GalleryItemClickEventHandler(this.Gallery_ItemDoubleClick);
             _galleryControl.Gallery.ItemClick += new GalleryItemClickEventHandler(this.Gallery_ItemClick);
 
-            // Single-check mode makes GetCheckedItem return the one item the click just checked,
-            // so both handlers read the clicked icon.
+            // Single-check mode keeps at most one icon checked; both handlers read the clicked
+            // icon from the event arguments.
             _galleryControl.Gallery.ItemCheckMode = ItemCheckMode.SingleCheck;
         }
         
         private void Gallery_ItemDoubleClick(object sender, GalleryItemClickEventArgs e)
         {
-            GalleryItem current = _galleryControl.Gallery.GetCheckedItem();
+            GalleryItem current = e.Item;
             if (this.IconSelectorViewModel == null)
             {
                 return;
@@ -54,7 +54,7 @@ namespace Garvanex.Shell.Views.Common
 
         private void Gallery_ItemClick(object sender, GalleryItemClickEventArgs e)
         {
-            GalleryItem current = _galleryControl.Gallery.GetCheckedItem();
+            GalleryItem current = e.Item;
             if (this.IconSelectorViewModel == null)
             {
                 return;
