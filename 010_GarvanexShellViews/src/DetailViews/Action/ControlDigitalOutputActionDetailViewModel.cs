@@ -24,6 +24,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 		private DeviceChannel _channel;
 		private DigitalOutputData _data;
 		private IDictionary<string, DigitalOutputDef> _outputsById;
+		private readonly object _outputsLock = new object();
 		private Task _task;
 
 		/// <summary>
@@ -213,8 +214,17 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 
 		private void LoadObject()
 		{
-			_channel = Globals.CurrentSession.DataManager.LoadObject<DeviceChannel>(Target);
-			GetObjectDataCommand.Execute(null);
+			var channel = Globals.CurrentSession.DataManager.LoadObject<DeviceChannel>(Target);
+			lock (_outputsLock)
+			{
+				_channel = channel;
+				_outputsById = null;
+			}
+			// A load still running for the previous target must not block the load for this one.
+			if (HasServer)
+			{
+				ExecuteGetObjectDataCommand();
+			}
 		}
 
 		private bool CanExecuteGetObjectDataCommand()
@@ -237,16 +247,30 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 		{
 			List<DigitalOutputDef> data;
 			Exception error;
+			DeviceChannel channel;
+			lock (_outputsLock)
+			{
+				channel = _channel;
+			}
 
 			// A zero server id or a failed server call yields null instead of throwing.
 			// ToDictionary throws if two outputs share an id.
-			_outputsById = _channel.ServerId != 0 && ServerHelpers.TryExecute(
-				_channel.ServerId,
-				x => x.GetDigitalOutputs(_channel),
+			var outputsById = channel.ServerId != 0 && ServerHelpers.TryExecute(
+				channel.ServerId,
+				x => x.GetDigitalOutputs(channel),
 				out data,
 				out error)
 					? data.ToDictionary(x => x.Id)
 					: null;
+
+			// The result is kept only if the channel has not changed during the load.
+			lock (_outputsLock)
+			{
+				if (channel == _channel)
+				{
+					_outputsById = outputsById;
+				}
+			}
 		}
 
 		private void RefreshLookups(Task parent)
