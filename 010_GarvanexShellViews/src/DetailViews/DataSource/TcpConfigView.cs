@@ -36,12 +36,12 @@ namespace Garvanex.Shell.Views.DetailViews.DataSource
            ViewModelBinding        += DeviceDetailView_ViewModelBinding;
            ViewModelUnbinding      += TcpConfigView_ViewModelUnbinding;
 
-            // Only the client check box is in the group, mapped to false; the group's value feeds
+            // The client check box maps to false and the server check box to true; the group's value feeds
             // ListenMode in the binding below.
             _radioEditGroup         = new CheckEditGroup<bool?>
             {
                 { _modeClient.CheckEdit, false},
-
+                { _modeServer.CheckEdit, true},
             };
         }
 
