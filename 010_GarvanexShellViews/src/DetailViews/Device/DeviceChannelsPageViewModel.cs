@@ -211,7 +211,7 @@ namespace Garvanex.Shell.Views.DetailViews.Device
 						{
 							DeviceChannel = ch != null ? (DeviceChannel)ch.Clone() : null,
 							Index = i,
-							Title = CsObjectHelpers.ComposeDeviceChannelTitle(_detailsViewModel.DeviceModel != null ? _detailsViewModel.DeviceModel.Title : string.Empty, _detailsViewModel.Title, i, chCount > 1)
+							Title = CsObjectHelpers.ComposeDeviceChannelTitle(_detailsViewModel.DeviceModel != null ? _detailsViewModel.DeviceModel.Title : string.Empty, _detailsViewModel.Title, i + 1, chCount > 1)
 						});
 				}
 			}
@@ -257,7 +257,7 @@ namespace Garvanex.Shell.Views.DetailViews.Device
 		{
 			var deviceViewModel = (DeviceDetailViewModel)sender;
 
-			if (e.PropertyName == ReflectionHelpers.GetPropertyName<DeviceDetailViewModel, DeviceModel>(x => x.DeviceModel))
+			if (deviceViewModel.DeviceModel != null && e.PropertyName == ReflectionHelpers.GetPropertyName<DeviceDetailViewModel, DeviceModel>(x => x.DeviceModel))
 			{
 				using (Garvanex.Infrastructure.Bindings.Helpers.SuspendListChangedEvents(Items))
 				{
@@ -287,14 +287,14 @@ namespace Garvanex.Shell.Views.DetailViews.Device
 				}
 			}
 
-			// The array includes e.PropertyName itself, so any property change renames every row.
-			if (new[] { e.PropertyName, ReflectionHelpers.GetPropertyName<DeviceDetailViewModel, DeviceModel>(x => x.DeviceModel) }.Contains(e.PropertyName))
+			// A change of the device name or model renames every row.
+			if (deviceViewModel.DeviceModel != null && new[] { ReflectionHelpers.GetPropertyName<DeviceDetailViewModel, string>(x => x.Title), ReflectionHelpers.GetPropertyName<DeviceDetailViewModel, DeviceModel>(x => x.DeviceModel) }.Contains(e.PropertyName))
 			{
 				using (Garvanex.Infrastructure.Bindings.Helpers.SuspendListChangedEvents(Items))
 				{
 					for (int i = 0; i < Items.Count; i++)
 					{
-						// Titles use 1-based numbers (i + 1), while Load passes the 0-based index.
+						// Titles use 1-based numbers (i + 1), as Load does.
 						Items[i].Title = CsObjectHelpers.ComposeDeviceChannelTitle(deviceViewModel.DeviceModel.Title, deviceViewModel.Title, i + 1, deviceViewModel.DeviceModel.ChannelCount > 1);
 					}
 				}
