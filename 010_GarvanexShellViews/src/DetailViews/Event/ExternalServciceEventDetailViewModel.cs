@@ -82,7 +82,12 @@ namespace Garvanex.Shell.Views.DetailViews.Event
         public string EventId
         {
             get { return _eventId; }
-            set { SetProperty2(ref _eventId, value, "EventId"); }
+            set
+            {
+                SetProperty2(ref _eventId, value, "EventId");
+                string title = _group == null ? null : _channelServices.Where(x => x.ParentId == _group.Id).SelectMany(x => x.GetTargetEventList()).Where(x => x.Id == value).Select(x => x.Title).FirstOrDefault();
+                SetProperty2(ref _eventTitle, title, "EventTitle");
+            }
         }
 
         #endregion
