@@ -96,7 +96,12 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             _channel = channels.SingleOrDefault();
             // Old rules are dropped at once so they cannot be picked while the new ones load.
             _vcaRules.Clear();
-            LoadServerDataCommand.Execute(null);
+
+            // A load still running for the previous source must not block the load for this one.
+            if (HasServer)
+            {
+                ExecuteLoadServerDataCommand();
+            }
         }
 
         private bool CanExecuteLoadServerDataCommand()
@@ -106,7 +111,12 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 
         private void ExecuteLoadServerDataCommand()
         {
-            _task = TaskHelpers.HandleAndShowException(Task.Factory.StartNew(GetObjectData));
+            // A fetch still running shares _vcaRuleDefs, so the new fetch waits for it to finish.
+            Task previous = _task;
+            Task fetch = previous == null
+                ? Task.Factory.StartNew(GetObjectData)
+                : previous.ContinueWith(t => GetObjectData(), TaskScheduler.Default);
+            _task = TaskHelpers.HandleAndShowException(fetch);
             // The continuation runs on the synchronization context captured here, so this must be
             // called on the UI thread; the rule list and the state are then only touched there.
             _task.ContinueWith(NotifyUiTask, TaskScheduler.FromCurrentSynchronizationContext());
