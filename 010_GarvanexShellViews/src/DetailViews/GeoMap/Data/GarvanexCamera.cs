@@ -309,6 +309,10 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
                 var rv = Owner.RadiusVector;
                 // Only the length changes and the direction is kept. A zero-length vector has no
                 // direction to keep.
+                if (!(rv.Length > 0))
+                {
+                    rv = new Vector(1, 0);
+                }
                 rv.Normalize();
                 rv *= value / (40075016.68557849 / Owner.SceneData.Bounds.Width);
                 Owner.RadiusVector = rv;
