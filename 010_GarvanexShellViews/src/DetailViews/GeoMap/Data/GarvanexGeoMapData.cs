@@ -86,11 +86,12 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
 
         #region Clone
         /// <summary>
-        /// The copy constructor does not copy Map or the cached property adapter.
+        /// The copy constructor shares Map with the original but does not copy the cached property adapter.
         /// </summary>
         public GarvanexGeoMapData(GarvanexGeoMapData other)
             : base(other)
         {
+            Map = other.Map;
         }
         #endregion
 
