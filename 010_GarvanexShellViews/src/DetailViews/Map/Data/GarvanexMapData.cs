@@ -68,7 +68,9 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
 		}
 
 		public GarvanexMapData(GarvanexMapData other) : base(other)
-		{}
+		{
+			Map = other.Map;
+		}
 
 		#region IGarvanexMapObject Members
 
