@@ -96,7 +96,7 @@ namespace Garvanex.Shell.Views.DetailViews.Network
             var r = (CentralServer.Network)resource;
             r.Title = this._title.Trim();
             r.LocalMask = this._localMask.Trim();
-            r.PublicIp = this._publicIp.Trim();
+            r.PublicIp = this._publicIp == null ? null : this._publicIp.Trim();
         }
     }
 }
