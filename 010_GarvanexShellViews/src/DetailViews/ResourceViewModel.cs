@@ -11,7 +11,7 @@ namespace Garvanex.Shell.Views.DetailViews
     {
         protected virtual void LoadContext()
         {
-            if (Context != null && Context.ParentGroup != null)
+            if (Context != null && Context.ParentGroup != null && PageViewModelInfos.ContainsKey(PageViewType.Membership))
             {
                 var membershipViewModel = PageViewModelInfos[PageViewType.Membership].ViewModel as ISelector;
                 if (membershipViewModel != null)
