@@ -264,7 +264,10 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Permissions2
 
             // Seeds permissions for the groups already selected when the view loads;
             // _groupCollection is null when the parent provides no membership view model.
-            AddGroups(_groupCollection);
+            if (_groupCollection != null)
+            {
+                AddGroups(_groupCollection);
+            }
         }
     }
 }
