@@ -112,7 +112,8 @@ namespace Garvanex.Shell {
           }
         }
           #region Catches
-        catch (Exception) {
+        catch (Exception ex) {
+          DialogUtils.ShowWarning(ex.Message);
         }
           #endregion
         finally {
