@@ -174,6 +174,8 @@ namespace Garvanex.Shell.Helpers
             System.Threading.Tasks.Task.Factory.StartNew(() => outcome = manager.Migrate2()).ContinueWith(x =>
             {
                 updatingViewModel.Close(false);
+                if (x.IsFaulted)
+                    DialogUtils.ShowWarning(x.Exception.GetBaseException().Message);
             }, System.Threading.Tasks.TaskScheduler.FromCurrentSynchronizationContext());
             // ShowDialog blocks until the continuation closes the form, so outcome is set before
             // it is returned.
