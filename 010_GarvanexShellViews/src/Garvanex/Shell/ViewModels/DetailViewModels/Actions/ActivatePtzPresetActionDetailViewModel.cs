@@ -82,7 +82,7 @@ namespace Garvanex.Shell.ViewModels.DetailViewModels.Actions
                 SetProperty(() => _data.Preset, x => _data.Preset = x, value);
                 // First throws if the id is not among the loaded presets, so a non-empty id must
                 // come from the current list; an empty id clears the title.
-                this._data.Title = _data.Preset != string.Empty
+                this._data.Title = !string.IsNullOrEmpty(_data.Preset)
                  ?   this._ptzPresets.First(x => x.Key == _data.Preset).Text
                   : string.Empty;
                 this.UpdateState();
@@ -134,8 +134,9 @@ namespace Garvanex.Shell.ViewModels.DetailViewModels.Actions
         {
           _channel = Globals.CurrentSession.DataManager.LoadObject<DeviceChannel>(Target);
           _ptzPresets.Clear();
-          // Goes through Execute, so the fetch still runs only when the channel has a server and
-          // no load is in flight.
+          // Drops any load still in flight for the previous channel; its completion is ignored.
+          _task = null;
+          // Goes through Execute, so the fetch still runs only when the channel has a server.
           LoadServerDataCommand.Execute(null);
         }
 
@@ -148,10 +149,28 @@ namespace Garvanex.Shell.ViewModels.DetailViewModels.Actions
         {
             // The fetch runs off the UI thread; failures are surfaced by the helper and leave
             // _ptzPresetDefs null, which yields an empty list.
-            _task = Garvanex.Shell.Helpers.TaskHelpers.HandleAndShowException(Task.Factory.StartNew(GetObjectData));
+            var channel = _channel;
+            System.Collections.Generic.List<PTZPresetDef> defs = null;
+            _task = Garvanex.Shell.Helpers.TaskHelpers.HandleAndShowException(Task.Factory.StartNew(() =>
+            {
+                if (channel.ServerId != 0)
+                {
+                    Exception exception;
+                    ServerHelpers.TryExecute(channel.ServerId, session =>
+                        session.GetPTZPresets(channel),
+                        out defs, out exception);
+                }
+            }));
             // Continuation runs on the UI synchronization context so the list, event and state
             // updates happen on the UI thread.
-            _task.ContinueWith(NotifyUiTask, TaskScheduler.FromCurrentSynchronizationContext());
+            _task.ContinueWith(t =>
+            {
+                if (_task == t)
+                {
+                    _ptzPresetDefs = defs;
+                }
+                NotifyUiTask(t);
+            }, TaskScheduler.FromCurrentSynchronizationContext());
             UpdateState();
         }
 
