@@ -100,12 +100,18 @@ namespace Garvanex.Shell.Views.MainView.AutomatedBackupConfiguration
         }
 
         /// <summary>
-        /// Gets the backup directory.
+        /// Gets or sets the backup directory.
         /// </summary>
         public string Directory
         {
-            get;
-            private set;
+            get
+            {
+                return _directory;
+            }
+            set
+            {
+                SetProperty2(ref _directory, value, "Directory");
+            }
         }
 
         /// <summary>
@@ -349,5 +355,6 @@ namespace Garvanex.Shell.Views.MainView.AutomatedBackupConfiguration
         private Int32 _histryDepth;
         private Int32 _interval;
         private Boolean _backupState;
+        private string _directory;
     }
 }
