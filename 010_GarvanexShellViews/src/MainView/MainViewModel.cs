@@ -283,6 +283,11 @@ namespace Garvanex.Shell.Views.MainView
 		/// </summary>
 		public void EnsureView()
 		{
+			if (ActiveViewType == ViewType.None)
+			{
+				return;
+			}
+
 			ViewType viewType = GetValidViewType(ActiveViewType);
 
 			if (viewType != ActiveViewType)
