@@ -119,6 +119,11 @@ namespace Garvanex.Shell.Views
             _navigatableViews.NavBarManager.NavigationItems.Clear();
             _navigatableViews.NavBarManager.ResumeBind(false);
 
+            // The page views are disposed, so they leave the panel and drop their bindings.
+            foreach (var view in _navigatableViews.ViewCollection.Views.OfType<Control>().ToList())
+                view.Dispose();
+            _navigatableViews.ViewCollection.Views.Clear();
+
             // This removes every binding, including those a subclass registered.
             ControlBindings.Clear();
         }
