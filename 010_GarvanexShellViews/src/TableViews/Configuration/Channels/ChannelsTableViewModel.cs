@@ -201,7 +201,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Channels
             }
 
             var items = GetSelectedItems();
-            if (items.All(x => x.ItemType == ResourceType.Channel))
+            if (items.Any() && items.All(x => x.ItemType == ResourceType.Channel))
             {
                 return true;
             }
