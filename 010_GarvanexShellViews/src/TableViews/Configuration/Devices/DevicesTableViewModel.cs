@@ -116,7 +116,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Devices
             }
 
             var selectedItems = GetSelectedItems();
-            return selectedItems.All(x => x.ItemType == ResourceType.Device);
+            return selectedItems.Any() && selectedItems.All(x => x.ItemType == ResourceType.Device);
         }
 
         /// <summary>
