@@ -37,16 +37,13 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Users
 				);
 			}
 
-			if(Globals.CurrentSession.Features.Contains( Feature.AdLdap ))
-			{
-				Filters.Add(
-					new TableFilter<UsersTableItem>
-					{
-						GetIsVisible = x=>x.ItemType == ResourceType.User && x.IsExternal == false,
-						ComposeText = count=>string.Format( Resources.UsersTableViewModel_Filters_User_Format, count )
-					}
-				);
-			}
+			Filters.Add(
+				new TableFilter<UsersTableItem>
+				{
+					GetIsVisible = x=>x.ItemType == ResourceType.User && x.IsExternal == false,
+					ComposeText = count=>string.Format( Resources.UsersTableViewModel_Filters_User_Format, count )
+				}
+			);
 
 			Filters.Add(
 				new TableFilter<UsersTableItem>
