@@ -12,9 +12,11 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.EventConditions
         public EventConditionsTableItem(EventCondition condition, IDictionary<int, Resource> resources)
             : base(condition)
         {
-            // The indexer throws KeyNotFoundException if the condition's server id is missing from
-            // the resource map, so construction needs the resource list to be loaded.
-            Server = resources[condition.ServerId];
+            // If the condition's server id is missing from the resource map, the server is left
+            // null so the row still shows with an empty server.
+            Resource resource;
+            resources.TryGetValue(condition.ServerId, out resource);
+            Server = resource;
         }
 
         public IResource Server { get; private set; }
