@@ -75,7 +75,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats
       // Keyed by the upper-case "D" form of SourceGuid so statistic channel ids can be matched
       // case-insensitively. If several channels share a guid, only the first is kept.
       var guidsToChannel = channels.Values
-        .GroupBy(x => x.SourceGuid.ToString("D"))
+        .GroupBy(x => x.SourceGuid.ToString("D").ToUpperInvariant())
         .ToDictionary(x => x.Key, x => x.First());
 
       var servers = Globals.CurrentSession.DataManager.Do(x => x.GetArhiveStatistic(0));
