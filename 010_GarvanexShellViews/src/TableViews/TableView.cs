@@ -473,6 +473,10 @@ namespace Garvanex.Shell.Views.TableViews
             foreach (var action in otherActions)
             {
                 var control = CreateControlForAction(action);
+                if (control == null)
+                {
+                    continue;
+                }
                 control.ScaleToContainer(this);
                 _commandFlowLayoutPanel.Controls.Add(control);
             }
