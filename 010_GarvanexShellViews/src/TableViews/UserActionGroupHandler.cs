@@ -96,14 +96,12 @@ namespace Garvanex.Shell.Views.TableViews
         }
 
         /// <summary>
-        /// An action counts as visible if it has no binding option, carries the Visible flag, or
-        /// can execute with a null argument. The list order is kept, so the first match is the
-        /// button's own action.
+        /// An action counts as visible if it has no binding option or can execute with a null
+        /// argument. The list order is kept, so the first match is the button's own action.
         /// </summary>
         private IEnumerable<UserAction> GetVisibleUserActions(object arg = null)
         {
             return _userActions.Where(userAction => userAction.BindingOption == BindingOptions.None ||
-                                                      userAction.BindingOption.HasFlag(BindingOptions.Visible) ||
                                                       userAction.CanExecute(arg));
         }
 
