@@ -294,13 +294,12 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Pages.DeviceParameter
 
         private bool CanExecuteChangeModelCommand()
         {
-            return this.Items.Count > 0;
+            return this.Items.Count == 1;
         }
 
         /// <summary>
         /// Single throws when the selection holds zero or several items, so this command works only
-        /// with exactly one selected device, although its CanExecute only checks for a non-empty
-        /// list.
+        /// with exactly one selected device, which its CanExecute requires.
         /// </summary>
         private void ExecuteChangeModelCommand()
         {
