@@ -57,6 +57,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.UserGroups
                     // The first resource the group has no permission on yet is preferred, falling
                     // back to the first one. With an empty list this becomes null, and the verb
                     // lists are cleared.
+                    SelectedResource = null;
                     SelectedResource = _resources.FirstOrDefault(x => !GetIsSelected(x)) ?? _resources.FirstOrDefault();
                 }
             }
