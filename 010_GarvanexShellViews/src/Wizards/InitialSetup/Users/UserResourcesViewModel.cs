@@ -65,9 +65,16 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users
 
                // Prefer the first resource this recipient holds no permission on yet, falling back
                // to the first one; null when the list is empty.
-               SelectedResource =
+               var nextResource =
                   _resources.FirstOrDefault(x => !GetIsSelected(x))
                   ?? _resources.FirstOrDefault();
+               // Force the verb lists to be rebuilt for the new recipient even when the resource
+               // stays the same.
+               if (ReferenceEquals(nextResource, _selectedResource))
+               {
+                  _selectedResource = null;
+               }
+               SelectedResource = nextResource;
             }
          }
       }
