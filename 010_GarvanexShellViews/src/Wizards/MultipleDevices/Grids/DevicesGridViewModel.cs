@@ -87,7 +87,7 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Grids
 
 		private bool CanExecuteCopyCommand()
 		{
-			return Current != null;
+			return Current != null && Current.DeviceModel != null;
 		}
 
 		#endregion
