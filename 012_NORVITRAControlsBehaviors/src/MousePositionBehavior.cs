@@ -17,12 +17,11 @@ namespace NORVITRA.Controls.Behaviors {
             MousePositionPropertyKey.DependencyProperty;
 
         /// <summary>
-        /// The value is stored on the associated element rather than on the behavior, so it is
-        /// readable only while attached.
+        /// The value is stored on the behavior itself, so bindings to the behavior observe it.
         /// </summary>
         public Point MousePosition {
-            get { return (Point)this.AssociatedObject.GetValue(MousePositionProperty); }
-            private set { this.AssociatedObject.SetValue(MousePositionPropertyKey, value); }
+            get { return (Point)this.GetValue(MousePositionProperty); }
+            private set { this.SetValue(MousePositionPropertyKey, value); }
         }
 
         protected override void OnAttached() {
