@@ -43,5 +43,19 @@ namespace Install.Bootstrapper.Tests
                 Assert.Equal(new[] { "core", "Deps", "Server", "GARVANEX" }, setup.Registration.InstalledFeatures);
             }
         }
+
+        [Fact]
+        public void AnOlderVersionWithoutTheProductRegistryValuesIsUpgraded()
+        {
+            using (var setup = new Setup())
+            {
+                // Found only by Windows Installer: the wizard fills in the installed package from it.
+                new BundleRegistration { BundleId = "{00000000-0000-0000-0000-000000000001}", PackageId = "CMSPackage", ProductCode = "{00000000-0000-0000-0000-000000000002}", PackageVersion = new Version(3, 1, 0, 0) }.Save(setup.StateFolder);
+
+                var wizard = setup.Wizard();
+
+                Assert.Equal(WizardFlow.Upgrade, wizard.WizardFlow);
+            }
+        }
     }
 }
