@@ -126,7 +126,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
                 }
                 // First throws when the chosen id is not in _inputs, so InputId must only be set
                 // to an empty string or to a key from Inputs.
-                InputTitle = _data.Id != string.Empty
+                InputTitle = !string.IsNullOrEmpty(_data.Id)
                                ? _inputs.First(x => x.Key == _data.Id).Text
                                : string.Empty;
                 // Keeps the current mode when the newly loaded list still offers it. Otherwise the
@@ -154,7 +154,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
                           => _data.ModeId, x => _data.ModeId = x, value, () => ModeId);
                 // Like InputTitle, this requires a non-empty mode id to be a key in _modes,
                 // otherwise First throws.
-                ModeTitle = _data.ModeId != string.Empty ? _modes.First(x => x.Key == _data.ModeId).Text : string.Empty;
+                ModeTitle = !string.IsNullOrEmpty(_data.ModeId) ? _modes.First(x => x.Key == _data.ModeId).Text : string.Empty;
 
                 UpdateState();
             }
@@ -230,7 +230,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 
             // _inputsById is null until a fetch has finished, and also after a failed one, so the
             // mode list then stays empty.
-            if (_inputsById != null &&
+            if (_inputsById != null && InputId != null &&
                 _inputsById.TryGetValue(InputId, out def) &&
                 def.Modes != null)
             {
@@ -255,6 +255,8 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             // than one does.
             _channel = channels.SingleOrDefault();
 
+            // Drops any fetch still running for the previous source; its completion is ignored.
+            _task = null;
             // The command checks CanExecute through HasServer, so no fetch should start without a
             // channel that has a server.
             GetObjectDataCommand.Execute(null);
@@ -271,24 +273,33 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             // GetObjectData runs on a thread-pool thread. RefreshLookups is posted back to the UI
             // synchronization context, so the lookup lists and events are only changed on the UI
             // thread.
+            var channel = _channel;
+            IDictionary<string, CentralServer.DigitalInputDef> inputsById = null;
             _task =
-                TaskHelpers.HandleAndShowException(System.Threading.Tasks.Task.Factory.StartNew(GetObjectData));
-            _task.ContinueWith(RefreshLookups, TaskScheduler.FromCurrentSynchronizationContext());
+                TaskHelpers.HandleAndShowException(System.Threading.Tasks.Task.Factory.StartNew(() => inputsById = GetObjectData(channel)));
+            _task.ContinueWith(t =>
+            {
+                if (_task == t)
+                {
+                    _inputsById = inputsById;
+                }
+                RefreshLookups(t);
+            }, TaskScheduler.FromCurrentSynchronizationContext());
 
             UpdateState();
         }
 
 
-        private void GetObjectData()
+        private IDictionary<string, CentralServer.DigitalInputDef> GetObjectData(CentralServer.DeviceChannel channel)
         {
             List<CentralServer.DigitalInputDef> inputs;
             Exception ex;
 
-            // Any failure reported by TryExecute leaves _inputsById null, which the refresh shows
-            // as an empty input list. ToDictionary throws if two inputs share an Id.
-            _inputsById =
-                _channel.ServerId != 0 &&
-                ServerHelpers.TryExecute(_channel.ServerId, x => x.GetDigitalInputs(_channel), out inputs, out ex)
+            // Any failure reported by TryExecute gives null, which the refresh shows as an empty
+            // input list. ToDictionary throws if two inputs share an Id.
+            return
+                channel.ServerId != 0 &&
+                ServerHelpers.TryExecute(channel.ServerId, x => x.GetDigitalInputs(channel), out inputs, out ex)
                     ?
                         inputs.ToDictionary(x => x.Id) :
                             null;
