@@ -59,7 +59,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
                 SetProperty(() => _data.Id, x => _data.Id = x, value, () => VcaId);
                 // The chosen id must already be in the loaded rules, because First throws
                 // otherwise. An empty id clears the title instead.
-                VcaTitle = _data.Id != string.Empty ? _vcaRules.First(x => x.Key == _data.Id).Text : string.Empty;
+                VcaTitle = !string.IsNullOrEmpty(_data.Id) ? _vcaRules.First(x => x.Key == _data.Id).Text : string.Empty;
                 UpdateState();
             }
         }
