@@ -130,7 +130,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 
 				// Throws if the id is not in _outputs, so a non-empty id must come from the loaded
 				// outputs. An empty id clears the title.
-				OutputTitle = _data.Id != string.Empty
+				OutputTitle = !string.IsNullOrEmpty(_data.Id)
 					? _outputs.First(x => x.Key == _data.Id).Text
 					: string.Empty;
 
@@ -158,7 +158,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 
 				// Throws if the mode id is not in _modes, so callers must set only ids taken from
 				// the current mode list.
-				ModeTitle = _data.ModeId != string.Empty
+				ModeTitle = !string.IsNullOrEmpty(_data.ModeId)
 					? _modes.First(x => x.Key == _data.ModeId).Text
 					: string.Empty;
 
@@ -202,7 +202,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 			DigitalOutputDef output;
 			// Leaves the mode list empty when the outputs are not loaded yet or the current output
 			// is unknown.
-			if (_outputsById != null
+			if (_outputsById != null && OutputId != null
 				&& _outputsById.TryGetValue(OutputId, out output)
 				&& output.Modes != null)
 			{
