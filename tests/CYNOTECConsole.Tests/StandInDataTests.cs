@@ -275,6 +275,60 @@ namespace CYNOTECConsole.Tests
             });
         }
 
+        /// <summary>
+        /// A PTZ-preset action whose camera is changed again while the presets of the previous one are still
+        /// loading offers the presets of the camera chosen last; clearing the preset clears its title.
+        /// </summary>
+        [Fact]
+        public void APtzPresetActionOffersThePresetsOfTheCameraChosenLast()
+        {
+            InSession(() =>
+            {
+                Create(new CentralServer.Action { Id = -1, Title = "To the door", ActionType = ActionTypes.ActivatePTZPreset, TargetId = 200 });
+                var action = Stored<CentralServer.Action>(CSObjectTypes.Action).Single(x => !x.IsSystemObject);
+                string[] presets = null;
+                string title = null;
+                WithDialogs(() => action.EditCSObject(), form =>
+                {
+                    var page = (ActivatePtzPresetActionDetailViewModel)Editor(form).PageViewModelInfos[PageViewType.ActivatePtzPresetAction].ViewModel;
+                    PumpUntil(() => page.PtzPresets.Any(), "the channel's presets");
+                    var entrance = page.Target;
+                    var received = 0;
+                    page.DataReceived += (s, e) => received++;
+                    page.Target = Globals.CurrentSession.DataReader.GetCachedEntity<Resource>(201);
+                    // The load for Yard 1 ends on its worker; its result waits for the UI thread.
+                    Thread.Sleep(300);
+                    page.Target = entrance;
+                    PumpUntil(() => received > 0, "the presets of the camera chosen last");
+                    presets = page.PtzPresets.Select(x => x.Text).ToArray();
+                    page.PtzPresetId = null;
+                    title = page.PtzPresetTitle;
+                    Editor(form).CancelCommand.Execute(null);
+                });
+
+                Assert.Equal(new[] { "Door", "Car park", "Reception" }, presets);
+                Assert.Equal("", title);
+            });
+        }
+
+        /// <summary>A new external-service group made inside a group (the table's New group there) opens its editor.</summary>
+        [Fact]
+        public void ANewExternalServiceGroupInsideAGroupOpensItsEditor()
+        {
+            InSession(() =>
+            {
+                Create(new ExternalServiceGroup { Id = -1, Title = "Site services" });
+                var parent = Stored<ExternalServiceGroup>(CSObjectTypes.ExternalServiceGroup).Single();
+                var shown = false;
+                WithDialogs(() => Utils.CreateResource<ExternalServiceGroup>(new ResourceContext { ParentGroup = parent }), form =>
+                {
+                    shown = true;
+                    Editor(form).CancelCommand.Execute(null);
+                });
+                Assert.True(shown);
+            });
+        }
+
         /// <summary>The LDAP group editor's picker lists the directory's groups; the one chosen names the new group.</summary>
         [Fact]
         public void TheLdapGroupPickerListsTheDirectoryGroups()
