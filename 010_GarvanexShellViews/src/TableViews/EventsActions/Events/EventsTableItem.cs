@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Garvanex.Data;
 using Garvanex.Data.Localization;
 using Garvanex.Infrastructure.Extensions;
+using Garvanex.Infrastructure.Utililities;
 using CentralServer;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Helpers;
@@ -20,8 +21,8 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Events
             // dictionary is not read.
             if (@event.SourceId != 0)
             {
-                // A non-zero id that is not in the map throws KeyNotFoundException.
-                Source = resources[@event.SourceId];
+                // A non-zero id that is not in the map (a deleted source) leaves Source null.
+                Source = resources.GetValueOrDefault(@event.SourceId);
             }
         }
 
