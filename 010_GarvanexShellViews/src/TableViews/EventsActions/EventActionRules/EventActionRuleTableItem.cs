@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Garvanex.Data;
 using Garvanex.Data.Localization;
+using Garvanex.Infrastructure.Utililities;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
@@ -17,9 +18,9 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.EventActionRules {
 		public EventActionRuleTableItem(CentralServer.EventActionRule eventActionRule, IDictionary<int, CentralServer.Resource> resources, IDictionary<int, CentralServer.Event> events, IDictionary<int, CentralServer.Action> actions)
 			: base(eventActionRule, Globals.CurrentSession.GetIdTracker<CentralServer.EventActionRule>()) {
 			_eventActionRule = eventActionRule;
-			// Resource ids use 0 for "none"; a nonzero id is looked up with the indexer, so it
-			// must be present in resources or a KeyNotFoundException is thrown.
-			var source = _eventActionRule.SourceId == 0 ? null : resources[_eventActionRule.SourceId];
+			// Resource ids use 0 for "none"; a nonzero id missing from resources (a deleted
+			// resource) also gives null, so that part of the row stays empty.
+			var source = _eventActionRule.SourceId == 0 ? null : resources.GetValueOrDefault(_eventActionRule.SourceId);
 			if(source != null) {
 				SourceImageType = source.GetImageType();
 				SourceTitle = Garvanex.Shell.Helpers.CsObjectHelpers.GetDisplayTitle(source);
@@ -37,12 +38,12 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.EventActionRules {
 				EventTitle = Garvanex.Shell.Helpers.CsObjectHelpers.GetDisplayTitle(csEvent, _eventActionRule.EventId, Resources.ResourceDisplayNameFormatter_Default, Resources.ResourceDisplayNameFormatter_Missing);
 				EventTypeDisplayName = eventType.GetDisplayName();
 			}
-			var condition = _eventActionRule.ConditionId == 0 ? null : resources[_eventActionRule.ConditionId];
+			var condition = _eventActionRule.ConditionId == 0 ? null : resources.GetValueOrDefault(_eventActionRule.ConditionId);
 			if(condition != null) {
 				ConditionImageType = condition.GetImageType();
 				ConditionTitle = Garvanex.Shell.Helpers.CsObjectHelpers.GetDisplayTitle(condition);
 			}
-			var schedule = _eventActionRule.ScheduleId == 0 ? null : resources[_eventActionRule.ScheduleId];
+			var schedule = _eventActionRule.ScheduleId == 0 ? null : resources.GetValueOrDefault(_eventActionRule.ScheduleId);
 			if(schedule != null) {
 				ScheduleImageType = schedule.GetImageType();
 				ScheduleTitle = Garvanex.Shell.Helpers.CsObjectHelpers.GetDisplayTitle(schedule);
@@ -52,7 +53,7 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.EventActionRules {
 				TimerImageType = ImageType.Validation;
 				TimerTitle = Garvanex.Shell.Helpers.CsObjectHelpers.GetTimerString(_eventActionRule.PauseTime, _eventActionRule.PauseMode);
 			}
-			var target = _eventActionRule.TargetId == 0 ? null : resources[_eventActionRule.TargetId];
+			var target = _eventActionRule.TargetId == 0 ? null : resources.GetValueOrDefault(_eventActionRule.TargetId);
 			if(target != null) {
 				TargetImageType = target.GetImageType();
 				TargetTitle = Garvanex.Shell.Helpers.CsObjectHelpers.GetDisplayTitle(target);
