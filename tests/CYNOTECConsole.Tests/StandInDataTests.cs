@@ -253,6 +253,33 @@ namespace CYNOTECConsole.Tests
             new License { Type = LicenseTypes.Free, FeatureFlags = LicenseFeatures.EventNotificationRules });
         }
 
+        /// <summary>
+        /// A condition whose server, an event or a rule whose source channel was deleted since keeps its row, and its
+        /// table loads without an error.
+        /// </summary>
+        [Theory]
+        [InlineData(typeof(Garvanex.Shell.Views.TableViews.EventsActions.EventConditions.EventConditionsTableView))]
+        [InlineData(typeof(EventsTableView))]
+        [InlineData(typeof(Garvanex.Shell.Views.TableViews.EventsActions.EventActionRules.EventActionRulesTableView))]
+        public void AnEventsActionsTableKeepsTheRowOfADeletedResource(Type viewType)
+        {
+            TableViewTests.WithView(() =>
+            {
+                var request = new UpdateRequest();
+                foreach (var csObject in new CsObject[] { new Server { Id = -1, Title = "Branch" }, new EventCondition { Id = -2, Title = "Night", ServerId = -1 },
+                    new CentralServer.Event { Id = -3, Title = "Door input", EventType = EventTypes.DigitalInputEvent, SourceId = 200 },
+                    new EventActionRule { ServerId = 1, SourceId = 200, EventId = 50, Enabled = true } })
+                    request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Create, csObject));
+                Assert.Equal(0, Utils.UpdateObjects(request).ErrorCode);
+                request = new UpdateRequest();
+                foreach (var csObject in new CsObject[] { Stored<Server>(CSObjectTypes.Server).Single(x => x.Title == "Branch"), new Device { Id = 100 }, new DeviceChannel { Id = 200 } })
+                    request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Delete, csObject));
+                Assert.Equal(0, Utils.UpdateObjects(request).ErrorCode);
+                return (Control)Activator.CreateInstance(viewType);
+            }, (view, model) => Assert.Single(Rows<VersionableCsObjectTableItem>(view), x => !(x.CsObject is IResource && ((IResource)x.CsObject).IsSystemObject)),
+            new License { Type = LicenseTypes.Free, FeatureFlags = LicenseFeatures.EventNotificationRules });
+        }
+
         /// <summary>A PTZ-preset action on a channel opens in the action editor on its page, which offers the camera's presets.</summary>
         [Fact]
         public void APtzPresetActionOffersThePresetsOfItsChannel()
