@@ -164,6 +164,23 @@ namespace CYNOTECConsole.Tests
             });
         }
 
+        /// <summary>Once the selection is cleared, Edit is disabled: the bulk editor is not offered for no rows.</summary>
+        [Theory]
+        [InlineData(ViewType.Devices, "Entrance camera")]
+        [InlineData(ViewType.Channels, "Entrance")]
+        public void EditIsDisabledWhenTheSelectionIsCleared(ViewType viewType, string title)
+        {
+            WithTable(viewType, table =>
+            {
+                table.Select(title);
+                var edit = table.Button("Edit");
+                Assert.True(edit.Enabled);
+                table.Grid.ClearSelection();
+                Application.DoEvents();
+                Assert.False(edit.Enabled);
+            });
+        }
+
         [Fact]
         public void TwoSelectedDevicesOpenTheBulkEditor()
         {
