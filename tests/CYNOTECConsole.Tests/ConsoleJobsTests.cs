@@ -289,6 +289,67 @@ namespace CYNOTECConsole.Tests
         }
 
         /// <summary>
+        /// SmallBusiness quick setup, users step: on the permissions pages of the group and of the user dialog, a verb
+        /// ticked for Day shift (jdoe) is not shown ticked for Night shift (asmith) on the same resource, and OK
+        /// stores it for Day shift and jdoe only.
+        /// </summary>
+        [Fact]
+        public void SmallBusinessUsersStepShowsTheTicksOfTheCurrentRecipientOnly()
+        {
+            WithSession(() =>
+            {
+                Garvanex.Shell.Data.ServerModelHelpers.RelationTypes = Globals.CurrentSession.DataManager.Do(x => x.GetRelationTypes(ResourceType.All, ResourceType.All));
+                var wizard = new Garvanex.Shell.Views.Wizards.InitialSetup.SmallBusinessWizardViewModel();
+                var shown = new List<int>();
+                Answer(() => wizard.Steps.ElementAt(1).Run(), form =>
+                {
+                    var pages = Pages(form);
+                    var groupPage = pages.Pages[0] as Garvanex.Shell.Views.Wizards.InitialSetup.UserGroups.UserGroupDetailPageViewModel;
+                    foreach (var name in new[] { "Day shift", "Night shift" })
+                    {
+                        if (groupPage != null)
+                        {
+                            groupPage.EditorViewModel.Name = name;
+                            groupPage.EditorViewModel.ApplyCommand.Execute(null);
+                            if (name == "Day shift") groupPage.CreateCommand.Execute(null);
+                            continue;
+                        }
+                        var userPage = (Garvanex.Shell.Views.Wizards.InitialSetup.Users.UserDetailPageViewModel)pages.Pages[0];
+                        userPage.EditorViewModel.Login = name == "Day shift" ? "jdoe" : "asmith";
+                        userPage.EditorViewModel.IsSetPassword = true;
+                        userPage.EditorViewModel.Password = "Secret-123";
+                        userPage.EditorViewModel.Password2 = "Secret-123";
+                        userPage.EditorViewModel.ApplyCommand.Execute(null);
+                        if (name == "Day shift") userPage.CreateCommand.Execute(null);
+                    }
+                    pages.ActiveItemIndex = groupPage != null ? 1 : 2;
+                    Application.DoEvents();
+                    var groups = pages.Pages[1] as Garvanex.Shell.Views.Wizards.InitialSetup.UserGroups.UserGroupResourcesPageViewModel;
+                    var users = groups == null ? (Garvanex.Shell.Views.Wizards.InitialSetup.Users.UserResourcesPageViewModel)pages.Pages[2] : null;
+                    Action<int> select = i =>
+                    {
+                        if (groups != null) groups.ListViewModel.Current = groups.ListViewModel.ItemsSource.Cast<Garvanex.Shell.Views.Wizards.InitialSetup.UserGroups.UserGroupTableItem>().ElementAt(i);
+                        else users.ListViewModel.Current = users.ListViewModel.ItemsSource.Cast<Garvanex.Shell.Views.Wizards.InitialSetup.Users.UserTableItem>().ElementAt(i);
+                    };
+                    var permissions = groups != null ? (Garvanex.Shell.Views.DetailViews.Shared.Permissions.IPermissionsViewModel)groups.ResourcesViewModel : users.ResourcesViewModel;
+                    select(0);
+                    permissions.SelectedVerbs.Add(permissions.Verbs[0]);
+                    select(1);
+                    shown.Add(permissions.SelectedVerbs.Count);
+                    ((IButtonControl)All(form).Last(x => x.Name == "_okButton")).PerformClick();
+                    return true;
+                });
+
+                Assert.Equal(new[] { 0, 0 }, shown);
+                var data = Globals.CurrentSession.DataReader.GetData(new List<CSObjectTypes> { CSObjectTypes.User, CSObjectTypes.UserGroup, CSObjectTypes.Permission });
+                var recipientIds = data.GetEntityMap<UserGroup>().Values.Where(x => x.Title.EndsWith(" shift")).Select(x => x.Id)
+                    .Concat(data.GetEntityMap<User>().Values.Where(x => x.Title == "jdoe" || x.Title == "asmith").Select(x => x.Id)).ToList();
+                var granted = data.GetEntityMap<Permission>().Values.Where(x => recipientIds.Contains(x.RecipientId)).Select(x => x.RecipientId).ToList();
+                Assert.Equal(new[] { data.GetEntityMap<UserGroup>().Values.Single(x => x.Title == "Day shift").Id, data.GetEntityMap<User>().Values.Single(x => x.Title == "jdoe").Id }.OrderBy(x => x), granted.OrderBy(x => x));
+            });
+        }
+
+        /// <summary>
         /// SmallBusiness quick setup, users step: jdoe is stored, then New and asmith with its password typed into both
         /// password boxes (as a user types, at the end of what a box holds): OK stores both users.
         /// </summary>
