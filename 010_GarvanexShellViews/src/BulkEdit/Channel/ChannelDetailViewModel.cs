@@ -95,7 +95,7 @@ namespace Garvanex.Shell.Views.BulkEdit.Channel
 
             // An empty value passes, so a bulk edit can leave the timeout alone. Any entered value
             // must fall within 5 to 300, so 4 is rejected and 120 is accepted.
-            VideoLostTime.AddValidationRule(() => VideoLostTime.Value, () => this, x => !VideoLostTime.HasValue || ValidationHelpers.IsInRange((int)x.VideoLostTime.Value, 5, 300), x =>  string.Format(Garvanex.Shell.Properties.Resources.Validation_FieldValueMustBeInRangeFormat, 5, 300));
+            VideoLostTime.AddValidationRule(() => VideoLostTime.Value, () => this, x => !VideoLostTime.HasValue || (x.VideoLostTime.Value is int && ValidationHelpers.IsInRange((int)x.VideoLostTime.Value, 5, 300)), x =>  string.Format(Garvanex.Shell.Properties.Resources.Validation_FieldValueMustBeInRangeFormat, 5, 300));
 
             var selectRecordingConfigCommand = new HardCommand(ExecuteSelectRecordingConfigCommand, CanExecuteSelectRecordingConfigCommand);
             RegisterCommand(SelectRecordingConfigCommand = selectRecordingConfigCommand);
