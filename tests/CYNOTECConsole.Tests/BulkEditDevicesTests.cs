@@ -108,6 +108,21 @@ namespace CYNOTECConsole.Tests
             });
         }
 
+        /// <summary>A port cleared on the network page (the box then holds empty text) is refused; nothing is sent.</summary>
+        [Fact]
+        public void AClearedPortIsRefusedAndSendsNothing()
+        {
+            Run(form => DialogResult.Yes, () =>
+            {
+                var viewModel = Open(StoredDevices().Where(x => x.Title.StartsWith("Camera ")).ToArray());
+                viewModel.DeviceViewModel.NetworkPageDetailViewModel.Port.Value = "";
+                viewModel.OkCommand.Execute(null);
+
+                Assert.False(viewModel.IsClosed);
+                Assert.All(StoredDevices().Where(x => x.Title.StartsWith("Camera ")), x => Assert.Equal(80, x.Port));
+            });
+        }
+
         [Fact]
         public void ANoToTheConfirmationSendsNothing()
         {
