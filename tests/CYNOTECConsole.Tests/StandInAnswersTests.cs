@@ -182,6 +182,24 @@ namespace CYNOTECConsole.Tests
             }, LicenseTypes.SmartCYNOTEC);
         }
 
+        /// <summary>A TCP data source's editor takes the server mode its check box chooses, and OK stores the source listening.</summary>
+        [Fact]
+        public void ATcpDataSourceIsSetToListenByItsServerCheckBox()
+        {
+            InSession(() =>
+            {
+                var source = new DataSource { Id = -1, Title = "Till", ServerId = 1 };
+                source.SetNetworkConfig(DataSourceTypes.TCP, new DataSourceNetworkConfig { Address = "10.0.0.5", Port = 9100 });
+                Create(source);
+                WithDialogs(() => Stored<DataSource>(CSObjectTypes.DataSource).Single().EditCSObject(), form =>
+                {
+                    All(form).OfType<Garvanex.Controls.UserControls.GarvanexCheckBox>().Single(x => x.Name == "_modeServer").CheckEdit.Checked = true;
+                    ((Garvanex.Shell.Views.MultiPageDialogViewModel)((IDialogView)form.Controls[0]).DialogViewModel).OkCommand.Execute(null);
+                });
+                Assert.True(Stored<DataSource>(CSObjectTypes.DataSource).Single().GetConfigAsNetwork().ListenMode);
+            });
+        }
+
         /// <summary>The event editor's navigation bar is headed with the kind's name.</summary>
         [Fact]
         public void TheEventEditorIsHeadedWithItsKind()
