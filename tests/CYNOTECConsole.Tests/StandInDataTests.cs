@@ -253,6 +253,33 @@ namespace CYNOTECConsole.Tests
             new License { Type = LicenseTypes.Free, FeatureFlags = LicenseFeatures.EventNotificationRules });
         }
 
+        /// <summary>
+        /// A condition whose server, an event or a rule whose source channel was deleted since keeps its row, and its
+        /// table loads without an error.
+        /// </summary>
+        [Theory]
+        [InlineData(typeof(Garvanex.Shell.Views.TableViews.EventsActions.EventConditions.EventConditionsTableView))]
+        [InlineData(typeof(EventsTableView))]
+        [InlineData(typeof(Garvanex.Shell.Views.TableViews.EventsActions.EventActionRules.EventActionRulesTableView))]
+        public void AnEventsActionsTableKeepsTheRowOfADeletedResource(Type viewType)
+        {
+            TableViewTests.WithView(() =>
+            {
+                var request = new UpdateRequest();
+                foreach (var csObject in new CsObject[] { new Server { Id = -1, Title = "Branch" }, new EventCondition { Id = -2, Title = "Night", ServerId = -1 },
+                    new CentralServer.Event { Id = -3, Title = "Door input", EventType = EventTypes.DigitalInputEvent, SourceId = 200 },
+                    new EventActionRule { ServerId = 1, SourceId = 200, EventId = 50, Enabled = true } })
+                    request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Create, csObject));
+                Assert.Equal(0, Utils.UpdateObjects(request).ErrorCode);
+                request = new UpdateRequest();
+                foreach (var csObject in new CsObject[] { Stored<Server>(CSObjectTypes.Server).Single(x => x.Title == "Branch"), new Device { Id = 100 }, new DeviceChannel { Id = 200 } })
+                    request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Delete, csObject));
+                Assert.Equal(0, Utils.UpdateObjects(request).ErrorCode);
+                return (Control)Activator.CreateInstance(viewType);
+            }, (view, model) => Assert.Single(Rows<VersionableCsObjectTableItem>(view), x => !(x.CsObject is IResource && ((IResource)x.CsObject).IsSystemObject)),
+            new License { Type = LicenseTypes.Free, FeatureFlags = LicenseFeatures.EventNotificationRules });
+        }
+
         /// <summary>A PTZ-preset action on a channel opens in the action editor on its page, which offers the camera's presets.</summary>
         [Fact]
         public void APtzPresetActionOffersThePresetsOfItsChannel()
@@ -272,6 +299,60 @@ namespace CYNOTECConsole.Tests
                 });
 
                 Assert.Equal(new[] { "Door", "Car park", "Reception" }, presets);
+            });
+        }
+
+        /// <summary>
+        /// A PTZ-preset action whose camera is changed again while the presets of the previous one are still
+        /// loading offers the presets of the camera chosen last; clearing the preset clears its title.
+        /// </summary>
+        [Fact]
+        public void APtzPresetActionOffersThePresetsOfTheCameraChosenLast()
+        {
+            InSession(() =>
+            {
+                Create(new CentralServer.Action { Id = -1, Title = "To the door", ActionType = ActionTypes.ActivatePTZPreset, TargetId = 200 });
+                var action = Stored<CentralServer.Action>(CSObjectTypes.Action).Single(x => !x.IsSystemObject);
+                string[] presets = null;
+                string title = null;
+                WithDialogs(() => action.EditCSObject(), form =>
+                {
+                    var page = (ActivatePtzPresetActionDetailViewModel)Editor(form).PageViewModelInfos[PageViewType.ActivatePtzPresetAction].ViewModel;
+                    PumpUntil(() => page.PtzPresets.Any(), "the channel's presets");
+                    var entrance = page.Target;
+                    var received = 0;
+                    page.DataReceived += (s, e) => received++;
+                    page.Target = Globals.CurrentSession.DataReader.GetCachedEntity<Resource>(201);
+                    // The load for Yard 1 ends on its worker; its result waits for the UI thread.
+                    Thread.Sleep(300);
+                    page.Target = entrance;
+                    PumpUntil(() => received > 0, "the presets of the camera chosen last");
+                    presets = page.PtzPresets.Select(x => x.Text).ToArray();
+                    page.PtzPresetId = null;
+                    title = page.PtzPresetTitle;
+                    Editor(form).CancelCommand.Execute(null);
+                });
+
+                Assert.Equal(new[] { "Door", "Car park", "Reception" }, presets);
+                Assert.Equal("", title);
+            });
+        }
+
+        /// <summary>A new external-service group made inside a group (the table's New group there) opens its editor.</summary>
+        [Fact]
+        public void ANewExternalServiceGroupInsideAGroupOpensItsEditor()
+        {
+            InSession(() =>
+            {
+                Create(new ExternalServiceGroup { Id = -1, Title = "Site services" });
+                var parent = Stored<ExternalServiceGroup>(CSObjectTypes.ExternalServiceGroup).Single();
+                var shown = false;
+                WithDialogs(() => Utils.CreateResource<ExternalServiceGroup>(new ResourceContext { ParentGroup = parent }), form =>
+                {
+                    shown = true;
+                    Editor(form).CancelCommand.Execute(null);
+                });
+                Assert.True(shown);
             });
         }
 
