@@ -20,7 +20,7 @@ using Action = System.Action;
 namespace CYNOTECConsole.Tests
 {
     /// <summary>
-    /// Console jobs run from their start as the user runs them (issue 14): each opens the program's own dialogs,
+    /// Console jobs run from their start as the user runs them: each opens the program's own dialogs,
     /// answers them as a user would and checks what the central server stored.
     /// </summary>
     [Collection("central server")]
