@@ -651,12 +651,12 @@ namespace Install.Bootstrapper
                 foreach (FeatureInstallation feature in pi.Features)
                 {
                     this.Log(string.Format("Migrating feature {1} of Package {0} with state {2}.", e.PackageId, feature.FeatureName, feature.State), LogLevel.Standard);
-                    Feature feature2 = new Feature
+                    Feature installedFeature = new Feature
                     {
                         Id = feature.FeatureName,
                         DetectedState = Helpers.ToFeatureState(feature.State)
                     };
-                    package.InstalledFeatures.Add(feature2);
+                    package.InstalledFeatures.Add(installedFeature);
                 }
             }
         }
@@ -902,20 +902,20 @@ namespace Install.Bootstrapper
             if (wixFeature != null)
             {
                 feature.Name = (this.KnownNames.TryGetValue(wixFeature.Feature, out string localized) ? UiGlobals.ToUi(localized) : wixFeature.Title);
-                long num;
+                long size;
                 // The size is left at zero when the authored value does not parse. Such a feature
                 // then adds nothing to BytesRequired.
-                if (long.TryParse(wixFeature.Size, out num))
+                if (long.TryParse(wixFeature.Size, out size))
                 {
-                    feature.Size = num;
+                    feature.Size = size;
                 }
-                int num2;
+                int display;
                 // A missing or unparsable Display value gives zero, which hides the feature.
-                int.TryParse(wixFeature.Display, out num2);
-                feature.IsVisible = (num2 != 0);
-                int num3;
-                int.TryParse(wixFeature.Attributes, out num3);
-                WixFeatureAttributes attributes = (WixFeatureAttributes)num3;
+                int.TryParse(wixFeature.Display, out display);
+                feature.IsVisible = (display != 0);
+                int attributeBits;
+                int.TryParse(wixFeature.Attributes, out attributeBits);
+                WixFeatureAttributes attributes = (WixFeatureAttributes)attributeBits;
                 // Features marked UiDisallowAbsent cannot be turned off in the UI. They are also
                 // the only ones counted by MinimumBytesRequired.
                 feature.IsEditable = !attributes.HasAnyFlag(WixFeatureAttributes.UiDisallowAbsent);
@@ -963,10 +963,10 @@ namespace Install.Bootstrapper
                                 // The installed copy is filled by DetectRelatedMsiPackage only for
                                 // a MajorUpgrade. An Unknown state there is skipped so the
                                 // fallback rules below still apply.
-                                Feature feature2 = package.InstalledFeatures.FirstOrDefault((Feature x) => x.Id == feature.Id);
-                                if (feature2 != null && feature2.DetectedState != FeatureState.Unknown)
+                                Feature installedFeature = package.InstalledFeatures.FirstOrDefault((Feature x) => x.Id == feature.Id);
+                                if (installedFeature != null && installedFeature.DetectedState != FeatureState.Unknown)
                                 {
-                                    feature.PlannedState = feature2.DetectedState;
+                                    feature.PlannedState = installedFeature.DetectedState;
                                     // The continue skips the Favor* rules, so the upgraded
                                     // product's choice wins over the authoring defaults.
                                     continue;

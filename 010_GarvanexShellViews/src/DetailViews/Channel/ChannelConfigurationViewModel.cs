@@ -91,16 +91,16 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 		{
 			if (this.ChannelViewModel.Device != null)
 			{
-				string device = this.ChannelViewModel.Device.Host;
+				string host = this.ChannelViewModel.Device.Host;
 				int port = this.ChannelViewModel.Device.Port;
-				string str = device.Trim();
+				string address = host.Trim();
 				if (port != 0)
 				{
-					str = str + ":" + port;
+					address = address + ":" + port;
 				}
 				try
 				{
-					var url = string.Format("http://{0}", str);
+					var url = string.Format("http://{0}", address);
 					System.Diagnostics.Process.Start(url);
 				}
 				catch (Exception)

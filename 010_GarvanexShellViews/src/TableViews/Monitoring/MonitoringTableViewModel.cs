@@ -38,9 +38,9 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring
                 Notification = "!";
                 return;
             }
-            var num =
+            var criticalCount =
             Items.Count(x => x.TableItemStatus == TableItemStatus.Critical);
-            Notification = num == 0 ? null : num.ToString();
+            Notification = criticalCount == 0 ? null : criticalCount.ToString();
         }
     }
 }

@@ -72,14 +72,14 @@ namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery
 				{
 					_activeServerAutoDiscoveryViewType = value;
 					OnPropertyChanged((System.Linq.Expressions.Expression<Func<ServerAutoDiscoveryViewType>>)(() => ActiveServerAutoDiscoveryViewType));
-					// Handlers fill obj.ViewModel, so the cast below depends on a subscriber
+					// Handlers fill args.ViewModel, so the cast below depends on a subscriber
 					// supplying the page view model for this view type.
-					ViewChangedEventArgs<ServerAutoDiscoveryViewType> obj = new ViewChangedEventArgs<ServerAutoDiscoveryViewType>
+					ViewChangedEventArgs<ServerAutoDiscoveryViewType> args = new ViewChangedEventArgs<ServerAutoDiscoveryViewType>
 					{
 						ViewType = _activeServerAutoDiscoveryViewType
 					};
-					OnActiveViewChanged(obj);
-					_activeServerAutoDiscoveryPageViewModel = (ServerAutoDiscoveryPageViewModel)obj.ViewModel;
+					OnActiveViewChanged(args);
+					_activeServerAutoDiscoveryPageViewModel = (ServerAutoDiscoveryPageViewModel)args.ViewModel;
 					SetActiveGridViewType(_activeServerAutoDiscoveryPageViewModel.ServerAutoDiscoveryGridViewType);
 				}
 			}
@@ -208,12 +208,12 @@ namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery
 			if (value != _activeServerAutoDiscoveryGridViewType)
 			{
 				_activeServerAutoDiscoveryGridViewType = value;
-				ViewChangedEventArgs<ServerAutoDiscoveryGridViewType> obj = new ViewChangedEventArgs<ServerAutoDiscoveryGridViewType>
+				ViewChangedEventArgs<ServerAutoDiscoveryGridViewType> args = new ViewChangedEventArgs<ServerAutoDiscoveryGridViewType>
 				{
 					ViewType = _activeServerAutoDiscoveryGridViewType
 				};
-				OnActiveGridViewChanged(obj);
-				_activeGridViewModel = obj.ViewModel;
+				OnActiveGridViewChanged(args);
+				_activeGridViewModel = args.ViewModel;
 				((IValidatableGridViewModel)_activeGridViewModel).Refresh();
 			}
 		}
@@ -287,7 +287,7 @@ namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery
 						{
 							// One connection per address found for the server; the HTTP ports are
 							// fixed at 8080 rather than taken from the search.
-							Connection obj = new Connection
+							Connection connection = new Connection
 							{
 								Id = Globals.CurrentSession.ObjectFactory.GetNextId(),
 								Address = foundNetworkServer.Host,
@@ -298,7 +298,7 @@ namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery
 								ResourceId = foundServer.Server.Id,
 								NetworkId = _serverNetworkId
 							};
-							connectionRequestObject = obj.ToUpdateRequestObject();
+							connectionRequestObject = connection.ToUpdateRequestObject();
 							updateRequest.UpdateRequestObjects.Add(connectionRequestObject);
 						}
 						ServerAutoDiscoveryResult.Servers.Add(foundServer.Server);

@@ -41,11 +41,11 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Tracks
                 Notification = "!";
                 return;
             }
-            var num =
+            var criticalCount =
             Items.Count(x => x.TableItemStatus == TableItemStatus.Critical);
             // Null clears the badge when nothing is critical; otherwise the badge shows the count,
             // e.g. 3 critical rows give "3".
-            Notification = num == 0 ? null : num.ToString();
+            Notification = criticalCount == 0 ? null : criticalCount.ToString();
         }
 
         protected override System.Collections.Generic.IList<TracksTableItem> GetData()
