@@ -21,8 +21,8 @@ namespace Garvanex.Shell.Views.Common
     /// Both id sets are sorted, so comparing them as sequences is the same as comparing them as
     /// sets. For example, removing 5 and adding it back still counts as unchanged.
     /// </summary>
-    private readonly SortedSet<int> _oldIds = new SortedSet<int>((IComparer<int>) Comparer<int>.Default);
-    private readonly SortedSet<int> _ids = new SortedSet<int>((IComparer<int>) Comparer<int>.Default);
+    private readonly SortedSet<int> _oldIds = new SortedSet<int>(Comparer<int>.Default);
+    private readonly SortedSet<int> _ids = new SortedSet<int>(Comparer<int>.Default);
     private readonly Infrastructure.Bindings.UiBindingList<IResource> _resources = new Infrastructure.Bindings.UiBindingList<IResource>();
     private readonly ObservableCollection<IResource> _selectedResources = new ObservableCollection<IResource>();
     private IList<int> _leftIndexes;
@@ -43,19 +43,13 @@ namespace Garvanex.Shell.Views.Common
 
     protected ResourceSelectorViewModel()
     {
-      this.RegisterGetIsChangedDelegate((Func<bool>) (() => {
-          return !_oldIds.SequenceEqual<int>((IEnumerable<int>)_ids);
-         }), 0);
-      Infrastructure.Bindings.Commands.HardCommand hardCommand1 = new Infrastructure.Bindings.Commands.HardCommand(new Action<object>(this.ExecuteAddCommand), new Func<object, bool>(this.CanExecuteAddCommand));
-      ICommand command1 = (ICommand) hardCommand1;
-      this.AddCommand = (ICommand) hardCommand1;
-      this.RegisterCommand(command1);
-      Infrastructure.Bindings.Commands.HardCommand hardCommand2 = new Infrastructure.Bindings.Commands.HardCommand(new Action<object>(this.ExecuteRemoveCommand), new Func<object, bool>(this.CanExecuteRemoveCommand));
-      ICommand command2 = (ICommand) hardCommand2;
-      this.RemoveCommand = (ICommand) hardCommand2;
-      this.RegisterCommand(command2);
+      this.RegisterGetIsChangedDelegate(() => {
+          return !_oldIds.SequenceEqual<int>(_ids);
+         }, 0);
+      this.RegisterCommand(this.AddCommand = new Infrastructure.Bindings.Commands.HardCommand(this.ExecuteAddCommand, this.CanExecuteAddCommand));
+      this.RegisterCommand(this.RemoveCommand = new Infrastructure.Bindings.Commands.HardCommand(this.ExecuteRemoveCommand, this.CanExecuteRemoveCommand));
       this.Updating += new EventHandler(this.ResourceSelectorViewModelUpdating);
-      this._indexes = (ISet<int>) new SortedSet<int>();
+      this._indexes = new SortedSet<int>();
     }
 
     private void ResourceSelectorViewModelUpdating(object sender, EventArgs e)
@@ -91,15 +85,15 @@ namespace Garvanex.Shell.Views.Common
     /// </summary>
     public void Select(object @object)
     {
-      IResource resource = Enumerable.FirstOrDefault<IResource>((IEnumerable<IResource>) this.Resources, (Func<IResource, bool>) (x => x.Id == (int) @object));
+      IResource resource = Enumerable.FirstOrDefault<IResource>(this.Resources, x => x.Id == (int) @object);
       if (resource != null)
       {
         this._ids.Add(resource.Id);
         this._selectedResources.Add(resource);
       }
-      int num = ((IEnumerable<IResource>) this._resources).IndexOfFirst((Func<IResource, bool>) (x => x.Id == (int) @object));
-      if (num >= 0)
-        this._indexes.Add(num);
+      int index = this._resources.IndexOfFirst(x => x.Id == (int) @object);
+      if (index >= 0)
+        this._indexes.Add(index);
       this.UpdateState();
     }
 
@@ -111,20 +105,19 @@ namespace Garvanex.Shell.Views.Common
     {
       this._oldIds.Clear();
       this._ids.Clear();
-      this._resources.Reset((IEnumerable<IResource>) resources);
+      this._resources.Reset(resources);
       this._selectedResources.Clear();
       this._indexes.Clear();
-      foreach (int selectedId in (IEnumerable<int>) selectedIds)
+      foreach (int selectedId in selectedIds)
       {
         this._oldIds.Add(selectedId);
         this._ids.Add(selectedId);
-        IResource resource = Enumerable.FirstOrDefault<IResource>((IEnumerable<IResource>) this._resources, (Func<IResource, bool>) (x => x.Id == selectedId));
+        IResource resource = Enumerable.FirstOrDefault<IResource>(this._resources, x => x.Id == selectedId);
         if (resource != null)
           this._selectedResources.Add(resource);
-        int id = selectedId;
-        int num = ((IEnumerable<IResource>) this._resources).IndexOfFirst((Func<IResource, bool>) (x => x.Id == id));
-        if (num >= 0)
-          this._indexes.Add(num);
+        int index = this._resources.IndexOfFirst(x => x.Id == selectedId);
+        if (index >= 0)
+          this._indexes.Add(index);
       }
       this.UpdateState();
     }
@@ -135,7 +128,7 @@ namespace Garvanex.Shell.Views.Common
     /// </summary>
     protected void GetChanges(out IList<int> addedIds, out IList<int> removedIds)
     {
-      this._oldIds.ToList<int>().Compare<int>((IList<int>) this._ids.ToList<int>(), out addedIds, out removedIds);
+      this._oldIds.ToList<int>().Compare<int>(this._ids.ToList<int>(), out addedIds, out removedIds);
     }
 
     /// <summary>
@@ -146,14 +139,13 @@ namespace Garvanex.Shell.Views.Common
     {
       if (this._rightIndexes == null)
         return;
-      foreach (IResource resource in Enumerable.ToList<IResource>(Enumerable.Select<int, IResource>((IEnumerable<int>) this._rightIndexes, (Func<int, IResource>) (x => this._resources[x]))))
+      foreach (IResource resource in Enumerable.ToList<IResource>(Enumerable.Select<int, IResource>(this._rightIndexes, x => this._resources[x])))
       {
         this._selectedResources.Add(resource);
         this._ids.Add(resource.Id);
-        int id1 = resource.Id;
-        int num = ((IEnumerable<IResource>) this._resources).IndexOfFirst((Func<IResource, bool>) (x => x.Id == id1));
-        if (num >= 0)
-          this._indexes.Add(num);
+        int index = this._resources.IndexOfFirst(x => x.Id == resource.Id);
+        if (index >= 0)
+          this._indexes.Add(index);
       }
       this.UpdateState();
     }
@@ -172,14 +164,13 @@ namespace Garvanex.Shell.Views.Common
     {
       if (this._leftIndexes == null)
         return;
-      foreach (IResource resource in Enumerable.ToList<IResource>(Enumerable.Select<int, IResource>((IEnumerable<int>) this._leftIndexes, (Func<int, IResource>) (x => this._resources[x]))))
+      foreach (IResource resource in Enumerable.ToList<IResource>(Enumerable.Select<int, IResource>(this._leftIndexes, x => this._resources[x])))
       {
         this._selectedResources.Remove(resource);
         this._ids.Remove(resource.Id);
-        int id1 = resource.Id;
-        int num = ((IEnumerable<IResource>) this._resources).IndexOfFirst((Func<IResource, bool>) (x => x.Id == id1));
-        if (num >= 0)
-          this._indexes.Remove(num);
+        int index = this._resources.IndexOfFirst(x => x.Id == resource.Id);
+        if (index >= 0)
+          this._indexes.Remove(index);
       }
       this.UpdateState();
     }

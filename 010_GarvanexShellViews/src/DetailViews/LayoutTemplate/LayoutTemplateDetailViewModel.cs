@@ -59,13 +59,11 @@ namespace Garvanex.Shell.Views.DetailViews.LayoutTemplate
 
             // Commands
             var command = new HardCommand(ExecuteMergeCommand, CanExecuteMergeCommand);
-            ICommand x1 = command;
             MergeCommand = command;
-            RegisterCommand(x1);
+            RegisterCommand(command);
             command = new HardCommand(ExecuteUnmergeCommand, CanExecuteUnmergeCommand);
-            ICommand x2 = command;
             UnmergeCommand = command;
-            RegisterCommand(x2);
+            RegisterCommand(command);
 
             _controller = controller;
             _controller.SetData(new LayoutTemplateData());

@@ -42,11 +42,11 @@ namespace Garvanex.Shell.Views.DetailViews.Storage
     {
       this.ControlBindings.Register((IDisposable) new DxPropertyErrorManager((ContainerControl) this)
       {
-        DataSource = (object) this.ViewModel
+        DataSource = this.ViewModel
       });
       this.ControlBindings.Register((IDisposable) new ValidationErrorUiInformer((ContainerControl) this)
       {
-        DataSource = (object) this.ViewModel
+        DataSource = this.ViewModel
       });
       this.ControlBindings.AddBinding<GarvanexTextEdit, object, FallbackPageViewModel, int>(this._fallbackActivationTimeout, (Expression<Func<GarvanexTextEdit, object>>) (x => x.EditValue), this.FallbackPageViewModel, (Expression<Func<FallbackPageViewModel, int>>) (x => x.FallbackStorageActivationTimeout), DataSourceUpdateMode.OnPropertyChanged);
       this.FallbackPageViewModel.FieldNames = (IDictionary<string, string>) new Dictionary<string, string>()
@@ -88,23 +88,23 @@ namespace Garvanex.Shell.Views.DetailViews.Storage
       this._table.SuspendLayout();
       this._fallbackActivationTimeout.Properties.BeginInit();
       this.SuspendLayout();
-      componentResourceManager.ApplyResources((object) this.garvanexViewHeaderControl1, "garvanexViewHeaderControl1");
-      componentResourceManager.ApplyResources((object) this.garvanexViewHeaderControl1.ControlPanel, "garvanexViewHeaderControl1.Panel");
+      componentResourceManager.ApplyResources(this.garvanexViewHeaderControl1, "garvanexViewHeaderControl1");
+      componentResourceManager.ApplyResources(this.garvanexViewHeaderControl1.ControlPanel, "garvanexViewHeaderControl1.Panel");
       this.garvanexViewHeaderControl1.ControlPanel.Name = "Panel";
       this.garvanexViewHeaderControl1.HeaderMode = GarvanexViewHeaderControl.ViewHeaderControlMode.Default;
       this.garvanexViewHeaderControl1.IsFormHeader = true;
       this.garvanexViewHeaderControl1.Name = "garvanexViewHeaderControl1";
       this._scrollable.Controls.Add((Control) this._panel);
-      componentResourceManager.ApplyResources((object) this._scrollable, "_scrollable");
+      componentResourceManager.ApplyResources(this._scrollable, "_scrollable");
       this._scrollable.Name = "_scrollable";
       this._scrollable.TabStop = false;
-      componentResourceManager.ApplyResources((object) this._panel, "_panel");
+      componentResourceManager.ApplyResources(this._panel, "_panel");
       this._panel.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
       this._panel.ContentImageOffset = new Point(0, 0);
       this._panel.Controls.Add((Control) this._table);
       this._panel.Name = "_panel";
       this._panel.OverrideGetPreferredSize = true;
-      componentResourceManager.ApplyResources((object) this._table, "_table");
+      componentResourceManager.ApplyResources(this._table, "_table");
       this._table.Controls.Add((Control) this._fallbackActivationTimeoutLabel, 0, 1);
       this._table.Controls.Add((Control) this._intro, 0, 0);
       this._table.Controls.Add((Control) this._fallbackActivationTimeoutNote, 0, 2);
@@ -112,16 +112,16 @@ namespace Garvanex.Shell.Views.DetailViews.Storage
       this._table.Name = "_table";
       this._fallbackActivationTimeoutLabel.GarvanexControlProperties.ControlStyle = ControlStyleKind.DarkGrayAppearance;
       this._fallbackActivationTimeoutLabel.GarvanexControlProperties.UiStyleConrtollerStyle = Style.Default;
-      componentResourceManager.ApplyResources((object) this._fallbackActivationTimeoutLabel, "_fallbackActivationTimeoutLabel");
+      componentResourceManager.ApplyResources(this._fallbackActivationTimeoutLabel, "_fallbackActivationTimeoutLabel");
       this._fallbackActivationTimeoutLabel.Name = "_fallbackActivationTimeoutLabel";
-      componentResourceManager.ApplyResources((object) this._intro, "_intro");
+      componentResourceManager.ApplyResources(this._intro, "_intro");
       this._table.SetColumnSpan((Control) this._intro, 5);
       this._intro.GarvanexControlProperties.ControlStyle = ControlStyleKind.Default;
       this._intro.GarvanexControlProperties.UiStyleConrtollerStyle = Style.Default;
       this._intro.Name = "_intro";
       this._fallbackActivationTimeoutNote.Appearance.Image = (Image) Images.icon_16_yellow_alert;
       this._fallbackActivationTimeoutNote.Appearance.ImageAlign = ContentAlignment.TopLeft;
-      componentResourceManager.ApplyResources((object) this._fallbackActivationTimeoutNote, "_fallbackActivationTimeoutNote");
+      componentResourceManager.ApplyResources(this._fallbackActivationTimeoutNote, "_fallbackActivationTimeoutNote");
       this._table.SetColumnSpan((Control) this._fallbackActivationTimeoutNote, 5);
       this._fallbackActivationTimeoutNote.GarvanexControlProperties.ControlStyle = ControlStyleKind.Note;
       this._fallbackActivationTimeoutNote.GarvanexControlProperties.UiStyleConrtollerStyle = Style.Note;
@@ -129,13 +129,13 @@ namespace Garvanex.Shell.Views.DetailViews.Storage
       this._fallbackActivationTimeoutNote.Name = "_fallbackActivationTimeoutNote";
       this._fallbackActivationTimeout.GarvanexControlProperties.ControlStyle = ControlStyleKind.DarkGrayAppearance;
       this._fallbackActivationTimeout.GarvanexControlProperties.UiStyleConrtollerStyle = Style.TextInput;
-      componentResourceManager.ApplyResources((object) this._fallbackActivationTimeout, "_fallbackActivationTimeout");
+      componentResourceManager.ApplyResources(this._fallbackActivationTimeout, "_fallbackActivationTimeout");
       this._fallbackActivationTimeout.Name = "_fallbackActivationTimeout";
       this._fallbackActivationTimeout.Properties.Mask.AutoComplete = (DevExpress.XtraEditors.Mask.AutoCompleteType) componentResourceManager.GetObject("_fallbackActivationTimeout.Properties.Mask.AutoComplete");
       this._fallbackActivationTimeout.Properties.Mask.EditMask = componentResourceManager.GetString("_fallbackActivationTimeout.Properties.Mask.EditMask");
       this._fallbackActivationTimeout.Properties.Mask.MaskType = (DevExpress.XtraEditors.Mask.MaskType) componentResourceManager.GetObject("_fallbackActivationTimeout.Properties.Mask.MaskType");
       this._fallbackActivationTimeout.Properties.Mask.ShowPlaceHolders = (bool) componentResourceManager.GetObject("_fallbackActivationTimeout.Properties.Mask.ShowPlaceHolders");
-      componentResourceManager.ApplyResources((object) this, "$this");
+      componentResourceManager.ApplyResources(this, "$this");
       this.AutoScaleMode = AutoScaleMode.Font;
       this.Controls.Add((Control) this._scrollable);
       this.Controls.Add((Control) this.garvanexViewHeaderControl1);

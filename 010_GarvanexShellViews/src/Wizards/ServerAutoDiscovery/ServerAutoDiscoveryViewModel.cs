@@ -110,8 +110,7 @@ namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery
 			}
 			private set
 			{
-				bool flag = SetProperty(ref _isSearching, value, "IsSearching");
-				if (flag)
+				if (SetProperty(ref _isSearching, value, "IsSearching"))
 				{
 					NotifyCommands();
 				}
@@ -179,14 +178,10 @@ namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery
 			Result = new ServerAutoDiscoveryResult();
 			Caption = Resources.ServerAutoDiscoveryViewModel_Caption;
 			_foundServers = new BindingList<FoundServer>();
-			ICommand iCommand = (OkCommand = new HardCommand(new System.Action(ExecuteOkCommand), new Func<bool>(CanExecuteOkCommand)));
-			RegisterCommand(iCommand);
-			ICommand iCommand2 = (CancelCommand = new HardCommand(new System.Action(ExecuteCancelCommand), new Func<bool>(CanExecuteCancelCommand)));
-			RegisterCommand(iCommand2);
-			ICommand iCommand3 = (StartScanCommand = new HardCommand(new System.Action(ExecuteStartScanCommand), new Func<bool>(CanExecuteStartScanCommand)));
-			RegisterCommand(iCommand3);
-			ICommand iCommand4 = (CancelScanCommand = new HardCommand(new System.Action(ExecuteCancelScanCommand), new Func<bool>(CanExecuteCancelScanCommand)));
-			RegisterCommand(iCommand4);
+			RegisterCommand(OkCommand = new HardCommand(ExecuteOkCommand, CanExecuteOkCommand));
+			RegisterCommand(CancelCommand = new HardCommand(ExecuteCancelCommand, CanExecuteCancelCommand));
+			RegisterCommand(StartScanCommand = new HardCommand(ExecuteStartScanCommand, CanExecuteStartScanCommand));
+			RegisterCommand(CancelScanCommand = new HardCommand(ExecuteCancelScanCommand, CanExecuteCancelScanCommand));
 			_foundServers.ListChanged += _devices_ListChanged;
 			Closed += ServerAutoDiscoveryViewModel_Cancelled;
 			// The network id of the current server's first connection is reused for every new

@@ -35,17 +35,17 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Groups
       this._resource = resource;
       // Only relations owned by the loaded object count. A null response gives no relations, so
       // nothing starts selected and nothing can be deleted.
-      this._relations = response == null ? (IList<Relation>) new List<Relation>() : (IList<Relation>) Enumerable.Where<Relation>(response.GetCsObjects<Relation>(), (Func<Relation, bool>) (x => this._relationIdentifierGetter(x) == this._resource.Id)).ToList<Relation>();
+      this._relations = response == null ? new List<Relation>() : Enumerable.Where<Relation>(response.GetCsObjects<Relation>(), x => this._relationIdentifierGetter(x) == this._resource.Id).ToList<Relation>();
       // The object itself is excluded, so it cannot be picked as its own member. A null filter
       // offers no candidates.
-      List<Resource> resources = this._resourceIncludedGetter != null ? Enumerable.ToList<Resource>(Enumerable.Where<Resource>((IEnumerable<Resource>) Globals.CurrentSession.DataReader.GetData<Resource>().Values, (Func<Resource, bool>) (x =>
+      List<Resource> resources = this._resourceIncludedGetter != null ? Enumerable.ToList<Resource>(Enumerable.Where<Resource>(Globals.CurrentSession.DataReader.GetData<Resource>().Values, x =>
       {
-        if (this._resourceIncludedGetter((IResource) x))
+        if (this._resourceIncludedGetter(x))
           return x.Id != this._resource.Id;
         return false;
-      }))) : new List<Resource>();
-      List<int> selectedIds = new List<int>(Enumerable.Select<Relation, int>((IEnumerable<Relation>) this._relations, new Func<Relation, int>(this._selectedResourceIdGetter)));
-      this.Load((IList<Resource>) resources, (IList<int>) selectedIds);
+      })) : new List<Resource>();
+      List<int> selectedIds = new List<int>(Enumerable.Select<Relation, int>(this._relations, this._selectedResourceIdGetter));
+      this.Load(resources, selectedIds);
     }
 
     /// <summary>
@@ -57,22 +57,20 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Groups
       IList<int> addedIds;
       IList<int> removedIds;
       this.GetChanges(out addedIds, out removedIds);
-      foreach (int num1 in (IEnumerable<int>) addedIds)
+      foreach (int addedId in addedIds)
       {
-        Relation relation1;
-        Relation relation2 = relation1 = new Relation();
-        relation2.Id = Globals.CurrentSession.ObjectFactory.GetNextId();
-        Relation relation3 = relation1;
-        this._relationIdentifiersSetter(relation3, this._resource.Id, num1);
-        UpdateRequestObject updateRequestObject = new UpdateRequestObject(RequestOperationType.Create, (ICSObject) relation3);
+        Relation relation = new Relation();
+        relation.Id = Globals.CurrentSession.ObjectFactory.GetNextId();
+        this._relationIdentifiersSetter(relation, this._resource.Id, addedId);
+        UpdateRequestObject updateRequestObject = new UpdateRequestObject(RequestOperationType.Create, relation);
         request.UpdateRequestObjects.Add(updateRequestObject);
       }
-      foreach (int id in (IEnumerable<int>) removedIds)
+      foreach (int id in removedIds)
       {
         // Removed ids can only come from the loaded relations, so First finds a match as long as
         // Load ran first.
-        Relation relation = Enumerable.First<Relation>((IEnumerable<Relation>) this._relations, (Func<Relation, bool>) (x => this._selectedResourceIdGetter(x) == id));
-        UpdateRequestObject updateRequestObject = new UpdateRequestObject(RequestOperationType.Delete, (ICSObject) relation);
+        Relation relation = Enumerable.First<Relation>(this._relations, x => this._selectedResourceIdGetter(x) == id);
+        UpdateRequestObject updateRequestObject = new UpdateRequestObject(RequestOperationType.Delete, relation);
         request.UpdateRequestObjects.Add(updateRequestObject);
       }
     }

@@ -21,10 +21,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Channels
 		{
 			GridViewBinder.AddColumn(delegate(GridViewBinder c)
 			{
-				GridViewBinder gridViewBinder = c;
-				GridColumnType columnType = GridColumnType.ImageType;
-				int width = 30;
-				return gridViewBinder.NewColumn(columnType, (string)null, width, (ChannelsTableItem x) => x.ImageType).FormatWith(Globals.Formatters.ImageTypeToHtmlStringFormatter, (string)null).AllowHtmlDraw(UiGlobals.ImageStore16.ImageCollection)
+				return c.NewColumn(GridColumnType.ImageType, null, 30, (ChannelsTableItem x) => x.ImageType).FormatWith(Globals.Formatters.ImageTypeToHtmlStringFormatter, null).AllowHtmlDraw(UiGlobals.ImageStore16.ImageCollection)
 					.SetFixedWidth()
 					.Search(false)
 					.Do(delegate(GridColumnBinder x)
@@ -37,15 +34,11 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Channels
 			})
 				.AddColumn(delegate(GridViewBinder c)
 				{
-					GridViewBinder gridViewBinder3 = c;
-					int width2 = 200;
-					return gridViewBinder3.NewColumn(Garvanex.Shell.Properties.Resources.ChannelsTableView_TitleColumn_Caption, width2, (ChannelsTableItem x) => x.Title).CompareWith(UiGlobals.Comparers.DefaultStringComparer, ColumnSortMode.DisplayText);
+					return c.NewColumn(Garvanex.Shell.Properties.Resources.ChannelsTableView_TitleColumn_Caption, 200, (ChannelsTableItem x) => x.Title).CompareWith(UiGlobals.Comparers.DefaultStringComparer, ColumnSortMode.DisplayText);
 				})
 				.AddColumn(delegate(GridViewBinder c)
 				{
-					GridViewBinder gridViewBinder4 = c;
-					int width3 = 75;
-					return gridViewBinder4.NewColumn(Garvanex.Shell.Properties.Resources.ChannelsTableView_IdColumn_Caption, width3, (ChannelsTableItem x) => x.Id).FormatWith(Globals.Formatters.IdFormatter, (string)null).Do(delegate(GridColumnBinder x)
+					return c.NewColumn(Garvanex.Shell.Properties.Resources.ChannelsTableView_IdColumn_Caption, 75, (ChannelsTableItem x) => x.Id).FormatWith(Globals.Formatters.IdFormatter, null).Do(delegate(GridColumnBinder x)
 					{
 						// Hidden unless the ShowIds setting is on; the setting is read only when
 						// the view is built.
@@ -54,9 +47,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Channels
 				})
 				.AddColumn(delegate(GridViewBinder c)
 				{
-					GridViewBinder gridViewBinder5 = c;
-					int width4 = 200;
-					return gridViewBinder5.NewColumn(Garvanex.Shell.Properties.Resources.ChannelsTableView_DeviceNameColumn_Caption, width4, (ChannelsTableItem x) => x.DeviceName).CompareWith(UiGlobals.Comparers.DefaultStringComparer, ColumnSortMode.DisplayText).Do(delegate(GridColumnBinder x)
+					return c.NewColumn(Garvanex.Shell.Properties.Resources.ChannelsTableView_DeviceNameColumn_Caption, 200, (ChannelsTableItem x) => x.DeviceName).CompareWith(UiGlobals.Comparers.DefaultStringComparer, ColumnSortMode.DisplayText).Do(delegate(GridColumnBinder x)
 					{
 						// In organization mode the device column is hidden.
 						x.GridColumn.Visible = !Globals.CurrentSession.IsOrganizationMode;
@@ -64,9 +55,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Channels
 				})
 				.AddColumn(delegate(GridViewBinder c)
 				{
-					GridViewBinder gridViewBinder6 = c;
-					int width5 = 200;
-					return gridViewBinder6.NewColumn(Garvanex.Shell.Properties.Resources.ChannelsTableView_OrganizationTitleColumn_Caption, width5, (ChannelsTableItem x) => x.OrganizationId).FormatWith(Globals.Formatters.ResourceDisplayNameFormatter, (string)null).CompareWith(UiGlobals.Comparers.DefaultStringComparer, ColumnSortMode.DisplayText)
+					return c.NewColumn(Garvanex.Shell.Properties.Resources.ChannelsTableView_OrganizationTitleColumn_Caption, 200, (ChannelsTableItem x) => x.OrganizationId).FormatWith(Globals.Formatters.ResourceDisplayNameFormatter, null).CompareWith(UiGlobals.Comparers.DefaultStringComparer, ColumnSortMode.DisplayText)
 						.Do(delegate(GridColumnBinder x)
 						{
 							// Organization needs both conditions: not in organization mode, and
@@ -76,47 +65,36 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Channels
 				})
 				.AddColumn(delegate(GridViewBinder c)
 				{
-					GridViewBinder gridViewBinder7 = c;
-					int width6 = 200;
 					// Unlike the other text columns, this sorts by the raw value rather than the
 					// displayed text.
-					return gridViewBinder7.NewColumn(Garvanex.Shell.Properties.Resources.ChannelsTableView_ServerTitleColumn_Caption, width6, (ChannelsTableItem x) => x.ServerTitle).CompareWith(UiGlobals.Comparers.DefaultStringComparer, ColumnSortMode.Value).Do(delegate(GridColumnBinder x)
+					return c.NewColumn(Garvanex.Shell.Properties.Resources.ChannelsTableView_ServerTitleColumn_Caption, 200, (ChannelsTableItem x) => x.ServerTitle).CompareWith(UiGlobals.Comparers.DefaultStringComparer, ColumnSortMode.Value).Do(delegate(GridColumnBinder x)
 					{
 						x.GridColumn.Visible = Globals.Features.Contains(Feature.Servers);
 					});
 				})
 				.AddColumn(delegate(GridViewBinder c)
 				{
-					GridViewBinder gridViewBinder8 = c;
-					int width7 = 200;
 					// Natural ordering keeps hosts such as "cam2" before "cam10", which plain
 					// string order would reverse.
-					return gridViewBinder8.NewColumn(Garvanex.Shell.Properties.Resources.ChannelsTableView_HostColumn_Caption, width7, (ChannelsTableItem x) => x.Host).CompareWith(UiGlobals.Comparers.NaturalStringComparer, ColumnSortMode.DisplayText);
+					return c.NewColumn(Garvanex.Shell.Properties.Resources.ChannelsTableView_HostColumn_Caption, 200, (ChannelsTableItem x) => x.Host).CompareWith(UiGlobals.Comparers.NaturalStringComparer, ColumnSortMode.DisplayText);
 				})
 				.AddColumn(delegate(GridViewBinder c)
 				{
-					GridViewBinder gridViewBinder9 = c;
-					int width8 = 100;
 					// Right-aligned so port numbers of different lengths line up by their last
 					// digit.
-					return gridViewBinder9.NewColumn(Garvanex.Shell.Properties.Resources.ChannelsTableView_PortColumn_Caption, width8, (ChannelsTableItem x) => x.Port).AlignText(DevExpress.Utils.HorzAlignment.Far, true);
+					return c.NewColumn(Garvanex.Shell.Properties.Resources.ChannelsTableView_PortColumn_Caption, 100, (ChannelsTableItem x) => x.Port).AlignText(DevExpress.Utils.HorzAlignment.Far, true);
 				})
 				.AddColumn(delegate(GridViewBinder c)
 				{
-					GridViewBinder gridViewBinder10 = c;
-					GridColumnType columnType = GridColumnType.Boolean;
-					int width9 = 75;
 					// The boolean is shown through the enabled/disabled formatter, left-aligned
 					// like text, rather than as a check box.
-					return gridViewBinder10.NewColumn(columnType, Garvanex.Shell.Properties.Resources.ChannelsTableView_IsEnabledColumn_Caption, width9, (ChannelsTableItem x) => x.IsEnabled).AlignText(DevExpress.Utils.HorzAlignment.Near, true).FormatWith(Globals.Formatters.EnabledDisabledFormatter, (string)null);
+					return c.NewColumn(GridColumnType.Boolean, Garvanex.Shell.Properties.Resources.ChannelsTableView_IsEnabledColumn_Caption, 75, (ChannelsTableItem x) => x.IsEnabled).AlignText(DevExpress.Utils.HorzAlignment.Near, true).FormatWith(Globals.Formatters.EnabledDisabledFormatter, null);
 				})
 				.AddColumn(delegate(GridViewBinder c)
 				{
-					GridViewBinder gridViewBinder11 = c;
-					int width10 = 200;
 					// The column holds a resource id; the formatter turns it into a display name,
 					// and sorting follows that name, not the id.
-					return gridViewBinder11.NewTextColumn(Garvanex.Shell.Properties.Resources.ChannelsTableView_ReplicationSourceTitleColumn_Caption, width10, (ChannelsTableItem x) => x.ReplicationSourceId).FormatWith(Globals.Formatters.ResourceDisplayNameFormatter, (string)null).CompareWith(UiGlobals.Comparers.DefaultStringComparer, ColumnSortMode.DisplayText)
+					return c.NewTextColumn(Garvanex.Shell.Properties.Resources.ChannelsTableView_ReplicationSourceTitleColumn_Caption, 200, (ChannelsTableItem x) => x.ReplicationSourceId).FormatWith(Globals.Formatters.ResourceDisplayNameFormatter, null).CompareWith(UiGlobals.Comparers.DefaultStringComparer, ColumnSortMode.DisplayText)
 						.Do(delegate(GridColumnBinder x)
 						{
 							x.GridColumn.Visible = Globals.Features.Contains(Feature.Replication);
@@ -124,9 +102,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Channels
 				})
 				.AddColumn(delegate(GridViewBinder c)
 				{
-					GridViewBinder gridViewBinder13 = c;
-					int width12 = 200;
-					return gridViewBinder13.NewTextColumn(Garvanex.Shell.Properties.Resources.Table_DataSourceColumn_Caption, width12, (ChannelsTableItem x) => x.DataSourceId).FormatWith(Globals.Formatters.ResourceDisplayNameFormatter, (string)null).CompareWith(UiGlobals.Comparers.DefaultStringComparer, ColumnSortMode.DisplayText)
+					return c.NewTextColumn(Garvanex.Shell.Properties.Resources.Table_DataSourceColumn_Caption, 200, (ChannelsTableItem x) => x.DataSourceId).FormatWith(Globals.Formatters.ResourceDisplayNameFormatter, null).CompareWith(UiGlobals.Comparers.DefaultStringComparer, ColumnSortMode.DisplayText)
 						.Do(delegate(GridColumnBinder x)
 						{
 							x.GridColumn.Visible = Globals.Features.Contains(Feature.ExternalData);
@@ -134,11 +110,9 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Channels
 				})
 				.AddColumn(delegate(GridViewBinder c)
 				{
-					GridViewBinder gridViewBinder12 = c;
-					int width11 = 200;
 					// Unlike the replication and external data columns, the audio source column is
 					// always shown, whatever the licensed features.
-					return gridViewBinder12.NewTextColumn(Garvanex.Shell.Properties.Resources.Table_AudioSourceColumn_Caption, width11, (ChannelsTableItem x) => x.AudioSourceId).FormatWith(Globals.Formatters.ResourceDisplayNameFormatter, (string)null).CompareWith(UiGlobals.Comparers.DefaultStringComparer, ColumnSortMode.DisplayText);
+					return c.NewTextColumn(Garvanex.Shell.Properties.Resources.Table_AudioSourceColumn_Caption, 200, (ChannelsTableItem x) => x.AudioSourceId).FormatWith(Globals.Formatters.ResourceDisplayNameFormatter, null).CompareWith(UiGlobals.Comparers.DefaultStringComparer, ColumnSortMode.DisplayText);
 				});
 			// Hooked after all columns are added; the handler greys out disabled channels.
 			_gridView.RowStyle += _gridView_RowStyle;
