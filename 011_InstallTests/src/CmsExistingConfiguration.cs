@@ -143,13 +143,13 @@ namespace Install.Tests
         private bool isCYNOTECConfigSupportedVersion()
         {
             // Accepts versions 52 to 81 inclusive; a missing DbVersion reads as -1 and fails.
-            return !(this.CYNOTECConfigVersion < 52 || this.CYNOTECConfigVersion > 81);
+            return !(this.CYNOTECConfigVersion < Versions.MinimalSupportedConfigVersion || this.CYNOTECConfigVersion > Versions.MaximalSupportedConfigVersion);
         }
 
         private bool isCYNOTECEventsSupportedVersion()
         {
             // Accepts versions 2 to 6 inclusive.
-            return !(this.CYNOTECEventsVersion < 2 || this.CYNOTECEventsVersion > 6);
+            return !(this.CYNOTECEventsVersion < Versions.MinimalSupportedEventsVersion || this.CYNOTECEventsVersion > Versions.MaximalSupportedEventsVersion);
         }
 
         /// <summary>
