@@ -19,10 +19,10 @@ internal static unsafe class Module1
 
     /// <summary>
     /// Assigns an interface pointer to a handle slot: the new pointer is AddRef'd and the old one
-    /// Released; kp(slot, 0) empties the slot. A null slot (an object already disposed) is left
-    /// alone, as ATL's AtlComPtrAssign does.
+    /// Released; AssignHandle(slot, 0) empties the slot. A null slot (an object already disposed) is
+    /// left alone, as ATL's AtlComPtrAssign does.
     /// </summary>
-    internal static void kp(ATL.NativeWatchdogHandle* slot, int value)
+    internal static void AssignHandle(ATL.NativeWatchdogHandle* slot, int value)
     {
         if (slot == null)
             return;
@@ -40,9 +40,9 @@ internal static unsafe class Module1
     /// Deleting destructor of a handle slot: releases what it holds, then frees the slot itself
     /// when bit 0 of flags is set.
     /// </summary>
-    internal static void* kn(ATL.NativeHandle* slot, uint flags)
+    internal static void* DeleteHandle(ATL.NativeHandle* slot, uint flags)
     {
-        kp((ATL.NativeWatchdogHandle*)slot, 0);
+        AssignHandle((ATL.NativeWatchdogHandle*)slot, 0);
         if ((flags & 1u) != 0)
             Marshal.FreeHGlobal((IntPtr)slot);
         return slot;
@@ -51,7 +51,7 @@ internal static unsafe class Module1
     /// <summary>
     /// Throws the exception of a failure HRESULT; returns for a success code.
     /// </summary>
-    internal static void kx(int hr)
+    internal static void ThrowIfFailed(int hr)
     {
         if (hr < 0)
             Marshal.ThrowExceptionForHR(hr);

@@ -6,8 +6,8 @@ using System.Runtime.ExceptionServices;
 namespace Quanelin{public class CWatchdog:NativeObject
  {
   /// <summary>
-  /// Zero gives true; one and the three listed codes give false; any other code goes to kx, then
-  /// false if kx returns.
+  /// Zero gives true; one and the three listed codes give false; any other code goes to
+  /// ThrowIfFailed, then false if ThrowIfFailed returns.
   /// </summary>
   internal bool ReturnOrThrow(int result)
    {
@@ -21,31 +21,31 @@ namespace Quanelin{public class CWatchdog:NativeObject
      { return(false); }
     if(-2147221164==result)
      { return(false); }
-    Module1.kx(result);
+    Module1.ThrowIfFailed(result);
     return(false);
    }
 
   private void Destructor()
    {
-    unsafe{Module1.kp((ATL.NativeWatchdogHandle*)m_pData,0);}
+    unsafe{Module1.AssignHandle((ATL.NativeWatchdogHandle*)m_pData,0);}
    }
 
   private void Finalizer()
    {
-    unsafe{Module1.kp((ATL.NativeWatchdogHandle*)m_pData,0);}
+    unsafe{Module1.AssignHandle((ATL.NativeWatchdogHandle*)m_pData,0);}
    }
 
   /// <summary>
-  /// Base disposal runs in finally even if kp throws.
+  /// Base disposal runs in finally even if AssignHandle throws.
   /// </summary>
   [HandleProcessCorruptedStateExceptions]protected override void Dispose(bool disposing)
    {
      if(disposing!=false)
-      {try{unsafe{Module1.kp((ATL.NativeWatchdogHandle*)m_pData,0);}
+      {try{unsafe{Module1.AssignHandle((ATL.NativeWatchdogHandle*)m_pData,0);}
 
 }finally
         {base.Dispose(true);}}
-     else{try{unsafe{Module1.kp((ATL.NativeWatchdogHandle*)m_pData,0);}
+     else{try{unsafe{Module1.AssignHandle((ATL.NativeWatchdogHandle*)m_pData,0);}
 
 }finally{base.Dispose(false);}}
    }

@@ -31,7 +31,7 @@ namespace CYNOTEC.Shared{public class NativeObject:IDisposable
      if(data!=null)
 
       {
-       Module1.kn(data,1u);
+       Module1.DeleteHandle(data,1u);
        // Clearing the pointer makes a second Dispose do nothing.
        m_pData=null;
       }
