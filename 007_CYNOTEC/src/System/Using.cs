@@ -39,7 +39,7 @@ namespace System{public class Using<_Type>:IDisposable where _Type:IDisposable
   public void Dispose()
    {
     Dispose(true);
-    GC.SuppressFinalize((object)this);
+    GC.SuppressFinalize(this);
    }
  }
 }

@@ -49,7 +49,7 @@ namespace CYNOTEC.Shared{public class NativeObject:IDisposable
   public void Dispose()
    {
     Dispose(true);
-    GC.SuppressFinalize((object)this);
+    GC.SuppressFinalize(this);
    }
  }
 }

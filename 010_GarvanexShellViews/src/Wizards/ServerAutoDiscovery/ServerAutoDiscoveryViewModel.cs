@@ -71,7 +71,7 @@ namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery
 				if (value != _activeServerAutoDiscoveryViewType)
 				{
 					_activeServerAutoDiscoveryViewType = value;
-					OnPropertyChanged((System.Linq.Expressions.Expression<Func<ServerAutoDiscoveryViewType>>)(() => ActiveServerAutoDiscoveryViewType));
+					OnPropertyChanged(() => ActiveServerAutoDiscoveryViewType);
 					// Handlers fill args.ViewModel, so the cast below depends on a subscriber
 					// supplying the page view model for this view type.
 					ViewChangedEventArgs<ServerAutoDiscoveryViewType> args = new ViewChangedEventArgs<ServerAutoDiscoveryViewType>

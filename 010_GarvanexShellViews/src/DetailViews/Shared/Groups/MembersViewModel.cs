@@ -11,11 +11,11 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Groups
     /// type.
     /// </summary>
     public MembersViewModel(CSObjectTypes resourceType)
-      : base(ServerModelHelpers.GetMemberFunction(resourceType), (Func<Relation, int>) (x => x.ParentId), (Func<Relation, int>) (x => x.ChildId), (Action<Relation, int, int>) ((relation, resource, assignedResoruce) =>
+      : base(ServerModelHelpers.GetMemberFunction(resourceType), x => x.ParentId, x => x.ChildId, (relation, resource, assignedResoruce) =>
       {
         relation.ParentId = resource;
         relation.ChildId = assignedResoruce;
-      }))
+      })
     {
     }
   }

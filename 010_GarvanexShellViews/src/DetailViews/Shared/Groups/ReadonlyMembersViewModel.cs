@@ -16,10 +16,7 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Groups
     public ReadonlyMembersViewModel(CSObjectTypes resourceType)
       : base(resourceType)
     {
-      Infrastructure.Bindings.Commands.HardCommand hardCommand = new Infrastructure.Bindings.Commands.HardCommand(new System.Action(this.ExecuteRefreshCommand), new Func<bool>(this.CanExecuteRefreshCommand));
-      ICommand command = (ICommand) hardCommand;
-      this.RefreshCommand = (ICommand) hardCommand;
-      this.RegisterCommand(command);
+      this.RegisterCommand(this.RefreshCommand = new Infrastructure.Bindings.Commands.HardCommand(this.ExecuteRefreshCommand, this.CanExecuteRefreshCommand));
     }
 
     private bool CanExecuteRefreshCommand()
