@@ -36,9 +36,8 @@ namespace Garvanex.Wizards.BackupRestore
             // posted progress updates to reach the controls.
             SynchronizationContext = SynchronizationContext.Current;
             var selectFileCommand = new HardCommand(ExecuteSelectFileCommand, CanExecuteSelectFileCommand);
-            ICommand c = selectFileCommand;
             SelectFileCommand = selectFileCommand;
-            RegisterCommand(c);
+            RegisterCommand(selectFileCommand);
             // Forwarded so the parent wizard refreshes its own state whenever this page changes.
             StateChanged += BackupViewModel_StateChanged;
         }

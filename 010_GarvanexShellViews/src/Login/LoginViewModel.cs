@@ -30,15 +30,13 @@ namespace Garvanex.Shell.Views.Login
                               x => Resources.LoginViewModel_UserNameField_Error);
 
             var oc = new HardCommand(ExecuteOkCommand, CanExecuteOkCommand);
-            ICommand o = oc;
 
             OkCommand = oc;
-            RegisterCommand(o);
+            RegisterCommand(oc);
 
             var cc = new HardCommand(ExecuteCancelCommand, CanExecuteCancelCommand);
-            ICommand c = cc;
             CancelCommand = cc;
-            RegisterCommand(c);
+            RegisterCommand(cc);
 
             Result = new LoginViewDialogResult();
 

@@ -30,9 +30,8 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             RegisterProperty<PopupObjectActionDetailViewModel, Image>(x => x.RecordingProfileImage);
 
             var cmd = new HardCommand(ExecuteChangeVideoWallCommand);
-            ICommand commandProperty = cmd;
             ChangeVideoWallCommand = cmd;
-            RegisterCommand(commandProperty);
+            RegisterCommand(cmd);
 
             AddValidationRule(()=>VideoWallTitle, () => this,
                                                   x => x.VideoWall != null,

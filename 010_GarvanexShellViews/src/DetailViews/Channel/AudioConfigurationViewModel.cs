@@ -25,10 +25,9 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 
             var selectAudioSourceCommandImpl = new HardCommand(ExecuteOpenChannelPropertiesCommand,
                 CanExecuteOpenChannelPropertiesCommand);
-            ICommand selectAudioSourceCommand = selectAudioSourceCommandImpl;
             SelectExternalAudioSourceCommand = selectAudioSourceCommandImpl;
 
-            this.RegisterCommand(selectAudioSourceCommand);
+            this.RegisterCommand(selectAudioSourceCommandImpl);
 
             // The selected id lives on a sub-model, so it is tracked explicitly for IsChanged.
             TrackChanges(() => ExteranlAudioSourceChannelId.Value);

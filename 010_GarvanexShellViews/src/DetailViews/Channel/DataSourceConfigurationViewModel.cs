@@ -38,17 +38,15 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 
             var selectDataSourceCommandImpl = new HardCommand(ExecuteSelectDataSourceCommand,
                 CanExecuteSelectDataSourceCommand);
-            ICommand selectDataSourceCommand = selectDataSourceCommandImpl;
             SelectDataSourceCommand = selectDataSourceCommandImpl;
 
-            this.RegisterCommand(selectDataSourceCommand);
+            this.RegisterCommand(selectDataSourceCommandImpl);
 
             var configureCommandImpl = new HardCommand(ExecuteShowMotionExclusionGridCommand,
                 CanExecuteShowMotionExclusionGridCommand);
-            ICommand configureCommand = configureCommandImpl;
             ShowMotionExclusionGridCommand = configureCommandImpl;
 
-            this.RegisterCommand(configureCommand);
+            this.RegisterCommand(configureCommandImpl);
         }
 
         [TrackChanges(TrackChangesDetectionOptions.ExcludeNotNonNull)]

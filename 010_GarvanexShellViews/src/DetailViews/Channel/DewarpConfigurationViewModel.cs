@@ -39,10 +39,9 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 
             var configureCommandImpl = new HardCommand(ExecuteShowFisheyeConfigurationCommand,
                 CanExecuteShowFisheyeConfigurationCommand);
-            ICommand configureCommand = configureCommandImpl;
             ShowFisheyeConfigurationCommand = configureCommandImpl;
 
-            this.RegisterCommand(configureCommand);
+            this.RegisterCommand(configureCommandImpl);
         }
 
         [TrackChanges(TrackChangesDetectionOptions.ExcludeNotNonNull)]

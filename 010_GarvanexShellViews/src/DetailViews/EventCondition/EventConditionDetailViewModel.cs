@@ -35,10 +35,9 @@ namespace Garvanex.Shell.Views.DetailViews.EventCondition
             );
 
             var selectServerCommand = new HardCommand(ExecuteSelectServerCommand, CanExecuteSelectServerCommand);
-            ICommand command = selectServerCommand;
             SelectServerCommand = selectServerCommand;
 
-            RegisterCommand(command);
+            RegisterCommand(selectServerCommand);
         }
 
         public ICommand SelectServerCommand { get; private set; }

@@ -40,19 +40,16 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
                 x => Properties.Resources.RecordingScheduleDetailViewModel_TitleField_Error);
 
             var addCommand = new HardCommand(ExecuteAddNewItemCommand);
-            ICommand addCommandReadOnly = addCommand;
             AddItemCommand = addCommand;
-            RegisterCommand(addCommandReadOnly);
+            RegisterCommand(addCommand);
 
             var editCommand = new HardCommand(ExecuteEditSelectedItemCommand, CanExecuteEditSelectedItemCommand);
-            ICommand editCommandReadOnly = editCommand;
             EditItemCommand = editCommand;
-            RegisterCommand(editCommandReadOnly);
+            RegisterCommand(editCommand);
 
             var removeCommand = new HardCommand(ExecuteRemoveSelectedItemsCommand, CanExecuteRemoveSelectedItemsCommand);
-            ICommand removeCommandReadOnly = removeCommand;
             RemoveItemCommand = removeCommand;
-            RegisterCommand(removeCommandReadOnly);
+            RegisterCommand(removeCommand);
 
             UpdateRecordingProfiles();
         }

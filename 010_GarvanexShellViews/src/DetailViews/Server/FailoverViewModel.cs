@@ -48,10 +48,9 @@ namespace Garvanex.Shell.Views.DetailViews.Server
                 x => Resources.FailoverViewModel_FailoverViewModel_TimeoutField_Error);
 
             var changeFailoverClusterCommand = new HardCommand(this.ExecuteChangeFailoverClusterCommand, this.CanExecuteChangeFailoverClusterCommand);
-            ICommand command = changeFailoverClusterCommand;
 
             this.ChangeFailoverClusterCommand = changeFailoverClusterCommand;
-            this.RegisterCommand(command);
+            this.RegisterCommand(changeFailoverClusterCommand);
         }
 
         #endregion

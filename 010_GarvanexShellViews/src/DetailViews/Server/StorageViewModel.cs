@@ -14,9 +14,8 @@ namespace Garvanex.Shell.Views.DetailViews.Server
         {
             // The property and the registration share one HardCommand instance.
             var openStoragePropertiesCommand = new HardCommand(ExecuteOpenStoragePropertiesCommand, CanExecuteOpenStoragePropertiesCommand);
-            ICommand iOpenStoragePropertiesCommand = openStoragePropertiesCommand;
             OpenStoragePropertiesCommand = openStoragePropertiesCommand;
-            RegisterCommand(iOpenStoragePropertiesCommand);
+            RegisterCommand(openStoragePropertiesCommand);
 
         }
 

@@ -31,9 +31,8 @@ namespace Garvanex.Shell.Views.DetailViews.UserGroupLdap
                 x => !string.IsNullOrWhiteSpace(x.Title), x => Shell.Properties.Resources.DefaultDetailPageViewModel_TitleField_Error);
 
             var selectLdapGroupCommand = new HardCommand(ExecuteSelectLdapGroupCommand, CanExecuteSelectLdapGroupCommand);
-            ICommand command = selectLdapGroupCommand;
             SelectLdapGroupCommand = selectLdapGroupCommand;
-            RegisterCommand(command);
+            RegisterCommand(selectLdapGroupCommand);
 
             // Change tracking watches the backing field, so assignments in Load followed by
             // ResetChanges do not mark the page dirty.

@@ -37,9 +37,8 @@ namespace Garvanex.Shell.Views.DetailViews.UserGroupLdap
             });
 
             var applyCommand = new HardCommand(ExecuteApplyCommand, CanExecuteApplyCommand);
-            ICommand command = applyCommand;
             ApplyCommand = applyCommand;
-            RegisterCommand(command);
+            RegisterCommand(applyCommand);
         }
 
         protected override CentralServer.UserGroupLdap GetNewItem()
