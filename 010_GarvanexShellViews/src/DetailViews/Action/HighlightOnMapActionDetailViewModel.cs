@@ -63,9 +63,9 @@ namespace Garvanex.Shell.Views.DetailViews.Action {
 		/// cancelling keeps the old value.
 		/// </summary>
 		private void ExecuteChangeMapCommand() {
-            var cmd = _map;
-            if (Common.Utils.SelectMapForHighlighOnMapAction(ref cmd, _allMapsResource))
-                Map = cmd;
+            var map = _map;
+            if (Common.Utils.SelectMapForHighlighOnMapAction(ref map, _allMapsResource))
+                Map = map;
         }
 
         public override void Load(ICSObject resource, ObjectResult response) {
