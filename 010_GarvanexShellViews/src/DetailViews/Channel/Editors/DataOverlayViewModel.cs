@@ -23,9 +23,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             this.AllowMaintanAspectRatioChange = true;
 
             var commandResetToDefaultCommand = new HardCommand(this.ExecuteResetToDefaultCommand);
-            var commandBase = commandResetToDefaultCommand;
             this.ResetToDefaultCommand = commandResetToDefaultCommand;
-            this.RegisterCommand(commandBase);
+            this.RegisterCommand(commandResetToDefaultCommand);
 
             this.RegisterGetIsChangedDelegate(() => this._isChanged);
 

@@ -119,13 +119,12 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Pages.AddDevices {
                         newChannel.Title = CsObjectHelpers.ComposeDeviceChannelTitle(SelectedModel.Title, newDevice.Title, j, SelectedModel.ChannelCount > 1);
                         newChannel.SourceGuid = Guid.NewGuid();
 
-                        DeviceChannel setChannel = newChannel;
-                        while (_parentViewModel.ResourceUniqueStringsManager.ValueCount<DeviceChannel>(_parentViewModel.LocalSet, _parentViewModel.PersistedSet, dres => dres.Title, setChannel.Title) != 0)
+                        while (_parentViewModel.ResourceUniqueStringsManager.ValueCount<DeviceChannel>(_parentViewModel.LocalSet, _parentViewModel.PersistedSet, dres => dres.Title, newChannel.Title) != 0)
                         {
                             j++;
                             // On a retry the last argument also becomes true once j exceeds 1,
                             // even for a single-channel model.
-                            setChannel.Title = CsObjectHelpers.ComposeDeviceChannelTitle(SelectedModel.Title, newDevice.Title, j, SelectedModel.ChannelCount > 1 || j > 1);
+                            newChannel.Title = CsObjectHelpers.ComposeDeviceChannelTitle(SelectedModel.Title, newDevice.Title, j, SelectedModel.ChannelCount > 1 || j > 1);
                         }
 
                         _parentViewModel.AddChannel(newChannel);
