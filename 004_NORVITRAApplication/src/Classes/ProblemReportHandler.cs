@@ -81,27 +81,27 @@ namespace NORVITRA.Application.Classes
                         // "Problem_2" and "Message_2".
                         for (var i = 0; i < data.ProblemsDescription.Count; i++)
                         {
-                            var num = i + 1;
+                            var number = i + 1;
 
-                            Report.SetDescriptionField(string.Format("Problem_{0}", num), data.ProblemsDescription[i].Title, true);
+                            Report.SetDescriptionField(string.Format("Problem_{0}", number), data.ProblemsDescription[i].Title, true);
                             //work item
                             if (string.IsNullOrEmpty (data.ProblemsDescription[i].TicketNumber))
                             {
-                                Report.SetDescriptionField(string.Format("Message_{0}", num), data.ProblemsDescription[i].Message ?? "", true);
-                                Report.SetDescriptionField(string.Format("ErrorCode_{0}", num), data.ProblemsDescription[i].ErrorCode ?? "", true);
-                                Report.SetDescriptionField(string.Format("ReproduceText_{0}", num), data.ProblemsDescription[i].ReproduceText ?? "", true);
-                                Report.SetDescriptionField(string.Format("SolutionText_{0}", num), data.ProblemsDescription[i].SolutionText ?? "", true);
-                                Report.SetDescriptionField(string.Format("SurveyVersion_{0}", num), data.ProblemsDescription[i].Version ?? "", true);
+                                Report.SetDescriptionField(string.Format("Message_{0}", number), data.ProblemsDescription[i].Message ?? "", true);
+                                Report.SetDescriptionField(string.Format("ErrorCode_{0}", number), data.ProblemsDescription[i].ErrorCode ?? "", true);
+                                Report.SetDescriptionField(string.Format("ReproduceText_{0}", number), data.ProblemsDescription[i].ReproduceText ?? "", true);
+                                Report.SetDescriptionField(string.Format("SolutionText_{0}", number), data.ProblemsDescription[i].SolutionText ?? "", true);
+                                Report.SetDescriptionField(string.Format("SurveyVersion_{0}", number), data.ProblemsDescription[i].Version ?? "", true);
                             }
 
-                            description.Append (string.Format ("Problem_{0}: {1}{2}", num, data.ProblemsDescription[i].Title, Environment.NewLine));
+                            description.Append (string.Format ("Problem_{0}: {1}{2}", number, data.ProblemsDescription[i].Title, Environment.NewLine));
                             if (string.IsNullOrEmpty(data.ProblemsDescription[i].TicketNumber))
                             {
-                                description.Append(string.Format("Message_{0}: {1}{2}", num, data.ProblemsDescription[i].Message ?? "", Environment.NewLine));
-                                description.Append(string.Format("ErrorCode_{0}: {1}{2}", num, data.ProblemsDescription[i].ErrorCode ?? "", Environment.NewLine));
-                                description.Append(string.Format("ReproduceText_{0}: {1}{2}", num, data.ProblemsDescription[i].ReproduceText ?? "", Environment.NewLine));
-                                description.Append(string.Format("SolutionText_{0}: {1}{2}", num, data.ProblemsDescription[i].SolutionText ?? "", Environment.NewLine));
-                                description.Append(string.Format("SurveyVersion_{0}: {1}{2}", num, data.ProblemsDescription[i].Version ?? "", Environment.NewLine));
+                                description.Append(string.Format("Message_{0}: {1}{2}", number, data.ProblemsDescription[i].Message ?? "", Environment.NewLine));
+                                description.Append(string.Format("ErrorCode_{0}: {1}{2}", number, data.ProblemsDescription[i].ErrorCode ?? "", Environment.NewLine));
+                                description.Append(string.Format("ReproduceText_{0}: {1}{2}", number, data.ProblemsDescription[i].ReproduceText ?? "", Environment.NewLine));
+                                description.Append(string.Format("SolutionText_{0}: {1}{2}", number, data.ProblemsDescription[i].SolutionText ?? "", Environment.NewLine));
+                                description.Append(string.Format("SurveyVersion_{0}: {1}{2}", number, data.ProblemsDescription[i].Version ?? "", Environment.NewLine));
                             }
                             
 
@@ -110,9 +110,9 @@ namespace NORVITRA.Application.Classes
                                 var f = data.ProblemsDescription[i].FilePath;
 
                                 Report.AddAttachmentFile(AttachmentFileType.Main, f, Path.GetFileName(f));
-                                Report.SetDescriptionField(string.Format("FileName_{0}", num), Path.GetFileName(f), true);
+                                Report.SetDescriptionField(string.Format("FileName_{0}", number), Path.GetFileName(f), true);
 
-                                description.Append (string.Format ("FileName_{0}: {1}{2}", num, Path.GetFileName (f), Environment.NewLine));
+                                description.Append (string.Format ("FileName_{0}: {1}{2}", number, Path.GetFileName (f), Environment.NewLine));
                             }
                             // Twenty '=' characters separate problems in the text description.
                             description.Append (new string ('=', 20) + Environment.NewLine);

@@ -57,8 +57,8 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
             // offered as number 4; counts can repeat after deletions.
             var cameras = data.GetAllItems().OfType<Camera>();
 
-            var num = cameras.Count() + 1;
-            DefaultTitle = string.Format(Resources.GarvanexMapData_Camera_DefaultTitle_Format, num);
+            var number = cameras.Count() + 1;
+            DefaultTitle = string.Format(Resources.GarvanexMapData_Camera_DefaultTitle_Format, number);
 
             Title = mapItem.LinkedResourceId != 0
                 ? mapItem.LinkedResourceId.FormatWith(Globals.Formatters.ResourceDisplayNameFormatter)
