@@ -102,9 +102,9 @@ namespace CYNOTECWizards.Tests
                 vm.NextCommand.Execute(null);
                 Assert.Equal(BackupRestoreStepKind.RestorePoints, Page(vm));
                 var restore = vm.RestoreViewModel;
-                Assert.False(restore.CanRestore1());
+                Assert.False(restore.IsRestorePointApplicable());
                 restore.RestorePointsViewModel.Current = restore.RestorePointsViewModel.Items.Single(x => x.Name == "point.lxb");
-                Assert.True(restore.CanRestore1());
+                Assert.True(restore.IsRestorePointApplicable());
 
                 vm.NextCommand.Execute(null);
                 Assert.Equal(BackupRestoreStepKind.RestoreOptions, Page(vm));

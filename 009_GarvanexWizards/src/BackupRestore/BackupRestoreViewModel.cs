@@ -86,8 +86,8 @@ namespace Garvanex.Wizards.BackupRestore
             _allSteps.Add(BackupRestoreStepKind.BackupSuccess, new BackupRestoreWizardStep(BackupRestoreStepKind.BackupSuccess));
             _allSteps.Add(BackupRestoreStepKind.RestorePoints, new BackupRestoreWizardStep(BackupRestoreStepKind.RestorePoints)
             {
-                EnterDelegate = x => RestoreViewModel.Load1(false),
-                CanExecuteNextStepDelegate = () => RestoreViewModel.CanRestore1(),
+                EnterDelegate = x => RestoreViewModel.LoadRestorePoints(false),
+                CanExecuteNextStepDelegate = () => RestoreViewModel.IsRestorePointApplicable(),
                 CanExecutePreviousStepDelegate = () => true,
                 CanExecuteCancelDelegate = () => true,
                 IsIndexed = true,
@@ -97,8 +97,8 @@ namespace Garvanex.Wizards.BackupRestore
             // page.
             _allSteps.Add(BackupRestoreStepKind.RestoreOptions, new BackupRestoreWizardStep(BackupRestoreStepKind.RestoreOptions)
             {
-                EnterDelegate = x => RestoreViewModel.Load2(),
-                CanExecuteNextStepDelegate = () => RestoreViewModel.CanRestore2(),
+                EnterDelegate = x => RestoreViewModel.LoadOptions(),
+                CanExecuteNextStepDelegate = () => RestoreViewModel.CanRestore(),
                 CanExecutePreviousStepDelegate = () => true,
                 CanExecuteCancelDelegate = () => true,
                 IsIndexed = true,

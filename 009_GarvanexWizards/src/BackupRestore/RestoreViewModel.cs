@@ -182,7 +182,7 @@ namespace Garvanex.Wizards.BackupRestore
         /// Reads the default backup folder only on the first call unless force is set, so repeated
         /// calls keep a folder the user picked.
         /// </summary>
-        public void Load1(bool force)
+        public void LoadRestorePoints(bool force)
         {
             if (_isLoaded && !force) return;
             _isLoaded = true;
@@ -195,7 +195,7 @@ namespace Garvanex.Wizards.BackupRestore
         /// Configuration is always included when the point has it and can't be switched off. Events
         /// and audit start on when present and can be toggled only then.
         /// </summary>
-        public void Load2()
+        public void LoadOptions()
         {
             IncludeConfiguration = RestorePoint.Get(x => x.HasConfiguration);
             AllowChangeConfiguration = false;
@@ -231,15 +231,15 @@ namespace Garvanex.Wizards.BackupRestore
             }
         }
 
-        public bool CanRestore1()
+        public bool IsRestorePointApplicable()
         {
             return RestorePoint.Get(x => x.IsApplicable);
         }
 
         /// <summary>
-        /// Unlike CanRestore1, this also requires at least one group to be included.
+        /// Unlike IsRestorePointApplicable, this also requires at least one group to be included.
         /// </summary>
-        public bool CanRestore2()
+        public bool CanRestore()
         {
             return RestorePoint.Get(x => x.IsApplicable) &&
                    (IncludeConfiguration || IncludeAudit || IncludeEvents);
