@@ -48,13 +48,13 @@ namespace Garvanex.Wizards.Infrastructure.Tools
 
         /// <summary>
         /// Allows two minutes (120000 ms) in total and kills the processes once one minute (60000
-        /// ms) has passed. The result of StopServices2 is not used; a running server process is
+        /// ms) has passed. The result of StopServicesAndWait is not used; a running server process is
         /// what counts as failure.
         /// </summary>
         static public void StopAllServices()
         {
             using (var mgr = GetServiceManager())
-                mgr.StopServices2(2 * 60 * 1000, 60 * 1000);
+                mgr.StopServicesAndWait(2 * 60 * 1000, 60 * 1000);
 
             // A failed process lookup also yields 0, which is treated as stopped.
             if (GetServerProcessId() != 0)
@@ -74,7 +74,7 @@ namespace Garvanex.Wizards.Infrastructure.Tools
                     || CentralServer.InformationHelper.GetServerProductType() != CentralServer.ProductTypes.Undefined && LicenseExists())
                 {
                     using (var mgr = GetServiceManager())
-                        mgr.StartServices2(60 * 1000);
+                        mgr.StartServicesAndWait(60 * 1000);
                 }
             }
             catch (Exception)

@@ -179,7 +179,7 @@ namespace Garvanex.Wizards.Infrastructure.Tools
 
 					// This throws on failure, yet the continuation still closes the dialog, and
 					// the caller's Wait surfaces the exception.
-					if (!manager.StopServices2())
+					if (!manager.StopServicesAndWait())
 					{
 						throw new GarvanexException(Resources.ServerManager_Unable_to_stop_services);
 					}
@@ -213,7 +213,7 @@ namespace Garvanex.Wizards.Infrastructure.Tools
 					manager.Updated += manager_Updated;
 					timer.Start();
 
-					if (!manager.StopServices2())
+					if (!manager.StopServicesAndWait())
 					{
 						throw new GarvanexException(Resources.ServerManager_Unable_to_stop_services);
 					}
@@ -247,7 +247,7 @@ namespace Garvanex.Wizards.Infrastructure.Tools
 
 			using (ServiceManager manager = ServerHelpers.GetServiceManager())
 			{
-				manager.StartServices2(60000);
+				manager.StartServicesAndWait(60000);
 			}
         }
 
@@ -292,7 +292,7 @@ namespace Garvanex.Wizards.Infrastructure.Tools
 		{
 			using (ServiceManager manager = ServerHelpers.GetServiceManager())
 			{
-				manager.StartServices2(60000);
+				manager.StartServicesAndWait(60000);
 
 				// True only if every installed service reports Running after the start attempt.
 				return manager.GetInstalledServices().All(x => x.Status == ServiceControllerStatus.Running);

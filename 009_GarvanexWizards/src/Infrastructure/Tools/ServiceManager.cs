@@ -103,7 +103,7 @@ namespace Garvanex.Wizards.Infrastructure.Tools
         }
 
         /// <summary>
-        /// Start errors are ignored and the wait is only one second; StartServices2 does the real
+        /// Start errors are ignored and the wait is only one second; StartServicesAndWait does the real
         /// waiting, and its callers ignore this result.
         /// </summary>
         bool StartService(ServiceController serviceController)
@@ -134,7 +134,7 @@ namespace Garvanex.Wizards.Infrastructure.Tools
 
         /// <summary>
         /// Mirrors StartService; errors from Stop are ignored and the one-second wait is short,
-        /// with StopServices2 polling afterwards.
+        /// with StopServicesAndWait polling afterwards.
         /// </summary>
         bool StopService(ServiceController serviceController)
         {
@@ -246,7 +246,7 @@ namespace Garvanex.Wizards.Infrastructure.Tools
         /// StopAllServices passes 120000 and 60000, so polling runs every 250 ms, kills start after
         /// 60 s, and polling stops after 120 s.
         /// </summary>
-        public bool StopServices2(int timeout = 0, int forceTimeOut = 0)
+        public bool StopServicesAndWait(int timeout = 0, int forceTimeOut = 0)
         {
             var stopwatch = Stopwatch.StartNew();
 
@@ -278,10 +278,10 @@ namespace Garvanex.Wizards.Infrastructure.Tools
         }
 
         /// <summary>
-        /// Unlike StopServices2, Cancel is checked only after the sleep and refresh, and there is
+        /// Unlike StopServicesAndWait, Cancel is checked only after the sleep and refresh, and there is
         /// no final refresh before the result.
         /// </summary>
-        public bool StartServices2(int timeout = 0)
+        public bool StartServicesAndWait(int timeout = 0)
         {
             var stopwatch = Stopwatch.StartNew();
 
@@ -313,7 +313,7 @@ namespace Garvanex.Wizards.Infrastructure.Tools
         }
 
         /// <summary>
-        /// Handlers may set Cancel to end the wait loop early; Force is set by StopServices2 once
+        /// Handlers may set Cancel to end the wait loop early; Force is set by StopServicesAndWait once
         /// forceTimeOut has passed.
         /// </summary>
         public class UpdatedEventArgs : EventArgs
