@@ -51,16 +51,14 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Grids
 
 			#region DeleteCommand
 			var deleteCommand = new HardCommand(ExecuteDeleteCommand, CanExecuteDeleteCommand);
-			ICommand transportConfigsDeleteCommand = deleteCommand;
 			DeleteCommand = deleteCommand;
-			RegisterCommand(transportConfigsDeleteCommand);
+			RegisterCommand(deleteCommand);
 			#endregion
 
 			#region CopyCommand
 			var copyCommand = new HardCommand(ExecuteCopyCommand, CanExecuteCopyCommand);
-			ICommand transportConfigsCopyCommand = copyCommand;
 			CopyCommand = copyCommand;
-			RegisterCommand(transportConfigsCopyCommand);
+			RegisterCommand(copyCommand);
 			#endregion
 
 			#region Validation
