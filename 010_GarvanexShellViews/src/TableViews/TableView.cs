@@ -442,8 +442,7 @@ namespace Garvanex.Shell.Views.TableViews
             // groups {0,0,1,-1} give one drop-down for group 0 and two plain buttons.
             foreach (var group in otherActionsGroups.Where(x => x >= 0).ToList())
             {
-                var group1 = group;
-                var itemActions = otherActions.Where(x => x.Group == group1).ToList();
+                var itemActions = otherActions.Where(x => x.Group == group).ToList();
                 if (itemActions.Count > 1)
                 {
                     var control = new GarvanexDropDownButton

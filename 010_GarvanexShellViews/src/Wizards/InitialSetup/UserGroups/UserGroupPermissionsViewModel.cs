@@ -193,9 +193,8 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.UserGroups
 
                     foreach (Verbs verbse in deleted)
                     {
-                        var verbse1 = verbse;
                         ICsObjectRow<Permission> p = _dataSet.Permissions.SingleOrDefault(
-                            x => x.CsObject.RecipientId == _current.Id && x.CsObject.ResourceId == _selectedResource.Id && x.CsObject.Verb == verbse1);
+                            x => x.CsObject.RecipientId == _current.Id && x.CsObject.ResourceId == _selectedResource.Id && x.CsObject.Verb == verbse);
                         if (p != null)
                             _dataSet.Permissions.Remove(p);
                     }
