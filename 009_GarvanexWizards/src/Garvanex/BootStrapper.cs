@@ -278,8 +278,8 @@ namespace Garvanex {
 			// added through AddFrom.
 			var s = Quanelin.Localization.Helpers.GetTable().ToDictionary(x => UiGlobals.Tag(x.Key), x => x.Value, StringComparer.OrdinalIgnoreCase);
 
-			var default1 = Oem.ResourceManager.GetResourceSet(CultureInfo.InvariantCulture, true, true);
-			var d = LocalizationHelpers.ToDictionary(default1)
+			var invariantResources = Oem.ResourceManager.GetResourceSet(CultureInfo.InvariantCulture, true, true);
+			var d = LocalizationHelpers.ToDictionary(invariantResources)
 				.Where(x => x.Value is string)
 				.ToDictionary(x => UiGlobals.Tag(x.Key), x => Oem.ResourceManager.GetString(x.Key), StringComparer.OrdinalIgnoreCase);
 

@@ -148,18 +148,18 @@ namespace Garvanex.Shell.Views.DetailViews.Device
 		{
 			if (Current == null) return false;
 
-			var item1 = _current.DeviceChannel;
+			var currentChannel = _current.DeviceChannel;
 			// SingleOrDefault throws if two saved channels share an index.
-			var item2 = _channels.SingleOrDefault(x => x.Index == _current.Index);
+			var savedChannel = _channels.SingleOrDefault(x => x.Index == _current.Index);
 
-			if (item1 != null && item2 != null)
+			if (currentChannel != null && savedChannel != null)
 			{
-				return item1.Id != item2.Id;
+				return currentChannel.Id != savedChannel.Id;
 			}
 
 			// With both sides present, reset is offered only when a different channel occupies the
 			// slot. For a new device it is always offered, even on an empty slot.
-			return item1 != null || item2 != null || _resource.IsNew();
+			return currentChannel != null || savedChannel != null || _resource.IsNew();
 		}
 
 		private void ExecuteResetCommand()

@@ -244,11 +244,11 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Permissions
 
         protected void OnSelectedResourceChanged()
         {
-            var temp = SelectedResourceChanged;
+            var handler = SelectedResourceChanged;
 
-            if (temp != null)
+            if (handler != null)
             {
-                temp(this, EventArgs.Empty);
+                handler(this, EventArgs.Empty);
             }
         }
     }

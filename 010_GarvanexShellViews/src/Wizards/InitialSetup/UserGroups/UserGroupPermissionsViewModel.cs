@@ -45,7 +45,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.UserGroups
                 {
                     // A null result is treated as no verbs. Only resources whose type appears as a
                     // target of one of these verbs are listed.
-                    List<Verb> types = Globals.CurrentSession.DataManager.Do(x1 => x1.GetVerbs(_current.Type, ResourceType.Any)) ?? new List<Verb>();
+                    List<Verb> types = Globals.CurrentSession.DataManager.Do(x => x.GetVerbs(_current.Type, ResourceType.Any)) ?? new List<Verb>();
 
                     IEnumerable<IResource> resources = _dataSet.Resources
                         .Where(x => types.Select(t => t.To).Contains(x.CsObject.Type))
@@ -191,22 +191,22 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.UserGroups
                     // rebuilt, so they still see the old contents.
                     var added = _selectedVerbs.Where(v => _selectedVerbsCopy.All(x => (Verbs)v.Key != x)).Select(x => (Verbs)x.Key);
 
-                    foreach (Verbs verbse in deleted)
+                    foreach (Verbs verb in deleted)
                     {
                         ICsObjectRow<Permission> p = _dataSet.Permissions.SingleOrDefault(
-                            x => x.CsObject.RecipientId == _current.Id && x.CsObject.ResourceId == _selectedResource.Id && x.CsObject.Verb == verbse);
+                            x => x.CsObject.RecipientId == _current.Id && x.CsObject.ResourceId == _selectedResource.Id && x.CsObject.Verb == verb);
                         if (p != null)
                             _dataSet.Permissions.Remove(p);
                     }
 
-                    foreach (Verbs verbse in added)
+                    foreach (Verbs verb in added)
                     {
                         Permission p = new Permission
                         {
                             Id = Globals.CurrentSession.ObjectFactory.GetNextId(),
                             RecipientId = _current.Id,
                             ResourceId = _selectedResource.Id,
-                            Verb = verbse
+                            Verb = verb
                         };
                         _dataSet.Permissions.Add(new CsObjectRow<Permission>(p));
                     }
