@@ -314,8 +314,7 @@ namespace Garvanex.Wizards.BackupRestore
             }
             try
             {
-                var backupResultData = CentralServer.InformationHelper.RestoreConfiguration(RestorePoint.Path, backupFileGroup, this);
-                return backupResultData;
+                return CentralServer.InformationHelper.RestoreConfiguration(RestorePoint.Path, backupFileGroup, this);
             }
             finally
             {

@@ -14,9 +14,7 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.EventConditions
         {
             // If the condition's server id is missing from the resource map, the server is left
             // null so the row still shows with an empty server.
-            Resource resource;
-            resources.TryGetValue(condition.ServerId, out resource);
-            Server = resource;
+            Server = resources.GetValueOrDefault(condition.ServerId);
         }
 
         public IResource Server { get; private set; }
