@@ -71,15 +71,15 @@ namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery
 				if (value != _activeServerAutoDiscoveryViewType)
 				{
 					_activeServerAutoDiscoveryViewType = value;
-					OnPropertyChanged((System.Linq.Expressions.Expression<Func<ServerAutoDiscoveryViewType>>)(() => ActiveServerAutoDiscoveryViewType));
-					// Handlers fill obj.ViewModel, so the cast below depends on a subscriber
+					OnPropertyChanged(() => ActiveServerAutoDiscoveryViewType);
+					// Handlers fill args.ViewModel, so the cast below depends on a subscriber
 					// supplying the page view model for this view type.
-					ViewChangedEventArgs<ServerAutoDiscoveryViewType> obj = new ViewChangedEventArgs<ServerAutoDiscoveryViewType>
+					ViewChangedEventArgs<ServerAutoDiscoveryViewType> args = new ViewChangedEventArgs<ServerAutoDiscoveryViewType>
 					{
 						ViewType = _activeServerAutoDiscoveryViewType
 					};
-					OnActiveViewChanged(obj);
-					_activeServerAutoDiscoveryPageViewModel = (ServerAutoDiscoveryPageViewModel)obj.ViewModel;
+					OnActiveViewChanged(args);
+					_activeServerAutoDiscoveryPageViewModel = (ServerAutoDiscoveryPageViewModel)args.ViewModel;
 					SetActiveGridViewType(_activeServerAutoDiscoveryPageViewModel.ServerAutoDiscoveryGridViewType);
 				}
 			}
@@ -110,8 +110,7 @@ namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery
 			}
 			private set
 			{
-				bool flag = SetProperty(ref _isSearching, value, "IsSearching");
-				if (flag)
+				if (SetProperty(ref _isSearching, value, "IsSearching"))
 				{
 					NotifyCommands();
 				}
@@ -179,14 +178,10 @@ namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery
 			Result = new ServerAutoDiscoveryResult();
 			Caption = Resources.ServerAutoDiscoveryViewModel_Caption;
 			_foundServers = new BindingList<FoundServer>();
-			ICommand iCommand = (OkCommand = new HardCommand(new System.Action(ExecuteOkCommand), new Func<bool>(CanExecuteOkCommand)));
-			RegisterCommand(iCommand);
-			ICommand iCommand2 = (CancelCommand = new HardCommand(new System.Action(ExecuteCancelCommand), new Func<bool>(CanExecuteCancelCommand)));
-			RegisterCommand(iCommand2);
-			ICommand iCommand3 = (StartScanCommand = new HardCommand(new System.Action(ExecuteStartScanCommand), new Func<bool>(CanExecuteStartScanCommand)));
-			RegisterCommand(iCommand3);
-			ICommand iCommand4 = (CancelScanCommand = new HardCommand(new System.Action(ExecuteCancelScanCommand), new Func<bool>(CanExecuteCancelScanCommand)));
-			RegisterCommand(iCommand4);
+			RegisterCommand(OkCommand = new HardCommand(ExecuteOkCommand, CanExecuteOkCommand));
+			RegisterCommand(CancelCommand = new HardCommand(ExecuteCancelCommand, CanExecuteCancelCommand));
+			RegisterCommand(StartScanCommand = new HardCommand(ExecuteStartScanCommand, CanExecuteStartScanCommand));
+			RegisterCommand(CancelScanCommand = new HardCommand(ExecuteCancelScanCommand, CanExecuteCancelScanCommand));
 			_foundServers.ListChanged += _devices_ListChanged;
 			Closed += ServerAutoDiscoveryViewModel_Cancelled;
 			// The network id of the current server's first connection is reused for every new
@@ -208,12 +203,12 @@ namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery
 			if (value != _activeServerAutoDiscoveryGridViewType)
 			{
 				_activeServerAutoDiscoveryGridViewType = value;
-				ViewChangedEventArgs<ServerAutoDiscoveryGridViewType> obj = new ViewChangedEventArgs<ServerAutoDiscoveryGridViewType>
+				ViewChangedEventArgs<ServerAutoDiscoveryGridViewType> args = new ViewChangedEventArgs<ServerAutoDiscoveryGridViewType>
 				{
 					ViewType = _activeServerAutoDiscoveryGridViewType
 				};
-				OnActiveGridViewChanged(obj);
-				_activeGridViewModel = obj.ViewModel;
+				OnActiveGridViewChanged(args);
+				_activeGridViewModel = args.ViewModel;
 				((IValidatableGridViewModel)_activeGridViewModel).Refresh();
 			}
 		}
@@ -287,7 +282,7 @@ namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery
 						{
 							// One connection per address found for the server; the HTTP ports are
 							// fixed at 8080 rather than taken from the search.
-							Connection obj = new Connection
+							Connection connection = new Connection
 							{
 								Id = Globals.CurrentSession.ObjectFactory.GetNextId(),
 								Address = foundNetworkServer.Host,
@@ -298,7 +293,7 @@ namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery
 								ResourceId = foundServer.Server.Id,
 								NetworkId = _serverNetworkId
 							};
-							connectionRequestObject = obj.ToUpdateRequestObject();
+							connectionRequestObject = connection.ToUpdateRequestObject();
 							updateRequest.UpdateRequestObjects.Add(connectionRequestObject);
 						}
 						ServerAutoDiscoveryResult.Servers.Add(foundServer.Server);
