@@ -8,7 +8,7 @@ using Quanelin;
 namespace CynotecExample
 {
     /// <summary>
-    /// Uses part 007 as its callers would: reads a block of native memory through
+    /// Uses CYNOTEC as its callers would: reads a block of native memory through
     /// NativeMemoryStream, then creates and disposes a watchdog wrapper (directly and through
     /// Using&lt;T&gt;). No native watchdog exists here, so its handle slot stays empty.
     /// </summary>

@@ -6,7 +6,7 @@ using Quanelin.Serialization;
 namespace ManagedUpgradeHelpersExample
 {
     /// <summary>
-    /// Does what the server's database upgrade does with part 002: hands a stored layout data
+    /// Does what the server's database upgrade does with ManagedUpgradeHelpers: hands a stored layout data
     /// contract (for one server) and a stored video-wall data contract to the converter's two COM
     /// methods (DispId 1 and 2, called here directly), and prints what comes back.
     /// </summary>

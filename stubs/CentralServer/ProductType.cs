@@ -1,4 +1,4 @@
-// Stand-in for the central server client library's ProductType: the product names 010 compares the
+// Stand-in for the central server client library's ProductType: the product names Garvanex.Shell compares the
 // local server's product type (a ProductTypes value) with.
 namespace CentralServer
 {

@@ -1,7 +1,7 @@
 // Stand-in for InstallHelpers.ClientTest, the maker's native graphics probe (DirectX 10, a
 // graphics card with 256 MB) run before the CSM client feature is installed. There is no DirectX
 // on this machine, so the probe throws PlatformNotSupportedException, which the calling check
-// (011 ClientCompatibilityTests) already handles.
+// (Install.Tests ClientCompatibilityTests) already handles.
 using System;
 
 namespace InstallHelpers

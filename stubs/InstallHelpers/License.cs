@@ -1,5 +1,5 @@
 // Stand-in for InstallHelpers.License, the maker's native licence-file reader used by the setup
-// (011 CmsExistingLicense). The licence file format and its signature check are not available, so
+// (Install.Tests CmsExistingLicense). The licence file format and its signature check are not available, so
 // this reader can verify no licence: Load reports a missing file, an empty file or an unverifiable
 // one as an error code and never fills the licence fields. The licence check therefore stays in
 // force: an existing license.dat is detected but never valid. Only a test's own SetLicense call

@@ -8,7 +8,7 @@ using Xunit;
 namespace Install.Bootstrapper.Tests
 {
     /// <summary>
-    /// The existing data the setup finds in the program-data folder (011 CmsExistingData): the
+    /// The existing data the setup finds in the program-data folder (Install.Tests CmsExistingData): the
     /// server databases and license.dat.
     /// </summary>
     public class ExistingDataTests : IDisposable

@@ -6,7 +6,7 @@ using Install.Tests;
 namespace Install.Bootstrapper.Tests
 {
     /// <summary>
-    /// The CMS setup with 011's always-failing checks as its package checks, standing for a
+    /// The CMS setup with Install.Tests' always-failing checks as its package checks, standing for a
     /// machine that fails the prerequisites.
     /// </summary>
     public class FailingChecksApplication : CmsBootstrapperApplication

@@ -5,7 +5,7 @@ using Xunit;
 namespace Install.Bootstrapper.Tests
 {
     /// <summary>
-    /// The prerequisite checks of 011 as the setup creates and runs them. Their Windows queries
+    /// The prerequisite checks of Install.Tests as the setup creates and runs them. Their Windows queries
     /// (GetVersionEx, the graphics probe) are unavailable here, which each check handles its own way.
     /// </summary>
     public class PrerequisiteTests

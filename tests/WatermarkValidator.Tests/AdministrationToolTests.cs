@@ -15,7 +15,7 @@ using Xunit;
 namespace WatermarkValidator.Tests
 {
     /// <summary>
-    /// Part 006. The admin data file is pointed at a test folder through CSM_ADMIN_DATA; the tests of
+    /// CSM.AdministrationTool. The admin data file is pointed at a test folder through CSM_ADMIN_DATA; the tests of
     /// this class run one after another.
     /// </summary>
     public class AdministrationToolTests : IDisposable
