@@ -151,16 +151,7 @@ namespace Garvanex.Shell.ViewModels.DetailViewModels.Actions
             // _ptzPresetDefs null, which yields an empty list.
             var channel = _channel;
             System.Collections.Generic.List<PTZPresetDef> defs = null;
-            _task = Garvanex.Shell.Helpers.TaskHelpers.HandleAndShowException(Task.Factory.StartNew(() =>
-            {
-                if (channel.ServerId != 0)
-                {
-                    Exception exception;
-                    ServerHelpers.TryExecute(channel.ServerId, session =>
-                        session.GetPTZPresets(channel),
-                        out defs, out exception);
-                }
-            }));
+            _task = Garvanex.Shell.Helpers.TaskHelpers.HandleAndShowException(Task.Factory.StartNew(() => defs = GetObjectData(channel)));
             // Continuation runs on the UI synchronization context so the list, event and state
             // updates happen on the UI thread.
             _task.ContinueWith(t =>
@@ -174,19 +165,19 @@ namespace Garvanex.Shell.ViewModels.DetailViewModels.Actions
             UpdateState();
         }
 
-        private void GetObjectData()
+        private System.Collections.Generic.List<PTZPresetDef> GetObjectData(DeviceChannel channel)
         {
-            // Reset first so a failed or skipped fetch is never mistaken for a result from an
+            // Starts from null so a failed or skipped fetch is never mistaken for a result from an
             // earlier channel.
-            _ptzPresetDefs = null;
-            if (_channel.ServerId != 0)
+            System.Collections.Generic.List<PTZPresetDef> defs = null;
+            if (channel.ServerId != 0)
             {
                 Exception exception;
-                ServerHelpers.TryExecute(_channel.ServerId, session =>
-                    session.GetPTZPresets(_channel),
-                    out _ptzPresetDefs, out exception);
+                ServerHelpers.TryExecute(channel.ServerId, session =>
+                    session.GetPTZPresets(channel),
+                    out defs, out exception);
             }
-
+            return defs;
         }
 
         private void NotifyUiTask(Task parent)
