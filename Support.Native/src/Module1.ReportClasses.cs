@@ -527,8 +527,8 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// Logical position equals the file position minus the bytes still buffered (the end at 16
-	/// minus the cursor at 12).
+	/// Logical position equals the file position minus the bytes still buffered (the size at 12
+	/// minus the cursor at 16); the unsigned cursor minus size wraps, so adding it subtracts them.
 	/// </summary>
 	internal static ulong cdw(_BlockReaderHelper.CMultiBlockReader* thisptr)
 	{
