@@ -1,3 +1,4 @@
+using System.Linq;
 using CentralServer;
 using Connection = CentralServer.ServerConnection.Connection;
 using Garvanex.Wizards.ServerSetupWizard;
@@ -69,6 +70,30 @@ namespace CYNOTECWizards.Tests
 
                 vm.InternetIp = "cameras.example.org";
                 Assert.True(vm.Validate());
+            }
+        }
+
+        /// <summary>
+        /// A host name typed under Lan/Internet, then Lan only chosen (the page hides the field): the network
+        /// gets no internet address.
+        /// </summary>
+        [Fact]
+        public void LanOnlySetupSavesNoInternetHost()
+        {
+            using (new LocalServer("GlobalScanningServer", isConfigured: false))
+            {
+                var vm = new ServerSetupWizardViewModel { InternetIp = "cameras.example.org" };
+                vm.ConnectionType = ConnectionType.Lan;
+                Assert.True(vm.Validate());
+                vm.ConfigureServer();
+
+                using (var admin = new Connection("localhost", "admin", "admin"))
+                {
+                    Assert.True(admin.ConnectSynchronously());
+                    var network = admin.AdminSession.GetObjects(new[] { CSObjectTypes.Network }).GetCsObjects<Network>().Single();
+                    Assert.Equal(vm.Adapter.IpAddressWithMask, network.LocalMask);
+                    Assert.Equal(string.Empty, network.PublicIp);
+                }
             }
         }
 

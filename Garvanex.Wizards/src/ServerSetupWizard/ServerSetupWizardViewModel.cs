@@ -321,7 +321,8 @@ namespace Garvanex.Wizards.ServerSetupWizard
         else
         {
           masterCynotecIp = Adapter.IpAddressWithMask;
-          globalCynotecIp = InternetIp;
+          // The host name field is shown and checked only for Lan/Internet; Lan only has no internet address.
+          globalCynotecIp = ConnectionType == ConnectionType.LanInternet ? InternetIp : null;
         }
         // The connection name is the server name plus a suffix, so "Main" becomes "Main network".
         InformationHelper.SaveConnection(string.Format("{0} network", _name),
