@@ -653,5 +653,38 @@ namespace CYNOTECConsole.Tests
                 listener.Stop();
             }
         }
+
+        /// <summary>
+        /// A device search on another server that another console removes while the search settings are open
+        /// cannot start: it ends as cancelled at once, and device auto-discovery returns instead of waiting in a
+        /// search that never runs.
+        /// </summary>
+        [Fact]
+        public void ADeviceSearchWhoseServerCannotBeReachedEndsAsCancelled()
+        {
+            DialogLayoutTests.WithSession(() =>
+            {
+                Create(new Server { Id = -1, Title = "Branch server", Roles = ServerRoles.MediaServer });
+                var branch = Stored<Server>(CSObjectTypes.Server).Single(x => x.Title == "Branch server");
+                Create(new Connection { Id = -1, ResourceId = branch.Id, NetworkId = 2, Address = "localhost" });
+                DeviceAutoDiscoveryResult result = null;
+                WithDialogs(() => result = Utils.PerformDeviceAutodiscovery(),
+                    form =>
+                    {
+                        var find = QuickSetupJobTests.Find<FindDevicesView>(form).ViewModel;
+                        find.ChangeServerCommand.Execute(null);
+                        using (var other = StandInServer.Connect("localhost", "admin", "admin"))
+                        {
+                            var request = new UpdateRequest();
+                            request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Delete, branch));
+                            Assert.Equal(0, other.DataManager.UpdateObjects(request).ErrorCode);
+                        }
+                        find.OkCommand.Execute(null);
+                    },
+                    Pick(branch.Id));
+
+                Assert.False(result.IsSuccess);
+            }, LicenseTypes.Enterprise);
+        }
     }
 }

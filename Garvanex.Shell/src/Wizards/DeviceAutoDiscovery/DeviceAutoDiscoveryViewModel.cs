@@ -539,19 +539,18 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery
 						ActiveConnection.Dispose();
 						ActiveConnection = null;
 					}
-
-					// The reported count leaves out rows marked as duplicates. IsSearching is
-					// cleared only here, so a scan with no ActiveConnection stays in the searching
-					// state.
-					Info = success ?
-						string.Format(
-						Resources.DeviceAutoDiscoveryViewModel_StopScan_Success,
-						FoundDevices.Count(x => !x.IsDuplicate)) :
-						string.Format(
-						Resources.DeviceAutoDiscoveryViewModel_StopScan_Cancelled,
-						FoundDevices.Count(x => !x.IsDuplicate));
-					IsSearching = false;
 				}
+
+				// The reported count leaves out rows marked as duplicates. A scan whose
+				// connection could not be opened ends here too.
+				Info = success ?
+					string.Format(
+					Resources.DeviceAutoDiscoveryViewModel_StopScan_Success,
+					FoundDevices.Count(x => !x.IsDuplicate)) :
+					string.Format(
+					Resources.DeviceAutoDiscoveryViewModel_StopScan_Cancelled,
+					FoundDevices.Count(x => !x.IsDuplicate));
+				IsSearching = false;
 			}
 		}
 
