@@ -664,27 +664,77 @@ namespace CYNOTECConsole.Tests
         {
             DialogLayoutTests.WithSession(() =>
             {
-                Create(new Server { Id = -1, Title = "Branch server", Roles = ServerRoles.MediaServer });
-                var branch = Stored<Server>(CSObjectTypes.Server).Single(x => x.Title == "Branch server");
-                Create(new Connection { Id = -1, ResourceId = branch.Id, NetworkId = 2, Address = "localhost" });
+                var branch = AddBranchServer();
                 DeviceAutoDiscoveryResult result = null;
-                WithDialogs(() => result = Utils.PerformDeviceAutodiscovery(),
-                    form =>
-                    {
-                        var find = QuickSetupJobTests.Find<FindDevicesView>(form).ViewModel;
-                        find.ChangeServerCommand.Execute(null);
-                        using (var other = StandInServer.Connect("localhost", "admin", "admin"))
-                        {
-                            var request = new UpdateRequest();
-                            request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Delete, branch));
-                            Assert.Equal(0, other.DataManager.UpdateObjects(request).ErrorCode);
-                        }
-                        find.OkCommand.Execute(null);
-                    },
-                    Pick(branch.Id));
+                WithDialogs(() => result = Utils.PerformDeviceAutodiscovery(), SearchOnRemovedServer(branch), Pick(branch.Id));
 
                 Assert.False(result.IsSuccess);
             }, LicenseTypes.Enterprise);
+        }
+
+        /// <summary>
+        /// A second device search, started with Start after one on the console's own server, on another server that
+        /// another console removes meanwhile: it ends as cancelled and leaves the console's own connection open.
+        /// </summary>
+        [Fact]
+        public void ASecondDeviceSearchWhoseServerCannotBeReachedLeavesTheConsolesConnectionOpen()
+        {
+            DialogLayoutTests.WithSession(() =>
+            {
+                var branch = AddBranchServer();
+                bool? searching = null;
+                WithDialogs(() => Utils.PerformDeviceAutodiscovery(),
+                    form =>
+                    {
+                        var find = QuickSetupJobTests.Find<FindDevicesView>(form).ViewModel;
+                        find.IsScanIpRange = true;
+                        find.FromIp = "127.0.0.1";
+                        find.ToIp = "127.0.0.1";
+                        find.OkCommand.Execute(null);
+                    },
+                    form =>
+                    {
+                        var discovery = QuickSetupJobTests.Find<DeviceAutoDiscoveryView>(form).ViewModel;
+                        PumpUntil(() => !discovery.IsSearching, "the end of the first search");
+                        discovery.StartScanCommand.Execute(null);
+                        searching = discovery.IsSearching;
+                        discovery.CancelCommand.Execute(null);
+                    },
+                    SearchOnRemovedServer(branch),
+                    Pick(branch.Id));
+
+                Assert.False(searching);
+                Assert.True(Globals.CurrentSession.Connection.IsConnected);
+            }, LicenseTypes.Enterprise);
+        }
+
+        /// <summary>A second server in the configuration, reached on this machine.</summary>
+        private static Server AddBranchServer()
+        {
+            Create(new Server { Id = -1, Title = "Branch server", Roles = ServerRoles.MediaServer });
+            var branch = Stored<Server>(CSObjectTypes.Server).Single(x => x.Title == "Branch server");
+            Create(new Connection { Id = -1, ResourceId = branch.Id, NetworkId = 2, Address = "localhost" });
+            return branch;
+        }
+
+        /// <summary>
+        /// The search settings: Change server picks that server (the next dialog, see Pick), another console then
+        /// removes it, and OK starts the search.
+        /// </summary>
+        private static Action<Form> SearchOnRemovedServer(Server server)
+        {
+            return form =>
+            {
+                var find = QuickSetupJobTests.Find<FindDevicesView>(form).ViewModel;
+                find.ChangeServerCommand.Execute(null);
+                using (var other = StandInServer.Connect("localhost", "admin", "admin"))
+                {
+                    var request = new UpdateRequest();
+                    request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Delete, server));
+                    Assert.Equal(0, other.DataManager.UpdateObjects(request).ErrorCode);
+                }
+                find.OkCommand.Execute(null);
+            };
         }
     }
 }

@@ -537,8 +537,8 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery
 					{
 						ActiveConnection.Disconnect();
 						ActiveConnection.Dispose();
-						ActiveConnection = null;
 					}
+					ActiveConnection = null;
 				}
 
 				// The reported count leaves out rows marked as duplicates. A scan whose
