@@ -388,6 +388,37 @@ namespace CYNOTECConsole.Tests
         }
 
         /// <summary>
+        /// An LDAP group that another user deletes while its editor is open: the Members page's refresh, and opening
+        /// the editor again as a table's Edit does, report the server's object-not-found error.
+        /// </summary>
+        [Fact]
+        public void AnLdapGroupDeletedByAnotherUserIsReportedMissingOnRefreshAndEdit()
+        {
+            InSession(() =>
+            {
+                Create(new UserGroupLdap { Id = -1, Title = "CN=Reception,OU=Groups,DC=example,DC=org" });
+                var group = Globals.CurrentSession.DataReader.GetData<UserGroupLdap>().Values.Single();
+                Exception refreshed = null;
+                WithDialogs(() => Utils.EditCSObject(group), form =>
+                {
+                    var editor = Editor(form);
+                    using (var other = StandInServer.Connect("localhost", "admin", "admin"))
+                    {
+                        var request = new UpdateRequest();
+                        request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Delete, group));
+                        Assert.Equal(0, other.DataManager.UpdateObjects(request).ErrorCode);
+                    }
+                    var members = (IRefreshCommandProvider)editor.PageViewModelInfos[PageViewType.ReadonlyMembers].ViewModel;
+                    refreshed = Record.Exception(() => members.RefreshCommand.Execute(null));
+                    editor.CancelCommand.Execute(null);
+                });
+
+                Assert.Equal(CSException.ObjectNotFound, Assert.IsType<CSException>(refreshed).ErrorCode);
+                Assert.Equal(CSException.ObjectNotFound, Assert.Throws<CSException>(() => Utils.EditCSObject(group)).ErrorCode);
+            });
+        }
+
+        /// <summary>
         /// The users' audit journal, after its filter dialog's OK (an open period, every resource offered while an
         /// event exists): the logins, the refused login, the password change and the log-off are listed.
         /// </summary>

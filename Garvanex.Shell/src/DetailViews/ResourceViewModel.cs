@@ -30,9 +30,13 @@ namespace Garvanex.Shell.Views.DetailViews
             if (!resource.IsNew())
             {
                 objectResult = ReadFromDataBase(resource);
-                // If the server returns no object with this id, res is null and base.Load will
-                // fail on Clone.
+                // An object the server no longer has (another user deleted it) is reported as the
+                // server's object-not-found error.
                 res = objectResult.GetCsObjects<T>().FirstOrDefault(x => x.Id == resource.Id);
+                if (res == null)
+                {
+                    throw new CSException(CSException.ObjectNotFound);
+                }
             }
             else
             {
@@ -58,6 +62,11 @@ namespace Garvanex.Shell.Views.DetailViews
                 // An existing object is reread from the server rather than restored from the
                 // snapshot, so edits made elsewhere are picked up.
                 res = objectResult.GetCsObjects<T>().FirstOrDefault(x => x.Id == CsObject.Id);
+                if (res == null)
+                {
+                    throw new CSException(CSException.ObjectNotFound);
+                }
+
                 base.Load(res);
                 ProcessResponse(objectResult);
             }
