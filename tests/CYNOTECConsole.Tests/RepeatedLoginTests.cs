@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Garvanex.Data;
@@ -72,6 +74,64 @@ namespace CYNOTECConsole.Tests
             finally
             {
                 DialogUtils.DialogShowing -= handler;
+            }
+        }
+
+        /// <summary>
+        /// The newer console the server offers at the log-in: Yes opens the package's address over https. Mono opens
+        /// an address it finds as a program under PATH, so a program at each scheme's address tells which one opened.
+        /// </summary>
+        [Fact]
+        public void AcceptedClientUpgradeOpensThePackageOverHttps()
+        {
+            var login = typeof(ConsoleApplication).GetMethod("Login", BindingFlags.Instance | BindingFlags.NonPublic);
+            var folder = Path.Combine(Path.GetTempPath(), "cynotec-opener-" + Guid.NewGuid().ToString("N"));
+            var opened = Path.Combine(folder, "opened");
+            foreach (var scheme in new[] { "http", "https" })
+            {
+                var program = Path.Combine(folder, scheme + ":", "localhost", "client", "setup.exe");
+                Directory.CreateDirectory(Path.GetDirectoryName(program));
+                File.WriteAllText(program, "#!/bin/sh\necho " + scheme + " > '" + opened + "'\n");
+                Process.Start(new ProcessStartInfo("chmod", "+x '" + program + "'") { UseShellExecute = false }).WaitForExit();
+            }
+            var path = Environment.GetEnvironmentVariable("PATH");
+            EventHandler<DialogUtils.DialogShowingEventArgs> handler = (s, e) =>
+            {
+                var loginView = QuickSetupJobTests.Find<LoginView>(e.Form);
+                if (loginView != null)
+                    e.Form.Shown += (x, y) =>
+                    {
+                        loginView.ViewModel.Password = "admin";
+                        loginView.ViewModel.OkCommand.Execute(null);
+                    };
+                else if (e.Form is MessageDialog)
+                {
+                    e.Form.DialogResult = DialogResult.Yes;
+                    e.Cancel = true;
+                }
+            };
+            DialogUtils.DialogShowing += handler;
+            Environment.SetEnvironmentVariable("PATH", folder + ":" + path);
+            try
+            {
+                using (var server = new StandInServer())
+                {
+                    var state = Path.Combine(server.Host.DataFolder, "state.json");
+                    var json = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(state));
+                    json["Settings"]["ClientPackageVersion"] = "9.9.0";
+                    json["Settings"]["ClientPackageUrl"] = "/client/setup.exe";
+                    File.WriteAllText(state, json.ToString());
+                    using (var connection = GarvanexConnection.CreateConnection("localhost", "admin", "", false))
+                        Assert.False((bool)login.Invoke(new ConsoleApplication(), new object[] { connection }));
+                }
+                System.Threading.SpinWait.SpinUntil(() => File.Exists(opened) && new FileInfo(opened).Length > 0, 10000);
+                Assert.Equal("https", File.ReadAllText(opened).Trim());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+                DialogUtils.DialogShowing -= handler;
+                Directory.Delete(folder, true);
             }
         }
 

@@ -258,7 +258,7 @@ namespace Garvanex.Shell {
         if (connection.IsConnected) {
           var data = connection.GetClientUpgradeData();
           if (data != null) {
-            var web = new Uri("http://" + data.Host + data.PackageUrl);
+            var web = new Uri("https://" + data.Host + data.PackageUrl);
             var result = DialogUtils.ShowQuestion(
               string.Format(Resources.ConsoleApplication_Login_UpgradeMessage.ToUi(), data.PackageVersion),
               null, Resources.ConsoleApplication_Login_UpgradeMessageCaption);
