@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Forms;
 using Garvanex.D2D;
 using Garvanex.D2D.ExclusionGrid;
+using Garvanex.Shell.Helpers.Rendering;
 using Garvanex.Shell.Views.DetailViews.Channel;
 using Xunit;
 
@@ -60,6 +61,18 @@ namespace CYNOTECConsole.Tests
                 panel.Release(50, 10);
                 Assert.Equal(3, applied.Items.Count(x => x.IsExcluded));
             }
+        }
+
+        /// <summary>
+        /// The grid dialog's video source as MotionDetectorDetailViewModel connects it: a connect the video engine
+        /// refuses with an exception returns an error code, which the page shows as a warning.
+        /// </summary>
+        [Fact]
+        public void AVideoConnectRefusedWithAnExceptionReturnsAnError()
+        {
+            using (var source = new VideoSource())
+                Assert.NotEqual(Quanelin.WellKnownErrors.Success,
+                                source.Connect(string.Empty, "admin", "admin", 1, Quanelin.SubstreamMode.High));
         }
     }
 }

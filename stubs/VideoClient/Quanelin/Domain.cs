@@ -1,6 +1,7 @@
 // Stands in for the native video engine (client domain, channels, view-port renderers), which cannot be had here:
 // a video domain. There is no video server to reach, so Connect reports, on a worker thread, that the
-// connection was refused (VideoEngineNotAvailable), and no channel can be created.
+// connection was refused (VideoEngineNotAvailable), and no channel can be created. A connect without a host
+// name throws ArgumentException.
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -28,6 +29,8 @@ namespace Quanelin
 
         public void Connect(string host, string user, string password, bool autoReconnect)
         {
+            if (string.IsNullOrEmpty(host))
+                throw new ArgumentException("No host name given.", "host");
             Task.Run(() =>
             {
                 IManagedDomainStatusHandler[] handlers;

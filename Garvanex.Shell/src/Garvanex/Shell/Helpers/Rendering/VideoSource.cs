@@ -14,12 +14,13 @@ namespace Garvanex.Shell.Helpers.Rendering
         private readonly DisposableCollection _disposableCollection = new DisposableCollection();
 
         /// <summary>
-        /// Returns 0 on success or when an exception was swallowed before the status receiver
-        /// existed. Otherwise it returns the receiver's result code.
+        /// Returns the exception's HResult when connecting threw, the receiver's result code when it
+        /// is not connected, and 0 otherwise.
         /// </summary>
         public int Connect(string host, string user, string pass, int id, SubstreamMode substreamMode)
         {
             DomainStatusReceiver domainStatusReceiver = null;
+            var error = WellKnownErrors.Success;
             try
             {
                 _domains = new Domains();
@@ -49,13 +50,18 @@ namespace Garvanex.Shell.Helpers.Rendering
                     _domain.Disconnect();
                 }
             }
-            catch (Exception)
+            catch (Exception exception)
             {
-                
+                error = exception.HResult;
             }
 
             // Raised on both success and failure. Handlers must check Channel for null.
             OnCreated();
+
+            if (error != WellKnownErrors.Success)
+            {
+                return error;
+            }
 
             if (domainStatusReceiver != null && !domainStatusReceiver.IsConnected)
             {
