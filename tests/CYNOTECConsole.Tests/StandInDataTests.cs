@@ -57,6 +57,17 @@ namespace CYNOTECConsole.Tests
             Assert.Equal(0, Utils.UpdateObjects(request).ErrorCode);
         }
 
+        /// <summary>Deletes an object on the server from a second session, as another user's console does.</summary>
+        private static void DeleteAsAnotherUser(ICSObject csObject)
+        {
+            using (var other = StandInServer.Connect("localhost", "admin", "admin"))
+            {
+                var request = new UpdateRequest();
+                request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Delete, csObject));
+                Assert.Equal(0, other.DataManager.UpdateObjects(request).ErrorCode);
+            }
+        }
+
         internal static void InSession(System.Action test)
         {
             using (new ConsoleUi())
@@ -402,12 +413,7 @@ namespace CYNOTECConsole.Tests
                 WithDialogs(() => Utils.EditCSObject(group), form =>
                 {
                     var editor = Editor(form);
-                    using (var other = StandInServer.Connect("localhost", "admin", "admin"))
-                    {
-                        var request = new UpdateRequest();
-                        request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Delete, group));
-                        Assert.Equal(0, other.DataManager.UpdateObjects(request).ErrorCode);
-                    }
+                    DeleteAsAnotherUser(group);
                     var members = (IRefreshCommandProvider)editor.PageViewModelInfos[PageViewType.ReadonlyMembers].ViewModel;
                     refreshed = Record.Exception(() => members.RefreshCommand.Execute(null));
                     editor.CancelCommand.Execute(null);
@@ -758,12 +764,7 @@ namespace CYNOTECConsole.Tests
             {
                 var find = QuickSetupJobTests.Find<FindDevicesView>(form).ViewModel;
                 find.ChangeServerCommand.Execute(null);
-                using (var other = StandInServer.Connect("localhost", "admin", "admin"))
-                {
-                    var request = new UpdateRequest();
-                    request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Delete, server));
-                    Assert.Equal(0, other.DataManager.UpdateObjects(request).ErrorCode);
-                }
+                DeleteAsAnotherUser(server);
                 find.OkCommand.Execute(null);
             };
         }
